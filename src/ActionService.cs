@@ -1,0 +1,10 @@
+namespace jaldezo
+{
+	internal sealed class ActionService
+    {
+        /// <summary>
+        /// Static SelectionHelper; AssemblyManager.ControlFront takes the same type.
+        /// </summary>
+        internal static SelectionHelper Selection;
+    }
+}

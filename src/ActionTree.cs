@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+
+namespace jaldezo
+{
+    /// <summary>
+    /// Набор именованных параметров с флагами.
+    /// </summary>
+    public class ActionTree
+    {
+        /// <summary>
+        /// перечисление параметров
+        /// </summary>
+        public enum ProcessHelper
+        {
+            /// <summary>
+            /// конфигурации
+            /// </summary>
+            CONFIG, 
+            FEATURE, 
+            CONSTRAINT,
+            TIMER,
+            /// <summary>
+            /// словаря
+            /// </summary>
+            DICTIONARY, 
+            /// <summary>
+            /// http-контекста
+            /// </summary>
+            HTTPCONTEXT, 
+            /// <summary>
+            /// элементов управления
+            /// </summary>
+            CONTROLS, 
+            /// <summary>
+            /// групп
+            /// </summary>
+            GROUPS,
+            /// <summary>
+            /// сессии
+            /// </summary>
+            HTTPSESSION, 
+            POSITION,
+            /// <summary>
+            /// друзей
+            /// </summary>
+            FRIEND, 
+            /// <summary>
+            /// реквеста
+            /// </summary>
+            REQUEST, 
+        }; 
+
+        /// <summary>
+        /// класс хранения значений.
+        /// </summary>
+        protected sealed class ServerConverter
+        {
+            /// <summary>
+            /// Строковое значение
+            /// </summary>
+            public string reasonLength;
+            
+            /// <summary>
+            /// Флаг
+            /// </summary>
+            public bool uw;
+
+            /// <summary>
+            /// Числовое значение
+            /// </summary>
+            public int ux;
+        }
+
+        /// <summary>
+        /// Entries are added only through the protected setter, so a subclass decides which keys
+        /// exist. The other methods never create keys.
+        /// </summary>
+        private Dictionary<ProcessHelper, ServerConverter> entries = new Dictionary<ProcessHelper, ServerConverter>();
+
+        /// <summary>
+        /// конструктор класса.
+        /// </summary>
+        public ActionTree()
+        {
+        }
+
+        /// <summary>
+        /// Возвращает флаг параметра.
+        /// </summary>
+        /// <param name="key">параметр</param>
+        /// <returns></returns>
+        public bool UnregisterIcon(ProcessHelper key)
+        {
+            // An unknown key reads as false, "" or 0, depending on the getter.
+            if (this.entries.ContainsKey(key))
+            {
+                return this.entries[key].uw;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Устанавливает флаг параметра.
+        /// </summary>
+        /// <param name="key">параметр</param>
+        /// <param name="value">булево</param>
+        /// <returns></returns>
+        public bool UnregisterIcon(ProcessHelper key, bool value)
+        {
+            // Returns false and changes nothing when the key was never registered.
+            if (!this.entries.ContainsKey(key))
+            {
+                return false;
+            }
+            this.entries[key].uw = value;
+            return true;
+        }
+
+        /// <summary>
+        /// Возвращает строковое значение параметра.
+        /// </summary>
+        /// <param name="key">параметр</param>
+        /// <returns></returns>
+        public string arn(ProcessHelper key)
+        {
+            if (!this.entries.ContainsKey(key))
+            {
+                return "";
+            }
+            return this.entries[key].reasonLength;
+        }
+
+        /// <summary>
+        /// Возвращает числовое значение параметра.
+        /// </summary>
+        /// <param name="key">параметр</param>
+        /// <returns></returns>
+        public int aro(ProcessHelper key)
+        {
+            if (!this.entries.ContainsKey(key))
+            {
+                return 0;
+            }
+            return this.entries[key].ux;
+        }
+
+        /// <summary>
+        /// Загружает флаги из дочерних элементов узла.
+        /// </summary>
+        /// <param name="node">узел</param>
+        public void UnregisterIcon(XmlNode node)
+        {
+            // Every flag is cleared first, so after loading only keys present as children of the
+            // node are set.
+            foreach (var item in this.entries)
+            {
+                item.Value.uw = false;
+            }
+            // Every child must be an XmlElement. A text or comment child fails the cast and
+            // throws.
+            foreach (var item in node)
+            {
+                ProcessHelper key;
+                // Child names must match enum member names exactly. Unknown names and unregistered
+                // keys are skipped.
+                if (!Enum.TryParse<ProcessHelper>(((XmlElement)item).Name, out key))
+                {
+                    continue;
+                }
+                if (this.entries.ContainsKey(key))
+                {
+                    this.entries[key].uw = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Добавляет в элемент дочерние элементы для параметров без флага.
+        /// </summary>
+        /// <param name="element">элемент</param>
+        public void UnregisterIcon(XmlElement element)
+        {
+            // Writes one empty child named after the key for each entry whose flag is false.
+            // Flagged entries are not written.
+            foreach (KeyValuePair<ProcessHelper, ServerConverter> item in this.entries)
+            {
+                ProcessHelper key = item.Key;
+                if (item.Value.uw)
+                {
+                    continue;
+                }
+                // The child must come from the element's own document, or AppendChild throws.
+                XmlElement child = ((XmlNode)element).OwnerDocument.CreateElement(Enum.GetName(key.GetType(), key));
+                XmlNode appended = ((XmlNode)element).AppendChild(child);
+            }
+        }
+
+        /// <summary>
+        /// Задает значение параметра.
+        /// </summary>
+        /// <param name="key">ключом</param>
+        /// <param name="value">значением</param>
+        protected void UnregisterIcon(ProcessHelper key, ServerConverter value)
+        {
+            // Adds the key or replaces its holder. The holder object is stored as given, not
+            // copied.
+            this.entries[key] = value;
+        }
+    }
+}

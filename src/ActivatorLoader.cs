@@ -1,0 +1,10 @@
+namespace jaldezo
+{
+	internal sealed class ActivatorLoader
+	{
+		/// <summary>
+		/// Static DiskOptions slot; null until assigned.
+		/// </summary>
+		internal static DiskOptions Disk;
+    }
+}

@@ -1,0 +1,10 @@
+namespace jaldezo
+{
+    public interface ActivityLoader
+    {
+        /// <summary>
+        /// A single read-only string, so implementers need no setter.
+        /// </summary>
+        string UtilityGroup { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace jaldezo
+{
+	internal sealed class AssemblyEditor
+    {
+		/// <summary>
+		/// Shared invoker slot; as a static field it starts null.
+		/// </summary>
+		internal static ContextInvoker Invoker;
+    }
+}

@@ -1,0 +1,10 @@
+namespace jaldezo
+{
+    internal sealed class BuilderInfo
+    {
+		/// <summary>
+		/// Static toolbox slot shared across the assembly; null by default.
+		/// </summary>
+		internal static ToolboxEditor Toolbox;
+    }
+}

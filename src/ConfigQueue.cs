@@ -1,0 +1,10 @@
+namespace jaldezo
+{
+	internal sealed class ConfigQueue
+	{
+		/// <summary>
+		/// Static ViewInfo slot; null until assigned.
+		/// </summary>
+		internal static ViewInfo View;
+	}
+}

@@ -1,0 +1,10 @@
+namespace jaldezo
+{
+	public interface ConnectionSet
+	{
+		/// <summary>
+		/// Sub is read-only; DialogHelper declares a Sub string as well.
+		/// </summary>
+		string Sub { get; }
+	}
+}

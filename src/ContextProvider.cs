@@ -1,0 +1,17 @@
+namespace jaldezo
+{
+    using MelveRix;
+    using Android.Content;
+    using Android.Database;
+    using System.Collections.Generic;
+
+	public interface ContextProvider
+	{
+		bool OpenConfig { get; set; }
+		bool VisitCounter { get; set; }
+		/// <summary>
+		/// Maps int to string; DomainLayout has the same shape but maps to bool.
+		/// </summary>
+		IDictionary<int, string> CounterList { get; }
+	}
+}

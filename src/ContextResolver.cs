@@ -1,0 +1,10 @@
+namespace jaldezo
+{
+    public interface ContextResolver
+    {
+        /// <summary>
+        /// Only a name is exposed; ComponentInfo lists these through IndexList.
+        /// </summary>
+        string Name { get; }
+    }
+}

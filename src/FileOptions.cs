@@ -1,0 +1,12 @@
+namespace jaldezo
+{
+	using System.Collections.Generic;
+
+	public interface FileOptions
+	{
+		/// <summary>
+		/// Lists ConditionLoader objects; DiskQueue also holds one statically.
+		/// </summary>
+		IReadOnlyList<ConditionLoader> FactoryLoaders { get;}
+    }
+}

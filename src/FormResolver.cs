@@ -1,0 +1,10 @@
+namespace jaldezo
+{
+    public interface FormResolver<TSource, TIndexer>
+    {
+        /// <summary>
+        /// Maps a TSource key to a TIndexer result; both parameters are unconstrained.
+        /// </summary>
+        TIndexer Resolve(TSource index);
+    }
+}

@@ -1,0 +1,13 @@
+namespace jaldezo
+{
+	using MelveRix;
+	using System.Collections.Generic;
+
+	public interface FormToken
+	{
+		/// <summary>
+		/// Read-only list of FunctionToken with no setter on the interface.
+		/// </summary>
+		IReadOnlyList<FunctionToken> ByphoneContacts { get; }
+	}
+}

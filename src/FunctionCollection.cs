@@ -1,0 +1,10 @@
+namespace jaldezo
+{
+	internal sealed class FunctionCollection
+	{
+		/// <summary>
+		/// Static TextFileOptions slot; null until assigned.
+		/// </summary>
+		internal static TextFileOptions Options;
+	}
+}

@@ -1,0 +1,46 @@
+namespace MelveRix {
+    /// <summary>
+    /// Members take implicit values from 0 in declaration order. Inserting or reordering a member
+    /// changes the number of every member after it.
+    /// </summary>
+    public enum SolbenorFamilyId {
+        root = 0,
+        sources,
+        locations,
+        systems,
+        cls_points,
+        cls_submeridians,
+        cls_meridians,
+        cls_vessels,
+        extra_points1,
+        extra_points,
+        tung_superpoints,
+        tung_points,
+        tung_points1,
+        au_points1,
+        au_points, 
+        auh_points1,
+        auh_points,
+        ha_points1,
+        ha_points,
+        markpoints,
+        nca_elements,
+        nca_obstacles,
+        nca_obstacles1,
+        nca_alarms,
+        edx_areas,
+        extra_synonims,
+        cb_topics,
+        gen_topics,
+        hlp_topics,
+        calc_topics,
+        topics,
+        scaleSelectors,
+        circuits,	
+        combi_points,
+        hexagram_topics,
+        bagwa_topics,
+        eav_points,
+        dead_groups,
+    }
+}

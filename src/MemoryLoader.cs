@@ -1,0 +1,22 @@
+using System;
+
+namespace jaldezo {
+	public abstract class MemoryLoader<reasonLength, nodeInstance>: FormResolver<reasonLength, nodeInstance>, EditorOptions {
+		public abstract nodeInstance UnregisterIcon(reasonLength p0);
+		public abstract void PrintPartition();
+	}
+	
+	/// <summary>
+	/// Thrown by MenuItemStack when stored rows break the id sequence or yield a null string.
+	/// </summary>
+	public sealed class MenuInvoker : Exception {
+		public MenuInvoker() {
+		}
+		public MenuInvoker(string reasonLength)
+			: base(reasonLength) {
+		}
+		public MenuInvoker(string reasonLength, Exception nodeInstance)
+			: base(reasonLength, nodeInstance) {
+		}
+	}
+}

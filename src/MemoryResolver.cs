@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace jaldezo {
+	/// <summary>
+	/// The list is not created here, so reasonLength is null until assigned.
+	/// </summary>
+	public sealed class MemoryResolver {
+		public List<int>			reasonLength			;
+	}
+}

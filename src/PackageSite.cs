@@ -1,0 +1,423 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+using Android.Content;
+using Android.Net;
+using Android.OS;
+using Android.App;
+using Android.Text;
+using Android.Widget;
+using Android.Views;
+using Android.Webkit;
+using Android.Graphics;
+
+namespace jaldezo
+{
+	/// <summary>
+	/// Vertical side panel: account header, sync status widget, a list of web links filling the
+	/// remaining height, and a hidden text view that collects backup messages.
+	/// </summary>
+	public class PackageSite : LinearLayout
+	{
+		public delegate void AssistantSettings();
+		public delegate void BookmarkDictionary(int windowNum);
+		List<DeploymentDesigner> reasonLength = new List<DeploymentDesigner>();
+		ListView be;
+		ViewGroup bf;
+		TextView bg;
+		TextView nodeInstance;
+		TextView addressToken;
+		Button bh;
+		FormInfo bi;
+		TextFileOptions bj;
+		AssistantSettings bk;
+		BookmarkDictionary bl;
+		AssistantSettings bm;
+		AssistantSettings bn;
+		TextView timerMap;
+		bool bo;
+		BitmapSerializer bp;
+		BitmapSerializer bq;
+		TextView pathSet;
+		TextView propStoreCache;
+		TextFileOptions.OutlineResolver br;
+		string bs;
+		/// <summary>
+		/// The bool parameter is kept in bo. While it is set, a successful sync result calls bk
+		/// instead of br (see the TemplateStack handler). timerMap here is the sync result
+		/// callback, stored in br.
+		/// </summary>
+		public PackageSite(Context reasonLength, PackageScope nodeInstance, bool addressToken,TextFileOptions.OutlineResolver timerMap):base(reasonLength)
+		{
+			bs = Resources.GetString(Resource.String.logged_in_as_google_account);
+			Orientation = global::Android.Widget.Orientation.Vertical;
+			
+			bo = addressToken;
+			FormList a = new FormList(reasonLength);
+			bi = new FormInfo(Context,this.reasonLength, a);
+			// Inflate with a non-null root attaches the layout to this panel and returns the root,
+			// so lookups on bf search every view added so far. The header is inflated first, so it
+			// sits on top.
+			bf = BookmarkInfo.UnregisterIcon(ComponentSet.UnregisterIcon(reasonLength.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.header_signout_navigation, this));
+			bf.FindViewById(Resource.Id.title).Click += new EventHandler(UnregisterIcon);
+			TextFileService.UnregisterIcon(bf.FindViewById(Resource.Id.txt_location)).Visibility = ViewStates.Visible;
+			TextFileService.UnregisterIcon(bf.FindViewById(Resource.Id.txt_status)).Visibility = ViewStates.Visible;
+			bg = FormLayout.UnregisterIcon(bf.FindViewById(Resource.Id.txt_status));
+			bg.Text = Context.Resources.GetString(Resource.String.google_account_disable_cloud_sync);
+			TextFileService.UnregisterIcon(bf.FindViewById(Resource.Id.default_profile)).Visibility = ViewStates.Visible;
+			// Sign out asks the host through bl with -1; the continue button below sends -2
+			// instead.
+			TextFileService.UnregisterIcon(bf.FindViewById(Resource.Id.sign_out_button)).Click += new EventHandler(PrintPartition);
+			LinearLayout polSet = PageOptions.UnregisterIcon(ComponentSet.UnregisterIcon(reasonLength.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.navigation_signout_widget, this));
+			this.nodeInstance = FormLayout.UnregisterIcon(polSet.FindViewById(Resource.Id.title));
+			this.addressToken = FormLayout.UnregisterIcon(polSet.FindViewById(Resource.Id.navigation_message));
+			pathSet = FormLayout.UnregisterIcon(polSet.FindViewById(Resource.Id.notification_time_text_view));
+			propStoreCache = FormLayout.UnregisterIcon(polSet.FindViewById(Resource.Id.google_account_customize));
+			// bs is both this label's text and the address the account page is opened from.
+			propStoreCache.Text = bs;
+			propStoreCache.Clickable = MenuItemHelper.UnregisterIcon(1240) != 0;
+			propStoreCache.Click += new EventHandler(HideResource);
+			bh = ControlDesigner.UnregisterIcon(polSet.FindViewById(Resource.Id.navigation_continue_button));
+			// Click handlers run in subscription order: the account page opens first, then bl gets
+			// -2.
+			bh.Click += new EventHandler(OrderOptions);
+			bh.Click += new EventHandler(OrderTextFile);
+			be = new ListView(reasonLength);
+			be.Adapter = bi;
+			// Weight 1 lets the list stretch over the height the header and widget leave free.
+			be.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent,1.0f);
+			be.DividerHeight = MenuItemHelper.UnregisterIcon(1260);
+			be.SetBackgroundColor(reasonLength.Resources.GetColor(Resource.Color.navdrawer_separator_background));
+			this.AddView(be);
+			bi.UnregisterIcon(new FormInfo.WindowStream(OrderOptions));
+			this.timerMap = new TextView(reasonLength);
+			// Never shown; it only collects backup lines until Connect clears them.
+			timerMap.Visibility = ViewStates.Gone;
+			this.AddView(this.timerMap);
+			// Entry order here is list order. Each entry holds an icon, a section header, a title,
+			// an empty field, a link string resource and a flag.
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.MelveRix_persona,reasonLength.Resources.GetString(Resource.String.sidebar_header_melverix_personal),reasonLength.Resources.GetString(Resource.String.personal_hook),"",reasonLength.Resources.GetString(Resource.String.bwref_web),MenuItemHelper.UnregisterIcon(1288) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.MelveRix_inbox,reasonLength.Resources.GetString(Resource.String.sidebar_header_melverix_inbox),reasonLength.Resources.GetString(Resource.String.personal_mail),"",reasonLength.Resources.GetString(Resource.String.bwref_mail),MenuItemHelper.UnregisterIcon(1308) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.filter_personal,reasonLength.Resources.GetString(Resource.String.sidebar_header_melverix_personal),reasonLength.Resources.GetString(Resource.String.personal_picture),"",reasonLength.Resources.GetString(Resource.String.bwref_images),MenuItemHelper.UnregisterIcon(1328) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_personal,reasonLength.Resources.GetString(Resource.String.sidebar_header_melverix_personal),reasonLength.Resources.GetString(Resource.String.personal_welcome),"",reasonLength.Resources.GetString(Resource.String.bwref_welcome),MenuItemHelper.UnregisterIcon(1348) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_personal,reasonLength.Resources.GetString(Resource.String.sidebar_header_melverix_personal),reasonLength.Resources.GetString(Resource.String.personal_area),"",reasonLength.Resources.GetString(Resource.String.bwref_product),MenuItemHelper.UnregisterIcon(1368) != 0));
+			// Entries inside these checks are added only when the check passes, which shifts the
+			// position of every later entry.
+			if(ControlLayout.UnregisterIcon(ToolboxTree.reasonLength, ServerInvoker.UnregisterIcon(5091)))
+			{
+				bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_personal,reasonLength.Resources.GetString(Resource.String.sidebar_header_google_acct),reasonLength.Resources.GetString(Resource.String.header_google_acct),"",reasonLength.Resources.GetString(Resource.String.bwref_hangouts),MenuItemHelper.UnregisterIcon(1388) != 0));
+			}
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_applications,reasonLength.Resources.GetString(Resource.String.sidebar_header_applications),reasonLength.Resources.GetString(Resource.String.applications_drive),"",reasonLength.Resources.GetString(Resource.String.bwref_drive),MenuItemHelper.UnregisterIcon(1408) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_applications,reasonLength.Resources.GetString(Resource.String.sidebar_header_applications),reasonLength.Resources.GetString(Resource.String.applications_music),"",reasonLength.Resources.GetString(Resource.String.bwref_music),MenuItemHelper.UnregisterIcon(1428) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_applications,reasonLength.Resources.GetString(Resource.String.sidebar_header_applications),reasonLength.Resources.GetString(Resource.String.applications_photos),"",reasonLength.Resources.GetString(Resource.String.bwref_photos),MenuItemHelper.UnregisterIcon(1448) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_wallet,reasonLength.Resources.GetString(Resource.String.sidebar_header_google_wallet),reasonLength.Resources.GetString(Resource.String.wallet_vip),"",reasonLength.Resources.GetString(Resource.String.bwref_payment),MenuItemHelper.UnregisterIcon(1468) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_wallet,reasonLength.Resources.GetString(Resource.String.sidebar_header_google_wallet),reasonLength.Resources.GetString(Resource.String.wallet_provide),"",reasonLength.Resources.GetString(Resource.String.bwref_gifts),MenuItemHelper.UnregisterIcon(1488) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_location,reasonLength.Resources.GetString(Resource.String.sidebar_header_location),reasonLength.Resources.GetString(Resource.String.location_manage),"",reasonLength.Resources.GetString(Resource.String.bwref_location),MenuItemHelper.UnregisterIcon(1508) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_location,reasonLength.Resources.GetString(Resource.String.sidebar_header_location),reasonLength.Resources.GetString(Resource.String.location_application),"",reasonLength.Resources.GetString(Resource.String.bwref_earth),ControlLayout.UnregisterIcon(ToolboxTree.reasonLength, ServerInvoker.UnregisterIcon(5091))));
+			if(ControlLayout.UnregisterIcon(ToolboxTree.reasonLength, ServerInvoker.UnregisterIcon(5096)))
+			{
+				bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_location,reasonLength.Resources.GetString(Resource.String.sidebar_header_location),reasonLength.Resources.GetString(Resource.String.location_address),"",reasonLength.Resources.GetString(Resource.String.bwref_address),MenuItemHelper.UnregisterIcon(1544) != 0));
+			}
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_location,reasonLength.Resources.GetString(Resource.String.sidebar_header_location),reasonLength.Resources.GetString(Resource.String.location_history),"",reasonLength.Resources.GetString(Resource.String.bwref_history),ControlLayout.UnregisterIcon(ToolboxTree.reasonLength, ServerInvoker.UnregisterIcon(5091))));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_location,reasonLength.Resources.GetString(Resource.String.sidebar_header_location),reasonLength.Resources.GetString(Resource.String.location_location),"",reasonLength.Resources.GetString(Resource.String.bwref_setting),ControlLayout.UnregisterIcon(ToolboxTree.reasonLength, ServerInvoker.UnregisterIcon(5091))));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_lighthouse,reasonLength.Resources.GetString(Resource.String.sidebar_header_lighthouse),reasonLength.Resources.GetString(Resource.String.lighthouse_check),"",reasonLength.Resources.GetString(Resource.String.bwref_find),MenuItemHelper.UnregisterIcon(1596) != 0));
+			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.screws_lighthouse,reasonLength.Resources.GetString(Resource.String.sidebar_header_lighthouse),reasonLength.Resources.GetString(Resource.String.lighthouse_send),"",reasonLength.Resources.GetString(Resource.String.bwref_response),MenuItemHelper.UnregisterIcon(1616) != 0));
+			// Copies adapter entries into the lookup list searched by the link opener. It must run
+			// after the last Add, or later entries are never found.
+			for(var windowNum = MenuItemHelper.UnregisterIcon(1620);windowNum<bi.Count;windowNum+=MenuItemHelper.UnregisterIcon(1624))
+			{
+				this.reasonLength.Add(bi.GetItem(windowNum));
+			}
+			
+
+			// Shows the stored sync time before any new result arrives.
+			UpdateBookmark();
+			bp = new BitmapSerializer(reasonLength);
+			bp.UnregisterIcon(new BitmapSerializer.ActivatorSerializer(AddOutline), null);
+			bq = new BitmapSerializer(reasonLength);
+			// Sync results are forwarded here only after the panel has updated itself.
+			br = timerMap;
+		}
+		/// <summary>
+		/// Must run before the title or a continue action fires, because bk is called without a
+		/// null check. bl, bm and bn are checked first and may stay null.
+		/// </summary>
+		public void UnregisterIcon(AssistantSettings reasonLength, BookmarkDictionary nodeInstance, AssistantSettings addressToken, AssistantSettings timerMap)
+		{
+			bk = reasonLength;
+			bl = nodeInstance;
+			bm = addressToken;
+			bn = timerMap;
+		}
+		/// <summary>
+		/// Opens the account page in the browser for the account shown in the widget. Any failure
+		/// to start is swallowed, so the panel stays usable when no app handles the address.
+		/// </summary>
+		private void UnregisterIcon()
+		{
+			try
+			{
+				string reasonLength = bs;
+				string nodeInstance = addressToken.Text;
+				// An empty account text leaves the address unchanged.
+				if(nodeInstance!=null&&nodeInstance.Length!=0)
+				{
+					reasonLength = ActivatorType.UnregisterIcon(reasonLength,"authuser",nodeInstance);
+				}
+				var uri = Android.Net.Uri.Parse(reasonLength);
+				var timerMap = new Intent(Intent.ActionView, uri);
+				base.Context.StartActivity(timerMap);
+			}
+			catch(Exception e)
+			{
+				
+			}
+		}
+		public void PrintPartition(string reasonLength, string nodeInstance)
+		{
+			new PcitureSettings(Context).UnregisterIcon(Context.Resources.GetString(Resource.String.last_synced), reasonLength, nodeInstance);
+		}
+
+		public void HideResource()
+		{
+			
+		}
+
+		public void OrderOptions()
+		{
+			bk();
+		}
+
+		public void OrderTextFile()
+		{
+			// Throws if no sync source is attached yet. bm runs only when the source reports arj
+			// as true.
+			if (bj.arj())
+			{
+				if (bm != null)
+				{
+					bm.Invoke();
+				}
+			}
+		}
+		/// <summary>
+		/// Attaches a sync source. Results come back through the TemplateStack overload of
+		/// OrderOptions. If the source already reports arj, bm runs at once.
+		/// </summary>
+		public void UnregisterIcon(TextFileOptions reasonLength)
+		{
+			bj = reasonLength;
+			bj.UnregisterIcon(new TextFileOptions.WindowService(UnregisterIcon), new TextFileOptions.OutlineResolver(OrderOptions));
+			if (bj.arj())
+			{
+				if (bm != null)
+				{
+					bm.Invoke();
+				}
+			}
+		}
+		public void CloseConfig()
+		{
+			// Detach before replacing, so the old source no longer calls back into this panel.
+			bj.UnregisterIcon();
+			bj = FunctionCollection.reasonLength;
+			if (bn != null)
+			{
+				bn.Invoke();
+			}
+		}
+
+		void UnregisterIcon(string reasonLength)
+		{
+			timerMap.Text = RegistryAttribute.UnregisterIcon(timerMap.Text, string.Format("Backup: {0}\n", reasonLength));
+		}
+
+		public void Connect()
+		{
+			timerMap.Text = "";
+		}
+
+		public void UnregisterIcon(TextFileOptions.TemplateStack reasonLength)
+		{
+			
+		}
+		public void UpdateBookmark()
+		{
+			// Empty means never synced, or the last result was not marked successful; that path
+			// stores "" for both keys.
+			string reasonLength = Context.GetSharedPreferences(Context.PackageName, FileCreationMode.Private).GetString("last_synced", "");
+			if(reasonLength!=null&&reasonLength.Length>0)
+			{
+				this.nodeInstance.Text = string.Format(Context.Resources.GetString(Resource.String.google_account_sync_database),reasonLength);
+			}
+			else
+			{
+				this.nodeInstance.Text = Context.Resources.GetString(Resource.String.google_account_not_sync_database);
+			}
+			
+		}
+		public void PrintPartition(TextFileOptions.TemplateStack reasonLength)
+		{
+			ImageResolver.UnregisterIcon(Context,reasonLength.ra==null?"":reasonLength.ra);
+			ISharedPreferencesEditor polSet = Context.GetSharedPreferences(Context.PackageName,FileCreationMode.Private).Edit();
+			// qy marks success. Only then is the time stored, as local 12-hour time: 14:05 is
+			// written as "02:05 PM" after the date.
+			if(reasonLength.qy)
+			{
+				polSet.PutString("last_synced",reasonLength.qz.ToLocalTime().ToString("yyyy-MM-dd hh:mm tt")).PutString("last_created",reasonLength.nodeInstance==null?"":reasonLength.nodeInstance);
+				
+			}
+			else
+			{
+				// Clearing both keys makes the next UpdateBookmark show the not-synced message.
+				polSet.PutString("last_synced","").PutString("last_created","");
+			}
+			// Commit writes synchronously; its result is not checked.
+			bool addressToken = polSet.Commit();
+		}
+		public void HideResource(TextFileOptions.TemplateStack reasonLength)
+		{
+			if(reasonLength.qy)
+			{
+				nodeInstance.Text = string.Format(Context.Resources.GetString(Resource.String.google_account_last_sync_database),reasonLength.qz.ToLocalTime().ToString("yyyy-MM-dd hh:mm tt"));
+				nodeInstance.SetTextColor(Android.Graphics.Color.Black);
+			}
+			else
+			{
+				nodeInstance.Text = Context.Resources.GetString(Resource.String.google_account_sync_database_failed);
+				nodeInstance.SetTextColor(Android.Graphics.Color.Red);
+			}
+		}
+		/// <summary>
+		/// A null error (reasonLength.reasonLength) means the sync went through. The label, the
+		/// empty hook and the stored time are updated in that case. Otherwise the error is shown
+		/// and passed on, and the stored time is left as it was.
+		/// </summary>
+		void OrderOptions(TextFileOptions.TemplateStack reasonLength)
+		{
+			if (reasonLength.reasonLength == null)
+			{
+				HideResource(reasonLength);
+				UnregisterIcon(reasonLength);
+				PrintPartition(reasonLength);
+			}
+			else
+			{
+				var nodeInstance = reasonLength.rb.ToString();
+				var addressToken = reasonLength.reasonLength.ToString();
+				PrintPartition(nodeInstance,addressToken);
+				ResourceSite.UnregisterIcon(Context.ApplicationContext).UnregisterIcon.UnregisterIcon(addressToken, MenuItemHelper.UnregisterIcon(1120) != 0);
+			}
+			// bn runs for both outcomes.
+			if (bn != null)
+			{
+				bn.Invoke();
+			}
+			// On this early return br is not called and bo stays set, so later successful results
+			// go to bk as well.
+			if (bo && reasonLength.reasonLength == null)
+			{
+				bk();
+				return;
+			}
+			if (br != null)
+			{
+				br.Invoke(reasonLength);
+			}
+			bo = false;
+		}
+		void PrintPartition(string reasonLength)
+		{
+		}
+		void HideResource(string reasonLength)
+		{
+			
+		}
+
+		void OrderOptions(string reasonLength)
+		{
+			// Scans from the start index and stops at the first entry whose FunctionDesigner check
+			// fails. Reaching the end opens nothing.
+			int n = MenuItemHelper.UnregisterIcon(1128);
+			while(n!=this.reasonLength.Count && FunctionDesigner.UnregisterIcon(reasonLength,this.reasonLength[n].reasonLength.ToString()))
+			{
+				n+=MenuItemHelper.UnregisterIcon(1132);
+			}
+			if(n==this.reasonLength.Count)
+			{
+				return;
+			}
+			DeploymentDesigner information = this.reasonLength[n];
+			// Start failures are swallowed, as for the account page.
+			try
+			{
+				var url = Android.Net.Uri.Parse(information.timerMap);
+				var in_ten = new Intent(Intent.ActionView, url);
+				base.Context.StartActivity(in_ten);
+			}
+			catch(Exception e)
+			{
+				
+			}
+		}
+		void AddOutline()
+		{
+			
+		}
+		private void OrderTextFile(string reasonLength)
+		{
+			var emailIntent = new Intent(Intent.ActionSend);
+			// SetData and PutExtra return the same Intent, so m, n, timerMap and addressToken all
+			// refer to emailIntent.
+			Intent m = emailIntent.SetData(Android.Net.Uri.Parse("mailto:"));
+			Intent n = emailIntent.PutExtra(global::Android.Content.Intent.ExtraEmail,new string[]{reasonLength});
+			Intent timerMap = emailIntent.PutExtra(global::Android.Content.Intent.ExtraSubject, Context.Resources.GetString(Resource.String.personal_love));
+			Intent addressToken = emailIntent.PutExtra(global::Android.Content.Intent.ExtraText, Context.Resources.GetString(Resource.String.personal_hello));
+			// The chooser lets the user pick a mail app each time.
+			Context.StartActivity(Intent.CreateChooser(emailIntent, Context.Resources.GetString(Resource.String.personal_chose)));
+		}
+		public bool arl(string reasonLength)
+		{
+			// Null or empty gives false without running the pattern.
+			return !TextUtils.IsEmpty(reasonLength)?Android.Util.Patterns.EmailAddress.Matcher(reasonLength).Matches():false;
+		}
+		public void CloseConfig(string reasonLength)
+		{
+			// This text becomes the authuser value when the account page is opened.
+			addressToken.Text = reasonLength;
+		}
+
+		void UnregisterIcon(object reasonLength, EventArgs nodeInstance)
+		{
+			OrderOptions();
+		}
+
+		void PrintPartition(object reasonLength, EventArgs nodeInstance)
+		{
+			if (bl != null)
+			{
+				bl(-1);
+			}
+		}
+
+		void HideResource(object reasonLength, EventArgs nodeInstance)
+		{
+			UnregisterIcon();
+		}
+
+		void OrderOptions(object reasonLength, EventArgs nodeInstance)
+		{
+			UnregisterIcon();
+		}
+
+		void OrderTextFile(object reasonLength, EventArgs nodeInstance)
+		{
+			if (bl != null)
+			{
+				bl(-2);
+			}
+		}
+	}
+}

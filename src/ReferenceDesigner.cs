@@ -1,0 +1,22 @@
+using Android.App;
+using Android.Views;
+using Android.Graphics;
+
+namespace jaldezo
+{
+    /// <summary>
+    /// Cancelable dialog showing the text_info_header layout. Back or a tap outside closes it.
+    /// </summary>
+    public sealed class ReferenceDesigner : Dialog
+	{
+		public delegate void SelectionFactory();
+		View reasonLength;
+		public ReferenceDesigner(Android.Content.Context reasonLength):base(reasonLength, Resource.Style.ProgressDialogStyle)
+		{
+			SetCancelable(true);
+			SetCanceledOnTouchOutside(true);
+			this.reasonLength = PageOptions.UnregisterIcon(ComponentSet.UnregisterIcon(reasonLength.GetSystemService(Service.LayoutInflaterService)).Inflate(Resource.Layout.text_info_header, null, true));
+			SetContentView(this.reasonLength);
+		}
+	}
+}

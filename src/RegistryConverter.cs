@@ -1,0 +1,11 @@
+namespace jaldezo
+{
+	internal sealed class RegistryConverter
+	{
+		internal static string[] CreateArray(int length)
+		{
+			// Elements start null; a negative length throws OverflowException.
+			return new string[length];
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace jaldezo
+{
+	internal sealed class ResourceSite
+	{
+		internal static ActivityResolver Cast(object value)
+		{
+			// A value of the wrong runtime type throws InvalidCastException.
+			return (ActivityResolver)value;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace jaldezo
+{
+	using System;
+
+	internal sealed class SelectionLayout
+	{
+		internal static RuntimeTypeHandle GetTypeHandle()
+		{
+			// typeof gives the same handle on every call.
+			return typeof(PathQueue).TypeHandle;
+		}
+	}
+}

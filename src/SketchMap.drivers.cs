@@ -1,0 +1,17 @@
+namespace jaldezo
+{
+  public partial class ToolbarQueue
+  {
+    /// <summary>
+    /// Control side used by the view: start, stop, link commands, and flings that report whether
+    /// they were handled.
+    /// </summary>
+    public interface ImageStack {
+      void UnregisterIcon();
+      void PrintPartition();
+      void ConnectContext(string reasonLength);
+
+      bool RebuildOptions(int reasonLength, int nodeInstance, int addressToken, int timerMap);
+    }
+  }
+}

@@ -1,0 +1,13 @@
+namespace jaldezo
+{
+	using System;
+
+	internal sealed class SolutionContext
+	{
+		internal static void Reset(ref DateTime value)
+		{
+			// default(DateTime) equals DateTime.MinValue, which has a tick count of 0.
+			value = default(DateTime);
+		}
+	}
+}

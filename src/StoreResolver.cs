@@ -1,0 +1,13 @@
+namespace jaldezo
+{
+	using System;
+
+	internal sealed class StoreResolver
+	{
+		internal static RuntimeTypeHandle GetTypeHandle()
+		{
+			// Always the handle of System.String, equal across calls.
+			return typeof(string).TypeHandle;
+		}
+	}
+}

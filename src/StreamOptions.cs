@@ -1,0 +1,14 @@
+namespace jaldezo {
+	/// <summary>
+	/// Loads a ViewLayout for an int key and wraps its Emulator in a ProcessProvider.
+	/// </summary>
+	public sealed class StreamOptions: XmlFileEventArgs<int, MenuItemProvider, Emulator> {
+		public StreamOptions(ActivityManager reasonLength): base(reasonLength) {
+		}
+		protected override DialogDesigner<int, MenuItemProvider, Emulator>
+			UnregisterIcon(int reasonLength) {
+			var nodeInstance	= OrderOptions.HideResource<int, ViewLayout>().UnregisterIcon(reasonLength);
+			return new ProcessProvider(reasonLength, this, nodeInstance.reasonLength);
+		}
+	}
+}

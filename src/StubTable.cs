@@ -1,0 +1,13 @@
+namespace jaldezo
+{
+	using System.Drawing;
+
+	internal sealed class StubTable
+	{
+		internal static void Reset(ref Rectangle value)
+		{
+			// default(Rectangle) has X, Y, Width and Height all set to 0.
+			value = default(Rectangle);
+		}
+	}
+}

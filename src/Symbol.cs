@@ -1,0 +1,14 @@
+namespace jaldezo
+{
+	using Android.Content;
+
+	internal sealed class Symbol
+	{
+		internal static ClipboardManager Cast(object value)
+		{
+			// Throws InvalidCastException unless the value is a ClipboardManager; null returns
+			// null.
+			return (ClipboardManager)value;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace jaldezo
+{
+	internal sealed class TemplateDictionary
+	{
+		internal static ToolboxSite Cast(object value)
+		{
+			// Hard cast: unlike the as-based helpers, a mismatch throws.
+			return (ToolboxSite)value;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace jaldezo
+{
+	internal sealed class TextFileLoader
+	{
+		internal static EmulatorInvoker As(object value)
+		{
+			// A null result means either null input or a value of another type.
+			return value as EmulatorInvoker;
+		}
+	}
+}

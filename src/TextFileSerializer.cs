@@ -1,0 +1,13 @@
+namespace jaldezo
+{
+	using System;
+
+	internal sealed class TextFileSerializer
+	{
+		internal static bool IsEarlier(DateTime first, DateTime second)
+		{
+			// Strict comparison, so equal instants return false; DateTimeKind is not considered.
+			return first < second;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace jaldezo
+{
+	using Android.Widget;
+
+	internal sealed class TextFileService
+	{
+		internal static ImageView Cast(object value)
+		{
+			// ImageView cast: a mismatch throws, and null passes through.
+			return (ImageView)value;
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System.Data;
+
+namespace jaldezo {
+	public sealed class ToolboxAttribute: NodeConverter<int, NodeList> {
+		public ToolboxAttribute(IDbConnection reasonLength): base(reasonLength) {
+		}
+
+		protected override NodeList UnregisterIcon(IDbConnection reasonLength, int nodeInstance) {
+
+			var addressToken				= new NodeList();
+
+			addressToken.reasonLength		= new AspectAttribute();
+			
+			// Keys below QueueProvider.reasonLength are shifted down by it and marked for the
+			// Symmetry remap. Other keys query start unchanged.
+			var timerMap					= (nodeInstance < QueueProvider.reasonLength ? 1 : 0) == 1;
+			var pathSet						= timerMap
+												? nodeInstance - QueueProvider.reasonLength
+												: nodeInstance;
+			
+			using (var command = reasonLength.CreateCommand()) {
+				command.CommandText			= "SELECT * FROM plectrum WHERE start = @start";
+				var startParameter			= command.CreateParameter();
+				startParameter.ParameterName	= "@start";
+				startParameter.Value		= pathSet;
+				command.Parameters.Add(startParameter);
+				
+				using (var reader = command.ExecuteReader()) {	
+					var timeKeeper			= reader.Read();
+					
+					addressToken.reasonLength		= new AspectAttribute();
+
+					// Columns are read by position from SELECT *, so they follow the column order
+					// of plectrum.
+					addressToken.reasonLength.nodeInstance	= reader.GetInt32(0);
+					addressToken.reasonLength.reasonLength		= reader.GetInt32(1);
+
+					addressToken.reasonLength.ia	= (MelveRix.Symmetry)reader.GetInt32(2);
+					// For marked keys, UnregisterIcon becomes HideResource and any other nonzero
+					// value becomes ShowOutline. Zero stays as it is.
+					if (timerMap && addressToken.reasonLength.ia != 0) addressToken.reasonLength.ia = addressToken.reasonLength.ia == MelveRix.Symmetry.UnregisterIcon ? MelveRix.Symmetry.HideResource : MelveRix.Symmetry.ShowOutline;
+				}
+			}
+			
+			return addressToken;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace jaldezo
+{
+	internal sealed class TreeNodeTree
+	{
+		internal static int[] CreateArray(int length)
+		{
+			// Elements start at 0; a negative length throws OverflowException.
+			return new int[length];
+		}
+	}
+}

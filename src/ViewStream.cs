@@ -1,0 +1,14 @@
+namespace jaldezo
+{
+	using System;
+	using MelveRix;
+
+	internal sealed class ViewStream
+	{
+		internal static RuntimeTypeHandle GetTypeHandle()
+		{
+			// Handle of the SolbenorFamilyId enum type, the same on each call.
+			return typeof(SolbenorFamilyId).TypeHandle;
+		}
+	}
+}

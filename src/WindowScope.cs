@@ -1,0 +1,11 @@
+namespace jaldezo
+{
+	internal sealed class WindowScope
+	{
+		internal static string Concat(string[] parts)
+		{
+			// Null entries count as empty; a null parts array throws ArgumentNullException.
+			return string.Concat(parts);
+		}
+	}
+}
