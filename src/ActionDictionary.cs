@@ -7,6 +7,6 @@ namespace jaldezo
     /// </summary>
     internal sealed class ActionDictionary
     {
-        internal static HttpWebRequest Request;
+        internal static HttpWebRequest reasonLength;
     }
 }

@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static ServerAttribute slot for the whole assembly; it starts null.
 		/// </summary>
-		internal static ServerAttribute Server;
+		internal static ServerAttribute reasonLength;
 	}
 }

@@ -3,7 +3,7 @@ namespace jaldezo
 	internal sealed class ActionService
     {
         /// <summary>
-        /// Static SelectionHelper; AssemblyManager.ControlFront takes the same type.
+        /// Static SelectionHelper; AssemblyManager.PrintPartition takes the same type.
         /// </summary>
         internal static SelectionHelper Selection;
     }

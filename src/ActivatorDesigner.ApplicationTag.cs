@@ -7,6 +7,6 @@ namespace jaldezo
 		/// <summary>
 		/// The wait handle is held statically and stays null until assigned.
 		/// </summary>
-		internal static EventWaitHandle WaitHandle;
+		internal static EventWaitHandle reasonLength;
 	}
 }

@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static DiskOptions slot; null until assigned.
 		/// </summary>
-		internal static DiskOptions Disk;
+		internal static DiskOptions reasonLength;
     }
 }

@@ -8,6 +8,6 @@ namespace jaldezo
         /// <summary>
         /// Static TextFileInfo slot; DriveManager also lists TextFileInfo values.
         /// </summary>
-        internal static TextFileInfo TextFile;
+        internal static TextFileInfo reasonLength;
     }
 }

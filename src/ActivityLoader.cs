@@ -5,6 +5,6 @@ namespace jaldezo
         /// <summary>
         /// A single read-only string, so implementers need no setter.
         /// </summary>
-        string UtilityGroup { get; }
+        string UnregisterIcon { get; }
     }
 }

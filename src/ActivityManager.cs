@@ -4,11 +4,11 @@ namespace jaldezo
 
     public interface ActivityManager
     {
-        void UpdateRoute();
-        void PrintNumber();
+        void UnregisterIcon();
+        void PrintPartition();
         /// <summary>
         /// Generic method: the caller chooses p and r at each call site.
         /// </summary>
-        FormResolver<p, r> ViewCurrent<p, r>();
+        FormResolver<p, r> HideResource<p, r>();
     }
 }

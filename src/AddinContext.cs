@@ -5,6 +5,6 @@ namespace jaldezo {
 		/// <summary>
 		/// Static ControlService; ComponentSettings and AddinFactory expose the same type.
 		/// </summary>
-		internal static ControlService Control;
+		internal static ControlService reasonLength;
 	}
 }

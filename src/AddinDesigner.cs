@@ -3,17 +3,17 @@ namespace jaldezo {
     using System.Collections.Generic;
 
 	public interface AddinDesigner {
-		ISet<MemoryOptions> Mode { get; }
+		ISet<MemoryOptions> UnregisterIcon { get; }
 
-		IReadOnlyList<SolbenorFamilyId> AffectionateService { get; }
+		IReadOnlyList<SolbenorFamilyId> PrintPartition { get; }
 
-		bool CollisionLines { get; }
+		bool HideResource { get; }
 
 		/// <summary>
-		/// Setup takes and returns AddinDesigner, so calls can be chained.
+		/// OrderOptions takes and returns AddinDesigner, so calls can be chained.
 		/// </summary>
-		AddinDesigner Setup(AddinDesigner currentOptions);
+		AddinDesigner OrderOptions(AddinDesigner currentOptions);
 
-		bool LoadOptions(int codePlanetype, Symmetry symmetry);
+		bool OrderTextFile(int codePlanetype, Symmetry symmetry);
     }
 }

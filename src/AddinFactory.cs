@@ -2,15 +2,15 @@ namespace jaldezo {
 	using MelveRix;
 
 	/// <summary>
-	/// All members are read-only, and PresetPoints and PresetInsertion share the type DriveLayout.
+	/// All members are read-only, and HideResource and OrderOptions share the type DriveLayout.
 	/// </summary>
 	public interface AddinFactory {
-		int SelectableLevel { get; }
+		int UnregisterIcon { get; }
 
-		ControlService ControlPrivilege { get; }
+		ControlService PrintPartition { get; }
 
-		DriveLayout PresetPoints { get; }
+		DriveLayout HideResource { get; }
 
-		DriveLayout PresetInsertion { get; }
+		DriveLayout OrderOptions { get; }
 	}
 }

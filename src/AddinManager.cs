@@ -7,6 +7,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static pane slot typed to PathStack; null until assigned.
 		/// </summary>
-		internal static DockingPaneTable<PathStack> PathPane;
+		internal static DockingPaneTable<PathStack> reasonLength;
 	}
 }

@@ -17,18 +17,18 @@ namespace jaldezo {
 			UnregisterIcon(int reasonLength) {
 			var nodeInstance	= OrderOptions.HideResource<int, FormEditor>().UnregisterIcon(reasonLength);
 			
-			// ll keys the EditorLoader lookup, and that loader's CloseConfig is written to im
+			// ll keys the EditorLoader lookup, and that loader's Instance is written to im
 			// before the QueueStream takes the loader.
 			var addressToken	= ReferenceFactory.UnregisterIcon(this.reasonLength.PrintPartition(nodeInstance.ll));
 			nodeInstance.reasonLength.im //changing im of DockingPaneDictionary
 				= addressToken // getting reference to object of type EditorLoader
-					.CloseConfig; //getting CloseConfig of DialogDesigner<int, DriveManager, DirectoryStack>
+					.Instance; //getting Instance of DialogDesigner<int, DriveManager, DirectoryStack>
 			
-			// nodeInstance keys the DirectoryList lookup, and that tracker's CloseConfig feeds io.
+			// nodeInstance keys the DirectoryList lookup, and that tracker's Instance feeds io.
 			var timerMap		= DockingPaneFactory.UnregisterIcon(emulatorStream.PrintPartition(nodeInstance.nodeInstance));
 			nodeInstance.reasonLength.io //changing io of DockingPaneDictionary
 				= timerMap // getting reference to object of type DirectoryList
-					.CloseConfig; //getting CloseConfig of DialogDesigner<int, ToolboxSerializer, MethodManager>
+					.Instance; //getting Instance of DialogDesigner<int, ToolboxSerializer, MethodManager>
 			
 			return new QueueStream(reasonLength, this, nodeInstance.reasonLength, addressToken, timerMap);
 		}
@@ -53,8 +53,8 @@ namespace jaldezo {
 				= CloseConfig // getting CloseConfig of DialogDesigner<int, PackageInvoker, DockingPaneDictionary>
 				+ 1																											;
 			
-			reasonLength.CloseConfig();
-			directoryList.CloseConfig();
+			reasonLength.AddRef();
+			directoryList.AddRef();
 
 		}
 		

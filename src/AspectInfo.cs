@@ -8,11 +8,11 @@ namespace jaldezo
     public interface AspectInfo
     {
         /// <summary>
-        /// IndexList and IndexLocation are separate lists; the types do not tie their lengths
+        /// UnregisterIcon and PrintPartition are separate lists; the types do not tie their lengths
         /// together.
         /// </summary>
-        IReadOnlyList<MethodSerializer> IndexList { get; }
-        IReadOnlyList<int> IndexLocation { get; }
-        ImageDictionary.MenuItemFactory IndexSelection { get; }
+        IReadOnlyList<MethodSerializer> UnregisterIcon { get; }
+        IReadOnlyList<int> PrintPartition { get; }
+        ImageDictionary.MenuItemFactory HideResource { get; }
     }
 }

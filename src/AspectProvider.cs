@@ -8,6 +8,6 @@ namespace jaldezo
 		/// <summary>
 		/// Read-only list: this interface offers indexing and Count but no add or remove.
 		/// </summary>
-		IReadOnlyList<SymbolProvider> Settings { get; }
+		IReadOnlyList<SymbolProvider> UnregisterIcon { get; }
 	}
 }

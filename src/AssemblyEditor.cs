@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Shared invoker slot; as a static field it starts null.
 		/// </summary>
-		internal static ContextInvoker Invoker;
+		internal static ContextInvoker reasonLength;
     }
 }

@@ -5,7 +5,7 @@ namespace jaldezo
 		/// <summary>
 		/// Both checks return bool but take different argument types.
 		/// </summary>
-		bool ControlTone(StoreFactory assemblyItem);
-		bool ControlFront(SelectionHelper assembly);
+		bool UnregisterIcon(StoreFactory assemblyItem);
+		bool PrintPartition(SelectionHelper assembly);
 	}
 }

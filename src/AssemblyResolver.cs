@@ -2,13 +2,13 @@ namespace jaldezo
 {
 	public interface AssemblyResolver
 	{
-		void ExtractMode();
-		void PutHelper(Editor element);
-		void SaveConfig(int noteCollection);
+		void PrintPartition();
+		void HideResource(Editor element);
+		void OrderOptions(int noteCollection);
 
 		/// <summary>
-		/// LocationHub is the only settable member of this interface.
+		/// OrderTextFile is the only settable member of this interface.
 		/// </summary>
-		int LocationHub { get; set; }
+		int OrderTextFile { get; set; }
 	}
 }

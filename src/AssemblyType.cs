@@ -4,11 +4,11 @@ namespace jaldezo
 
 	public interface AssemblyType
 	{
-		string Icon { get; }
-		string ParentPath { get; }
+		string UnregisterIcon { get; }
+		string PrintPartition { get; }
 		/// <summary>
-		/// EntryMode is an SolbenorFamilyId, where 0 is root.
+		/// HideResource is an SolbenorFamilyId, where 0 is root.
 		/// </summary>
-		SolbenorFamilyId EntryMode { get; }
+		SolbenorFamilyId HideResource { get; }
     }
 }

@@ -26,10 +26,10 @@ namespace jaldezo {
     }
     public sealed class FunctionSite : NodeLayout {
         public ControlService reasonLength;
-        public float offset;
+        public float dc;
         public FunctionSite() {
         }
         public ControlService UnregisterIcon => reasonLength;
-        public float PrintPartition => offset;
+        public float PrintPartition => dc;
     }
 }

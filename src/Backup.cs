@@ -193,9 +193,9 @@ namespace jaldezo
 
     internal sealed class BuilderLayout
     {
-        internal static nuint UnregisterIcon(int[] values)
+        internal static int UnregisterIcon(int[] values)
         {
-            return (nuint)values.Length;
+            return values.Length;
         }
     }
 
@@ -614,9 +614,9 @@ namespace jaldezo
 
     internal sealed class MenuFactory
     {
-        internal static nuint UnregisterIcon(string[] values)
+        internal static int UnregisterIcon(string[] values)
         {
-            return (nuint)values.Length;
+            return values.Length;
         }
     }
 
@@ -657,9 +657,9 @@ namespace jaldezo
 
     internal sealed class MethodCollection
     {
-        internal static nuint UnregisterIcon(EditorEditor[] values)
+        internal static int UnregisterIcon(EditorEditor[] values)
         {
-            return (nuint)values.Length;
+            return values.Length;
         }
     }
 
@@ -800,7 +800,7 @@ namespace jaldezo
     {
         internal static RuntimeTypeHandle UnregisterIcon()
         {
-            return typeof(PathService).TypeHandle;
+            return typeof(SelectionResolver).TypeHandle;
         }
     }
 

@@ -8,6 +8,6 @@ namespace jaldezo
         /// <summary>
         /// Read-only category list with no setter on the interface.
         /// </summary>
-        IReadOnlyList<ComponentScope> Categories { get; }
+        IReadOnlyList<ComponentScope> UnregisterIcon { get; }
     }
 }

@@ -16,13 +16,13 @@ namespace jaldezo
     /// Loading dialog that only its cancel button or code can close. It reports cancel and dismiss
     /// through optional callbacks.
     /// </summary>
-    public sealed class BitmapSerializer : Dialog
+    public sealed class BitmapSerializer : Android.App.Dialog
     {
         private View contentView;
         public delegate void Callback();
         Callback cancelCallback;
         Callback dismissCallback;
-        public string Message
+        public string UnregisterIcon
         {
             set
             {

@@ -5,10 +5,10 @@ namespace jaldezo
 
 	public interface BuilderHelper
 	{
-		IReadOnlyList<SolbenorGroupId> SubGroups { get; }
+		IReadOnlyList<SolbenorGroupId> UnregisterIcon { get; }
 		/// <summary>
 		/// Maps one group to another; a dictionary holds each key at most once.
 		/// </summary>
-		IDictionary<SolbenorGroupId, SolbenorGroupId> SubGroupLinks { get; }
+		IDictionary<SolbenorGroupId, SolbenorGroupId> PrintPartition { get; }
 	}
 }

@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static toolbox slot shared across the assembly; null by default.
 		/// </summary>
-		internal static ToolboxEditor Toolbox;
+		internal static ToolboxEditor reasonLength;
     }
 }

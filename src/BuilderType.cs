@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Pane table parameterised by DomainStream; static and initially null.
 		/// </summary>
-		internal static DockingPaneTable<DomainStream> DomainPane;
+		internal static DockingPaneTable<DomainStream> reasonLength;
     }
 }

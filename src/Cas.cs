@@ -448,7 +448,7 @@ public sealed class PluginHelper: Editor {
 			throw new System.InvalidOperationException();
 		}
 		loaders = new Dictionary<Type, Dictionary<Type, WindowLoader>>();
-		manager = AspectSet<ActivityManager>.PrintPartition.UnregisterIcon();
+		manager = AspectSet<ActivityManager>.Instance.UnregisterIcon();
 		manager.UnregisterIcon();
 		DialogTable dialogTable = new DialogTable(manager);
 		this.Register<int, DomainEventArgs>(dialogTable);

@@ -7,6 +7,6 @@ namespace jaldezo
 		/// <summary>
 		/// Filters are exposed read-only: indexing and Count work, mutation does not.
 		/// </summary>
-		IReadOnlyList<CommandHelper> Filter { get; }
+		IReadOnlyList<CommandHelper> UnregisterIcon { get; }
 	}
 }

@@ -7,6 +7,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static selection context with one slot for all users; initially null.
 		/// </summary>
-		internal static SelectionContext Selection;
+		internal static SelectionContext reasonLength;
 	}
 }

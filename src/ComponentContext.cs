@@ -3,8 +3,8 @@ namespace jaldezo
     public interface ComponentContext
     {
 		/// <summary>
-		/// Status maps a float payload to an AssemblyManager.
+		/// UnregisterIcon maps a float payload to an AssemblyManager.
 		/// </summary>
-		AssemblyManager Status(float payload);
+		AssemblyManager UnregisterIcon(float payload);
     }
 }

@@ -5,12 +5,12 @@ namespace jaldezo
 
     public interface ComponentFactory
     {
-        EditorHelper Duty { get; }
-        IReadOnlyList<MemoryList> Plugins { get; }
-        SolutionLoader Security { get; }
+        EditorHelper UnregisterIcon { get; }
+        IReadOnlyList<MemoryList> PrintPartition { get; }
+        SolutionLoader HideResource { get; }
         /// <summary>
-        /// Addins is keyed by int, and each key maps to exactly one MemoryStack.
+        /// OrderOptions is keyed by int, and each key maps to exactly one MemoryStack.
         /// </summary>
-        IReadOnlyDictionary<int, MemoryStack> Addins { get; }
+        IReadOnlyDictionary<int, MemoryStack> OrderOptions { get; }
     }
 }

@@ -5,22 +5,22 @@ namespace jaldezo
 
 	public interface ComponentInfo
     {
-		int NrScope { get; }
+		int UnregisterIcon { get; }
 
-		IReadOnlyList<ContextResolver> IndexList { get; }
+		IReadOnlyList<ContextResolver> PrintPartition { get; }
 
-		int NrInterval { get; }
+		int HideResource { get; }
 
-		IReadOnlyList<PathHelper> DataModel { get; }
+		IReadOnlyList<PathHelper> OrderOptions { get; }
 
 		/// <summary>
-		/// IndexDict and IsEnlarged expose mutable collections, unlike the read-only lists beside
+		/// OrderTextFile and CloseConfig expose mutable collections, unlike the read-only lists beside
 		/// them.
 		/// </summary>
-		Dictionary<string, int> IndexDict { get; }
+		Dictionary<string, int> OrderTextFile { get; }
 
-		List<EmulatorAttribute> IsEnlarged { get; }
+		List<EmulatorAttribute> CloseConfig { get; }
 
-		IReadOnlyList<TextFileSettings> SelectedComponent { get; }
+		IReadOnlyList<TextFileSettings> Connect { get; }
     }
 }

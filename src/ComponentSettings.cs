@@ -5,15 +5,15 @@ namespace jaldezo
 {
 	public interface ComponentSettings
 	{
-		int SelectableLevel { get; }
+		int UnregisterIcon { get; }
 
 		/// <summary>
 		/// Database also lists ComponentSettings, so these two types reference each other.
 		/// </summary>
-		Database TaskData { get; }
+		Database PrintPartition { get; }
 
-		ControlService Privilege { get; }
+		ControlService HideResource { get; }
 
-		IReadOnlyList<RegistrySite> WorkingIndex { get; }
+		IReadOnlyList<RegistrySite> OrderOptions { get; }
 	}
 }

@@ -12,7 +12,7 @@ namespace jaldezo
 {
     [Activity(Label = "@string/app_name", Icon = "@drawable/melverixicon", MainLauncher = true, Theme = "@style/MelverixTheme", WindowSoftInputMode = SoftInput.AdjustPan)]
     [IntentFilter(new[] { Intent.ActionView }, Categories = new[] { Intent.CategoryBrowsable, Intent.CategoryDefault }, DataScheme = "melverix")]
-    public partial class ConditionInfo : Activity, Handler.ICallback
+    public partial class ConditionInfo : Android.App.Activity, Handler.ICallback
     {
         PackageScope _PackageScope;
         ProjectHelper _TreeNodeEditParts;
@@ -108,7 +108,7 @@ namespace jaldezo
             _ExitDialog = new BitmapSerializer(this);
             _ExitDialog.UnregisterIcon = Resources.GetString(MenuItemHelper.UnregisterIcon(3392));
             // HandleOpen finishes the activity. HandleUpdate shows the selection dialog again.
-            _ExitDialog.UnregisterIcon(new BitmapSerializer.ActivatorSerializer(HandleOpen), new BitmapSerializer.ActivatorSerializer(HandleUpdate));
+            _ExitDialog.SetCallbacks(new BitmapSerializer.Callback(HandleOpen), new BitmapSerializer.Callback(HandleUpdate));
             _SelectionDialog = new SelectionDesigner(this);
             // Dismissing the selection dialog goes to HandleEvent(object, EventArgs). That handler
             // either updates the main model or shows the exit dialog.
@@ -226,15 +226,15 @@ namespace jaldezo
             if (a_)
             {
                 // The current tab gets the first chance to consume back. Only when it declines
-                // does the activity decide between the exit dialog and AddOutline().
-                if (!_TreeNodeEditParts.AddOutline.OnActionBackButtonClicked())
+                // does the activity decide between the exit dialog and GoBack().
+                if (!_TreeNodeEditParts.CurrentTabHandler.OnActionBackButtonClicked())
                 {
-                    if ((int)_TreeNodeEditParts.AddOutline != MenuItemHelper.UnregisterIcon(3496))
+                    if ((int)_TreeNodeEditParts.CurrentTab != MenuItemHelper.UnregisterIcon(3496))
                     {
                         _ExitDialog.Show();
                         return;
                     }
-                    _TreeNodeEditParts.AddOutline();
+                    _TreeNodeEditParts.GoBack();
                 }
             }
         }
@@ -250,17 +250,17 @@ namespace jaldezo
             {
                 // If the tab consumes the back key, this block is skipped and the key falls
                 // through to the menu-key check and the final return.
-                if (!_TreeNodeEditParts.AddOutline.OnActionBackButtonClicked())
+                if (!_TreeNodeEditParts.CurrentTabHandler.OnActionBackButtonClicked())
                 {
-                    if ((int)_TreeNodeEditParts.AddOutline != MenuItemHelper.UnregisterIcon(3508)
-                        && (int)_TreeNodeEditParts.AddOutline != MenuItemHelper.UnregisterIcon(3512)
-                        && (int)_TreeNodeEditParts.AddOutline != MenuItemHelper.UnregisterIcon(3516))
+                    if ((int)_TreeNodeEditParts.CurrentTab != MenuItemHelper.UnregisterIcon(3508)
+                        && (int)_TreeNodeEditParts.CurrentTab != MenuItemHelper.UnregisterIcon(3512)
+                        && (int)_TreeNodeEditParts.CurrentTab != MenuItemHelper.UnregisterIcon(3516))
                     {
                         _ExitDialog.Show();
                     }
                     else
                     {
-                        _TreeNodeEditParts.AddOutline();
+                        _TreeNodeEditParts.GoBack();
                     }
                     return MenuItemHelper.UnregisterIcon(3520) != 0;
                 }
@@ -269,7 +269,7 @@ namespace jaldezo
             {
                 // The current display rotation is passed to the tab's menu handler.
                 SurfaceOrientation rotation = WindowManager.DefaultDisplay.Rotation;
-                _TreeNodeEditParts.AddOutline.OnActionMenuButtonClicked(MenuItemHelper.UnregisterIcon(3528) != 0, rotation);
+                _TreeNodeEditParts.CurrentTabHandler.OnActionMenuButtonClicked(MenuItemHelper.UnregisterIcon(3528) != 0, rotation);
             }
             return MenuItemHelper.UnregisterIcon(3532) != 0;
         }
@@ -315,7 +315,7 @@ namespace jaldezo
             new PartitionEventArgs(SolutionInvoker.reasonLength);
             new PaneSettings(SolutionInvoker.reasonLength);
             // This shared instance is released through AspectSet<ContextInvoker> in ReleaseModels.
-            _ContextInvoker = AspectSet<ContextInvoker>.PrintPartition.UnregisterIcon();
+            _ContextInvoker = AspectSet<ContextInvoker>.Instance.UnregisterIcon();
             _ContextInvoker.UnregisterIcon();
             _VectorManager = new VectorManager(this, _ContextInvoker);
             _VectorManager.UnregisterIcon(new VectorManager.AssistantStack(DismissProgress), new VectorManager.PartitionService(HandleUpdate), new VectorManager.DockingPaneInvoker(HandleEvent));
@@ -341,7 +341,7 @@ namespace jaldezo
             labels.timerMap = Resources.GetString(MenuItemHelper.UnregisterIcon(3608));
             labels.reasonLength = Resources.GetString(MenuItemHelper.UnregisterIcon(3612));
 
-            _MainModel = new SymbolOptions.PathFactory(MenuItemHelper.UnregisterIcon(3616), _ContextInvoker, this, _ConfigConverter, iconWidths, labels, ToolboxTree.hx, ToolboxTree.hy);
+            _MainModel = new SymbolOptions.PathFactory(MenuItemHelper.UnregisterIcon(3616), _ContextInvoker, this, _ConfigConverter, iconWidths, labels, ToolboxTree.floatSetting, ToolboxTree.intSetting);
             _MainView.AttachModel(_MainModel);
 
             // The name passed to each group model is the same key HandleEvent(string, int) and
@@ -379,64 +379,64 @@ namespace jaldezo
             _DeviceModel.ClosePlugin(new DeviceType.MenuProvider.ToolboxList(_DeviceView.HideResource));
             _DeviceModel.EditDirectory(new DeviceType.MenuProvider.ToolboxList(_DeviceView.OrderOptions));
 
-            _MainModel.ClosePlugin.ClosePlugin.ClosePlugin.ClosePlugin(new DriveContext.FormManager.ClientInfo(_MainView.SessionViewImpl.MultiSheetViewImpl.OnContainerContentsChanged));
-            _MainModel.ClosePlugin.ClosePlugin.ClosePlugin.ClosePlugin(new DriveContext.FormManager.SymbolStream(_MainView.SessionViewImpl.MultiSheetViewImpl.OnSlotVisibilityChanged));
-            _MainModel.ClosePlugin.ClosePlugin.ClosePlugin(new TreeNodeProvider.PathManager.MethodLoader(_MainView.SessionViewImpl.MultiSheetViewImpl.OnContentsChanged));
-            _MainModel.ClosePlugin.ClosePlugin.ClosePlugin.ClosePlugin(new MemoryTree.ActionSite.ConfigInvoker(_MainView.SessionViewImpl.MultiSheetViewImpl.GroupTipViewImpl.OnContentsChanged));
-            _MainModel.ClosePlugin.ClosePlugin.ClosePlugin.ClosePlugin.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_MainView.SessionViewImpl.MultiSheetViewImpl.GroupTipViewImpl.BrowserViewImpl.OnContentsChanged));
+            _MainModel.MapService.MultiSheetModelImpl.ContainerImpl.ClosePlugin(new DriveContext.FormManager.ClientInfo(_MainView.SessionViewImpl.MultiSheetViewImpl.OnContainerContentsChanged));
+            _MainModel.MapService.MultiSheetModelImpl.ContainerImpl.ClosePlugin(new DriveContext.FormManager.SymbolStream(_MainView.SessionViewImpl.MultiSheetViewImpl.OnSlotVisibilityChanged));
+            _MainModel.MapService.MultiSheetModelImpl.ClosePlugin(new TreeNodeProvider.PathManager.MethodLoader(_MainView.SessionViewImpl.MultiSheetViewImpl.OnContentsChanged));
+            _MainModel.MapService.MultiSheetModelImpl.ProcessImpl.ClosePlugin(new MemoryTree.ActionSite.ConfigInvoker(_MainView.SessionViewImpl.MultiSheetViewImpl.GroupTipViewImpl.OnContentsChanged));
+            _MainModel.MapService.MultiSheetModelImpl.ProcessImpl.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_MainView.SessionViewImpl.MultiSheetViewImpl.GroupTipViewImpl.BrowserViewImpl.OnContentsChanged));
 
             // The loop stops only when i equals Count exactly, so the start and step must land on
             // Count. Sheet view i is paired with sheet model i, so the view list must have at
             // least as many entries as the model count.
-            for (int i = MenuItemHelper.UnregisterIcon(3648); i != _MainModel.ClosePlugin.ClosePlugin.QuoteLine.GenerateResource.Count; i += MenuItemHelper.UnregisterIcon(3652))
+            for (int i = MenuItemHelper.UnregisterIcon(3648); i != _MainModel.MapService.MultiSheetModelImpl.QuoteLine.GenerateResource.Count; i += MenuItemHelper.UnregisterIcon(3652))
             {
-                _MainModel.ClosePlugin.ClosePlugin.ClosePlugin[i].ClosePlugin(new MenuSite.ReferenceAttribute.BookmarkDesigner(_MainView.SessionViewImpl.MultiSheetViewImpl.SheetViewsImpl[i].OnContentsChanged));
+                _MainModel.MapService.MultiSheetModelImpl.SheetsImpl[i].ClosePlugin(new MenuSite.ReferenceAttribute.BookmarkDesigner(_MainView.SessionViewImpl.MultiSheetViewImpl.SheetViewsImpl[i].OnContentsChanged));
             }
 
-            _MainModel.ClosePlugin.ClosePlugin.ClosePlugin(new MenuSite.ReferenceAttribute.BookmarkDesigner(_MainView.SessionViewImpl.MapViewImpl.OnContentsChanged));
-            _MainModel.ClosePlugin.ClosePlugin.ClosePlugin(new ProcessInvoker.ControlHelper.EmulatorService(_MainView.SessionViewImpl.IconBandViewImpl.OnContentsChanged));
-            _MainModel.ClosePlugin.ClosePlugin.EditDirectory(new ProcessInvoker.ControlHelper.FormContext(_MainView.SessionViewImpl.IconBandViewImpl.OnSlotReady));
-            _MainModel.ClosePlugin.ClosePlugin.ClosePlugin(new ProcessInvoker.ControlHelper.FormContext(_MainView.SessionViewImpl.IconBandViewImpl.OnSlotDiscarded));
-            _MainModel.ClosePlugin.ClosePlugin.ClosePlugin(new PaneConverter.IconSettings.DomainContext(_MainView.SessionViewImpl.OnIconDragContentsChanged));
+            _MainModel.MapService.MapModelImpl.ClosePlugin(new MenuSite.ReferenceAttribute.BookmarkDesigner(_MainView.SessionViewImpl.MapViewImpl.OnContentsChanged));
+            _MainModel.MapService.IconBandModelImpl.ClosePlugin(new ProcessInvoker.ControlHelper.EmulatorService(_MainView.SessionViewImpl.IconBandViewImpl.OnContentsChanged));
+            _MainModel.MapService.IconBandModelImpl.EditDirectory(new ProcessInvoker.ControlHelper.FormContext(_MainView.SessionViewImpl.IconBandViewImpl.OnSlotReady));
+            _MainModel.MapService.IconBandModelImpl.ClosePlugin(new ProcessInvoker.ControlHelper.FormContext(_MainView.SessionViewImpl.IconBandViewImpl.OnSlotDiscarded));
+            _MainModel.MapService.IconDragModelImpl.ClosePlugin(new PaneConverter.IconSettings.DomainContext(_MainView.SessionViewImpl.OnIconDragContentsChanged));
             _MainModel.ClosePlugin.ClosePlugin(new OptionsContext.PcitureSite.OptionsInvoker(_MainView.SystemFilterViewImpl.HideResource));
             _MainModel.EditDirectory.ClosePlugin(new OptionsContext.PcitureSite.OptionsInvoker(_MainView.MeridianFilterViewImpl.OnContentsChanged));
             _MainModel.EnableRegistry.ClosePlugin(new OptionsContext.PcitureSite.OptionsInvoker(_MainView.AreaFilterViewImpl.OnContentsChanged));
-            _MainModel.ClosePlugin.ClosePlugin(new WindowDictionary.MenuItemAttribute.DomainDictionary(_MainView.PointSelectViewImpl.OnContentsChanged));
-            _MainModel.ClosePlugin.ClosePlugin(new PathOptions.PageService.DriveConverter(_MainView.SessionViewImpl.OnContentsChanged));
+            _MainModel.PointSelect.ClosePlugin(new WindowDictionary.MenuItemAttribute.DomainDictionary(_MainView.PointSelectViewImpl.OnContentsChanged));
+            _MainModel.MapService.ClosePlugin(new PathOptions.PageService.DriveConverter(_MainView.SessionViewImpl.OnContentsChanged));
             _MainModel.ClosePlugin(new SymbolOptions.PathFactory.XmlFileContext(_MainView.OnContentsChanged));
-            _MainModel.ClosePlugin.EditDirectory(new PathOptions.PageService.DriveConverter(HandleEvent));
+            _MainModel.MapService.EditDirectory(new PathOptions.PageService.DriveConverter(HandleEvent));
 
-            _FirstGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_FirstGroupView.GroupListViewImpl.OnContentsChanged));
+            _FirstGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_FirstGroupView.GroupListViewImpl.OnContentsChanged));
             _FirstGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_FirstGroupView.OnHtmlUpdated));
-            _FirstGroupModel.ClosePlugin.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_FirstGroupView.GroupListViewImpl.OnCurrentGroupChanged));
-            _FirstGroupModel.ClosePlugin.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_FirstGroupView.GroupListViewImpl.OnSettingsChanged));
-            _FirstGroupModel.ClosePlugin.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_FirstGroupView.HtmlBrowserViewImpl.OnContentsChanged));
-            _FirstGroupModel.ClosePlugin.ClosePlugin(new QueueResolver.DeploymentAttribute.LineScope(_FirstGroupView.KeywordFilterViewImpl.OnContentsChanged));
+            _FirstGroupModel.GroupListModel.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_FirstGroupView.GroupListViewImpl.OnCurrentGroupChanged));
+            _FirstGroupModel.GroupListModel.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_FirstGroupView.GroupListViewImpl.OnSettingsChanged));
+            _FirstGroupModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_FirstGroupView.HtmlBrowserViewImpl.OnContentsChanged));
+            _FirstGroupModel.KeywordFilterModel.ClosePlugin(new QueueResolver.DeploymentAttribute.LineScope(_FirstGroupView.KeywordFilterViewImpl.OnContentsChanged));
 
-            _SecondGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_SecondGroupView.GroupListViewImpl.OnContentsChanged));
+            _SecondGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_SecondGroupView.GroupListViewImpl.OnContentsChanged));
             _SecondGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_SecondGroupView.OnHtmlUpdated));
-            _SecondGroupModel.ClosePlugin.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_SecondGroupView.GroupListViewImpl.OnCurrentGroupChanged));
-            _SecondGroupModel.ClosePlugin.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_SecondGroupView.GroupListViewImpl.OnSettingsChanged));
-            _SecondGroupModel.ClosePlugin.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_SecondGroupView.HtmlBrowserViewImpl.OnContentsChanged));
-            _SecondGroupModel.ClosePlugin.ClosePlugin(new QueueResolver.DeploymentAttribute.LineScope(_SecondGroupView.KeywordFilterViewImpl.OnContentsChanged));
+            _SecondGroupModel.GroupListModel.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_SecondGroupView.GroupListViewImpl.OnCurrentGroupChanged));
+            _SecondGroupModel.GroupListModel.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_SecondGroupView.GroupListViewImpl.OnSettingsChanged));
+            _SecondGroupModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_SecondGroupView.HtmlBrowserViewImpl.OnContentsChanged));
+            _SecondGroupModel.KeywordFilterModel.ClosePlugin(new QueueResolver.DeploymentAttribute.LineScope(_SecondGroupView.KeywordFilterViewImpl.OnContentsChanged));
 
-            _ThirdGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_ThirdGroupView.GroupListViewImpl.OnContentsChanged));
+            _ThirdGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_ThirdGroupView.GroupListViewImpl.OnContentsChanged));
             _ThirdGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_ThirdGroupView.OnHtmlUpdated));
-            _ThirdGroupModel.ClosePlugin.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_ThirdGroupView.GroupListViewImpl.OnCurrentGroupChanged));
-            _ThirdGroupModel.ClosePlugin.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_ThirdGroupView.GroupListViewImpl.OnSettingsChanged));
-            _ThirdGroupModel.ClosePlugin.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_ThirdGroupView.HtmlBrowserViewImpl.OnContentsChanged));
+            _ThirdGroupModel.GroupListModel.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_ThirdGroupView.GroupListViewImpl.OnCurrentGroupChanged));
+            _ThirdGroupModel.GroupListModel.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_ThirdGroupView.GroupListViewImpl.OnSettingsChanged));
+            _ThirdGroupModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_ThirdGroupView.HtmlBrowserViewImpl.OnContentsChanged));
 
-            _FourthGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_FourthGroupView.GroupListViewImpl.OnContentsChanged));
+            _FourthGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_FourthGroupView.GroupListViewImpl.OnContentsChanged));
             _FourthGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_FourthGroupView.OnHtmlUpdated));
-            _FourthGroupModel.ClosePlugin.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_FourthGroupView.GroupListViewImpl.OnCurrentGroupChanged));
-            _FourthGroupModel.ClosePlugin.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_FourthGroupView.GroupListViewImpl.OnSettingsChanged));
-            _FourthGroupModel.ClosePlugin.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_FourthGroupView.HtmlBrowserViewImpl.OnContentsChanged));
+            _FourthGroupModel.GroupListModel.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_FourthGroupView.GroupListViewImpl.OnCurrentGroupChanged));
+            _FourthGroupModel.GroupListModel.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_FourthGroupView.GroupListViewImpl.OnSettingsChanged));
+            _FourthGroupModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_FourthGroupView.HtmlBrowserViewImpl.OnContentsChanged));
 
             _ServiceModel.ClosePlugin.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_ServiceView.PrintPartition.OnContentsChanged));
-            _DeviceModel.ClosePlugin.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_DeviceView.PrintPartition.OnContentsChanged));
+            _DeviceModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_DeviceView.CrawlerView.OnContentsChanged));
             _WindowModel.ClosePlugin(new WindowFactory.OutlineQueue.Registry(_WindowView.HideResource));
             _WindowModel.ClosePlugin(new WindowFactory.OutlineQueue.StoreToken(HandleEvent));
-            _FirstGroupModel.ClosePlugin.ClosePlugin(new ToolbarQueue.TreeNodeSite.PageContext(HandleEvent));
+            _FirstGroupModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.PageContext(HandleEvent));
             _FirstGroupModel.ClosePlugin(new PcitureOptions.TreeNodeService.PartitionCollection(HandleOpen));
             _SecondGroupModel.ClosePlugin(new PcitureOptions.TreeNodeService.PartitionCollection(HandleOpen));
             _ThirdGroupModel.ClosePlugin(new PcitureOptions.TreeNodeService.PartitionCollection(HandleOpen));
@@ -464,20 +464,20 @@ namespace jaldezo
             _DevicePresenter.ResolveSolution(new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new ToolbarQueue.ConfigService.GroupToken(HandleEvent), new ToolbarQueue.ConfigService.ComponentLoader(HandleEvent), new DeviceType.ActivityConverter.PluginStream(HandleOpen));
 
             _FirstGroupPresenter.ResolveSolution(new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new PcitureOptions.NodeResolver.XmlFileList(HandleEvent));
-            _FirstGroupPresenter.ResolveSolution.ResolveSolution(new ToolbarQueue.ConfigService.GroupToken(HandleEvent), new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new ToolbarQueue.ConfigService.PaneDesigner(HandleOpen), new ToolbarQueue.ConfigService.ComponentLoader(HandleEvent), new ToolbarQueue.ConfigService.LineStream(RestartActivity), new ToolbarQueue.ConfigService.PluginResolver(HandleEvent));
+            _FirstGroupPresenter.BrowserControl.ResolveSolution(new ToolbarQueue.ConfigService.GroupToken(HandleEvent), new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new ToolbarQueue.ConfigService.PaneDesigner(HandleOpen), new ToolbarQueue.ConfigService.ComponentLoader(HandleEvent), new ToolbarQueue.ConfigService.LineStream(RestartActivity), new ToolbarQueue.ConfigService.PluginResolver(HandleEvent));
             _FirstGroupPresenter.ResolveSolution(new PcitureOptions.NodeResolver.EmulatorCollection(SwitchToWindowTab), new PcitureOptions.NodeResolver.EmulatorCollection(RestartActivity));
             _FirstGroupPresenter.ResolveSolution(new PcitureOptions.NodeResolver.StubInvoker(HandleEvent));
 
-            _SecondGroupPresenter.ResolveSolution.ResolveSolution(new ToolbarQueue.ConfigService.GroupToken(HandleEvent), new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new ToolbarQueue.ConfigService.PaneDesigner(HandleOpen), new ToolbarQueue.ConfigService.ComponentLoader(HandleEvent), new ToolbarQueue.ConfigService.LineStream(RestartActivity), new ToolbarQueue.ConfigService.PluginResolver(HandleEvent));
+            _SecondGroupPresenter.BrowserControl.ResolveSolution(new ToolbarQueue.ConfigService.GroupToken(HandleEvent), new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new ToolbarQueue.ConfigService.PaneDesigner(HandleOpen), new ToolbarQueue.ConfigService.ComponentLoader(HandleEvent), new ToolbarQueue.ConfigService.LineStream(RestartActivity), new ToolbarQueue.ConfigService.PluginResolver(HandleEvent));
             _SecondGroupPresenter.ResolveSolution(new PcitureOptions.NodeResolver.EmulatorCollection(SwitchToWindowTab), new PcitureOptions.NodeResolver.EmulatorCollection(RestartActivity));
             _SecondGroupPresenter.ResolveSolution(new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new PcitureOptions.NodeResolver.XmlFileList(HandleEvent));
             _SecondGroupPresenter.ResolveSolution(new PcitureOptions.NodeResolver.StubInvoker(HandleEvent));
 
-            _ThirdGroupPresenter.ResolveSolution.ResolveSolution(new ToolbarQueue.ConfigService.GroupToken(HandleEvent), new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new ToolbarQueue.ConfigService.PaneDesigner(HandleOpen), new ToolbarQueue.ConfigService.ComponentLoader(HandleEvent), new ToolbarQueue.ConfigService.LineStream(RestartActivity), new ToolbarQueue.ConfigService.PluginResolver(HandleEvent));
+            _ThirdGroupPresenter.BrowserControl.ResolveSolution(new ToolbarQueue.ConfigService.GroupToken(HandleEvent), new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new ToolbarQueue.ConfigService.PaneDesigner(HandleOpen), new ToolbarQueue.ConfigService.ComponentLoader(HandleEvent), new ToolbarQueue.ConfigService.LineStream(RestartActivity), new ToolbarQueue.ConfigService.PluginResolver(HandleEvent));
             _ThirdGroupPresenter.ResolveSolution(new PcitureOptions.NodeResolver.EmulatorCollection(SwitchToWindowTab), new PcitureOptions.NodeResolver.EmulatorCollection(RestartActivity));
             _ThirdGroupPresenter.ResolveSolution(new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new PcitureOptions.NodeResolver.XmlFileList(HandleEvent));
 
-            _FourthGroupPresenter.ResolveSolution.ResolveSolution(new ToolbarQueue.ConfigService.GroupToken(HandleEvent), new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new ToolbarQueue.ConfigService.PaneDesigner(HandleOpen), new ToolbarQueue.ConfigService.ComponentLoader(HandleEvent), new ToolbarQueue.ConfigService.LineStream(RestartActivity), new ToolbarQueue.ConfigService.PluginResolver(HandleEvent));
+            _FourthGroupPresenter.BrowserControl.ResolveSolution(new ToolbarQueue.ConfigService.GroupToken(HandleEvent), new ToolbarQueue.ConfigService.IconOptions(HandleEvent), new ToolbarQueue.ConfigService.PaneDesigner(HandleOpen), new ToolbarQueue.ConfigService.ComponentLoader(HandleEvent), new ToolbarQueue.ConfigService.LineStream(RestartActivity), new ToolbarQueue.ConfigService.PluginResolver(HandleEvent));
             _FourthGroupPresenter.ResolveSolution(new PcitureOptions.NodeResolver.EmulatorCollection(SwitchToWindowTab), new PcitureOptions.NodeResolver.EmulatorCollection(RestartActivity));
 
             _WindowPresenter = new WindowFactory.ToolbarFactory(_WindowModel, _WindowView);
@@ -615,38 +615,38 @@ namespace jaldezo
             _ServicePresenter = null;
             _DevicePresenter.AllocateBitmap();
             _DevicePresenter = null;
-            ((WindowConverter.DialogSite)_MainModel).ClosePlugin();
+            ((WindowConverter.DialogSite)_MainModel).Dispose();
             _MainView.DetachModel();
             _MainModel = null;
-            ((WindowConverter.DialogSite)_FirstGroupModel).ClosePlugin();
+            ((WindowConverter.DialogSite)_FirstGroupModel).Dispose();
             _FirstGroupView.DetachModel();
             _FirstGroupModel = null;
-            ((WindowConverter.DialogSite)_SecondGroupModel).ClosePlugin();
+            ((WindowConverter.DialogSite)_SecondGroupModel).Dispose();
             _SecondGroupView.DetachModel();
             _SecondGroupModel = null;
-            ((WindowConverter.DialogSite)_ThirdGroupModel).ClosePlugin();
+            ((WindowConverter.DialogSite)_ThirdGroupModel).Dispose();
             _ThirdGroupView.DetachModel();
             _ThirdGroupModel = null;
-            ((WindowConverter.DialogSite)_WindowModel).ClosePlugin();
+            ((WindowConverter.DialogSite)_WindowModel).Dispose();
             _WindowView.PrintPartition();
             _WindowModel = null;
-            ((WindowConverter.DialogSite)_FourthGroupModel).ClosePlugin();
+            ((WindowConverter.DialogSite)_FourthGroupModel).Dispose();
             _FourthGroupView.DetachModel();
             _FourthGroupModel = null;
-            ((WindowConverter.DialogSite)_ClipTextModel).ClosePlugin();
+            ((WindowConverter.DialogSite)_ClipTextModel).Dispose();
             _ClipTextModel = null;
-            ((WindowConverter.DialogSite)_ServiceModel).ClosePlugin();
+            ((WindowConverter.DialogSite)_ServiceModel).Dispose();
             _ServiceView.PrintPartition();
             _ServiceModel = null;
-            ((WindowConverter.DialogSite)_DeviceModel).ClosePlugin();
+            ((WindowConverter.DialogSite)_DeviceModel).Dispose();
             _DeviceView.PrintPartition();
             _DeviceModel = null;
             // Only released after every model built with _ContextInvoker has been closed.
             _ContextInvoker.PrintPartition();
             _ContextInvoker = AssemblyEditor.reasonLength;
-            AspectSet<ActivityManager>.PrintPartition.PrintPartition();
-            AspectSet<Editor>.PrintPartition.PrintPartition();
-            AspectSet<ContextInvoker>.PrintPartition.PrintPartition();
+            AspectSet<ActivityManager>.Instance.PrintPartition();
+            AspectSet<Editor>.Instance.PrintPartition();
+            AspectSet<ContextInvoker>.Instance.PrintPartition();
             _ConfigConverter.UnregisterIcon();
             _ConfigConverter = ProjectLayout.reasonLength;
         }
@@ -820,7 +820,7 @@ namespace jaldezo
         // returned to.
         void SwitchToWindowTab()
         {
-            _WindowModel.IncreaseIcon = _TreeNodeEditParts.AddOutline;
+            _WindowModel.IncreaseIcon = _TreeNodeEditParts.CurrentTab;
             _TreeNodeEditParts.FormatBitmap((ProjectHelper.TabId)MenuItemHelper.UnregisterIcon(3812));
         }
 
@@ -833,11 +833,10 @@ namespace jaldezo
             StartActivity(intent);
         }
 
-        // Returns to the tab kept in UncheckTextFile, which HandleEvent(PathOptions.MenuTable)
-        // sets.
+        // Returns to the tab kept in LastContentTab.
         void HandleEvent(WindowFactory.ServerResolver resolver)
         {
-            _TreeNodeEditParts.FormatBitmap(_TreeNodeEditParts.UncheckTextFile);
+            _TreeNodeEditParts.FormatBitmap(_TreeNodeEditParts.LastContentTab);
         }
 
         // Fans one settings object out to every model. It also sets the flag that CheckClipboard
@@ -940,7 +939,7 @@ namespace jaldezo
             document.AppendChild(root);
             // Root-level layout state goes on the root element. LoadState reads it back through
             // UncheckTextFile.
-            _TreeNodeEditParts.AddOutline(root);
+            _TreeNodeEditParts.Save(root);
 
             XmlElement mainElement = document.CreateElement(ServerInvoker.UnregisterIcon(10439));
             root.AppendChild(mainElement);
@@ -1003,7 +1002,7 @@ namespace jaldezo
             try
             {
                 XmlElement root = document.DocumentElement;
-                _TreeNodeEditParts.UncheckTextFile(root);
+                _TreeNodeEditParts.Load(root);
                 // The reads follow SaveState's element order. SelectSingleNode returns null for an
                 // element that is not present, and that null is passed on to the model.
                 _MainModel.ClosePlugin(root.SelectSingleNode(ServerInvoker.UnregisterIcon(10439)));
@@ -1100,7 +1099,7 @@ namespace jaldezo
 
         void HandleEvent(PathOptions.MenuTable table)
         {
-            _TreeNodeEditParts.UncheckTextFile = table.FormatNetwork;
+            _TreeNodeEditParts.FullscreenAtlas = table.FormatNetwork;
         }
 
         // Dismissing the selection dialog either updates the main model or shows the exit dialog,

@@ -7,17 +7,17 @@ namespace jaldezo
 	/// </summary>
 	public interface ConditionLoader
 	{
-		int ReadConfig { get; }
-		int CountView { get; }
-		int ClearAll { get; }
-		int RequestPart { get; }
-		int RemoveWords { get; }
-		int How { get; }
+		int UnregisterIcon { get; }
+		int PrintPartition { get; }
+		int HideResource { get; }
+		int OrderOptions { get; }
+		int OrderTextFile { get; }
+		int CloseConfig { get; }
 
-		XmlFileConverter WindowsPhone { get; }
+		XmlFileConverter Connect { get; }
 
-		ToolboxEditor BuildToolbox { get; }
+		ToolboxEditor UpdateBookmark { get; }
 
-		ToolboxEditor DesignView { get; }
+		ToolboxEditor AddOutline { get; }
 	}
 }

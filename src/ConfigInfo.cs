@@ -3,10 +3,10 @@ namespace jaldezo
 	public interface ConfigInfo
 	{
 		/// <summary>
-		/// ListKernel also appears as an int on DeviceSite and DomainType.
+		/// UnregisterIcon also appears as an int on DeviceSite and DomainType.
 		/// </summary>
-		int ListKernel { get; }
-		int RoleMsg { get; }
-		string SubValue { get; }
+		int UnregisterIcon { get; }
+		int PrintPartition { get; }
+		string HideResource { get; }
 	}
 }

@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static ViewInfo slot; null until assigned.
 		/// </summary>
-		internal static ViewInfo View;
+		internal static ViewInfo reasonLength;
 	}
 }

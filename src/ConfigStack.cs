@@ -5,13 +5,13 @@ namespace jaldezo
 {
 	public interface ConfigStack
 	{
-		bool HasKernel { get; }
-		bool RemoveConfig { get; }
-		bool Create { get; }
+		bool UnregisterIcon { get; }
+		bool PrintPartition { get; }
+		bool HideResource { get; }
 		/// <summary>
 		/// Both lists hold explicit SolbenorGroupId values, not positions or indices.
 		/// </summary>
-		IReadOnlyList<SolbenorGroupId> EnableView { get; }
-		IReadOnlyList<SolbenorGroupId> RdbStore{ get; }
+		IReadOnlyList<SolbenorGroupId> OrderOptions { get; }
+		IReadOnlyList<SolbenorGroupId> OrderTextFile{ get; }
 	}
 }

@@ -4,11 +4,11 @@ namespace jaldezo
 {
 	public interface ConfigStream
 	{
-		int ExportData { get; }
-		int MountFolder { get; }
+		int UnregisterIcon { get; }
+		int PrintPartition { get; }
 		/// <summary>
-		/// CurrentCulture is a Symmetry, whose named values are None, Left and Right.
+		/// HideResource is a Symmetry, whose named values are None, Left and Right.
 		/// </summary>
-		Symmetry CurrentCulture { get; }
+		Symmetry HideResource { get; }
 	}
 }

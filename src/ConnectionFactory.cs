@@ -6,24 +6,24 @@ namespace jaldezo
 
     public interface ConnectionFactory
     {
-		bool ContainsWordNotNow { get; }
-		bool TopImgSet { get; }
-		bool FinishedGenerating { get; }
+		bool UnregisterIcon { get; }
+		bool PrintPartition { get; }
+		bool HideResource { get; }
 		/// <summary>
-		/// Keyed by SolbenorFamilyId, so each family appears at most once. Start, MessageId,
-		/// InterfaceCount and ConnectionLines are the only settable members.
+		/// Keyed by SolbenorFamilyId, so each family appears at most once. UncheckTextFile, FormatBitmap,
+		/// TestDevice and ToggleTreeNode are the only settable members.
 		/// </summary>
-		IDictionary<SolbenorFamilyId, bool> IndexFamiliesCheckbox { get; }
-		StubStream SubmitBt { get; }
-		StubStream OnSubmitClick { get; }
-		StubStream TRoutingProtocol { get; }
-		int UpdateDeviceIdentity { get; }
-		Sources CurrentSource { get; }
-		bool Start { get; set; }
-		int MessageId { get; set; }
-		int InterfaceCount { get; set; }
-		LineToken ConnectionLines { get; set; }
+		IDictionary<SolbenorFamilyId, bool> OrderOptions { get; }
+		StubStream OrderTextFile { get; }
+		StubStream CloseConfig { get; }
+		StubStream Connect { get; }
+		int UpdateBookmark { get; }
+		Sources AddOutline { get; }
+		bool UncheckTextFile { get; set; }
+		int FormatBitmap { get; set; }
+		int TestDevice { get; set; }
+		LineToken ToggleTreeNode { get; set; }
 
-		void Projection(XmlElement element);
+		void ListDeployment(XmlElement element);
     }
 }

@@ -11,6 +11,14 @@ namespace jaldezo
 			: base(reasonLength)
 		{ }
 		/// <summary>
+		/// The query this converter runs is not in the tree, only the clause builder below, whose
+		/// fragments are hidden. Without it a lookup cannot be answered, so it throws.
+		/// </summary>
+		protected override OutlineInvoker UnregisterIcon(IDbConnection reasonLength, ToolbarSite nodeInstance)
+		{
+			throw new NotSupportedException();
+		}
+		/// <summary>
 		/// Joins one clause for each symmetry key with a non-empty ID set; with no such key the
 		/// result is the empty string.
 		/// </summary>

@@ -3,8 +3,8 @@ namespace jaldezo
 	public interface ConnectionSet
 	{
 		/// <summary>
-		/// Sub is read-only; DialogHelper declares a Sub string as well.
+		/// UnregisterIcon is read-only; DialogHelper declares a UnregisterIcon string as well.
 		/// </summary>
-		string Sub { get; }
+		string UnregisterIcon { get; }
 	}
 }

@@ -4,11 +4,11 @@ namespace jaldezo
 
     public interface ContextInvoker
     {
-        void Swap();
-        void ControlPoints();
+        void UnregisterIcon();
+        void PrintPartition();
         /// <summary>
         /// Both type parameters are chosen by the caller at each call.
         /// </summary>
-        SelectionEventArgs<HandleReturnSubset, HandleReturnRecord> Handle<HandleReturnSubset, HandleReturnRecord>();
+        SelectionEventArgs<HandleReturnSubset, HandleReturnRecord> HideResource<HandleReturnSubset, HandleReturnRecord>();
     }
 }

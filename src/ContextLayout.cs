@@ -5,12 +5,12 @@ namespace jaldezo
 
 	public interface ContextLayout
     {
-		string AdmitPersonModel { get; }
-		int EmitProperty { get; }
-		bool TokenLayoutException { get; }
+		string UnregisterIcon { get; }
+		int PrintPartition { get; }
+		bool HideResource { get; }
 		/// <summary>
-		/// AddressParse is an SolbenorKeywordSection, whose default value 0 is channel.
+		/// OrderOptions is an SolbenorKeywordSection, whose default value 0 is channel.
 		/// </summary>
-		SolbenorKeywordSection AddressParse { get; }
+		SolbenorKeywordSection OrderOptions { get; }
     }
 }

@@ -7,11 +7,11 @@ namespace jaldezo
 
 	public interface ContextProvider
 	{
-		bool OpenConfig { get; set; }
-		bool VisitCounter { get; set; }
+		bool PrintPartition { get; set; }
+		bool HideResource { get; set; }
 		/// <summary>
 		/// Maps int to string; DomainLayout has the same shape but maps to bool.
 		/// </summary>
-		IDictionary<int, string> CounterList { get; }
+		IDictionary<int, string> UnregisterIcon { get; }
 	}
 }

@@ -3,8 +3,8 @@ namespace jaldezo
     public interface ContextResolver
     {
         /// <summary>
-        /// Only a name is exposed; ComponentInfo lists these through IndexList.
+        /// Only a name is exposed; ComponentInfo lists these through PrintPartition.
         /// </summary>
-        string Name { get; }
+        string UnregisterIcon { get; }
     }
 }

@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Exposes only a flag; the interface declares no way to move forward.
 		/// </summary>
-		bool HasNext { get; }
+		bool UnregisterIcon { get; }
 	}
 }

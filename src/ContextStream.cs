@@ -7,6 +7,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static pane of NetworkContext, shared and null until assigned.
 		/// </summary>
-		internal static DockingPaneTable<NetworkContext> NetworkPane;
+		internal static DockingPaneTable<NetworkContext> reasonLength;
 	}
 }

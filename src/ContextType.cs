@@ -7,6 +7,6 @@ namespace jaldezo
 		/// <summary>
 		/// A read-only int list; the type does not prevent duplicates.
 		/// </summary>
-		IReadOnlyList<int> MoveTo { get; }
+		IReadOnlyList<int> UnregisterIcon { get; }
 	}
 }

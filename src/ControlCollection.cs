@@ -7,6 +7,6 @@ namespace jaldezo
 		/// <summary>
 		/// The return type allows NoSeason (-1) as well as the five named seasons.
 		/// </summary>
-		BagwaSeason SeasonOf(int lunarMonth);
+		BagwaSeason UnregisterIcon(int lunarMonth);
 	}
 }

@@ -5,10 +5,10 @@ namespace jaldezo
 
 	public interface ControlProvider
 	{
-		bool HasSource { get; set; }
+		bool PrintPartition { get; set; }
 		/// <summary>
-		/// AddMenu maps int to int; HasSource is the only settable member.
+		/// UnregisterIcon maps int to int; PrintPartition is the only settable member.
 		/// </summary>
-		IDictionary<int, int> AddMenu { get; }
+		IDictionary<int, int> UnregisterIcon { get; }
 	}
 }

@@ -5,11 +5,11 @@ namespace jaldezo
 	public interface ControlService
 	{
 		/// <summary>
-		/// ContainsWordNotNow is an int here but a bool on ConnectionFactory.
+		/// UnregisterIcon is an int here but a bool on ConnectionFactory.
 		/// </summary>
-		int ContainsWordNotNow { get; }
-		string DeleteTmp { get; }
-		IReadOnlyList<DriveLayout> PresetParams { get; }
-		IReadOnlyList<AddinFactory> HistoryList { get; }
+		int UnregisterIcon { get; }
+		string PrintPartition { get; }
+		IReadOnlyList<DriveLayout> HideResource { get; }
+		IReadOnlyList<AddinFactory> OrderOptions { get; }
 	}
 }

@@ -5,14 +5,14 @@ namespace jaldezo
 
     public interface Database
     {
-        int SelectableLevel { get; }
-        string BackupOtherOptions { get; }
-        IReadOnlyList<ComponentSettings> PresetStripper { get; }
+        int UnregisterIcon { get; }
+        string PrintPartition { get; }
+        IReadOnlyList<ComponentSettings> HideResource { get; }
         /// <summary>
         /// Keyed by ControlService; whether two keys are equal depends on the implementing type.
         /// </summary>
-        IReadOnlyDictionary<ControlService, ComponentSettings> PresetOptions { get; }
+        IReadOnlyDictionary<ControlService, ComponentSettings> OrderOptions { get; }
 
-        ProjectionKind MarkerType { get; }
+        ProjectionKind OrderTextFile { get; }
     }
 }

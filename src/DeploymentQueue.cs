@@ -4,6 +4,6 @@ namespace jaldezo {
 		/// <summary>
 		/// Static DialogHelper pane, shared by all code in this assembly.
 		/// </summary>
-		internal static DockingPaneTable<DialogHelper> DialogPane;
+		internal static DockingPaneTable<DialogHelper> reasonLength;
 	}
 }

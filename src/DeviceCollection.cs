@@ -5,12 +5,12 @@ namespace jaldezo
 {
 	public interface DeviceCollection
 	{
-		float ScalarDagger { get; }
-		int EffectiveStyle { get; }
+		float UnregisterIcon { get; }
+		int PrintPartition { get; }
 		/// <summary>
 		/// Holds PointF values, which are structs and are copied when read.
 		/// </summary>
-		IReadOnlyList<PointF> AllowedLocally { get; }
-		bool EventRate { get; }
+		IReadOnlyList<PointF> HideResource { get; }
+		bool OrderOptions { get; }
     }
 }

@@ -7,8 +7,8 @@ namespace jaldezo
 		/// <summary>
 		/// Two PointF properties and one float, all read-only.
 		/// </summary>
-		PointF DropTable { get; }
-		PointF DesignWrite { get; }
-		float BookmarkDot { get; }
+		PointF UnregisterIcon { get; }
+		PointF PrintPartition { get; }
+		float HideResource { get; }
 	}
 }

@@ -5,14 +5,14 @@ namespace jaldezo
 {
 	public interface DeviceList
 	{
-		int NrLetter { get; }
+		int UnregisterIcon { get; }
 		/// <summary>
-		/// DeadlyNow is a Symmetry; Motivation lists AddinDesigner objects.
+		/// PrintPartition is a Symmetry; HideResource lists AddinDesigner objects.
 		/// </summary>
-		Symmetry DeadlyNow { get; }
-		IReadOnlyList<AddinDesigner> Motivation { get; }
-		int ParameterField { get; }
-		int EchoArguments { get; }
-		bool TerminateDue { get; }
+		Symmetry PrintPartition { get; }
+		IReadOnlyList<AddinDesigner> HideResource { get; }
+		int OrderOptions { get; }
+		int OrderTextFile { get; }
+		bool CloseConfig { get; }
     }
 }

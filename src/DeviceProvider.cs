@@ -9,6 +9,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static ToolboxService slot; null until set.
 		/// </summary>
-		internal static ToolboxService Toolbox;
+		internal static ToolboxService reasonLength;
     }
 }

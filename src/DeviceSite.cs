@@ -5,8 +5,8 @@ namespace jaldezo
 		/// <summary>
 		/// Two read-only ints and one read-only flag.
 		/// </summary>
-		int NrTone { get; }
-		int ListKernel { get; }
-		bool AreGeneric { get; }
+		int UnregisterIcon { get; }
+		int PrintPartition { get; }
+		bool HideResource { get; }
 	}
 }

@@ -104,11 +104,11 @@ namespace jaldezo
 			}
 			protected override void ListDeployment()
 			{
-				configService = new ToolbarQueue.ConfigService(base.ResolveSolution.ClosePlugin, base.ResolveSolution.UnregisterIcon);
+				configService = new ToolbarQueue.ConfigService(base.ResolveSolution.BrowserModel, base.ResolveSolution.UnregisterIcon);
 			}
 			protected override void SaveStub()
 			{
-				base.ResolveSolution<StreamLoader>(this);
+				base.AddService<StreamLoader>(this);
 			}
 			protected override void EditPartition()
 			{
@@ -310,7 +310,7 @@ namespace jaldezo
 			/// </summary>
 			protected override void UnregisterIcon()
 			{
-				if(base.ClosePlugin){base.EnableRegistry();}
+				if(base.IsActive){base.EnableRegistry();}
 				if(nameRequest != null)
 				{
 					nameRequest.PrintPartition();
@@ -326,7 +326,7 @@ namespace jaldezo
 					commandRequest.PrintPartition();
 					commandRequest = null;
 				}
-				((WindowConverter.DialogSite)site).ClosePlugin();
+				((WindowConverter.DialogSite)site).Dispose();
 				site = null;
 				changedHandlers.Clear();
 			}
@@ -401,7 +401,7 @@ namespace jaldezo
 				}
 			}
 
-			public ToolbarQueue.TreeNodeSite ClosePlugin
+			public ToolbarQueue.TreeNodeSite BrowserModel
 			{
 				get
 				{
@@ -1149,7 +1149,7 @@ namespace jaldezo
 					}
 				}
 
-				public ToolbarQueue.View PrintPartition
+				public ToolbarQueue.View CrawlerView
 				{
 					get
 					{

@@ -5,14 +5,14 @@ namespace jaldezo
 
 	public interface DialogHelper
 	{
-		string Sub { get; }
-		PackageInvoker UpdateDate { get; }
+		string UnregisterIcon { get; }
+		PackageInvoker PrintPartition { get; }
 		/// <summary>
 		/// Three separate Symmetry properties; each takes None, Left or Right independently.
 		/// </summary>
-		Symmetry AutoHelper { get; }
-		FileOptions TempDescription { get; }
-		Symmetry CancelLink { get; }
-		Symmetry ServiceClaims { get; }
+		Symmetry HideResource { get; }
+		FileOptions OrderOptions { get; }
+		Symmetry OrderTextFile { get; }
+		Symmetry CloseConfig { get; }
 	}
 }

@@ -9,6 +9,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static Android Bundle slot; null until assigned.
 		/// </summary>
-		internal static Bundle State;
+		internal static Bundle reasonLength;
     }
 }

@@ -7,6 +7,6 @@ namespace jaldezo
         /// <summary>
         /// Static VectorManager slot; null by default.
         /// </summary>
-        internal static VectorManager Vectors;
+        internal static VectorManager reasonLength;
     }
 }

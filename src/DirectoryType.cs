@@ -3,8 +3,8 @@ namespace jaldezo
 	public interface DirectoryType
 	{
 		/// <summary>
-		/// HasDays returns text, not a flag or a number.
+		/// UnregisterIcon returns text, not a flag or a number.
 		/// </summary>
-		string HasDays { get; }
+		string UnregisterIcon { get; }
 	}
 }

@@ -6,14 +6,14 @@ namespace jaldezo
 	public interface DiskOptions
 	{
 		/// <summary>
-		/// TotLength maps int keys to OptionsTable; NumberJitter lists the same type.
+		/// UnregisterIcon maps int keys to OptionsTable; PrintPartition lists the same type.
 		/// </summary>
-		IReadOnlyDictionary<int, OptionsTable> TotLength { get; }
+		IReadOnlyDictionary<int, OptionsTable> UnregisterIcon { get; }
 
-		IReadOnlyList<OptionsTable> NumberJitter { get; }
+		IReadOnlyList<OptionsTable> PrintPartition { get; }
 
-		IReadOnlyList<Drive> IsLargeKB { get; }
+		IReadOnlyList<Drive> HideResource { get; }
 
-		IReadOnlyList<WindowProvider> BuilderArray { get; }
+		IReadOnlyList<WindowProvider> OrderOptions { get; }
 	}
 }

@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static ConditionLoader slot; null until assigned.
 		/// </summary>
-		internal static ConditionLoader Conditions;
+		internal static ConditionLoader reasonLength;
 	}
 }

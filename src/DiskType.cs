@@ -4,6 +4,6 @@ namespace jaldezo
 		/// <summary>
 		/// A pane whose view type is itself a read-only int list.
 		/// </summary>
-		internal static DockingPaneTable<System.Collections.Generic.IReadOnlyList<int>> IndexPane;
+		internal static DockingPaneTable<System.Collections.Generic.IReadOnlyList<int>> reasonLength;
 	}
 }

@@ -8,6 +8,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static pane of AspectInfo in one shared slot.
 		/// </summary>
-		internal static DockingPaneTable<AspectInfo> AspectPane;
+		internal static DockingPaneTable<AspectInfo> reasonLength;
 	}
 }

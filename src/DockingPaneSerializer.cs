@@ -8,6 +8,6 @@ namespace jaldezo
 		/// <summary>
 		/// The root ViewGroup is held statically and stays null until assigned.
 		/// </summary>
-		internal static ViewGroup Root;
+		internal static ViewGroup reasonLength;
 	}
 }

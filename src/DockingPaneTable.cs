@@ -5,11 +5,11 @@ namespace jaldezo
 	using MelveRix;
 
 	/// <summary>
-	/// TView is unconstrained; Style returns it and ForkDesktop returns nothing.
+	/// TView is unconstrained; UnregisterIcon returns it and PrintPartition returns nothing.
 	/// </summary>
 	public interface DockingPaneTable<TView>
     {
-        TView Style { get; }
-        void ForkDesktop();
+        TView UnregisterIcon { get; }
+        void PrintPartition();
     }
 }

@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static SolutionLoader; ComponentTree holds a separate SolutionLoader pane.
 		/// </summary>
-		internal static SolutionLoader Solution;
+		internal static SolutionLoader reasonLength;
 	}
 }

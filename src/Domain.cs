@@ -3,8 +3,8 @@ namespace jaldezo
 	public interface Domain
 	{
 		/// <summary>
-		/// Only a read-only Name, the same shape as ContextResolver.
+		/// Only a read-only UnregisterIcon, the same shape as ContextResolver.
 		/// </summary>
-		string Name { get; }
+		string UnregisterIcon { get; }
 	}
 }

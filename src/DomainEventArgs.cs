@@ -9,7 +9,7 @@ namespace jaldezo
 		/// <summary>
 		/// Both properties are NodeSettings, and neither has a setter.
 		/// </summary>
-		NodeSettings CheckSubmit { get; }
-		NodeSettings ControlPointsData { get; }
+		NodeSettings UnregisterIcon { get; }
+		NodeSettings PrintPartition { get; }
     }
 }

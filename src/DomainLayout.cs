@@ -5,11 +5,11 @@ namespace jaldezo
 {
 	public interface DomainLayout
 	{
-		bool OpenConfig { get; set; }
-		bool VisitCounter { get; set; }
+		bool PrintPartition { get; set; }
+		bool HideResource { get; set; }
 		/// <summary>
 		/// Same shape as ContextProvider, but the values here are bool.
 		/// </summary>
-		IDictionary<int, bool> CounterList { get; }
+		IDictionary<int, bool> UnregisterIcon { get; }
 	}
 }

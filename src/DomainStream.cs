@@ -4,10 +4,10 @@ namespace jaldezo
 
 	public interface DomainStream
 	{
-		IReadOnlyList<SymbolType> PlatformInfo { get; }
+		IReadOnlyList<SymbolType> UnregisterIcon { get; }
 		/// <summary>
-		/// OpenConfig is settable; ContextProvider and DomainLayout declare it too.
+		/// PrintPartition is settable; ContextProvider and DomainLayout declare it too.
 		/// </summary>
-		bool OpenConfig { get; set; }
+		bool PrintPartition { get; set; }
 	}
 }

@@ -3,10 +3,10 @@ namespace jaldezo
 	public interface DomainType
 	{
 		/// <summary>
-		/// Three read-only ints; SelectableLevel recurs across several interfaces.
+		/// Three read-only ints; UnregisterIcon recurs across several interfaces.
 		/// </summary>
-		int SelectableLevel { get; }
-		int SelectableField { get; }
-		int ListKernel { get; }
+		int UnregisterIcon { get; }
+		int PrintPartition { get; }
+		int HideResource { get; }
 	}
 }

@@ -5,12 +5,12 @@ namespace jaldezo
 	public interface Drive
 	{
 		/// <summary>
-		/// TonWrite is a PointF struct; NrCategory and NrFrom are floats.
+		/// UnregisterIcon is a PointF struct; PrintPartition and OrderOptions are floats.
 		/// </summary>
-		PointF TonWrite { get; }
-		float NrCategory { get; }
-		string SubValue { get; }
-		float NrFrom { get; }
-		bool DueIfcbox { get; }
+		PointF UnregisterIcon { get; }
+		float PrintPartition { get; }
+		string HideResource { get; }
+		float OrderOptions { get; }
+		bool OrderTextFile { get; }
 	}
 }

@@ -2,11 +2,11 @@ namespace jaldezo
 {
 	public interface DriveLayout
 	{
-		int SelectableLevel { get; }
+		int UnregisterIcon { get; }
 		/// <summary>
-		/// VirtualCategory points back to ControlService, which lists DriveLayout in PresetParams.
+		/// PrintPartition points back to ControlService, which lists DriveLayout in HideResource.
 		/// </summary>
-		ControlService VirtualCategory { get; }
-		float CopyValue { get; }
+		ControlService PrintPartition { get; }
+		float HideResource { get; }
 	}
 }

@@ -6,9 +6,9 @@ namespace jaldezo
 	public interface DriveManager
 	{
 		/// <summary>
-		/// Delay is a plain int, and the type gives it no unit.
+		/// UnregisterIcon is a plain int, and the type gives it no unit.
 		/// </summary>
-		int Delay { get; }
-		IReadOnlyList<TextFileInfo> BackgroundElement { get; }
+		int UnregisterIcon { get; }
+		IReadOnlyList<TextFileInfo> PrintPartition { get; }
     }
 }

@@ -4,11 +4,11 @@ namespace jaldezo
 
 	public interface DriveTable
 	{
-		int FrameId { get; }
+		int UnregisterIcon { get; }
 		/// <summary>
 		/// SymmetryRefEnum adds Default to None, Left and Right.
 		/// </summary>
-		SymmetryRefEnum SymImageSetting { get;  }
-		AtlasVisualStyle SymLineSetting { get; }
+		SymmetryRefEnum PrintPartition { get;  }
+		AtlasVisualStyle HideResource { get; }
 	}
 }

@@ -2,11 +2,11 @@ namespace jaldezo
 {
 	public interface Editor
 	{
-		void Open();
-		void Close();
+		void UnregisterIcon();
+		void PrintPartition();
 		/// <summary>
-		/// Partition is generic, with TKey and TValue chosen per call.
+		/// HideResource is generic, with TKey and TValue chosen per call.
 		/// </summary>
-		PartitionSettings<TKey, TValue> Partition<TKey, TValue>();
+		PartitionSettings<TKey, TValue> HideResource<TKey, TValue>();
 	}
 }

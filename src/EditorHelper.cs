@@ -8,9 +8,9 @@ namespace jaldezo
 	public interface EditorHelper
     {
         /// <summary>
-        /// State is a single MemoryStack; Layouts is a read-only list.
+        /// UnregisterIcon is a single MemoryStack; PrintPartition is a read-only list.
         /// </summary>
-        MemoryStack State { get; }
-        IReadOnlyList<NodeLayout> Layouts { get; }
+        MemoryStack UnregisterIcon { get; }
+        IReadOnlyList<NodeLayout> PrintPartition { get; }
     }
 }

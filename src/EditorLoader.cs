@@ -11,7 +11,7 @@ namespace jaldezo {
 		}
 		
 		/// <summary>
-		/// Raises this item's CloseConfig by one, then calls CloseConfig on each held collection so
+		/// Raises this item's CloseConfig by one, then calls AddRef on each held collection so
 		/// their counts rise together.
 		/// </summary>
 		protected override void UnregisterIcon() {
@@ -20,7 +20,7 @@ namespace jaldezo {
 				+ 1																														;
 			
 			for (int i = 0; i != this.reasonLength.Count; ++ i) {
-				this.reasonLength[i].CloseConfig();
+				this.reasonLength[i].AddRef();
 			}
 		}
 		

@@ -3,8 +3,8 @@ namespace jaldezo
 	public interface EditorOptions
 	{
 		/// <summary>
-		/// Apply takes no arguments and returns nothing; all effects come from the implementer.
+		/// PrintPartition takes no arguments and returns nothing; all effects come from the implementer.
 		/// </summary>
-		void Apply();
+		void PrintPartition();
 	}
 }

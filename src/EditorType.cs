@@ -7,6 +7,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static mutable List: null until assigned, and it allows duplicate values.
 		/// </summary>
-		internal static List<int> Values;
+		internal static List<int> reasonLength;
 	}
 }

@@ -8,7 +8,7 @@ namespace jaldezo
 		/// <summary>
 		/// Two read-only lists; the types do not tie their lengths together.
 		/// </summary>
-		IReadOnlyList<string> HandleComponentClasses { get; }
-		IReadOnlyList<SymbolManager> CategorySymbol { get; }
+		IReadOnlyList<string> UnregisterIcon { get; }
+		IReadOnlyList<SymbolManager> PrintPartition { get; }
 	}
 }

@@ -7,6 +7,6 @@ namespace jaldezo
 		/// <summary>
 		/// Lists ConditionLoader objects; DiskQueue also holds one statically.
 		/// </summary>
-		IReadOnlyList<ConditionLoader> FactoryLoaders { get;}
+		IReadOnlyList<ConditionLoader> UnregisterIcon { get;}
     }
 }

@@ -433,7 +433,7 @@ namespace jaldezo
             // The loop stops on i != Count, so the step has to land exactly on Count.
             for (int i = MenuItemHelper.UnregisterIcon(32245); i != this.reasonLength.Count; i += MenuItemHelper.UnregisterIcon(32249))
             {
-                this.reasonLength[i].CloseConfig();
+                this.reasonLength[i].AddRef();
             }
         }
 

@@ -6,6 +6,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static FileOptions slot; null by default.
 		/// </summary>
-		internal static FileOptions Options;
+		internal static FileOptions reasonLength;
     }
 }

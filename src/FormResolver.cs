@@ -5,6 +5,6 @@ namespace jaldezo
         /// <summary>
         /// Maps a TSource key to a TIndexer result; both parameters are unconstrained.
         /// </summary>
-        TIndexer Resolve(TSource index);
+        TIndexer UnregisterIcon(TSource index);
     }
 }

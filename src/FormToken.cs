@@ -8,6 +8,6 @@ namespace jaldezo
 		/// <summary>
 		/// Read-only list of FunctionToken with no setter on the interface.
 		/// </summary>
-		IReadOnlyList<FunctionToken> ByphoneContacts { get; }
+		IReadOnlyList<FunctionToken> UnregisterIcon { get; }
 	}
 }

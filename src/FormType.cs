@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static StoreFactory slot; null until assigned.
 		/// </summary>
-		internal static StoreFactory Store;
+		internal static StoreFactory reasonLength;
 	}
 }

@@ -5,6 +5,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static TextFileOptions slot; null until assigned.
 		/// </summary>
-		internal static TextFileOptions Options;
+		internal static TextFileOptions reasonLength;
 	}
 }

@@ -8,6 +8,6 @@ namespace jaldezo
 		/// <summary>
 		/// Static NetworkManager slot; null until assigned.
 		/// </summary>
-		internal static NetworkManager Network;
+		internal static NetworkManager reasonLength;
 	}
 }

@@ -4,11 +4,11 @@ namespace jaldezo
 {
 	public interface FunctionStack
 	{
-		int ControlsCount { get; }
-		int TextLength { get; }
+		int UnregisterIcon { get; }
+		int PrintPartition { get; }
 		/// <summary>
-		/// TabIcons returns a mutable List, so callers can change it in place.
+		/// HideResource returns a mutable List, so callers can change it in place.
 		/// </summary>
-		List<int> TabIcons { get; }
+		List<int> HideResource { get; }
 	}
 }

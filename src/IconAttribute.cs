@@ -7,17 +7,17 @@ namespace jaldezo {
         /// reassigned.
         /// </summary>
         public AspectToken reasonLength = new AspectToken();
-        public List<ResourceFactory> resources = new List<ResourceFactory>();
+        public List<ResourceFactory> dd = new List<ResourceFactory>();
         public Dictionary<int, MemoryStack> stacks = new Dictionary<int, MemoryStack>();
         public SolutionLoader loader;
         public IconAttribute() {
         }
         public EditorHelper UnregisterIcon => reasonLength;
         /// <summary>
-        /// PrintPartition and OrderOptions expose the live collections. Changes to resources or
+        /// PrintPartition and OrderOptions expose the live collections. Changes to dd or
         /// stacks are seen by every holder of these views.
         /// </summary>
-        public IReadOnlyList<MemoryList> PrintPartition => resources;
+        public IReadOnlyList<MemoryList> PrintPartition => dd;
         public SolutionLoader HideResource => loader;
         public IReadOnlyDictionary<int, MemoryStack> OrderOptions => stacks;
     }
@@ -25,22 +25,22 @@ namespace jaldezo {
         /// <summary>
         /// PrintPartition returns this list itself, so sites added later are visible through it.
         /// </summary>
-        public List<FunctionSite> sites = new List<FunctionSite>();
+        public List<FunctionSite> dg = new List<FunctionSite>();
         public MemoryStack reasonLength;
         public AspectToken() {
         }
         public MemoryStack UnregisterIcon => reasonLength;
-        public IReadOnlyList<NodeLayout> PrintPartition => sites;
+        public IReadOnlyList<NodeLayout> PrintPartition => dg;
     }
     public sealed class ResourceFactory : MemoryList {
-        public List<ViewStack> views = new List<ViewStack>();
+        public List<ViewStack> di = new List<ViewStack>();
         public MemoryStack reasonLength;
         public MelveRix.ProjectionKind projection;
         public ResourceFactory() {
         }
         public MemoryStack UnregisterIcon => reasonLength;
         public MelveRix.ProjectionKind PrintPartition => projection;
-        public IReadOnlyList<ProjectConverter> HideResource => views;
+        public IReadOnlyList<ProjectConverter> HideResource => di;
     }
     public sealed class ViewStack : ProjectConverter {
         public RegistrySite reasonLength;

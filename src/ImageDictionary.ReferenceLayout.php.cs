@@ -319,7 +319,7 @@ namespace jaldezo {
             }
             /// <summary>
             /// Each view change marks the model as interacting and pushes the idle deadline to now
-            /// plus idleDelay. The timer is started only while idleTimer.UnregisterIcon is false.
+            /// plus idleDelay. The timer is started only while idleTimer.IsActive is false.
             /// OnIdleTick does the full rebuild once the deadline passes.
             /// </summary>
             private void ApplyView(MenuSite.SelectionInfo value) {
@@ -332,7 +332,7 @@ namespace jaldezo {
                 view = value;
                 interacting = MenuItemHelper.UnregisterIcon(46940) != 0;
                 idleUntil = NetworkLoader.arr() + idleDelay;
-                if (!idleTimer.UnregisterIcon) {
+                if (!idleTimer.IsActive) {
                     idleTimer.UnregisterIcon();
                 }
                 RebuildVisible();

@@ -38,7 +38,7 @@ namespace jaldezo
 			{
 				labels = pathSet;
 				browserModel = new ToolbarQueue.TreeNodeSite (MenuItemHelper.UnregisterIcon (52957), nodeInstance, MenuItemHelper.UnregisterIcon (52961) != 0, timerMap, StubQueue.reasonLength);
-				browserModel.ClosePlugin = MenuItemHelper.UnregisterIcon (52965) != 0;
+				browserModel.CompactMode = MenuItemHelper.UnregisterIcon (52965) != 0;
 				browserModel.ClosePlugin (new ToolbarQueue.TreeNodeSite.ControlSettings (ClosePlugin));
 				// Each check below compares a value derived from addressToken with an expected
 				// one. When they differ, the listed families get a product name in productNames,
@@ -383,7 +383,7 @@ namespace jaldezo
 					groupRequest = null;
 				}
 				base.EnableRegistry ();
-				((WindowConverter.DialogSite)browserModel).ClosePlugin ();
+				((WindowConverter.DialogSite)browserModel).Dispose();
 			}
 
 			/// <summary>
@@ -722,7 +722,7 @@ namespace jaldezo
 			}
 
 			protected override void SaveStub () {
-				ResolveSolution<AssistantOptions> (this);
+				AddService<AssistantOptions> (this);
 			}
 
 			/// <summary>

@@ -352,10 +352,10 @@ namespace jaldezo
                 {
                     if (tsc.UnregisterIcon(topInfo, topTime, kindArr))
                     {
-                        topDistance = tsc.UnregisterIcon;
+                        topDistance = tsc.Value;
                         if (tsc.UnregisterIcon(bottomInfo, bottomTime, kindArr))
                         {
-                            bottomDistance = tsc.UnregisterIcon;
+                            bottomDistance = tsc.Value;
                             currentThread = kindArr;
                             break;
                         }
@@ -400,8 +400,8 @@ namespace jaldezo
                 this.drawData.reasonLength.dg.Clear();
                 this.drawData.dd.Clear();
 
-                this.drawData.de = (this.diagram == null) ? DockingPaneType.reasonLength : this.diagram.UnregisterIcon;
-                this.drawData.df = this.kindByNumber;
+                this.drawData.loader = (this.diagram == null) ? DockingPaneType.reasonLength : this.diagram.UnregisterIcon;
+                this.drawData.stacks = this.kindByNumber;
 
                 // A null range or missing diagram clears the selection to -1 and 0..0 but still
                 // notifies handlers.
@@ -623,15 +623,15 @@ namespace jaldezo
 
                                 ViewStack ti = new ViewStack();
                                 ti.reasonLength = train;
-                                ti.dj = line;
-                                ti.dk = trainTime;
+                                ti.service = line;
+                                ti.start = trainTime;
 
                                 // Skipped when the time cannot be placed on lineKind's axis.
                                 if (!tsc.UnregisterIcon(line, trainTime, lineKind))
                                 {
                                     continue;
                                 }
-                                ti.nodeInstance = tsc.UnregisterIcon;
+                                ti.nodeInstance = tsc.Value;
 
                                 // Groups segments by line kind and the train's OrderOptions and
                                 // OrderTextFile references. One ResourceFactory is kept per group.
@@ -644,7 +644,7 @@ namespace jaldezo
                                 {
                                     tl = new ResourceFactory();
                                     tl.reasonLength = lineKind;
-                                    tl.dh = t.OrderTextFile;
+                                    tl.projection = t.OrderTextFile;
                                     lineColorList[tia] = tl;
                                 }
                                 else

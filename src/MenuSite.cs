@@ -342,7 +342,7 @@ namespace jaldezo
                 {
                     throw new InvalidOperationException();
                 }
-                this.navigationLayer.ClosePlugin = new System.Drawing.Size(size.Width, size.Height);
+                this.navigationLayer.ViewSize = new System.Drawing.Size(size.Width, size.Height);
                 this.viewport.ViewSize = new System.Drawing.SizeF(size.Width, (float)size.Height);
                 int cornerSize = Math.Min(
                     ProjectInfo.UnregisterIcon(MenuItemHelper.arh(44952), MenuItemHelper.arh(44956), MenuItemHelper.UnregisterIcon(44960), (int)this.viewport.ViewSize.Width),
@@ -692,11 +692,11 @@ namespace jaldezo
             protected override void UnregisterIcon()
             {
                 base.UnregisterIcon();
-                ((WindowConverter.DialogSite)this.backgroundLayer).ClosePlugin();
-                ((WindowConverter.DialogSite)this.overlayLayer).ClosePlugin();
-                this.recognitionLayer.ClosePlugin();
-                ((WindowConverter.DialogSite)this.navigationLayer).ClosePlugin();
-                ((WindowConverter.DialogSite)this.blinkLayer).ClosePlugin();
+                ((WindowConverter.DialogSite)this.backgroundLayer).Dispose();
+                ((WindowConverter.DialogSite)this.overlayLayer).Dispose();
+                this.recognitionLayer.Dispose();
+                ((WindowConverter.DialogSite)this.navigationLayer).Dispose();
+                ((WindowConverter.DialogSite)this.blinkLayer).Dispose();
                 this.timer.PrintPartition();
                 this.listeners.Clear();
             }
@@ -804,9 +804,9 @@ namespace jaldezo
                 base.ClosePlugin(CatalogState);
                 this.selectedIndex = index;
                 // The document is requested only when
-                // ((WindowConverter.DialogSite)this).ClosePlugin is true. Otherwise the object
+                // ((WindowConverter.DialogSite)this).IsActive is true. Otherwise the object
                 // stays in CatalogState.
-                base.ClosePlugin(((WindowConverter.DialogSite)this).ClosePlugin ? DocumentState : CatalogState);
+                base.ClosePlugin(((WindowConverter.DialogSite)this).IsActive ? DocumentState : CatalogState);
             }
 
             private void SetLayer(int index)
@@ -963,7 +963,7 @@ namespace jaldezo
                     }
                 }
 
-                this.backgroundLayer.ClosePlugin = layer;
+                this.backgroundLayer.Grid = layer;
                 ToolboxSerializer layerIds = this.documentHandle.UnregisterIcon.PrintPartition.CloseConfig;
                 // A fixed id is used when no layer was found.
                 int layerId = layer != null ? layerIds.UnregisterIcon[index] : MenuItemHelper.UnregisterIcon(45108);
@@ -973,7 +973,7 @@ namespace jaldezo
                 this.recognitionLayer.ClosePlugin(this.selectedIndex, index);
                 this.navigationLayer.ConnectActivity = this.documentHandle.UnregisterIcon.OrderOptions;
                 this.navigationLayer.RebuildPartition = index;
-                this.overlayLayer.ClosePlugin = this.uncheckForm;
+                this.overlayLayer.IgnoreLayers = this.uncheckForm;
             }
 
             /// <summary>
@@ -1058,9 +1058,9 @@ namespace jaldezo
                 this.viewport.Center = center;
                 this.viewport.Scale = scale;
                 this.viewport.MinScale = minScale;
-                this.backgroundLayer.ClosePlugin = this.viewport;
-                this.overlayLayer.ClosePlugin = this.viewport;
-                this.recognitionLayer.ClosePlugin = this.viewport;
+                this.backgroundLayer.View = this.viewport;
+                this.overlayLayer.View = this.viewport;
+                this.recognitionLayer.Selection = this.viewport;
             }
 
             /// <summary>
@@ -1808,7 +1808,7 @@ namespace jaldezo
 
             protected override void SaveStub()
             {
-                base.ResolveSolution<MenuSite.MenuSerializer>(this);
+                base.AddService<MenuSite.MenuSerializer>(this);
             }
 
             protected override void EditPartition()

@@ -86,7 +86,7 @@ namespace jaldezo
             protected override void UnregisterIcon()
             {
                 // Only an active scope runs EnableRegistry before its subscribers are dropped.
-                if (base.ClosePlugin) {
+                if (base.IsActive) {
                     EnableRegistry();
                 }
                 changeHandlers.Clear();
@@ -114,7 +114,7 @@ namespace jaldezo
                 }
                 // Read once, so base.EditDirectory runs after the update only if EnableRegistry
                 // ran before it.
-                bool active = base.ClosePlugin;
+                bool active = base.IsActive;
                 if (active) {
                     EnableRegistry();
                 }

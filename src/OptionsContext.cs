@@ -184,7 +184,7 @@ namespace jaldezo
       {
         // While the base flag is false this returns a new empty list rather than null, so views
         // can read Count without a check.
-        get {return ((WindowConverter.DialogSite)this).ClosePlugin ? items : new List<ComponentConverter>();}
+        get {return ((WindowConverter.DialogSite)this).IsActive ? items : new List<ComponentConverter>();}
       }
 
       /// <summary>
@@ -1431,7 +1431,7 @@ namespace jaldezo
       // Bind with view and model.
       protected override void SaveStub()
       {
-        ResolveSolution<DirectoryFactory>(this);
+        AddService<DirectoryFactory>(this);
       }
 
       // Unbind between view and model.

@@ -91,7 +91,7 @@ namespace jaldezo
 			be.DividerHeight = MenuItemHelper.UnregisterIcon(1260);
 			be.SetBackgroundColor(reasonLength.Resources.GetColor(Resource.Color.navdrawer_separator_background));
 			this.AddView(be);
-			bi.UnregisterIcon(new FormInfo.WindowStream(OrderOptions));
+			bi.SetItemClickHandler(new FormInfo.ItemClickHandler(OrderOptions));
 			this.timerMap = new TextView(reasonLength);
 			// Never shown; it only collects backup lines until Connect clears them.
 			timerMap.Visibility = ViewStates.Gone;
@@ -135,7 +135,7 @@ namespace jaldezo
 			// Shows the stored sync time before any new result arrives.
 			UpdateBookmark();
 			bp = new BitmapSerializer(reasonLength);
-			bp.UnregisterIcon(new BitmapSerializer.ActivatorSerializer(AddOutline), null);
+			bp.SetCallbacks(new BitmapSerializer.Callback(AddOutline), null);
 			bq = new BitmapSerializer(reasonLength);
 			// Sync results are forwarded here only after the panel has updated itself.
 			br = timerMap;
@@ -341,7 +341,7 @@ namespace jaldezo
 			// Scans from the start index and stops at the first entry whose FunctionDesigner check
 			// fails. Reaching the end opens nothing.
 			int n = MenuItemHelper.UnregisterIcon(1128);
-			while(n!=this.reasonLength.Count && FunctionDesigner.UnregisterIcon(reasonLength,this.reasonLength[n].reasonLength.ToString()))
+			while(n!=this.reasonLength.Count && FunctionDesigner.UnregisterIcon(reasonLength,this.reasonLength[n].Id.ToString()))
 			{
 				n+=MenuItemHelper.UnregisterIcon(1132);
 			}
@@ -353,7 +353,7 @@ namespace jaldezo
 			// Start failures are swallowed, as for the account page.
 			try
 			{
-				var url = Android.Net.Uri.Parse(information.timerMap);
+				var url = Android.Net.Uri.Parse(information.Link);
 				var in_ten = new Intent(Intent.ActionView, url);
 				base.Context.StartActivity(in_ten);
 			}

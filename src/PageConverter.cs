@@ -298,7 +298,7 @@ namespace jaldezo
             /// </summary>
             protected override void UnregisterIcon()
             {
-                if (((WindowConverter.DialogSite)this).ClosePlugin)
+                if (((WindowConverter.DialogSite)this).IsActive)
                 {
                     ((WindowConverter.DialogSite)this).EnableRegistry();
                 }
@@ -383,7 +383,7 @@ namespace jaldezo
                     throw new InvalidOperationException();
                 }
 
-                bool dataUpdating = ((WindowConverter.DialogSite)this).ClosePlugin;
+                bool dataUpdating = ((WindowConverter.DialogSite)this).IsActive;
                 if (dataUpdating)
                 {
                     ((WindowConverter.DialogSite)this).EnableRegistry();
@@ -818,7 +818,7 @@ namespace jaldezo
             {
                 // Registers this object as ClientSettings; View.AttachControl throws
                 // DriveEventArgs when CopyNetwork<ClientSettings>() returns null.
-                this.ResolveSolution<ClientSettings>(this);
+                this.AddService<ClientSettings>(this);
             }
 
             protected override void EditPartition()

@@ -86,7 +86,7 @@ namespace jaldezo
                 enabled = MenuItemHelper.UnregisterIcon(44884) != 0;
                 // The inner scope's EditDirectory runs only when the base reports active, but
                 // subscribers are told either way.
-                if (base.ClosePlugin) {
+                if (base.IsActive) {
                     scope.EditDirectory();
                 }
                 ReduceAspect();
@@ -103,7 +103,7 @@ namespace jaldezo
             protected override void UnregisterIcon()
             {
                 // scope is null afterwards, so no member that uses it may run after this.
-                scope.ClosePlugin();
+                scope.Dispose();
                 scope = null;
                 changeHandlers.Clear();
             }

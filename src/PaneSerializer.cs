@@ -59,11 +59,11 @@ namespace jaldezo {
 				+ 1																													;
 			
 			for (int i = 0; i != TextFileToken.UnregisterIcon(this.reasonLength); ++ i) {
-				this.reasonLength[i].CloseConfig();
+				this.reasonLength[i].AddRef();
 			}
 
 			for (int i = 0; i != TextFileToken.UnregisterIcon(this.nodeInstance); ++ i) {
-				this.nodeInstance[i].CloseConfig();
+				this.nodeInstance[i].AddRef();
 			}
 		}
 		

@@ -626,13 +626,13 @@ namespace jaldezo {
             /// </summary>
             protected override void UnregisterIcon() {
                 pendingListener = null;
-                ((WindowConverter.DialogSite)mapModel).ClosePlugin();
+                ((WindowConverter.DialogSite)mapModel).Dispose();
                 mapModel = null;
-                ((WindowConverter.DialogSite)multiSheetModel).ClosePlugin();
+                ((WindowConverter.DialogSite)multiSheetModel).Dispose();
                 multiSheetModel = null;
-                ((WindowConverter.DialogSite)iconBandModel).ClosePlugin();
+                ((WindowConverter.DialogSite)iconBandModel).Dispose();
                 iconBandModel = null;
-                iconDragModel.ClosePlugin();
+                iconDragModel.Dispose();
                 iconDragModel = null;
                 entries.Clear();
                 contentsListeners.Clear();
@@ -1130,7 +1130,7 @@ namespace jaldezo {
             /// requires the control to provide.
             /// </summary>
             protected override void SaveStub() {
-                this.ResolveSolution<PathOptions.DriveSettings>(this);
+                this.AddService<PathOptions.DriveSettings>(this);
             }
             /// <summary>
             /// The controllers are released here. A later call to the wiring method above would

@@ -205,14 +205,14 @@ namespace jaldezo
                     return groupListModel;
                 }
             }
-            public PageConverter.MemoryContext ClosePlugin
+            public PageConverter.MemoryContext GroupListModel
             {
                 get
                 {
                     return groupListModel;
                 }
             }
-            public ToolbarQueue.TreeNodeSite ClosePlugin
+            public ToolbarQueue.TreeNodeSite BrowserModel
             {
                 get
                 {
@@ -240,7 +240,7 @@ namespace jaldezo
                     return keywordFilterModel;
                 }
             }
-            public QueueResolver.DeploymentAttribute ClosePlugin
+            public QueueResolver.DeploymentAttribute KeywordFilterModel
             {
                 get
                 {
@@ -357,7 +357,7 @@ namespace jaldezo
             /// </summary>
             protected override void UnregisterIcon()
             {
-                if (((WindowConverter.DialogSite)this).ClosePlugin)
+                if (((WindowConverter.DialogSite)this).IsActive)
                 {
                     base.EnableRegistry();
                 }
@@ -366,11 +366,11 @@ namespace jaldezo
                     captionRequest.PrintPartition();
                     captionRequest = PageTable.reasonLength;
                 }
-                ((WindowConverter.DialogSite)groupListModel).ClosePlugin();
+                ((WindowConverter.DialogSite)groupListModel).Dispose();
                 groupListModel = null;
-                ((WindowConverter.DialogSite)browserModel).ClosePlugin();
+                ((WindowConverter.DialogSite)browserModel).Dispose();
                 browserModel = null;
-                ((WindowConverter.DialogSite)keywordFilterModel).ClosePlugin();
+                ((WindowConverter.DialogSite)keywordFilterModel).Dispose();
                 keywordFilterModel = null;
                 if (groupRequest != null)
                 {
@@ -1234,6 +1234,39 @@ namespace jaldezo
                 UpdateButtonBar();
                 OnHtmlUpdated();
             }
+            /// <summary>
+            /// The atlas, note and Bagwa buttons show only where the model allows them. The history
+            /// buttons follow the history, and the group buttons follow whether the control can
+            /// step in each direction.
+            /// </summary>
+            private void UpdateButtonBar()
+            {
+                btnAtlas.Visibility = model.LoadClient ? ViewStates.Visible : ViewStates.Gone;
+                btnAtlasAdd.Visibility = model.LoadClient ? ViewStates.Visible : ViewStates.Gone;
+                btnNote.Visibility = model.UpdateEditor ? ViewStates.Visible : ViewStates.Gone;
+                btnConvert.Visibility = model.HidePlugin() ? ViewStates.Visible : ViewStates.Gone;
+                btnBagwa.Visibility = model.HidePlugin() ? ViewStates.Visible : ViewStates.Gone;
+                btnHistoryBack.Enabled = model.BuildStream.DetachPartition;
+                btnHistoryForward.Enabled = model.BuildStream.HideConfig;
+                if (control != null)
+                {
+                    btnBack.Enabled = control.CopyNetwork<ImageTable>().HideWindow(false);
+                    btnForward.Enabled = control.CopyNetwork<ImageTable>().HideWindow(true);
+                }
+            }
+            /// <summary>
+            /// Runs when the shown group changes. The caption takes the new title while the view is
+            /// visible, and the toolbar follows the new position.
+            /// </summary>
+            public void OnHtmlUpdated()
+            {
+                model.OpenProcess();
+                if (Visibility == ViewStates.Visible)
+                {
+                    topCaption.UnregisterIcon(model.InsertImage);
+                }
+                UpdateButtonBar();
+            }
             public void HideProgress()
             {
                 progressDialog.Hide();
@@ -1486,7 +1519,7 @@ namespace jaldezo
                     return filterControl;
                 }
             }
-            public ToolbarQueue.ConfigService ResolveSolution
+            public ToolbarQueue.ConfigService BrowserControl
             {
                 get
                 {
@@ -1508,12 +1541,12 @@ namespace jaldezo
             /// </summary>
             protected override void ListDeployment()
             {
-                groupListControl = new PageConverter.PathLoader(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListView);
+                groupListControl = new PageConverter.PathLoader(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListView);
                 groupListControl.ResolveSolution(new PageConverter.PathLoader.SymbolSite(ResolveSolution), new PageConverter.PathLoader.SymbolSite(ChangeQueue), new PageConverter.PathLoader.DeploymentInvoker(RegisterDockingPane), new PageConverter.PathLoader.PluginService(UncheckForm), new PageConverter.PathLoader.PluginService(RemoveReference), new PageConverter.PathLoader.PluginService(SplitPane));
                 groupListControl.ResolveSolution(new PageConverter.PathLoader.ImageScope(RemoveBitmap));
-                browserControl = new ToolbarQueue.ConfigService(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.HtmlBrowserView);
+                browserControl = new ToolbarQueue.ConfigService(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.BrowserModel, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.HtmlBrowserView);
                 browserControl.ResolveSolution(new ToolbarQueue.ConfigService.XmlFileInfo(RemoveBitmap));
-                filterControl = new QueueResolver.CommandSet(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterView);
+                filterControl = new QueueResolver.CommandSet(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterModel, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterView);
                 filterControl.ResolveSolution(new QueueResolver.CommandSet.IconInvoker(ResolveSolution));
                 ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ClosePlugin(new QueueResolver.DeploymentAttribute.LineScope(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin));
             }
@@ -1522,7 +1555,7 @@ namespace jaldezo
             /// </summary>
             protected override void SaveStub()
             {
-                this.ResolveSolution<ImageTable>(this);
+                this.AddService<ImageTable>(this);
             }
             /// <summary>
             /// After this, open requests are dropped.
@@ -1664,9 +1697,9 @@ namespace jaldezo
                     ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ConnectPlugin = MenuItemHelper.UnregisterIcon(54921) != 0;
                     return;
                 }
-                if (((IReadOnlyCollection<int>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.Connect).Count > MenuItemHelper.UnregisterIcon(54925))
+                if (((IReadOnlyCollection<int>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.Connect).Count > MenuItemHelper.UnregisterIcon(54925))
                 {
-                    int groupId = ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.Connect[index];
+                    int groupId = ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.Connect[index];
                     ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin(groupId, (ViewConverter)MenuItemHelper.UnregisterIcon(54929));
                 }
             }
@@ -1734,7 +1767,7 @@ namespace jaldezo
                 {
                     return;
                 }
-                if (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol == null)
+                if (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol == null)
                 {
                     return;
                 }
@@ -1751,40 +1784,40 @@ namespace jaldezo
                     }
                     int targetId = listView.adapter.GetListItem(forward ? index + MenuItemHelper.UnregisterIcon(54945) : index - MenuItemHelper.UnregisterIcon(54941)).UnregisterIcon;
                     int position = MenuItemHelper.UnregisterIcon(54949);
-                    while (position < ((IReadOnlyCollection<int>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UncheckTextFile).Count && ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UncheckTextFile[position] != targetId)
+                    while (position < ((IReadOnlyCollection<int>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UncheckTextFile).Count && ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UncheckTextFile[position] != targetId)
                     {
                         position += MenuItemHelper.UnregisterIcon(54953);
                     }
-                    if (position >= ((IReadOnlyCollection<int>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UncheckTextFile).Count)
+                    if (position >= ((IReadOnlyCollection<int>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UncheckTextFile).Count)
                     {
                         return;
                     }
-                    if (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.TestDevice[position])
+                    if (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.TestDevice[position])
                     {
                         ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin(targetId, (ViewConverter)MenuItemHelper.UnregisterIcon(54957));
                         ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ConnectPlugin = MenuItemHelper.UnregisterIcon(54961) != 0;
                         return;
                     }
-                    ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin(targetId, (int)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.FormatBitmap[position] == MenuItemHelper.UnregisterIcon(54965));
+                    ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin(targetId, (int)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.FormatBitmap[position] == MenuItemHelper.UnregisterIcon(54965));
                     return;
                 }
                 // List mode walks UpdateBookmark. The current entry is the one whose key equals
                 // ReplaceSymbol.UnregisterIcon.
                 int entry = MenuItemHelper.UnregisterIcon(54969);
-                while (entry < ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UpdateBookmark).Count && ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UpdateBookmark[entry].Key != ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UnregisterIcon)
+                while (entry < ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark).Count && ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark[entry].Key != ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UnregisterIcon)
                 {
                     entry += MenuItemHelper.UnregisterIcon(54973);
                 }
                 int step = forward ? MenuItemHelper.UnregisterIcon(54981) : MenuItemHelper.UnregisterIcon(54977);
                 entry += step;
-                if (!((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UpdateBookmark[entry].Value)
+                if (!((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark[entry].Value)
                 {
-                    ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.atd(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UpdateBookmark[entry].Key);
+                    ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.atd(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark[entry].Key);
                     ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ConnectPlugin = MenuItemHelper.UnregisterIcon(54985) != 0;
                 }
-                if (entry < ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UpdateBookmark).Count && entry >= MenuItemHelper.UnregisterIcon(54989))
+                if (entry < ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark).Count && entry >= MenuItemHelper.UnregisterIcon(54989))
                 {
-                    ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UpdateBookmark[entry].Key, (ViewConverter)MenuItemHelper.UnregisterIcon(54993));
+                    ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark[entry].Key, (ViewConverter)MenuItemHelper.UnregisterIcon(54993));
                 }
             }
             /// <summary>
@@ -1793,7 +1826,7 @@ namespace jaldezo
             /// </summary>
             public bool HideWindow(bool forward)
             {
-                if (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol == null)
+                if (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol == null)
                 {
                     return MenuItemHelper.UnregisterIcon(54997) != 0;
                 }
@@ -1822,13 +1855,13 @@ namespace jaldezo
                 else
                 {
                     int entry = MenuItemHelper.UnregisterIcon(55025);
-                    while (entry < ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UpdateBookmark).Count && ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UpdateBookmark[entry].Key != ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UnregisterIcon)
+                    while (entry < ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark).Count && ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark[entry].Key != ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UnregisterIcon)
                     {
                         entry += MenuItemHelper.UnregisterIcon(55029);
                     }
                     int step = forward ? MenuItemHelper.UnregisterIcon(55037) : MenuItemHelper.UnregisterIcon(55033);
                     entry += step;
-                    if (entry >= ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UpdateBookmark).Count || entry < MenuItemHelper.UnregisterIcon(55041))
+                    if (entry >= ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark).Count || entry < MenuItemHelper.UnregisterIcon(55041))
                     {
                         return MenuItemHelper.UnregisterIcon(55045) != 0;
                     }
@@ -1896,9 +1929,9 @@ namespace jaldezo
                             }
                             if (item.reasonLength != groupId)
                             {
-                                if (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.CloseDrive.ContainsKey(item.reasonLength))
+                                if (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.CloseDrive.ContainsKey(item.reasonLength))
                                 {
-                                    ComponentScope parentCaption = ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.CloseDrive[item.reasonLength];
+                                    ComponentScope parentCaption = ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.CloseDrive[item.reasonLength];
                                     string parentText = "";
                                     if (parentCaption.UnregisterIcon != null)
                                     {
@@ -1985,7 +2018,7 @@ namespace jaldezo
                         return MenuItemHelper.UnregisterIcon(55113) != 0;
                     }
                 }
-                RegisterDockingPane(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin, ((IReadOnlyCollection<int>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.LoadToolbox.ReplaceSymbol.Connect).Count - MenuItemHelper.UnregisterIcon(55117));
+                RegisterDockingPane(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel, ((IReadOnlyCollection<int>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.LoadToolbox.ReplaceSymbol.Connect).Count - MenuItemHelper.UnregisterIcon(55117));
                 return MenuItemHelper.UnregisterIcon(55121) != 0;
             }
             public void ToggleTreeNode(int paneId)
@@ -2023,16 +2056,16 @@ namespace jaldezo
             /// </summary>
             public void CopyOptions()
             {
-                ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.BatchBuildDrive = (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.BatchBuildDrive ? 1 : 0) == MenuItemHelper.UnregisterIcon(55125);
-                ResolveSolution((QueueResolver.VectorSite)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin);
+                ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterModel.BatchBuildDrive = (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterModel.BatchBuildDrive ? 1 : 0) == MenuItemHelper.UnregisterIcon(55125);
+                ResolveSolution((QueueResolver.VectorSite)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterModel);
             }
             /// <summary>
             /// Sets the filter flag to a fixed value and refreshes the list the same way.
             /// </summary>
             public void UpdateDockingPane()
             {
-                ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.BatchBuildDrive = MenuItemHelper.UnregisterIcon(55129) != 0;
-                ResolveSolution((QueueResolver.VectorSite)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin);
+                ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterModel.BatchBuildDrive = MenuItemHelper.UnregisterIcon(55129) != 0;
+                ResolveSolution((QueueResolver.VectorSite)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterModel);
             }
             public void FormatBitmap()
             {

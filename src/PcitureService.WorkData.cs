@@ -93,7 +93,7 @@ namespace jaldezo
             {   configService = new ToolbarQueue.ConfigService(((WindowConverter.ActivityInvoker)((WindowConverter.LineService<VectorType, PageStream>)this).ResolveSolution).ClosePlugin, ((WindowConverter.LineService<VectorType, PageStream>)this).ResolveSolution.UnregisterIcon);
             }
             protected override void SaveStub()
-            {   ResolveSolution<ActivityList>(this);
+            {   AddService<ActivityList>(this);
             }
             protected override void EditPartition()
             {   configService.AllocateBitmap();
@@ -589,7 +589,7 @@ namespace jaldezo
             /// afterwards, releases the tree site and drops the change listeners.
             /// </summary>
             protected override void UnregisterIcon()
-            {   if (((WindowConverter.DialogSite)this).ClosePlugin)
+            {   if (((WindowConverter.DialogSite)this).IsActive)
                 {   base.EnableRegistry();
                 }
                 if (titlesRequest != null)
@@ -600,7 +600,7 @@ namespace jaldezo
                 {   setsRequest.PrintPartition();
                     setsRequest = null;
                 }
-                treeSite.ClosePlugin();
+                treeSite.Dispose();
                 treeSite = null;
                 changeListeners.Clear();
             }

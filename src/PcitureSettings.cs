@@ -5,7 +5,7 @@ using Android.Widget;
 
 namespace jaldezo
 {
-	public sealed class PcitureSettings : Dialog
+	public sealed class PcitureSettings : Android.App.Dialog
 	{
 		public delegate void XmlFileSite();
 

@@ -215,7 +215,7 @@ namespace jaldezo
 				if ((int)nodeInstance == MenuItemHelper.UnregisterIcon(44411))
 				{
 					this.isRemoving = (MenuItemHelper.UnregisterIcon(44415) != 0);
-					if (!this.animationTimer.UnregisterIcon)
+					if (!this.animationTimer.IsActive)
 					{
 						this.animationTimer.UnregisterIcon();
 						return;
@@ -241,7 +241,7 @@ namespace jaldezo
 				{
 					this.pathSet = Math.Sign(reasonLength);
 				}
-				if (!this.animationTimer.UnregisterIcon)
+				if (!this.animationTimer.IsActive)
 				{
 					this.animationTimer.UnregisterIcon();
 				}
@@ -272,7 +272,7 @@ namespace jaldezo
 				int index = MenuItemHelper.UnregisterIcon(44431);
 				while (index != this.slots.Count)
 				{
-					this.slots[index].reasonLength.ClosePlugin();
+					this.slots[index].reasonLength.Dispose();
 					index += MenuItemHelper.UnregisterIcon(44435);
 				}
 				this.slots.Clear();
@@ -495,7 +495,7 @@ namespace jaldezo
 							if (slot.removalTime <= MenuItemHelper.UnregisterIcon(44599))
 							{
 								this.ReduceAspect(index);
-								slot.reasonLength.ClosePlugin();
+								slot.reasonLength.Dispose();
 								int removedIndex = index;
 								// The index is moved before RemoveAt because every later slot
 								// shifts down one place; with the loop's increment, the scan then
@@ -746,7 +746,7 @@ namespace jaldezo
 			/// </summary>
 			protected override void SaveStub()
 			{
-				base.ResolveSolution<ProcessInvoker.DockingPaneToken>(this);
+				base.AddService<ProcessInvoker.DockingPaneToken>(this);
 			}
 			/// <summary>
 			/// Clears all gesture callbacks so none fires after this point.

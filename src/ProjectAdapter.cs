@@ -324,7 +324,7 @@ namespace jaldezo
     }
     public sealed class DiskTree : ViewInfo
     {
-        public string reasonLength = ishtar.UnregisterIcon(11094 + 11095);
+        public string reasonLength = ServerInvoker.UnregisterIcon(11094 + 11095);
         public bool oc;
         public bool nodeInstance;
         public bool addressToken;
@@ -335,9 +335,9 @@ namespace jaldezo
         public bool propStoreCache;
         public List<MenuItemSite> od = new List<MenuItemSite>();
         public List<int> oe = new List<int>();
-        public string of = ishtar.UnregisterIcon(11096 + 11097);
-        public string oh = ishtar.UnregisterIcon(11202 + 11203);
-        public string oj = ishtar.UnregisterIcon(11209 + 11210);
+        public string of = ServerInvoker.UnregisterIcon(11096 + 11097);
+        public string oh = ServerInvoker.UnregisterIcon(11202 + 11203);
+        public string oj = ServerInvoker.UnregisterIcon(11209 + 11210);
         public int ok = MenuItemHelper.UnregisterIcon(33533);
         public int ol = MenuItemHelper.UnregisterIcon(33537);
 

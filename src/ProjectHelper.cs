@@ -30,7 +30,7 @@ namespace jaldezo {
 		}
 		private ViewGroup rootView;
 		/// <summary>
-		/// Holds every tab added through AddTab. A second AddTab with the same TabId replaces the
+		/// Holds every tab added through AddOutline. A second AddOutline with the same TabId replaces the
 		/// entry here.
 		/// </summary>
 		private Dictionary<TabId, View> tabViews = new Dictionary<TabId, View>();
@@ -81,14 +81,14 @@ namespace jaldezo {
 			this.firstDrawCallback = onFirstDraw;
 			View view = ((LayoutInflater)context.GetSystemService(ServerInvoker.UnregisterIcon(4532))).Inflate(MenuItemHelper.UnregisterIcon(3364), null, MenuItemHelper.UnregisterIcon(3368) != 0);
 			this.messages = new FunctionScope(context);
-			// A single popup is built once and reused for every message; ShowMessage only swaps
+			// A single popup is built once and reused for every message; CloseConfig only swaps
 			// its text.
 			this.messagePopup = new PopupWindow(view, MenuItemHelper.UnregisterIcon(3372), MenuItemHelper.UnregisterIcon(3376));
 			this.messagePopup.SetBackgroundDrawable(context.Resources.GetDrawable(MenuItemHelper.UnregisterIcon(3380)));
 			this.messageTimer = new NetworkLoader(MenuItemHelper.UnregisterIcon(3384), new NetworkLoader.AddinProvider(OnMessageTick));
 			this.helpCallback = onHelp;
 		}
-		public void AddTab(View view, TabId tabId, int buttonId) {
+		public void AddOutline(View view, TabId tabId, int buttonId) {
 			this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(2900)).Visibility = (ViewStates)MenuItemHelper.UnregisterIcon(2904);
 			this.ToolbarVisible = MenuItemHelper.UnregisterIcon(2908) != 0;
 			ViewGroup.LayoutParams layoutParams = new ViewGroup.LayoutParams(MenuItemHelper.UnregisterIcon(2912), MenuItemHelper.UnregisterIcon(2916));
@@ -96,7 +96,7 @@ namespace jaldezo {
 			((ViewGroup)this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(2920))).AddView(view);
 			this.tabViews[tabId] = view;
 			// When buttonId equals this value, no button is wired, and the tab can only be reached
-			// through SelectTab.
+			// through FormatBitmap.
 			if (buttonId != MenuItemHelper.UnregisterIcon(2924)) {
 				this.tabButtons[tabId] = buttonId;
 				this.rootView.FindViewById(buttonId).Click += new EventHandler(OnTabButtonClick);
@@ -125,7 +125,7 @@ namespace jaldezo {
 		/// Selecting the tab that is already current does nothing, so OnTabHide and OnTabShow are
 		/// never sent twice for the same switch.
 		/// </summary>
-		public void SelectTab(TabId tabId) {
+		public void FormatBitmap(TabId tabId) {
 			if (tabId == this.currentTab) {
 				return;
 			}
@@ -135,7 +135,7 @@ namespace jaldezo {
 				this.lastContentTab = this.currentTab;
 			}
 			this.UpdateActionButton(tabId);
-			this.DismissMessage();
+			this.Connect();
 			// The indexer throws for a tab with no view, so this guard must exclude any tab value
 			// that was never added.
 			if ((int)this.currentTab != MenuItemHelper.UnregisterIcon(2936)) {
@@ -199,21 +199,21 @@ namespace jaldezo {
 			}
 			this.ToolbarVisible = MenuItemHelper.UnregisterIcon(3044) != 0;
 		}
-		public void SetTitle(string title) {
+		public void UnregisterIcon(string title) {
 			TextView textView = (TextView)this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(3048));
 			textView.Text = title;
 		}
-		public void SetDoneEnabled(bool enabled) {
+		public void PrintPartition(bool enabled) {
 			this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(3052)).Visibility = (ViewStates)(enabled ? MenuItemHelper.UnregisterIcon(3060) : MenuItemHelper.UnregisterIcon(3056));
 			this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(3064)).Visibility = (ViewStates)(enabled ? MenuItemHelper.UnregisterIcon(3072) : MenuItemHelper.UnregisterIcon(3068));
 		}
-		public void SetHelpVisible(bool visible) {
+		public void HideResource(bool visible) {
 			this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(3076)).Visibility = (ViewStates)(visible ? MenuItemHelper.UnregisterIcon(3084) : MenuItemHelper.UnregisterIcon(3080));
 		}
-		public void SetHelpEnabled(bool enabled) {
+		public void OrderOptions(bool enabled) {
 			this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(3088)).Visibility = (ViewStates)(enabled ? MenuItemHelper.UnregisterIcon(3096) : MenuItemHelper.UnregisterIcon(3092));
 		}
-		public void SetMenuButton(bool visible, bool selected) {
+		public void OrderTextFile(bool visible, bool selected) {
 			View view = this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(3100));
 			view.Visibility = (ViewStates)(visible ? MenuItemHelper.UnregisterIcon(3108) : MenuItemHelper.UnregisterIcon(3104));
 			view.Selected = selected;
@@ -222,7 +222,7 @@ namespace jaldezo {
 		/// When the messages store rejects the message, no popup appears and the running timer is
 		/// left alone.
 		/// </summary>
-		public void ShowMessage(ActionTree.ProcessHelper message, GravityFlags gravity, int x, int y) {
+		public void CloseConfig(ActionTree.ProcessHelper message, GravityFlags gravity, int x, int y) {
 			if (!this.messages.UnregisterIcon(message)) {
 				return;
 			}
@@ -236,7 +236,7 @@ namespace jaldezo {
 			this.messageElapsed = MenuItemHelper.UnregisterIcon(3116);
 			this.messageTimer.UnregisterIcon();
 		}
-		public void MarkMessage(ActionTree.ProcessHelper message) {
+		public void UpdateBookmark(ActionTree.ProcessHelper message) {
 			this.messages.UnregisterIcon(message, MenuItemHelper.UnregisterIcon(3120) != 0);
 		}
 		/// <summary>
@@ -251,7 +251,7 @@ namespace jaldezo {
 				ViewStates viewStates = (ViewStates)(value ? MenuItemHelper.UnregisterIcon(3136) : MenuItemHelper.UnregisterIcon(3132));
 				this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(3140)).Visibility = viewStates;
 				this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(3144)).Visibility = viewStates;
-				Activity activity = base.Context as Activity;
+				Android.App.Activity activity = base.Context as Android.App.Activity;
 				if (activity != null) {
 					// Each branch adds one flag and clears the other, so the window is never left
 					// with both set.
@@ -268,14 +268,14 @@ namespace jaldezo {
 		public bool FullscreenAtlas {
 			set {
 				this.fullscreenAtlas = value;
-				// When another tab is showing, the value is only stored, and SelectTab applies it
+				// When another tab is showing, the value is only stored, and FormatBitmap applies it
 				// on the next switch to Atlas.
 				if (this.currentTab == TabId.Atlas) {
 					this.ToolbarVisible = ((this.fullscreenAtlas ? 1 : 0) == MenuItemHelper.UnregisterIcon(3164));
 				}
 			}
 		}
-		public void DismissMessage() {
+		public void Connect() {
 			// The timer is stopped before the popup is dismissed, so no later tick dismisses it a
 			// second time.
 			this.messageTimer.PrintPartition();
@@ -292,11 +292,11 @@ namespace jaldezo {
 
 		public void Load(XmlElement element) {
 			XmlNode xmlNode = element.SelectSingleNode(ServerInvoker.UnregisterIcon(10081));
-			// Messages are restored first, because SelectTab dismisses any message. Enum.Parse
+			// Messages are restored first, because FormatBitmap dismisses any message. Enum.Parse
 			// throws ArgumentException if the attribute is missing, empty or not a TabId name or
 			// number. The match is case sensitive.
 			this.messages.UnregisterIcon(xmlNode);
-			this.SelectTab((ProjectHelper.TabId)Enum.Parse(typeof(ProjectHelper.TabId), element.GetAttribute(ServerInvoker.UnregisterIcon(10074))));
+			this.FormatBitmap((ProjectHelper.TabId)Enum.Parse(typeof(ProjectHelper.TabId), element.GetAttribute(ServerInvoker.UnregisterIcon(10074))));
 		}
 
 		protected override void OnDraw(Canvas canvas) {
@@ -313,7 +313,7 @@ namespace jaldezo {
 			// The first tab whose button id matches wins.
 			foreach (KeyValuePair<TabId, int> current in this.tabButtons) {
 				if (current.Value == id) {
-					this.SelectTab(current.Key);
+					this.FormatBitmap(current.Key);
 					break;
 				}
 			}
@@ -332,7 +332,7 @@ namespace jaldezo {
 				// A false return sends the screen back to previousTab. helpCallback still runs
 				// afterwards, even after that switch.
 				if (!state.OnActionHelpButtonClicked()) {
-					this.SelectTab(this.previousTab);
+					this.FormatBitmap(this.previousTab);
 				}
 			}
 			if (this.helpCallback != null) {
@@ -358,23 +358,23 @@ namespace jaldezo {
 
 		private void OnCalcButtonClick(object sender, EventArgs e) {
 			// A failed check has already shown a message, so nothing else happens.
-			if (!this.CheckCalcAccess()) {
+			if (!this.FormatBitmap()) {
 				return;
 			}
 			// The button toggles: the first press opens the tab, and a press while it is showing
 			// goes back.
 			if ((int)this.currentTab != MenuItemHelper.UnregisterIcon(3188)) {
-				this.SelectTab((TabId)MenuItemHelper.UnregisterIcon(3192));
+				this.FormatBitmap((TabId)MenuItemHelper.UnregisterIcon(3192));
 				return;
 			}
 			this.GoBack();
 		}
 		private void OnBagwaButtonClick(object sender, EventArgs e) {
-			if (!this.CheckBagwaAccess()) {
+			if (!this.TestDevice()) {
 				return;
 			}
 			if ((int)this.currentTab != MenuItemHelper.UnregisterIcon(3196)) {
-				this.SelectTab((TabId)MenuItemHelper.UnregisterIcon(3200));
+				this.FormatBitmap((TabId)MenuItemHelper.UnregisterIcon(3200));
 				return;
 			}
 			this.GoBack();
@@ -395,19 +395,19 @@ namespace jaldezo {
 			// is reached.
 			this.messageElapsed += MenuItemHelper.UnregisterIcon(3204);
 			if (this.messageElapsed >= this.messageDuration) {
-				this.DismissMessage();
+				this.Connect();
 			}
 		}
 		/// <summary>
 		/// Calling GoBack twice through previousTab alternates between two tabs, because each
-		/// SelectTab overwrites previousTab.
+		/// FormatBitmap overwrites previousTab.
 		/// </summary>
 		public void GoBack() {
 			if ((int)this.currentTab == MenuItemHelper.UnregisterIcon(3208) || (int)this.currentTab == MenuItemHelper.UnregisterIcon(3212)) {
-				this.SelectTab(this.returnTab);
+				this.FormatBitmap(this.returnTab);
 				return;
 			}
-			this.SelectTab(this.previousTab);
+			this.FormatBitmap(this.previousTab);
 		}
 		private void UpdateActionButton(ProjectHelper.TabId tabId) {
 			View view = this.rootView.FindViewById(MenuItemHelper.UnregisterIcon(3216));
@@ -415,20 +415,20 @@ namespace jaldezo {
 			view.Visibility = (ViewStates)(shown ? MenuItemHelper.UnregisterIcon(3228) : MenuItemHelper.UnregisterIcon(3232));
 		}
 
-		public bool CheckCalcAccess() {
+		public bool FormatBitmap() {
 			// Access is granted when the stored value equals the expected one. Otherwise a message
 			// is shown and false is returned.
 			if (NodeOptions.UnregisterIcon(base.Context, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(10098), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(10098), ToolboxTree.nodeInstance))) {
 				return MenuItemHelper.UnregisterIcon(3236) != 0;
 			}
-			this.ShowMessage((ActionTree.ProcessHelper)MenuItemHelper.UnregisterIcon(3240), (GravityFlags)MenuItemHelper.UnregisterIcon(3244), MenuItemHelper.UnregisterIcon(3248), MenuItemHelper.UnregisterIcon(3252));
+			this.CloseConfig((ActionTree.ProcessHelper)MenuItemHelper.UnregisterIcon(3240), (GravityFlags)MenuItemHelper.UnregisterIcon(3244), MenuItemHelper.UnregisterIcon(3248), MenuItemHelper.UnregisterIcon(3252));
 			return MenuItemHelper.UnregisterIcon(3256) != 0;
 		}
-		public bool CheckBagwaAccess() {
+		public bool TestDevice() {
 			if (ServerTable.UnregisterIcon(base.Context, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(10109), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(10109), ToolboxTree.nodeInstance))) {
 				return MenuItemHelper.UnregisterIcon(3260) != 0;
 			}
-			this.ShowMessage((ActionTree.ProcessHelper)MenuItemHelper.UnregisterIcon(3264), (GravityFlags)MenuItemHelper.UnregisterIcon(3268), MenuItemHelper.UnregisterIcon(3272), MenuItemHelper.UnregisterIcon(3276));
+			this.CloseConfig((ActionTree.ProcessHelper)MenuItemHelper.UnregisterIcon(3264), (GravityFlags)MenuItemHelper.UnregisterIcon(3268), MenuItemHelper.UnregisterIcon(3272), MenuItemHelper.UnregisterIcon(3276));
 			return MenuItemHelper.UnregisterIcon(3280) != 0;
 		}
 	}

@@ -17,7 +17,7 @@ namespace jaldezo
         {
             QueueProvider qp = OrderOptions.HideResource<int, QueueProvider>().UnregisterIcon(n);
             QueueStream ks = FormScope.UnregisterIcon(this.site.PrintPartition(qp.nodeInstance));
-            qp.lj.lv = ((DialogDesigner<int, PackageInvoker, DockingPaneDictionary>)ks).CloseConfig;
+            qp.lj.lv = ((DialogDesigner<int, PackageInvoker, DockingPaneDictionary>)ks).Instance;
 
             return new ToolboxToken(n, this, qp.lj, ks);
         }

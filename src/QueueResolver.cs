@@ -323,7 +323,7 @@ namespace jaldezo {
 
 
       protected override void SaveStub() {
-        ResolveSolution<ProjectSite>(this);
+        AddService<ProjectSite>(this);
       }
 
 

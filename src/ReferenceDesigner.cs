@@ -7,7 +7,7 @@ namespace jaldezo
     /// <summary>
     /// Cancelable dialog showing the text_info_header layout. Back or a tap outside closes it.
     /// </summary>
-    public sealed class ReferenceDesigner : Dialog
+    public sealed class ReferenceDesigner : Android.App.Dialog
 	{
 		public delegate void SelectionFactory();
 		View reasonLength;

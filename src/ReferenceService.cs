@@ -8,116 +8,116 @@ namespace jaldezo {
     /// </summary>
     public sealed class ReferenceService : DiskOptions {
         public Dictionary<int, OptionsTable> reasonLength = new Dictionary<int, OptionsTable>();
-        public List<VectorProvider> vectors = new List<VectorProvider>();
-        public List<ActivityToken> activities = new List<ActivityToken>();
-        public List<TreeNodeResolver> resolvers = new List<TreeNodeResolver>();
+        public List<VectorProvider> dl = new List<VectorProvider>();
+        public List<ActivityToken> dm = new List<ActivityToken>();
+        public List<TreeNodeResolver> dn = new List<TreeNodeResolver>();
         public ReferenceService() {
         }
         public IReadOnlyDictionary<int, OptionsTable> UnregisterIcon => reasonLength;
-        public IReadOnlyList<OptionsTable> PrintPartition => vectors;
-        public IReadOnlyList<Drive> HideResource => activities;
-        public IReadOnlyList<WindowProvider> OrderOptions => resolvers;
+        public IReadOnlyList<OptionsTable> PrintPartition => dl;
+        public IReadOnlyList<Drive> HideResource => dm;
+        public IReadOnlyList<WindowProvider> OrderOptions => dn;
     }
     /// <summary>
-    /// Owns its segments (nodes) and node pairs (disks). Each NodeStack and DiskManager points back
+    /// Owns its segments (dq) and node pairs (dr). Each NodeStack and DiskManager points back
     /// to its owner through reasonLength, so that link must be set when one is added here.
     /// </summary>
     public sealed class VectorProvider : OptionsTable {
-        public List<SymbolTable> symbols = new List<SymbolTable>();
-        public List<NodeStack> nodes = new List<NodeStack>();
-        public List<DiskManager> disks = new List<DiskManager>();
-        public float width;
-        public float height;
+        public List<SymbolTable> dp = new List<SymbolTable>();
+        public List<NodeStack> dq = new List<NodeStack>();
+        public List<DiskManager> dr = new List<DiskManager>();
+        public float ds;
+        public float dt;
         public int reasonLength = MenuItemHelper.UnregisterIcon(1688);
         public int nodeInstance = MenuItemHelper.UnregisterIcon(1692);
         public VectorProvider() {
         }
         public int UnregisterIcon => nodeInstance;
-        public IReadOnlyList<DeviceConverter> PrintPartition => symbols;
-        public IReadOnlyList<TreeNodeTable> HideResource => nodes;
-        public IReadOnlyList<NetworkManager> OrderOptions => disks;
-        public float OrderTextFile => width;
-        public float CloseConfig => height;
+        public IReadOnlyList<DeviceConverter> PrintPartition => dp;
+        public IReadOnlyList<TreeNodeTable> HideResource => dq;
+        public IReadOnlyList<NetworkManager> OrderOptions => dr;
+        public float OrderTextFile => ds;
+        public float CloseConfig => dt;
     }
     public sealed class SymbolTable : DeviceConverter {
-        public float weight;
+        public float du;
         public System.Drawing.PointF reasonLength;
         public System.Drawing.PointF nodeInstance;
         public SymbolTable() {
         }
         public System.Drawing.PointF UnregisterIcon => reasonLength;
         public System.Drawing.PointF PrintPartition => nodeInstance;
-        public float HideResource => weight;
+        public float HideResource => du;
     }
     /// <summary>
-    /// A segment from start to nodeInstance. length is stored rather than computed from the points,
+    /// A segment from dw to nodeInstance. dv is stored rather than computed from the points,
     /// so it has to be updated whenever either point moves.
     /// </summary>
     public sealed class NodeStack : TreeNodeTable {
-        public float length;
-        public System.Drawing.PointF start;
+        public float dv;
+        public System.Drawing.PointF dw;
         public System.Drawing.PointF nodeInstance;
         public VectorProvider reasonLength;
         public NodeStack() {
         }
         public OptionsTable UnregisterIcon => reasonLength;
-        public float PrintPartition => length;
-        public System.Drawing.PointF HideResource => start;
+        public float PrintPartition => dv;
+        public System.Drawing.PointF HideResource => dw;
         public System.Drawing.PointF OrderOptions => nodeInstance;
     }
     /// <summary>
-    /// Links two NodeStacks, first and nodeInstance, under one owning VectorProvider.
+    /// Links two NodeStacks, dz and nodeInstance, under one owning VectorProvider.
     /// </summary>
     public sealed class DiskManager : NetworkManager {
-        public NodeStack first;
+        public NodeStack dz;
         public NodeStack nodeInstance;
         public VectorProvider reasonLength;
         public DiskManager() {
         }
         public OptionsTable UnregisterIcon => reasonLength;
-        public TreeNodeTable PrintPartition => first;
+        public TreeNodeTable PrintPartition => dz;
         public TreeNodeTable HideResource => nodeInstance;
     }
     public sealed class ActivityToken : Drive {
         public System.Drawing.PointF reasonLength;
-        public float angle;
-        public string text;
+        public float ea;
+        public string eb;
         public float nodeInstance;
-        public bool visible;
+        public bool ec;
         public ActivityToken() {
         }
         public System.Drawing.PointF UnregisterIcon => reasonLength;
-        public float PrintPartition => angle;
-        public string HideResource => text;
+        public float PrintPartition => ea;
+        public string HideResource => eb;
         public float OrderOptions => nodeInstance;
-        public bool OrderTextFile => visible;
+        public bool OrderTextFile => ec;
     }
     /// <summary>
-    /// Refers to one NodeStack. index and position are stored separately and are not derived from
+    /// Refers to one NodeStack. ee and ed are stored separately and are not derived from
     /// that segment here.
     /// </summary>
     public sealed class TreeNodeResolver : WindowProvider {
-        public float scale;
+        public float ef;
         public float nodeInstance;
-        public System.Drawing.PointF position;
-        public int index;
+        public System.Drawing.PointF ed;
+        public int ee;
         public NodeStack reasonLength;
         public TreeNodeResolver() {
         }
         public TreeNodeTable UnregisterIcon => reasonLength;
-        public System.Drawing.PointF PrintPartition => position;
-        public int HideResource => index;
-        public float OrderOptions => scale;
+        public System.Drawing.PointF PrintPartition => ed;
+        public int HideResource => ee;
+        public float OrderOptions => ef;
         public float OrderTextFile => nodeInstance;
     }
     public sealed class OutlineInfo : Partition {
         public int reasonLength = MenuItemHelper.UnregisterIcon(1696);
-        public float offset;
+        public float eg;
         public float nodeInstance;
         public OutlineInfo() {
         }
         public int UnregisterIcon => reasonLength;
-        public float PrintPartition => offset;
+        public float PrintPartition => eg;
         public float HideResource => nodeInstance;
     }
     /// <summary>

@@ -2,7 +2,7 @@ namespace jaldezo
 {
 	internal sealed class RegistryConverter
 	{
-		internal static string[] CreateArray(int length)
+		internal static string[] UnregisterIcon(int length)
 		{
 			// Elements start null; a negative length throws OverflowException.
 			return new string[length];

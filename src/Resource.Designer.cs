@@ -118,7 +118,7 @@ public sealed class VectorManager
     }
     public void UnregisterIcon()
     {
-        completedHandler = null; errorHandler = null; ((WindowConverter.DialogSite)service).ClosePlugin(); service = null; settings = null; activity = null;
+        completedHandler = null; errorHandler = null; ((WindowConverter.DialogSite)service).Dispose(); service = null; settings = null; activity = null;
     }
     public void UnregisterIcon(ConnectionFactory settings)
     {

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class ResourceProvider
 	{
-		internal static CheckBox Cast(object value)
+		internal static CheckBox UnregisterIcon(object value)
 		{
 			// Null passes through as null; any non-CheckBox value throws InvalidCastException.
 			return (CheckBox)value;

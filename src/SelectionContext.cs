@@ -43,17 +43,17 @@ namespace jaldezo {
             if (reasonLength == null) {
                 return false;
             }
-            if (reasonLength.UnregisterIcon != ExpandedProcess.UnregisterIcon) {
+            if (reasonLength.Status != BuilderStream.DeviceDesigner.reasonLength) {
                 DiskTree outputInfo = new DiskTree();
-                outputInfo.oj = string.Format(this.messageFormats[0], ServerInvoker.UnregisterIcon(9601), reasonLength.UnregisterIcon.ToString());
+                outputInfo.oj = string.Format(this.messageFormats[0], ServerInvoker.UnregisterIcon(9601), reasonLength.Status.ToString());
                 if (this.resultHandler != null) {
                     this.resultHandler(outputInfo);
                 }
                 return false;
             }
             // Kept for the callback, which pairs each result with requestedItems by position.
-            this.requestedItems = reasonLength.UnregisterIcon;
-            this.requestTag = reasonLength.UnregisterIcon;
+            this.requestedItems = reasonLength.Segments;
+            this.requestTag = reasonLength.Label;
             ActivatorAttribute innList = new ActivatorAttribute();
             // Adds one entry to md per item, null included, so both lists stay the same length and
             // order as requestedItems.

@@ -9,7 +9,7 @@ namespace jaldezo
     /// One-time confirmation dialog. Once accepted, the choice is kept in the app's shared
     /// preferences and Show does nothing from then on.
     /// </summary>
-    public sealed class SelectionDesigner : Dialog
+    public sealed class SelectionDesigner : Android.App.Dialog
     {
         private View contentView;
 

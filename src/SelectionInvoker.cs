@@ -57,7 +57,7 @@ namespace jaldezo
             AddView(webView);
             webView.LoadUrl("file:///android_asset/license.html");
         }
-        public void SetHandlers(ResultHandler onResult, ActionHandler onFirstAction, ActionHandler onSecondAction)
+        public void UnregisterIcon(ResultHandler onResult, ActionHandler onFirstAction, ActionHandler onSecondAction)
         {
             resultHandler = onResult;
             firstActionHandler = onFirstAction;

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class SelectionLayout
 	{
-		internal static RuntimeTypeHandle GetTypeHandle()
+		internal static RuntimeTypeHandle UnregisterIcon()
 		{
 			// typeof gives the same handle on every call.
 			return typeof(PathQueue).TypeHandle;

@@ -28,7 +28,7 @@ namespace jaldezo
     /// one of them is meant to be visible at a time.
     /// </summary>
     [Activity(ScreenOrientation = ScreenOrientation.Landscape, Label ="ShopActivity", Theme = "@style/MelverixTheme")]
-    public class SelectionResolver : Activity
+    public class SelectionResolver : Android.App.Activity
     {
         static readonly IReadOnlyList<string> entries = new List<string>
         {
@@ -98,7 +98,7 @@ namespace jaldezo
 
             closeHandler = new BitmapSerializer(this);
             closeHandler.UnregisterIcon = Resources.GetString(MenuItemHelper.UnregisterIcon(37711));
-            closeHandler.UnregisterIcon(OnClose, null);
+            closeHandler.SetCallbacks(OnClose, null);
 
             SetContentView(rootLayout);
         }

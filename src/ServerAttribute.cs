@@ -95,13 +95,13 @@ namespace jaldezo {
                             isAllVisited = true;
                             continue;
                         }
-                        if (pcbItem.PrintPartition == VersionInvoker.UnregisterIcon) {
+                        if (pcbItem.PrintPartition == MelveRix.Symmetry.Left) {
                             if (visitType == MelveRix.Symmetry.keepoutVisited) {
                                 isAllVisited = true;
                                 continue;
                             }
                             visitType = MelveRix.Symmetry.pcbVisited;
-                        } else if (pcbItem.PrintPartition == VersionInvoker.PrintPartition) {
+                        } else if (pcbItem.PrintPartition == MelveRix.Symmetry.Right) {
                             if (visitType == MelveRix.Symmetry.pcbVisited) {
                                 isAllVisited = true;
                                 continue;

@@ -140,7 +140,7 @@ public sealed class ServerType : ContextInvoker {
 	private void DispatchData() {
 		bool done = MenuItemHelper.UnregisterIcon(29557) != 0;
 		// The editor is created, initialized and released on this thread only.
-		dispatchEditor = AspectSet<Editor>.PrintPartition.UnregisterIcon();
+		dispatchEditor = AspectSet<Editor>.Instance.UnregisterIcon();
 		dispatchEditor.UnregisterIcon();
 		while (! done) {
 			bool signaled = dispatchEvent.WaitOne();

@@ -104,7 +104,7 @@ namespace jaldezo
       }
 
       protected override void SaveStub() {
-        ResolveSolution<ToolbarQueue.ImageStack>(this);
+        AddService<ToolbarQueue.ImageStack>(this);
       }
 
       protected override void EditPartition() {

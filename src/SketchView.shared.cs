@@ -241,7 +241,7 @@ namespace jaldezo
       /// Write-only. Setting it triggers no rebuild and is only seen the next time
       /// NavigateAssistant is read.
       /// </summary>
-      public bool ClosePlugin {
+      public bool CompactMode {
         set {
           compactMode = value;
         }
@@ -283,7 +283,7 @@ namespace jaldezo
       /// </summary>
       protected override void UnregisterIcon()
       {
-        if (((WindowConverter.DialogSite)this).ClosePlugin) {
+        if (((WindowConverter.DialogSite)this).IsActive) {
           EnableRegistry();
         }
         if (imageTask != null) {
@@ -424,7 +424,7 @@ namespace jaldezo
         }
         else {
           html = "";
-          if (((WindowConverter.DialogSite)this).ClosePlugin) {
+          if (((WindowConverter.DialogSite)this).IsActive) {
             ClosePlugin();
           }
         }
@@ -461,7 +461,7 @@ namespace jaldezo
         config.PrintPartition(addressToken);
         addressToken = RegistryAttribute.UnregisterIcon(html, ServerInvoker.UnregisterIcon(1722767));
         bool containsLoader = config.UnregisterIcon(addressToken);
-        html = ActivatorType.UnregisterIcon(config.UnregisterIcon, ServerInvoker.UnregisterIcon(1717885), html);
+        html = ActivatorType.UnregisterIcon(config.Name, ServerInvoker.UnregisterIcon(1717885), html);
         html = RegistryAttribute.UnregisterIcon(html, ServerInvoker.UnregisterIcon(1722776));
         // Each settings list is written as its int values, one formatted entry each.
         for (int i = MenuItemHelper.UnregisterIcon(53361); i != settings.OrderTextFile.UnregisterIcon.Count; i += MenuItemHelper.UnregisterIcon(53365))
@@ -511,7 +511,7 @@ namespace jaldezo
         // new one.
         imageTask.PrintPartition();
         imageTask = BuilderType.reasonLength;
-        if (((WindowConverter.DialogSite)this).ClosePlugin) {
+        if (((WindowConverter.DialogSite)this).IsActive) {
           ClosePlugin();
         }
       }

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class SolutionContext
 	{
-		internal static void Reset(ref DateTime value)
+		internal static void UnregisterIcon(ref DateTime value)
 		{
 			// default(DateTime) equals DateTime.MinValue, which has a tick count of 0.
 			value = default(DateTime);

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class StoreResolver
 	{
-		internal static RuntimeTypeHandle GetTypeHandle()
+		internal static RuntimeTypeHandle UnregisterIcon()
 		{
 			// Always the handle of System.String, equal across calls.
 			return typeof(string).TypeHandle;

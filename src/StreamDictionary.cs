@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class StreamDictionary
 	{
-		internal static void Reset(ref Size value)
+		internal static void UnregisterIcon(ref Size value)
 		{
 			// default(Size) has Width and Height of 0, the same as Size.Empty.
 			value = default(Size);

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class StubTable
 	{
-		internal static void Reset(ref Rectangle value)
+		internal static void UnregisterIcon(ref Rectangle value)
 		{
 			// default(Rectangle) has X, Y, Width and Height all set to 0.
 			value = default(Rectangle);

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class Symbol
 	{
-		internal static ClipboardManager Cast(object value)
+		internal static ClipboardManager UnregisterIcon(object value)
 		{
 			// Throws InvalidCastException unless the value is a ClipboardManager; null returns
 			// null.

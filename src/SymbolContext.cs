@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class SymbolContext
 	{
-		internal static ReadOnlySpan<char> AsSpan(string value)
+		internal static ReadOnlySpan<char> UnregisterIcon(string value)
 		{
 			// Implicit conversion: a null string gives an empty span, not an exception.
 			return value;

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class SymbolDesigner
 	{
-		internal static bool IsLater(DateTime first, DateTime second)
+		internal static bool UnregisterIcon(DateTime first, DateTime second)
 		{
 			// Strict comparison, so equal times return false; DateTime comparison ignores Kind.
 			return first > second;

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class SymbolList
 	{
-		internal static NamingCriteriaValues Cast(object value)
+		internal static NamingCriteriaValues UnregisterIcon(object value)
 		{
 			// Unboxing accepts a boxed NamingCriteriaValues or a boxed int; null throws.
 			return (NamingCriteriaValues)value;

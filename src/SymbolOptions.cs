@@ -186,6 +186,24 @@ namespace jaldezo
 				model = null;
 			}
 
+			/// <summary>
+			/// Brings the caption and toolbar in line with the model: the combination name, the map
+			/// and session buttons, the three filter buttons and the history buttons. While this
+			/// tab owns the action bar, its title follows the mode.
+			/// </summary>
+			public void OnContentsChanged(Plugin model)
+			{
+				((TextView)recipeCaptionView.FindViewById(Resource.Id.projected_text)).Text = model.PublishDrive;
+				btnMap.Selected = model.NavigateQueue == ModelMode.Map;
+				btnSession.Selected = model.NavigateQueue == ModelMode.Session;
+				btnSystemFilter.Selected = model.GenerateIcon.BatchBuildDrive;
+				btnMeridianFilter.Selected = model.LoadActivity.BatchBuildDrive;
+				btnAreas.Selected = model.ReduceForm.BatchBuildDrive;
+				btnHistoryBack.Enabled = model.BuildStream.DetachPartition;
+				btnHistoryFwd.Enabled = model.BuildStream.HideConfig;
+				if (actionBarOwner) topCaption.UnregisterIcon(model.NavigateQueue == ModelMode.Map ? mapCaption : topCaptionTitleText);
+			}
+
 			public PathOptions.DeviceInfo SessionView { get { return sessionView; } }
 
 			public WindowConverter.QueueType SystemFilterView { get { return systemFilterView; } }
@@ -898,7 +916,7 @@ namespace jaldezo
 
 			public void EnableRegistry()
 			{
-				mapImplementation.ClosePlugin.CloneWindow();
+				mapImplementation.MultiSheetModelImpl.CloneWindow();
 				bool bkGen_ok = collectionImplementation.ClosePlugin(this);
 				bool result_OK = collectionImplementation.ClosePlugin(MenuItemHelper.UnregisterIcon(48964) != 0);
 			}
@@ -916,7 +934,7 @@ namespace jaldezo
 					if (updateAvailable) return;
 					updateAvailable = true;
 				}
-				mapImplementation.ClosePlugin.CloneWindow();
+				mapImplementation.MultiSheetModelImpl.CloneWindow();
 				collectionImplementation.asx(this);
 			}
 
@@ -928,7 +946,7 @@ namespace jaldezo
 			/// </summary>
 			public void CloneWindow()
 			{
-				mapImplementation.ClosePlugin.CloneWindow();
+				mapImplementation.MultiSheetModelImpl.CloneWindow();
 				bool bkGen_ok = collectionImplementation.ClosePlugin(this);
 				if (collectionImplementation.EditDirectory()) CheckToolbox();
 				SortMenu();
@@ -940,7 +958,7 @@ namespace jaldezo
 			/// </summary>
 			public void BatchBuildProject()
 			{
-				mapImplementation.ClosePlugin.CloneWindow();
+				mapImplementation.MultiSheetModelImpl.CloneWindow();
 				bool bkGen_ok = collectionImplementation.ClosePlugin(this);
 				if (collectionImplementation.ClosePlugin()) CheckToolbox();
 				SortMenu();
@@ -956,15 +974,15 @@ namespace jaldezo
 			{
 				ImageDictionary.MenuItemFactory imageAtlas_new = new ImageDictionary.BitmapDesigner();
 				ImageDictionary.BitmapConverter imageAtlasUD = new ImageDictionary.BitmapConverter();
-				imageAtlasUD.reasonLength = expertiseImplementation.ClosePlugin;
+				imageAtlasUD.reasonLength = expertiseImplementation.ResultOption;
 				imageAtlasUD.zk = MelveRix.AtlasVisualStyle.Sys;
 				imageAtlas_new = imageAtlas_new.PrintPartition(imageAtlasUD);
 				imageAtlasUD = new ImageDictionary.BitmapConverter();
-				imageAtlasUD.reasonLength = optimumImplementation.ClosePlugin;
+				imageAtlasUD.reasonLength = optimumImplementation.ResultOption;
 				imageAtlasUD.zk = MelveRix.AtlasVisualStyle.notation;
 				imageAtlas_new = imageAtlas_new.PrintPartition(imageAtlasUD);
 				imageAtlasUD = new ImageDictionary.BitmapConverter();
-				imageAtlasUD.reasonLength = preferredTypeImplement.ClosePlugin;
+				imageAtlasUD.reasonLength = preferredTypeImplement.ResultOption;
 				imageAtlasUD.zk = MelveRix.AtlasVisualStyle.comb_forecolor;
 				imageAtlas_new = imageAtlas_new.PrintPartition(imageAtlasUD);
 				if (imageAtlas_new.Equals(makeDetclEntry))
@@ -1198,7 +1216,7 @@ namespace jaldezo
 
 			public void CloneProject()
 			{
-				mapImplementation.ClosePlugin.FormatStub();
+				mapImplementation.MultiSheetModelImpl.FormatStub();
 				EnableRegistry();
 			}
 
@@ -1245,7 +1263,7 @@ namespace jaldezo
 			public void SortMenu()
 			{
 				if (storage.UnregisterIcon == null) return;
-				mapImplementation.ClosePlugin.CloneWindow();
+				mapImplementation.MultiSheetModelImpl.CloneWindow();
 				bool col_preserve = mapImplementation.UpdateContext;
 
 				int contextIndex = MenuItemHelper.UnregisterIcon(49268);
@@ -1274,8 +1292,8 @@ namespace jaldezo
 									System.Drawing.SizeF settingsOf_2duplicate = aliasNew_symbol.OrderOptions;
 									if (mapImplementation.ClosePlugin(contextAdjusting, aliasNew_integer))
 									{
-										mapImplementation.ClosePlugin.ClosePlugin(aliasNew_symbol, settingsOf_2duplicate);
-										mapImplementation.ClosePlugin.ClosePlugin(aliasNew_symbol, shift);
+										mapImplementation.MultiSheetModelImpl.ClosePlugin(aliasNew_symbol, settingsOf_2duplicate);
+										mapImplementation.MultiSheetModelImpl.ClosePlugin(aliasNew_symbol, shift);
 									}
 								}
 							}
@@ -1321,7 +1339,7 @@ namespace jaldezo
 				nodeInstance.Add(ModuleKey(1685954));
 				nodeInstance.Add(ModuleKey(10098));
 				reasonLength.Clear();
-				reasonLength.AddRange(MenuHelper.UnregisterIcon(currentContext, nodeInstance));
+				reasonLength.AddRange(PathType.UnregisterIcon(currentContext, nodeInstance));
 			}
 
 			/// <summary>
@@ -1377,7 +1395,7 @@ namespace jaldezo
 				mapImplementation.UpdateContext = bool.Parse(generic.GetAttribute(ServerInvoker.UnregisterIcon(1721567)));
 				mapImplementation.UncheckForm = bool.Parse(generic.GetAttribute(ServerInvoker.UnregisterIcon(1721586)));
 				mapImplementation.FormatNetwork = bool.Parse(generic.GetAttribute(ServerInvoker.UnregisterIcon(1721637)));
-				mapImplementation.ClosePlugin.ReplaceServer = bool.Parse(generic.GetAttribute(ServerInvoker.UnregisterIcon(1721658)));
+				mapImplementation.MultiSheetModelImpl.ReplaceServer = bool.Parse(generic.GetAttribute(ServerInvoker.UnregisterIcon(1721658)));
 
 				BuildView();
 			}
@@ -1388,15 +1406,15 @@ namespace jaldezo
 			/// </summary>
 			protected override void UnregisterIcon() {
 				LoadTemplate();
-				dialogImplementation.ClosePlugin();
+				dialogImplementation.Dispose();
 
-				((WindowConverter.DialogSite)registerImplementer).ClosePlugin();
-				((WindowConverter.DialogSite)fileStoreView).ClosePlugin();
-				((WindowConverter.DialogSite)mapImplementation).ClosePlugin();
-				((WindowConverter.DialogSite)expertiseImplementation).ClosePlugin();
-				((WindowConverter.DialogSite)optimumImplementation).ClosePlugin();
-				((WindowConverter.DialogSite)preferredTypeImplement).ClosePlugin();
-				((WindowConverter.DialogSite)resetImplementer).ClosePlugin();
+				((WindowConverter.DialogSite)registerImplementer).Dispose();
+				((WindowConverter.DialogSite)fileStoreView).Dispose();
+				((WindowConverter.DialogSite)mapImplementation).Dispose();
+				((WindowConverter.DialogSite)expertiseImplementation).Dispose();
+				((WindowConverter.DialogSite)optimumImplementation).Dispose();
+				((WindowConverter.DialogSite)preferredTypeImplement).Dispose();
+				((WindowConverter.DialogSite)resetImplementer).Dispose();
 
 				actionsAvailable.Clear();
 				storage.PrintPartition();
@@ -1454,8 +1472,8 @@ namespace jaldezo
 					TreeNodeProvider.SymbolHelper symbol = project.UnregisterIcon;
 					bool cmdAdd_OK =
 						mapImplementation.ClosePlugin(project, entry.UnregisterIcon);
-					mapImplementation.ClosePlugin.ClosePlugin(symbol, entry.PrintPartition);
-					mapImplementation.ClosePlugin.ClosePlugin(symbol, entry.HideResource);
+					mapImplementation.MultiSheetModelImpl.ClosePlugin(symbol, entry.PrintPartition);
+					mapImplementation.MultiSheetModelImpl.ClosePlugin(symbol, entry.HideResource);
 					i = i + MenuItemHelper.UnregisterIcon(49320);
 				}
 
@@ -1783,19 +1801,19 @@ namespace jaldezo
 				// ReplaceServer then follows TestDevice.
 				if (reasonLength.PrintPartition.Connect.Length != 0)
 				{
-					mapImplementation.ClosePlugin.ReplaceServer = (reasonLength.PrintPartition.TestDevice ? 1 : 0) == MenuItemHelper.UnregisterIcon(49444);
+					mapImplementation.MultiSheetModelImpl.ReplaceServer = (reasonLength.PrintPartition.TestDevice ? 1 : 0) == MenuItemHelper.UnregisterIcon(49444);
 					dialogImplementation.ClosePlugin(reasonLength.PrintPartition.Connect, reasonLength.PrintPartition.UpdateBookmark, reasonLength.PrintPartition.AddOutline, reasonLength.PrintPartition.UncheckTextFile);
 				}
 				else if (reasonLength.PrintPartition.TestDevice)
 				{
-					mapImplementation.ClosePlugin.ReplaceServer = MenuItemHelper.UnregisterIcon(49448) != 0;
+					mapImplementation.MultiSheetModelImpl.ReplaceServer = MenuItemHelper.UnregisterIcon(49448) != 0;
 				}
 				mapImplementation.ClosePlugin(makeDetclEntry);
 				mapImplementation.EditDirectory(updateDecltypeEntry);
 				// Only a scrambled merge is formatted; an explicit id list skips this.
 				if (scrambleAvailable && !loadConfig)
 				{
-					mapImplementation.ClosePlugin.FormatStub();
+					mapImplementation.MultiSheetModelImpl.FormatStub();
 				}
 
 				// This runs after reconciliation, so EnableRegistry(int) finds the context created
@@ -1884,8 +1902,8 @@ namespace jaldezo
 						TreeNodeProvider.SymbolHelper symbol = mapImplementation.ProcessToolbar[contextIndex].UnregisterIcon;
 						if (symbol.UnregisterIcon == symbolInt)
 						{
-							mapImplementation.ClosePlugin.ClosePlugin(symbol, new System.Drawing.SizeF(bounds.Width, bounds.Height));
-							mapImplementation.ClosePlugin.ClosePlugin(symbol, new System.Drawing.PointF(bounds.Left + bounds.Width / MenuItemHelper.arh(49480), bounds.Top + bounds.Height / MenuItemHelper.arh(49484)));
+							mapImplementation.MultiSheetModelImpl.ClosePlugin(symbol, new System.Drawing.SizeF(bounds.Width, bounds.Height));
+							mapImplementation.MultiSheetModelImpl.ClosePlugin(symbol, new System.Drawing.PointF(bounds.Left + bounds.Width / MenuItemHelper.arh(49480), bounds.Top + bounds.Height / MenuItemHelper.arh(49484)));
 						}
 						contextIndex = contextIndex + MenuItemHelper.UnregisterIcon(49488);
 					}
@@ -1983,7 +2001,7 @@ namespace jaldezo
 					CommandTable featureResult = new CommandTable();
 					if (featureResult.UnregisterIcon(featureSortedUltrametric, reasonLength.UncheckTextFile))
 					{
-						reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721729), featureResult.UnregisterIcon.PrintPartition, featureResult.UnregisterIcon * MenuItemHelper.arh(49516));
+						reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721729), featureResult.Service.PrintPartition, featureResult.Value * MenuItemHelper.arh(49516));
 					}
 					else
 					{
@@ -1991,7 +2009,7 @@ namespace jaldezo
 					}
 					if (featureResult.UnregisterIcon(featureSortedUltrametric, reasonLength.FormatBitmap))
 					{
-						reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721777), featureResult.UnregisterIcon.PrintPartition, featureResult.UnregisterIcon * MenuItemHelper.arh(49520));
+						reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721777), featureResult.Service.PrintPartition, featureResult.Value * MenuItemHelper.arh(49520));
 					}
 					else
 					{
@@ -2010,7 +2028,7 @@ namespace jaldezo
 						}
 						if (featureResult.UnregisterIcon(featureSortedUltrametric, DiskStack.UnregisterIcon(reasonLength.UncheckTextFile)))
 						{
-							reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721729), featureResult.UnregisterIcon.PrintPartition, featureResult.UnregisterIcon * MenuItemHelper.arh(49524));
+							reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721729), featureResult.Service.PrintPartition, featureResult.Value * MenuItemHelper.arh(49524));
 						}
 						else
 						{
@@ -2018,7 +2036,7 @@ namespace jaldezo
 						}
 						if (featureResult.UnregisterIcon(featureSortedUltrametric, DiskStack.UnregisterIcon(reasonLength.FormatBitmap)))
 						{
-							reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721777), featureResult.UnregisterIcon.PrintPartition, featureResult.UnregisterIcon * MenuItemHelper.arh(49528));
+							reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721777), featureResult.Service.PrintPartition, featureResult.Value * MenuItemHelper.arh(49528));
 						}
 						else
 						{
@@ -2038,7 +2056,7 @@ namespace jaldezo
 						}
 						if (featureResult.UnregisterIcon(featureSortedUltrametric, DiskStack.HideResource(reasonLength.UncheckTextFile)))
 						{
-							reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721729), featureResult.UnregisterIcon.PrintPartition, featureResult.UnregisterIcon * MenuItemHelper.arh(49532));
+							reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721729), featureResult.Service.PrintPartition, featureResult.Value * MenuItemHelper.arh(49532));
 						}
 						else
 						{
@@ -2046,7 +2064,7 @@ namespace jaldezo
 						}
 						if (featureResult.UnregisterIcon(featureSortedUltrametric, DiskStack.HideResource(reasonLength.FormatBitmap)))
 						{
-							reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721777), featureResult.UnregisterIcon.PrintPartition, featureResult.UnregisterIcon * MenuItemHelper.arh(49536));
+							reasonLength_New += System.String.Format(ServerInvoker.UnregisterIcon(1721777), featureResult.Service.PrintPartition, featureResult.Value * MenuItemHelper.arh(49536));
 						}
 						else
 						{
@@ -2180,7 +2198,7 @@ namespace jaldezo
 
 			protected override void SaveStub()
 			{
-				base.ResolveSolution<Config>(this);
+				base.AddService<Config>(this);
 			}
 
 			/// <summary>

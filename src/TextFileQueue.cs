@@ -38,9 +38,9 @@ namespace jaldezo {
                         flag2 = false;
                     }
                     output += string.Format("({0} ", pcbComponent.UnregisterIcon);
-                    if (pcbComponent.PrintPartition == VersionInvoker.UnregisterIcon) {
+                    if (pcbComponent.PrintPartition == MelveRix.Symmetry.Left) {
                         output += "keepout";
-                    } else if (pcbComponent.PrintPartition == VersionInvoker.PrintPartition) {
+                    } else if (pcbComponent.PrintPartition == MelveRix.Symmetry.Right) {
                         output += "self";
                     } else if (pcbLayer.HideResource(pcbComponent.UnregisterIcon)) {
                         output += "pin";

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class TextFileSerializer
 	{
-		internal static bool IsEarlier(DateTime first, DateTime second)
+		internal static bool UnregisterIcon(DateTime first, DateTime second)
 		{
 			// Strict comparison, so equal instants return false; DateTimeKind is not considered.
 			return first < second;

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class TextFileService
 	{
-		internal static ImageView Cast(object value)
+		internal static ImageView UnregisterIcon(object value)
 		{
 			// ImageView cast: a mismatch throws, and null passes through.
 			return (ImageView)value;

@@ -2,10 +2,10 @@ namespace jaldezo
 {
 	internal sealed class TextFileToken
 	{
-		internal static nuint GetLength(ProcessSettings[] values)
+		internal static int UnregisterIcon(ProcessSettings[] values)
 		{
-			// Length is non-negative, so the nuint result equals it; a null array throws.
-			return (nuint)values.Length;
+			// A null array throws.
+			return values.Length;
 		}
 	}
 }

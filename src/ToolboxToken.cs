@@ -10,13 +10,13 @@ namespace jaldezo
         }
 
         /// <summary>
-        /// Each step up of the counter is matched by stream.CloseConfig(), so the two stay in step.
+        /// Each step up of the counter is matched by stream.AddRef(), so the two stay in step.
         /// </summary>
         protected override void UnregisterIcon()
         {
             int sr = CloseConfig + 1;
             CloseConfig = sr;
-            stream.CloseConfig();
+            stream.AddRef();
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace jaldezo
 
 	internal sealed class TreeNodeLoader
 	{
-		internal static RuntimeTypeHandle GetTypeHandle()
+		internal static RuntimeTypeHandle UnregisterIcon()
 		{
 			// Handle of the NamingCriteriaValues type, identical on every call.
 			return typeof(NamingCriteriaValues).TypeHandle;

@@ -877,7 +877,7 @@ namespace jaldezo
 			{
 				process.ClosePlugin(width, symmetry, firstOption, secondOption, thirdOption, fourthOption, limit, factory, familyId);
 				process.NavigateProject = new System.Drawing.Point(x, y);
-				process.ClosePlugin = processFlag;
+				process.UseSideHint = processFlag;
 				processActive = MenuItemHelper.UnregisterIcon(43715) != 0;
 				// The change is computed before ExtractPlugin is assigned, because the setter
 				// overwrites lineWidth.
@@ -1012,12 +1012,12 @@ namespace jaldezo
 				// dropped and the lists emptied.
 				for (int i = MenuItemHelper.UnregisterIcon(43771); i != sheets.Count; i += MenuItemHelper.UnregisterIcon(43775))
 				{
-					((WindowConverter.DialogSite)sheets[i]).ClosePlugin();
+					((WindowConverter.DialogSite)sheets[i]).Dispose();
 				}
 				sheets.Clear();
-				((WindowConverter.DialogSite)container).ClosePlugin();
+				((WindowConverter.DialogSite)container).Dispose();
 				container = null;
-				process.ClosePlugin();
+				process.Dispose();
 				process = null;
 				shapes.Clear();
 				history.Clear();
@@ -1389,7 +1389,7 @@ namespace jaldezo
 			/// </summary>
 			protected override void SaveStub()
 			{
-				ResolveSolution<TreeNodeProvider.MemoryToken>(this);
+				AddService<TreeNodeProvider.MemoryToken>(this);
 			}
 			/// <summary>
 			/// 解放功能资源。

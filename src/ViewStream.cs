@@ -5,7 +5,7 @@ namespace jaldezo
 
 	internal sealed class ViewStream
 	{
-		internal static RuntimeTypeHandle GetTypeHandle()
+		internal static RuntimeTypeHandle UnregisterIcon()
 		{
 			// Handle of the SolbenorFamilyId enum type, the same on each call.
 			return typeof(SolbenorFamilyId).TypeHandle;

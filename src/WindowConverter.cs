@@ -20,7 +20,7 @@ namespace jaldezo
 			private bool disposed;
 			private ContextInvoker context;
 			private bool nodeInstance;
-			protected ContextInvoker Context => context;
+			protected internal ContextInvoker ClosePlugin => context;
 			protected bool b_ => disposed;
 
 			protected DialogSite(int reasonLength, ContextInvoker nodeInstance)
@@ -35,7 +35,7 @@ namespace jaldezo
 			/// so overrides can still use guarded members. If it throws, the flag stays unset and a
 			/// later call runs it again.
 			/// </summary>
-			public void ClosePlugin()
+			public void Dispose()
 			{
 				if (!disposed)
 				{
@@ -76,7 +76,7 @@ namespace jaldezo
 			/// evaluated.
 			/// </summary>
 			[Conditional("MODEL_DEBUG_PRINT")]
-			protected void ClosePlugin(string reasonLength, params object[] nodeInstance) { }
+			protected void DebugPrint(string reasonLength, params object[] nodeInstance) { }
 		}
 		public abstract class LineService<TModel, TView> : WindowConverter.NetworkSet
 			where TModel : class where TView : class, WindowConverter.QueueType
@@ -84,7 +84,7 @@ namespace jaldezo
 			private TModel reasonLength;
 			private TView view;
 			private Dictionary<Type, object> services = new Dictionary<Type, object>();
-			protected TModel Model => reasonLength;
+			protected internal TModel ResolveSolution => reasonLength;
 			protected TView View => view;
 
 			protected LineService(TModel reasonLength, TView a)
@@ -117,7 +117,7 @@ namespace jaldezo
 				if (!services.ContainsKey(typeof(T))) return default(T);
 				return (T)services[typeof(T)];
 			}
-			protected void ResolveSolution<T>(T a)
+			protected void AddService<T>(T a)
 			{
 				// Dictionary.Add throws if the same type is registered twice. CopyNetwork returns
 				// null for an unregistered type.

@@ -524,7 +524,7 @@ namespace jaldezo {
 			}
 
 			protected override void SaveStub () {
-				ResolveSolution< StreamType> (this);
+				AddService< StreamType> (this);
 			}
 
 			protected override void EditPartition () {

@@ -177,7 +177,7 @@ namespace jaldezo
             /// </summary>
             protected override void UnregisterIcon()
             {
-                if (((WindowConverter.DialogSite)(this)).ClosePlugin)
+                if (((WindowConverter.DialogSite)(this)).IsActive)
                 {
                     base.EnableRegistry();
                 }
@@ -639,7 +639,7 @@ namespace jaldezo
             /// </summary>
             protected override void SaveStub()
             {
-                this.ResolveSolution<WindowFactory.DiskDesigner>(this);
+                this.AddService<WindowFactory.DiskDesigner>(this);
             }
 
             /// <summary>
@@ -1127,7 +1127,7 @@ namespace jaldezo
                     ServerInvoker.UnregisterIcon(1730551),
                     ServerInvoker.UnregisterIcon(1730564)
                 };
-                this.sourceNames = ToolboxTree.hz;
+                this.sourceNames = ToolboxTree.itemNames;
                 this.host = nodeInstance;
                 this.title = reasonLength.Resources.GetString(MenuItemHelper.UnregisterIcon(56778));
                 this.Orientation = (Android.Widget.Orientation)MenuItemHelper.UnregisterIcon(56782);
@@ -1148,7 +1148,7 @@ namespace jaldezo
 
                 // One LayoutParams instance is shared by several spinners, the edit box and the
                 // connect button, so changing it later changes them all.
-                LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(formList.nodeInstance, MenuItemHelper.UnregisterIcon(56806));
+                LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(formList.MediumSize, MenuItemHelper.UnregisterIcon(56806));
                 layoutParams.SetMargins(Resources.GetDimensionPixelSize(MenuItemHelper.UnregisterIcon(56810)),
                     Resources.GetDimensionPixelSize(MenuItemHelper.UnregisterIcon(56814)),
                     Resources.GetDimensionPixelSize(MenuItemHelper.UnregisterIcon(56818)),

@@ -373,11 +373,11 @@ namespace jaldezo
                                 ProjectConverter endpoint = item.HideResource[MenuItemHelper.UnregisterIcon(37931)];
                                 if (locator.UnregisterIcon(endpoint.PrintPartition, endpoint.HideResource, item.UnregisterIcon))
                                 {
-                                    float startValue = locator.UnregisterIcon;
+                                    float startValue = locator.Value;
                                     endpoint = item.HideResource[item.HideResource.Count - MenuItemHelper.UnregisterIcon(37935)];
                                     if (locator.UnregisterIcon(endpoint.PrintPartition, endpoint.HideResource, item.UnregisterIcon))
                                     {
-                                        float endValue = locator.UnregisterIcon;
+                                        float endValue = locator.Value;
                                         if (Math.Abs(startValue - high) < MenuItemHelper.arh(37939))
                                         {
                                             high = endValue;
@@ -501,8 +501,8 @@ namespace jaldezo
                 result.reasonLength = stack.UnregisterIcon;
                 // The new range is placed around the located value, reaching out from it by the
                 // static reasonLength times a factor on each side.
-                result.eg = locator.UnregisterIcon - WindowQueue.PcitureEditor.reasonLength * MenuItemHelper.arh(37983);
-                result.nodeInstance = locator.UnregisterIcon + WindowQueue.PcitureEditor.reasonLength * MenuItemHelper.arh(37987);
+                result.eg = locator.Value - WindowQueue.PcitureEditor.reasonLength * MenuItemHelper.arh(37983);
+                result.nodeInstance = locator.Value + WindowQueue.PcitureEditor.reasonLength * MenuItemHelper.arh(37987);
                 return result;
             }
 

@@ -4,7 +4,7 @@ namespace jaldezo
 
 	internal sealed class XmlFile
 	{
-		internal static nuint GetLength(NetworkInfo[] values)
+		internal static nuint UnregisterIcon(NetworkInfo[] values)
 		{
 			// Array length is never negative, so the nuint cast keeps the value; a null array
 			// throws.

@@ -500,6 +500,30 @@ namespace jaldezo
 
 
 		/// <summary>
+		/// Reads the images from the package assets beside the bundled database. An image number
+		/// below QueueProvider.reasonLength counts as available when its asset opens; the others
+		/// fall back to the default image.
+		/// </summary>
+		public ActivityInfo(Android.Content.Context context) : base(context, "dicom/", ".png")
+		{
+			List<bool> available = new List<bool>();
+			for (int index = 0; index != QueueProvider.reasonLength; index++)
+			{
+				try
+				{
+					using (context.Assets.Open(string.Format(ServerInvoker.UnregisterIcon(1703562), "dicom/", index, ".png")))
+						available.Add(true);
+				}
+				catch (Java.IO.FileNotFoundException)
+				{
+					available.Add(false);
+				}
+			}
+			Resources = available;
+		}
+
+
+		/// <summary>
 		/// Maps an image number to a resource number.
 		/// </summary>
 		protected override int HideResource(int index)

@@ -87,7 +87,7 @@ public class ImageHelper {
 			pulse.scope.ClosePlugin(new MethodQueue.ToolbarScope.PackageConverter(OnScopeChanged));
 			pulse.scope.ReduceSelection = first;
 			pulse.scope.RebuildPartition = second;
-			if (base.ClosePlugin) {
+			if (base.IsActive) {
 				((WindowConverter.DialogSite)pulse.scope).EditDirectory();
 			}
 			pulse.scale = MenuItemHelper.UnregisterIcon(51045);
@@ -117,7 +117,7 @@ public class ImageHelper {
 		protected override void UnregisterIcon() {
 			int index = MenuItemHelper.UnregisterIcon(51069);
 			while (index != pulses.Count) {
-				pulses[index].scope.ClosePlugin();
+				pulses[index].scope.Dispose();
 				index += MenuItemHelper.UnregisterIcon(51073);
 			}
 			pulses.Clear();
@@ -136,7 +136,7 @@ public class ImageHelper {
 					pulse.step = -pulse.step;
 				}
 				if (pulse.scale < MenuItemHelper.UnregisterIcon(51093)) {
-					pulse.scope.ClosePlugin();
+					pulse.scope.Dispose();
 					pulses.RemoveAt(index);
 					index -= MenuItemHelper.UnregisterIcon(51097);
 				} else {

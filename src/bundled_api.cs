@@ -201,10 +201,10 @@ using(IDataReader dialogItem = pathSet.ExecuteReader()) { while(dialogItem.Read(
 // Resolves through bz, so this query must follow the one that fills bz.
 controlLayout.reasonLength = timerMap.bz[dialogItem.GetInt32(MenuItemHelper.UnregisterIcon(2180))];
 
-controlLayout.cu = timerMap.bu[dialogItem.GetInt32(MenuItemHelper.UnregisterIcon(2184))];
-controlLayout.cv = timerMap.reasonLength[dialogItem.GetInt32(MenuItemHelper.UnregisterIcon(2188))];
-controlLayout.cw = dialogItem.GetFloat(MenuItemHelper.UnregisterIcon(2192));
-controlLayout.cx = dialogItem.GetString(MenuItemHelper.UnregisterIcon(2196));
+controlLayout.commandToken = timerMap.bu[dialogItem.GetInt32(MenuItemHelper.UnregisterIcon(2184))];
+controlLayout.serializer = timerMap.reasonLength[dialogItem.GetInt32(MenuItemHelper.UnregisterIcon(2188))];
+controlLayout.weight = dialogItem.GetFloat(MenuItemHelper.UnregisterIcon(2192));
+controlLayout.caption = dialogItem.GetString(MenuItemHelper.UnregisterIcon(2196));
  controlLayout.reasonLength.cr.Add ( controlLayout ); 
 timerMap . ca . Add ( controlLayout ) ; 
 }} pathSet.CommandText = string.Format(ServerInvoker.UnregisterIcon(9186) );
@@ -223,7 +223,7 @@ pathSet.CommandText = string.Format(ServerInvoker.UnregisterIcon(9316) );
 addressToken . reasonLength . cc = new List<MemoryStack>() ; 
 using(IDataReader statusMessage = pathSet.ExecuteReader()) { while(statusMessage.Read()) { AssistantSet searchExpansion = new AssistantSet();
 searchExpansion.reasonLength = statusMessage.GetInt32(MenuItemHelper.UnregisterIcon(2208));
-searchExpansion.cy = statusMessage.GetString(MenuItemHelper.UnregisterIcon(2212));
+searchExpansion.title = statusMessage.GetString(MenuItemHelper.UnregisterIcon(2212));
 
 // Same padding rule as above: the index equals the id, and unused ids stay null.
 while(addressToken.reasonLength.cc.Count <= searchExpansion.reasonLength){addressToken.reasonLength.cc.Add((MemoryStack)null);}
@@ -233,10 +233,10 @@ using(IDataReader pathContext = pathSet.ExecuteReader()) { while(pathContext.Rea
 AssistantSet ays=ActivityEditor.UnregisterIcon(addressToken.reasonLength.cc[pathContext.GetInt32(MenuItemHelper.UnregisterIcon(2216))]);
 memberTuple.reasonLength = addressToken.reasonLength.cc[pathContext.GetInt32(MenuItemHelper.UnregisterIcon(2220))];
 
-memberTuple.da = addressToken.reasonLength.bu[pathContext.GetInt32(MenuItemHelper.UnregisterIcon(2224))];
+memberTuple.layout = addressToken.reasonLength.bu[pathContext.GetInt32(MenuItemHelper.UnregisterIcon(2224))];
 
-memberTuple.db = pathContext.GetFloat(MenuItemHelper.UnregisterIcon(2228));
-ays . cz . Add ( memberTuple ) ; 
+memberTuple.position = pathContext.GetFloat(MenuItemHelper.UnregisterIcon(2228));
+ays . items . Add ( memberTuple ) ; 
 }}}
 return addressToken ; }
     }

@@ -1,0 +1,49 @@
+// Stand-in for the Android platform (Mono.Android): Android.Content.PM. The package's version comes from
+// PackageManager.AppVersionCode / AppVersionName, which the host may set.
+using System;
+
+namespace Android.Content.PM
+{
+	public class PackageManager : Java.Lang.Object
+	{
+		public static int AppVersionCode { get; set; } = 1;
+		public static string AppVersionName { get; set; } = "1.0";
+
+		internal PackageManager() { }
+
+		public virtual PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
+		{
+			return new PackageInfo { PackageName = packageName, VersionCode = AppVersionCode, VersionName = AppVersionName };
+		}
+	}
+
+	public class PackageInfo : Java.Lang.Object
+	{
+		public string PackageName { get; set; }
+		public int VersionCode { get; set; }
+		public string VersionName { get; set; }
+	}
+
+	[Flags]
+	public enum PackageInfoFlags
+	{
+		Activities = 1,
+		MetaData = 128,
+	}
+
+	public enum ScreenOrientation
+	{
+		Unspecified = -1,
+		Landscape = 0,
+		Portrait = 1,
+		User = 2,
+		Behind = 3,
+		Sensor = 4,
+		Nosensor = 5,
+		SensorLandscape = 6,
+		SensorPortrait = 7,
+		ReverseLandscape = 8,
+		ReversePortrait = 9,
+		FullSensor = 10,
+	}
+}

@@ -1,0 +1,73 @@
+// Stand-in for the Android platform (Mono.Android): the Java.Lang types the app names.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+	public interface ICharSequence : IJavaObject, IEnumerable<char> { }
+
+	public sealed class Class : Object
+	{
+		readonly Type type;
+		internal Class(Type type) { this.type = type; }
+		public string SimpleName { get { return type.Name; } }
+	}
+
+	public abstract class Number : Object
+	{
+		internal Number(object value) : base(value) { }
+	}
+
+	public sealed class Integer : Number
+	{
+		public Integer(int value) : base(value) { }
+		public int IntValue() { return (int)Unwrap(); }
+	}
+
+	public sealed class String : Object, ICharSequence
+	{
+		public String(string value) : base(value ?? "") { }
+		public IEnumerator<char> GetEnumerator() { return ToString().GetEnumerator(); }
+		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+	}
+
+	public class Throwable : System.Exception, IJavaObject
+	{
+		public Throwable() { }
+		public Throwable(string message) : base(message) { }
+		public Throwable(string message, System.Exception cause) : base(message, cause) { }
+		public IntPtr Handle { get { return IntPtr.Zero; } }
+		public void Dispose() { }
+	}
+
+	public class Exception : Throwable
+	{
+		public Exception() { }
+		public Exception(string message) : base(message) { }
+	}
+
+	public class RuntimeException : Exception
+	{
+		public RuntimeException() { }
+		public RuntimeException(string message) : base(message) { }
+	}
+
+	public class IllegalStateException : RuntimeException
+	{
+		public IllegalStateException() { }
+		public IllegalStateException(string message) : base(message) { }
+	}
+
+	public class Thread : Object
+	{
+		public interface IUncaughtExceptionHandler : IJavaObject
+		{
+			void UncaughtException(Thread t, Throwable e);
+		}
+
+		// The host reads this to route an unhandled exception the way Android would.
+		public static IUncaughtExceptionHandler DefaultUncaughtExceptionHandler { get; set; }
+	}
+}
