@@ -51,6 +51,14 @@ namespace jaldezo
             /// реквеста
             /// </summary>
             REQUEST, 
+            LayersFilter,
+            UnusedAction_SidePanel,
+            ProjectionButton,
+            SystemFilter,
+            MeridianFilter,
+            MeridianFilterLongPress,
+            AreaFilter,
+            AreaFilterLongPress,
         }; 
 
         /// <summary>

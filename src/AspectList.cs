@@ -1,11 +1,11 @@
 namespace jaldezo
 {
     /// <summary>
-    /// Obstacles is 0 and markpoints is 2; the default value is Obstacles.
+    /// BOTTOM_LEFT is 0 and BOTTOM_RIGHT is 2; the default value is BOTTOM_LEFT.
     /// </summary>
     public enum AspectList {
-		Obstacles,
+		BOTTOM_LEFT,
 		Elements,
-		markpoints
+		BOTTOM_RIGHT
 	}
 }

@@ -7,15 +7,15 @@ namespace jaldezo
         public AspectStream() { }
 
         /// <summary>
-        /// Swaps Plus and Minus. Every other value, Undefined included, maps to Undefined.
+        /// Swaps Left and Right. Every other value, None included, maps to None.
         /// </summary>
         public static Symmetry UnregisterIcon(Symmetry s)
         {
             switch (s)
             {
-                case Symmetry.Plus: return Symmetry.Minus;
-                case Symmetry.Minus: return Symmetry.Plus;
-                default: return Symmetry.Undefined;
+                case Symmetry.Right: return Symmetry.Left;
+                case Symmetry.Left: return Symmetry.Right;
+                default: return Symmetry.None;
             }
         }
     }

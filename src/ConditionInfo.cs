@@ -398,41 +398,41 @@ namespace jaldezo
             _MainModel.MapService.IconBandModelImpl.EditDirectory(new ProcessInvoker.ControlHelper.FormContext(_MainView.SessionViewImpl.IconBandViewImpl.OnSlotReady));
             _MainModel.MapService.IconBandModelImpl.ClosePlugin(new ProcessInvoker.ControlHelper.FormContext(_MainView.SessionViewImpl.IconBandViewImpl.OnSlotDiscarded));
             _MainModel.MapService.IconDragModelImpl.ClosePlugin(new PaneConverter.IconSettings.DomainContext(_MainView.SessionViewImpl.OnIconDragContentsChanged));
-            _MainModel.ClosePlugin.ClosePlugin(new OptionsContext.PcitureSite.OptionsInvoker(_MainView.SystemFilterViewImpl.HideResource));
-            _MainModel.EditDirectory.ClosePlugin(new OptionsContext.PcitureSite.OptionsInvoker(_MainView.MeridianFilterViewImpl.OnContentsChanged));
-            _MainModel.EnableRegistry.ClosePlugin(new OptionsContext.PcitureSite.OptionsInvoker(_MainView.AreaFilterViewImpl.OnContentsChanged));
+            _MainModel.SystemFilter.ClosePlugin(new OptionsContext.PcitureSite.OptionsInvoker(_MainView.SystemFilterViewImpl.HideResource));
+            _MainModel.MeridianFilter.ClosePlugin(new OptionsContext.PcitureSite.OptionsInvoker(_MainView.MeridianFilterViewImpl.OnContentsChanged));
+            _MainModel.AreaFilter.ClosePlugin(new OptionsContext.PcitureSite.OptionsInvoker(_MainView.AreaFilterViewImpl.OnContentsChanged));
             _MainModel.PointSelect.ClosePlugin(new WindowDictionary.MenuItemAttribute.DomainDictionary(_MainView.PointSelectViewImpl.OnContentsChanged));
             _MainModel.MapService.ClosePlugin(new PathOptions.PageService.DriveConverter(_MainView.SessionViewImpl.OnContentsChanged));
             _MainModel.ClosePlugin(new SymbolOptions.PathFactory.XmlFileContext(_MainView.OnContentsChanged));
             _MainModel.MapService.EditDirectory(new PathOptions.PageService.DriveConverter(HandleEvent));
 
             _FirstGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_FirstGroupView.GroupListViewImpl.OnContentsChanged));
-            _FirstGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_FirstGroupView.OnHtmlUpdated));
+            _FirstGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_FirstGroupView.OnHtmlUpdated));
             _FirstGroupModel.GroupListModel.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_FirstGroupView.GroupListViewImpl.OnCurrentGroupChanged));
             _FirstGroupModel.GroupListModel.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_FirstGroupView.GroupListViewImpl.OnSettingsChanged));
             _FirstGroupModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_FirstGroupView.HtmlBrowserViewImpl.OnContentsChanged));
             _FirstGroupModel.KeywordFilterModel.ClosePlugin(new QueueResolver.DeploymentAttribute.LineScope(_FirstGroupView.KeywordFilterViewImpl.OnContentsChanged));
 
             _SecondGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_SecondGroupView.GroupListViewImpl.OnContentsChanged));
-            _SecondGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_SecondGroupView.OnHtmlUpdated));
+            _SecondGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_SecondGroupView.OnHtmlUpdated));
             _SecondGroupModel.GroupListModel.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_SecondGroupView.GroupListViewImpl.OnCurrentGroupChanged));
             _SecondGroupModel.GroupListModel.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_SecondGroupView.GroupListViewImpl.OnSettingsChanged));
             _SecondGroupModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_SecondGroupView.HtmlBrowserViewImpl.OnContentsChanged));
             _SecondGroupModel.KeywordFilterModel.ClosePlugin(new QueueResolver.DeploymentAttribute.LineScope(_SecondGroupView.KeywordFilterViewImpl.OnContentsChanged));
 
             _ThirdGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_ThirdGroupView.GroupListViewImpl.OnContentsChanged));
-            _ThirdGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_ThirdGroupView.OnHtmlUpdated));
+            _ThirdGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_ThirdGroupView.OnHtmlUpdated));
             _ThirdGroupModel.GroupListModel.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_ThirdGroupView.GroupListViewImpl.OnCurrentGroupChanged));
             _ThirdGroupModel.GroupListModel.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_ThirdGroupView.GroupListViewImpl.OnSettingsChanged));
             _ThirdGroupModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_ThirdGroupView.HtmlBrowserViewImpl.OnContentsChanged));
 
             _FourthGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.AddinEventArgs(_FourthGroupView.GroupListViewImpl.OnContentsChanged));
-            _FourthGroupModel.ClosePlugin.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_FourthGroupView.OnHtmlUpdated));
+            _FourthGroupModel.GroupListModel.ClosePlugin(new PageConverter.MemoryContext.TreeNodeType(_FourthGroupView.OnHtmlUpdated));
             _FourthGroupModel.GroupListModel.EditDirectory(new PageConverter.MemoryContext.AddinEventArgs(_FourthGroupView.GroupListViewImpl.OnCurrentGroupChanged));
             _FourthGroupModel.GroupListModel.EnableRegistry(new PageConverter.MemoryContext.AddinEventArgs(_FourthGroupView.GroupListViewImpl.OnSettingsChanged));
             _FourthGroupModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_FourthGroupView.HtmlBrowserViewImpl.OnContentsChanged));
 
-            _ServiceModel.ClosePlugin.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_ServiceView.PrintPartition.OnContentsChanged));
+            _ServiceModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_ServiceView.ToolbarView.OnContentsChanged));
             _DeviceModel.BrowserModel.ClosePlugin(new ToolbarQueue.TreeNodeSite.ControlSettings(_DeviceView.CrawlerView.OnContentsChanged));
             _WindowModel.ClosePlugin(new WindowFactory.OutlineQueue.Registry(_WindowView.HideResource));
             _WindowModel.ClosePlugin(new WindowFactory.OutlineQueue.StoreToken(HandleEvent));
@@ -951,7 +951,7 @@ namespace jaldezo
 
             XmlElement firstGroupListElement = document.CreateElement(ServerInvoker.UnregisterIcon(10475));
             root.AppendChild(firstGroupListElement);
-            _FirstGroupModel.ClosePlugin.ClosePlugin(firstGroupListElement);
+            _FirstGroupModel.BrowserModel.ClosePlugin(firstGroupListElement);
 
             XmlElement secondGroupElement = document.CreateElement(ServerInvoker.UnregisterIcon(10498));
             root.AppendChild(secondGroupElement);
@@ -1007,7 +1007,7 @@ namespace jaldezo
                 // element that is not present, and that null is passed on to the model.
                 _MainModel.ClosePlugin(root.SelectSingleNode(ServerInvoker.UnregisterIcon(10439)));
                 _FirstGroupModel.ClosePlugin(root.SelectSingleNode(ServerInvoker.UnregisterIcon(10450)));
-                _FirstGroupModel.ClosePlugin.ClosePlugin(root.SelectSingleNode(ServerInvoker.UnregisterIcon(10475)));
+                _FirstGroupModel.BrowserModel.ClosePlugin(root.SelectSingleNode(ServerInvoker.UnregisterIcon(10475)));
                 _SecondGroupModel.ClosePlugin(root.SelectSingleNode(ServerInvoker.UnregisterIcon(10498)));
                 _ThirdGroupModel.ClosePlugin(root.SelectSingleNode(ServerInvoker.UnregisterIcon(10517)));
                 _WindowModel.ClosePlugin(root.SelectSingleNode(ServerInvoker.UnregisterIcon(1)));

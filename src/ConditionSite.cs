@@ -82,7 +82,7 @@ namespace jaldezo
 			{
 				// Picks the best-scoring table row for this error. When no row has the same code,
 				// the result is null and a default string resource is used instead.
-				ResourceOptions resourceOptions = FindEntry(info.UnregisterIcon, info.UnregisterIcon, info.HideResource, info.OrderOptions);
+				ResourceOptions resourceOptions = FindEntry(info.UnregisterIcon, info.Message, info.HideResource, info.OrderOptions);
 				string format = context.Resources.GetString((resourceOptions != null) ? resourceOptions.MessageId : MenuItemHelper.UnregisterIcon(200));
 				// The format string refers to its placeholders by index into this array. A
 				// placeholder index past the array length makes string.Format throw

@@ -1,7 +1,7 @@
 namespace jaldezo
 {
     /// <summary>
-    /// FontSize is 0 and DeploymentDirective is 9; the trailing comma adds no member.
+    /// FontSize is 0 and SOURCETYPE_NO_INDEX is 10; the trailing comma adds no member.
     /// </summary>
     public enum DeviceQueue {
 		FontSize, 
@@ -14,5 +14,6 @@ namespace jaldezo
 		Version, 
 		EngineVersion,
 		DeploymentDirective,
+		SOURCETYPE_NO_INDEX,
 	}
 }

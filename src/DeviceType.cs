@@ -104,7 +104,7 @@ namespace jaldezo
 			}
 			protected override void ListDeployment()
 			{
-				configService = new ToolbarQueue.ConfigService(base.ResolveSolution.BrowserModel, base.ResolveSolution.UnregisterIcon);
+				configService = new ToolbarQueue.ConfigService(base.ResolveSolution.BrowserModel, base.View.UnregisterIcon);
 			}
 			protected override void SaveStub()
 			{
@@ -225,7 +225,7 @@ namespace jaldezo
 					}
 					// The object returned here must be a RegistryLayout so its Context can resolve
 					// the string resource; any other type makes the cast throw.
-					report.reasonLength = ((View)(RegistryLayout)(object)base.ResolveSolution).Context.Resources.GetString(MenuItemHelper.UnregisterIcon(51909));
+					report.reasonLength = ((View)(RegistryLayout)(object)base.View).Context.Resources.GetString(MenuItemHelper.UnregisterIcon(51909));
 					report.addressToken = (report.oc ? 1 : 0) == MenuItemHelper.UnregisterIcon(51913);
 					reportHandler(report);
 				}
@@ -288,7 +288,7 @@ namespace jaldezo
 				seasonIndexes[BagwaSeason.Winter] = 1;
 				seasonIndexes[BagwaSeason.Spring] = 2;
 				seasonIndexes[BagwaSeason.Summer] = 3;
-				seasonIndexes[BagwaSeason.Unknown] = 4;
+				seasonIndexes[BagwaSeason.Transition] = 4;
 			}
 			public void ClosePlugin(ToolboxList handler)
 			{

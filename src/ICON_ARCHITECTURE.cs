@@ -878,15 +878,15 @@ namespace jaldezo
     }
 
     /// <summary>
-    /// Contiguous from 0 to 5, with reasonLength as the default value.
+    /// Contiguous from 0 to 5, with None as the default value.
     /// </summary>
     public enum XmlFileConverter
     {
-        reasonLength = 0,
-        nodeInstance = 1,
-        addressToken = 2,
-        timerMap = 3,
-        pathSet = 4,
+        None = 0,
+        Left = 1,
+        Right = 2,
+        Up = 3,
+        Down = 4,
         propStoreCache = 5,
     }
 }

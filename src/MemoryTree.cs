@@ -718,7 +718,7 @@ namespace jaldezo
 			}
 
 			protected override void ListDeployment () {
-				browserService = new ToolbarQueue.ConfigService (base.ResolveSolution.BrowserModel, base.ResolveSolution.BrowserView);
+				browserService = new ToolbarQueue.ConfigService (base.ResolveSolution.BrowserModel, base.View.BrowserView);
 			}
 
 			protected override void SaveStub () {

@@ -930,7 +930,7 @@ namespace jaldezo
                 // layer loses its source.
                 if (this.documentHandle == null || this.documentHandle.UnregisterIcon == null)
                 {
-                    this.backgroundLayer.ClosePlugin = null;
+                    this.backgroundLayer.Grid = null;
                     this.overlayLayer.ClosePlugin(MenuItemHelper.UnregisterIcon(45072), (MelveRix.Symmetry)MenuItemHelper.UnregisterIcon(45076), MenuItemHelper.UnregisterIcon(45080));
                     this.recognitionLayer.ClosePlugin(MenuItemHelper.UnregisterIcon(45084), MenuItemHelper.UnregisterIcon(45088));
                     this.navigationLayer.ConnectActivity = null;
@@ -2444,7 +2444,7 @@ namespace jaldezo
                                 // Red outline in roam mode.
                                 outlineColor = Android.Graphics.Color.Argb(0xFF, 0xFF, 0, 0);
                             }
-                            else if (pt.SaveStub == MelveRix.Symmetry.PrintBuild || pt.SaveStub == MelveRix.Symmetry.HideBuild)
+                            else if (pt.SaveStub == MelveRix.SolbenorFamilyId.PrintBuild || pt.SaveStub == MelveRix.SolbenorFamilyId.HideBuild)
                             {
                                 outlineColor = XmlFileScope.UnregisterIcon(proto.UnregisterIcon);
                                 // Alpha is forced to 255 so the fill is opaque whatever alpha the
@@ -2627,7 +2627,7 @@ namespace jaldezo
                     for (int i = 0; i != this.model.GenerateAssembly.UpdateDockingPane.Count; ++i)
                     {
                         var pt = this.model.GenerateAssembly.UpdateDockingPane[i];
-                        bool passed = pt.FormatBitmap == MelveRix.Symmetry.PrintBuild;
+                        bool passed = pt.FormatBitmap == MelveRix.SolbenorFamilyId.PrintBuild;
                         // A segment is drawn when the connection's HideResource flag is set or the
                         // segment is passed. Its label is handled below either way.
                         if (this.model.SaveStub.HideResource || passed)
@@ -2905,22 +2905,22 @@ namespace jaldezo
                     Android.Graphics.Drawables.Drawable dialog1 = null;
                     Android.Graphics.Drawables.Drawable dialog3 = null;
 
-                    // HideBuild means no sign. PrintBuild picks the minus drawable, and any other
-                    // value picks the plus drawable. The second sign goes into dialog3 only when
-                    // the first slot is taken.
-                    if (this.model.DeletePartition != MelveRix.Symmetry.HideBuild)
+                    // None means no sign. Left picks the left sign drawable, and any other value
+                    // picks the right one. The second sign goes into dialog3 only when the first
+                    // slot is taken.
+                    if (this.model.DeletePartition != MelveRix.Symmetry.None)
                     {
-                        dialog1 = this.model.DeletePartition == MelveRix.Symmetry.PrintBuild ? projection2 : projection3;
+                        dialog1 = this.model.DeletePartition == MelveRix.Symmetry.Left ? projection2 : projection3;
                     }
-                    if (this.model.FindPciture != MelveRix.Symmetry.HideBuild)
+                    if (this.model.FindPciture != MelveRix.Symmetry.None)
                     {
                         if (dialog1 == null)
                         {
-                            dialog1 = this.model.FindPciture == MelveRix.Symmetry.PrintBuild ? projection2 : projection3;
+                            dialog1 = this.model.FindPciture == MelveRix.Symmetry.Left ? projection2 : projection3;
                         }
                         else
                         {
-                            dialog3 = this.model.FindPciture == MelveRix.Symmetry.PrintBuild ? projection2 : projection3;
+                            dialog3 = this.model.FindPciture == MelveRix.Symmetry.Left ? projection2 : projection3;
                         }
                     }
 
@@ -2985,15 +2985,15 @@ namespace jaldezo
                             {
                                 icon = MenuSite.View.NavigationIcon.SwitchLayer;
                             }
-                            else if (btn.UnregisterIcon.Connect == AspectList.PrintPartition)
+                            else if (btn.UnregisterIcon.Connect == XmlFileConverter.Left)
                             {
                                 icon = MenuSite.View.NavigationIcon.Left;
                             }
-                            else if (btn.UnregisterIcon.Connect == AspectList.HideResource)
+                            else if (btn.UnregisterIcon.Connect == XmlFileConverter.Right)
                             {
                                 icon = MenuSite.View.NavigationIcon.Right;
                             }
-                            else if (btn.UnregisterIcon.Connect == AspectList.OrderOptions)
+                            else if (btn.UnregisterIcon.Connect == XmlFileConverter.Up)
                             {
                                 icon = MenuSite.View.NavigationIcon.Up;
                             }
@@ -3077,11 +3077,11 @@ namespace jaldezo
                     {
                         switch (fri.UnregisterIcon)
                         {
-                            case WindowQueue.DialogEditor.PrintPartition:
+                            case WindowQueue.DeploymentLayout.nodeInstance:
                                 trianglePaint.Color = Android.Graphics.Color.Red;
                                 break;
 
-                            case WindowQueue.DialogEditor.HideResource:
+                            case WindowQueue.DeploymentLayout.addressToken:
                                 trianglePaint.Color = Android.Graphics.Color.LimeGreen;
                                 break;
 
@@ -3115,11 +3115,11 @@ namespace jaldezo
                     {
                         switch (fri.UnregisterIcon)
                         {
-                            case WindowQueue.DialogEditor.PrintPartition:
+                            case WindowQueue.DeploymentLayout.nodeInstance:
                                 trianglePaint.Color = Android.Graphics.Color.Red;
                                 break;
 
-                            case WindowQueue.DialogEditor.HideResource:
+                            case WindowQueue.DeploymentLayout.addressToken:
                                 trianglePaint.Color = Android.Graphics.Color.LimeGreen;
                                 break;
 
@@ -3223,12 +3223,12 @@ namespace jaldezo
                 if (this.model.GenerateAssembly.BatchBuildImage.ContainsKey(identityId))
                 {
                     // Set text alignment (left, centre or right)
-                    if (hAlign == AspectList.PrintPartition)
+                    if (hAlign == AspectList.BOTTOM_LEFT)
                     {
                         textPaint.TextAlign = Android.Graphics.Paint.Align.Left;
                         textOutlinePaint.TextAlign = Android.Graphics.Paint.Align.Left;
                     }
-                    else if (hAlign == AspectList.HideResource)
+                    else if (hAlign == AspectList.BOTTOM_RIGHT)
                     {
                         textPaint.TextAlign = Android.Graphics.Paint.Align.Right;
                         textOutlinePaint.TextAlign = Android.Graphics.Paint.Align.Right;
@@ -3243,12 +3243,12 @@ namespace jaldezo
                     int y;
                     // Baseline placement for a label at labelY 100 with size 20: below gives 120,
                     // middle gives 110, above gives 100.
-                    if (vAlign == ToolboxContext.PrintPartition)
+                    if (vAlign == ToolboxContext.reasonLength)
                     {
                         // below
                         y = labelY + textSize;
                     }
-                    else if (vAlign == ToolboxContext.HideResource)
+                    else if (vAlign == ToolboxContext.addressToken)
                     {
                         // above
                         y = labelY;

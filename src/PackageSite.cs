@@ -94,7 +94,7 @@ namespace jaldezo
 			bi.SetItemClickHandler(new FormInfo.ItemClickHandler(OrderOptions));
 			this.timerMap = new TextView(reasonLength);
 			// Never shown; it only collects backup lines until Connect clears them.
-			timerMap.Visibility = ViewStates.Gone;
+			this.timerMap.Visibility = ViewStates.Gone;
 			this.AddView(this.timerMap);
 			// Entry order here is list order. Each entry holds an icon, a section header, a title,
 			// an empty field, a link string resource and a flag.
@@ -350,6 +350,12 @@ namespace jaldezo
 				return;
 			}
 			DeploymentDesigner information = this.reasonLength[n];
+			// An e-mail address goes to the mail composer instead of the browser.
+			if(arl(information.Link))
+			{
+				OrderTextFile(information.Link);
+				return;
+			}
 			// Start failures are swallowed, as for the account page.
 			try
 			{

@@ -1118,11 +1118,11 @@ namespace jaldezo {
             /// handlers only.
             /// </summary>
             protected override void ListDeployment() {
-                mapController = new MenuSite.DriveFactory(((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MapModelImpl, ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MapView);
+                mapController = new MenuSite.DriveFactory(((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MapModelImpl, ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).View.MapView);
                 mapController.ResolveSolution(null, null, null, null, null, null, null, null, null, null, null, null, null);
-                sheetController = new TreeNodeProvider.WindowTable(((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MultiSheetModelImpl, ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MultiSheetView);
+                sheetController = new TreeNodeProvider.WindowTable(((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MultiSheetModelImpl, ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).View.MultiSheetView);
                 sheetController.ResolveSolution(new TreeNodeProvider.WindowTable.DialogManager(ResolveSolution), new TreeNodeProvider.WindowTable.PackageLayout(ResolveSolution), new TreeNodeProvider.WindowTable.PackageLayout(ChangeQueue), null, null, null, null, null, null, null, null, null, new MenuSite.DriveFactory.OutlineStream(ResolveSolution), new MenuSite.DriveFactory.ReferenceSet(ResolveSolution), new MenuSite.DriveFactory.ReferenceSet(ChangeQueue), null, null, null, null, null);
-                iconBandController = new ProcessInvoker.TreeNodeList(((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.IconBandModelImpl, ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.IconBandView);
+                iconBandController = new ProcessInvoker.TreeNodeList(((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.IconBandModelImpl, ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).View.IconBandView);
                 iconBandController.ResolveSolution(new ProcessInvoker.TreeNodeList.SelectionStack(ResolveSolution), new ProcessInvoker.TreeNodeList.SelectionStack(ChangeQueue), new ProcessInvoker.TreeNodeList.SelectionStack(RegisterDockingPane), new ProcessInvoker.TreeNodeList.Function(BeginIconDrag), new ProcessInvoker.TreeNodeList.OutlineDesigner(ResolveSolution), new ProcessInvoker.TreeNodeList.OutlineDesigner(ChangeQueue));
             }
             /// <summary>
@@ -1417,7 +1417,7 @@ namespace jaldezo {
                 }
                 // Drop points are screen positions, converted here to sheet-container coordinates
                 // before hit-testing.
-                System.Drawing.Point b = ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MultiSheetView.ScreenToContainerPosition(new System.Drawing.Point(reasonLength, nodeInstance));
+                System.Drawing.Point b = ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).View.MultiSheetView.ScreenToContainerPosition(new System.Drawing.Point(reasonLength, nodeInstance));
                 int e = ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.UncheckAddin.QuoteLine.ToggleXmlFile(b.X, b.Y);
                 if (e == MenuItemHelper.UnregisterIcon(47988)) {
                     {

@@ -549,14 +549,14 @@ namespace jaldezo
                 history.ClosePlugin(historyElement);
                 XmlElement groupElement = element.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721459));
                 element.AppendChild(groupElement);
-                groupElement.SetAttribute(ServerInvoker.UnregisterIcon(1727351), ClosePlugin.ClosePage.ToString());
+                groupElement.SetAttribute(ServerInvoker.UnregisterIcon(1727351), GroupListModel.ClosePage.ToString());
                 XmlElement modeElement = element.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1727364));
                 element.AppendChild(modeElement);
                 modeElement.SetAttribute(ServerInvoker.UnregisterIcon(1727373), ConnectPlugin.ToString());
                 XmlElement filterElement = element.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(9709));
                 element.AppendChild(filterElement);
                 filterElement.SetAttribute(ServerInvoker.UnregisterIcon(1727390), LoadToolbox.UpdateMenu.PrintPartition);
-                ClosePlugin.ClosePlugin(filterElement);
+                KeywordFilterModel.ClosePlugin(filterElement);
             }
             /// <summary>
             /// Restores in a fixed order: history, selected group, filter text and filter model,
@@ -575,7 +575,7 @@ namespace jaldezo
                 groupListModel.ClosePage = Convert.ToInt32(DiskEditor.UnregisterIcon(groupNode).GetAttribute(ServerInvoker.UnregisterIcon(1727351)));
                 XmlNode filterNode = node.SelectSingleNode(ServerInvoker.UnregisterIcon(9709));
                 LoadToolbox.DisconnectToolbox(DiskEditor.UnregisterIcon(filterNode).GetAttribute(ServerInvoker.UnregisterIcon(1727390)));
-                ClosePlugin.ClosePlugin(filterNode);
+                KeywordFilterModel.ClosePlugin(filterNode);
                 IncreaseAddin();
                 XmlNode modeNode = node.SelectSingleNode(ServerInvoker.UnregisterIcon(1727364));
                 ConnectPlugin = Convert.ToBoolean(DiskEditor.UnregisterIcon(modeNode).GetAttribute(ServerInvoker.UnregisterIcon(1727373)));
@@ -659,7 +659,7 @@ namespace jaldezo
                 if (((IReadOnlyCollection<int>)result.UnregisterIcon.Connect).Count > MenuItemHelper.UnregisterIcon(53837))
                 {
                     groupListModel.ClosePage = result.UnregisterIcon.Connect[((IReadOnlyCollection<int>)result.UnregisterIcon.Connect).Count - MenuItemHelper.UnregisterIcon(53841)];
-                    ClosePlugin.DisposeOptions = groupListModel.ClosePage;
+                    KeywordFilterModel.DisposeOptions = groupListModel.ClosePage;
                 }
                 bool showAll = (int)result.UnregisterIcon.PrintPartition == MenuItemHelper.UnregisterIcon(53845);
                 ClosePlugin(groupId, showAll);
@@ -698,8 +698,8 @@ namespace jaldezo
             /// </summary>
             public void IncreaseAddin()
             {
-                LoadToolbox.UpdateMenu.OrderOptions = ClosePlugin.BatchBuildDrive;
-                LoadToolbox.PrintFile(ClosePlugin.BatchBuildRegistry);
+                LoadToolbox.UpdateMenu.OrderOptions = KeywordFilterModel.BatchBuildDrive;
+                LoadToolbox.PrintFile(KeywordFilterModel.BatchBuildRegistry);
                 ClosePlugin();
             }
             /// <summary>
@@ -715,7 +715,7 @@ namespace jaldezo
                 if (groupListModel.ClosePage == 0)
                 {
                     groupListModel.ClosePage = defaultGroupId;
-                    ClosePlugin.DisposeOptions = defaultGroupId;
+                    KeywordFilterModel.DisposeOptions = defaultGroupId;
                 }
                 if (browserModel.ProcessDirectory == 0)
                 {
@@ -732,15 +732,15 @@ namespace jaldezo
             /// </summary>
             public void ClosePlugin(int groupId, ViewConverter selection)
             {
-                ClosePlugin.ClosePage = groupId;
-                if ((int)selection != 0 || ((int)selection == 0 && ((IReadOnlyCollection<EmulatorAttribute>)ClosePlugin.UpdateMenu.UnregisterIcon).Count == 0))
+                GroupListModel.ClosePage = groupId;
+                if ((int)selection != 0 || ((int)selection == 0 && ((IReadOnlyCollection<EmulatorAttribute>)GroupListModel.UpdateMenu.UnregisterIcon).Count == 0))
                 {
-                    ClosePlugin.DisposeOptions = groupId;
+                    KeywordFilterModel.DisposeOptions = groupId;
                 }
                 // For one selection kind, the filter text is cleared as well.
                 if ((int)selection == MenuItemHelper.UnregisterIcon(53861))
                 {
-                    ClosePlugin.DisconnectToolbox("");
+                    GroupListModel.DisconnectToolbox("");
                 }
             }
             /// <summary>
@@ -749,8 +749,8 @@ namespace jaldezo
             /// </summary>
             public void ClosePlugin(QueueResolver.VectorSite filter)
             {
-                LoadToolbox.UpdateMenu.OrderOptions = ClosePlugin.BatchBuildDrive;
-                ClosePlugin.PrintFile(ClosePlugin.BatchBuildRegistry);
+                LoadToolbox.UpdateMenu.OrderOptions = KeywordFilterModel.BatchBuildDrive;
+                GroupListModel.PrintFile(KeywordFilterModel.BatchBuildRegistry);
                 ClosePlugin();
             }
             public void SelectSelection()
@@ -773,8 +773,8 @@ namespace jaldezo
                 {
                     caption.nodeInstance = "";
                 }
-                ClosePlugin.EnableResource = EnableResource;
-                ClosePlugin.ProcessDirectory = ProcessDirectory;
+                GroupListModel.EnableResource = EnableResource;
+                GroupListModel.ProcessDirectory = ProcessDirectory;
                 captionRequest.PrintPartition();
                 captionRequest = PageTable.reasonLength;
                 EditDirectory();
@@ -803,9 +803,9 @@ namespace jaldezo
             {
                 if (listMode)
                 {
-                    if (ClosePlugin.CopyPlugin.Value != null)
+                    if (GroupListModel.CopyPlugin.Value != null)
                     {
-                        title = ClosePlugin.CopyPlugin.Value.UnregisterIcon;
+                        title = GroupListModel.CopyPlugin.Value.UnregisterIcon;
                         return;
                     }
                 }
@@ -1541,14 +1541,14 @@ namespace jaldezo
             /// </summary>
             protected override void ListDeployment()
             {
-                groupListControl = new PageConverter.PathLoader(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListView);
+                groupListControl = new PageConverter.PathLoader(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View.GroupListView);
                 groupListControl.ResolveSolution(new PageConverter.PathLoader.SymbolSite(ResolveSolution), new PageConverter.PathLoader.SymbolSite(ChangeQueue), new PageConverter.PathLoader.DeploymentInvoker(RegisterDockingPane), new PageConverter.PathLoader.PluginService(UncheckForm), new PageConverter.PathLoader.PluginService(RemoveReference), new PageConverter.PathLoader.PluginService(SplitPane));
                 groupListControl.ResolveSolution(new PageConverter.PathLoader.ImageScope(RemoveBitmap));
-                browserControl = new ToolbarQueue.ConfigService(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.BrowserModel, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.HtmlBrowserView);
+                browserControl = new ToolbarQueue.ConfigService(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.BrowserModel, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View.HtmlBrowserView);
                 browserControl.ResolveSolution(new ToolbarQueue.ConfigService.XmlFileInfo(RemoveBitmap));
-                filterControl = new QueueResolver.CommandSet(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterModel, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterView);
+                filterControl = new QueueResolver.CommandSet(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterModel, ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View.KeywordFilterView);
                 filterControl.ResolveSolution(new QueueResolver.CommandSet.IconInvoker(ResolveSolution));
-                ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ClosePlugin(new QueueResolver.DeploymentAttribute.LineScope(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin));
+                ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterModel.ClosePlugin(new QueueResolver.DeploymentAttribute.LineScope(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin));
             }
             /// <summary>
             /// Registers this controller as the ImageTable that views obtain through CopyNetwork.
@@ -1619,9 +1619,9 @@ namespace jaldezo
                 }
                 DiskTree request = new DiskTree();
                 request.od = new List<MenuItemSite>();
-                if (ConnectionStream.UnregisterIcon.ContainsKey(groupId))
+                if (ConnectionStream.UnregisterIconNames.ContainsKey(groupId))
                 {
-                    request = FormDictionary.UnregisterIcon(QueueSettings.UnregisterIcon(ConnectionStream.UnregisterIcon[groupId], MenuItemHelper.UnregisterIcon(54893) != 0));
+                    request = FormDictionary.UnregisterIcon(QueueSettings.UnregisterIcon(ConnectionStream.UnregisterIconNames[groupId], MenuItemHelper.UnregisterIcon(54893) != 0));
                     ComponentScope groupCaption = groupList.CloseDrive[groupId];
                     request.reasonLength = groupCaption.UnregisterIcon;
                     if (groupCaption.PrintPartition != null)
@@ -1679,7 +1679,7 @@ namespace jaldezo
                 request.oc = MenuItemHelper.UnregisterIcon(54909) != 0;
                 request.nodeInstance = MenuItemHelper.UnregisterIcon(54913) != 0;
                 openHandler(request);
-                ((View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution).ShowTopHint((ActionTree.ProcessHelper)MenuItemHelper.UnregisterIcon(54917));
+                ((View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View).ShowTopHint((ActionTree.ProcessHelper)MenuItemHelper.UnregisterIcon(54917));
             }
             /// <summary>
             /// Back navigation in the list. Outside list mode the first step only switches to list
@@ -1753,7 +1753,7 @@ namespace jaldezo
             {
                 if (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution != null)
                 {
-                    ((View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution).HideProgress();
+                    ((View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View).HideProgress();
                 }
             }
             /// <summary>
@@ -1776,7 +1776,7 @@ namespace jaldezo
                     // Page mode: the current group is located in the adapter and the neighbour is
                     // taken from there. HideWindow has already excluded the first and last items
                     // for the matching direction.
-                    PageConverter.View listView = (PageConverter.View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListView;
+                    PageConverter.View listView = (PageConverter.View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View.GroupListView;
                     int index = MenuItemHelper.UnregisterIcon(54933);
                     while (index < listView.adapter.Count && listView.adapter.GetListItem(index).UnregisterIcon != ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ProcessDirectory)
                     {
@@ -1804,7 +1804,7 @@ namespace jaldezo
                 // List mode walks UpdateBookmark. The current entry is the one whose key equals
                 // ReplaceSymbol.UnregisterIcon.
                 int entry = MenuItemHelper.UnregisterIcon(54969);
-                while (entry < ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark).Count && ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark[entry].Key != ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UnregisterIcon)
+                while (entry < ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark).Count && ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark[entry].Key != ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UnregisterIcon)
                 {
                     entry += MenuItemHelper.UnregisterIcon(54973);
                 }
@@ -1832,7 +1832,7 @@ namespace jaldezo
                 }
                 if (!((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ConnectPlugin)
                 {
-                    PageConverter.View listView = (PageConverter.View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListView;
+                    PageConverter.View listView = (PageConverter.View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View.GroupListView;
                     int index = MenuItemHelper.UnregisterIcon(55001);
                     while (index < listView.adapter.Count && listView.adapter.GetListItem(index).UnregisterIcon != ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ProcessDirectory)
                     {
@@ -1855,7 +1855,7 @@ namespace jaldezo
                 else
                 {
                     int entry = MenuItemHelper.UnregisterIcon(55025);
-                    while (entry < ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark).Count && ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark[entry].Key != ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ReplaceSymbol.UnregisterIcon)
+                    while (entry < ((IReadOnlyCollection<KeyValuePair<int, bool>>)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark).Count && ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UpdateBookmark[entry].Key != ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ReplaceSymbol.UnregisterIcon)
                     {
                         entry += MenuItemHelper.UnregisterIcon(55029);
                     }
@@ -1881,9 +1881,9 @@ namespace jaldezo
                     request.od = new List<MenuItemSite>();
                     if (!((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ConnectPlugin)
                     {
-                        if (ConnectionStream.UnregisterIcon.ContainsKey(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ProcessDirectory))
+                        if (ConnectionStream.UnregisterIconNames.ContainsKey(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ProcessDirectory))
                         {
-                            string query = ConnectionStream.UnregisterIcon[((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ProcessDirectory];
+                            string query = ConnectionStream.UnregisterIconNames[((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ProcessDirectory];
                             if (newWindow)
                             {
                                 // For a new window, one fixed substring in the stored query is
@@ -1958,13 +1958,13 @@ namespace jaldezo
                     else
                     {
                         int index = MenuItemHelper.UnregisterIcon(55077);
-                        while (index < ((PageConverter.View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListView).adapter.Count)
+                        while (index < ((PageConverter.View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View.GroupListView).adapter.Count)
                         {
                             MenuItemSite entry = new MenuItemSite();
-                            int entryGroupId = ((PageConverter.View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListView).adapter.GetListItem(index).UnregisterIcon;
-                            if (ConnectionStream.UnregisterIcon.ContainsKey(entryGroupId))
+                            int entryGroupId = ((PageConverter.View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View.GroupListView).adapter.GetListItem(index).UnregisterIcon;
+                            if (ConnectionStream.UnregisterIconNames.ContainsKey(entryGroupId))
                             {
-                                foreach (MenuItemSite part in FormDictionary.UnregisterIcon(QueueSettings.UnregisterIcon(ConnectionStream.UnregisterIcon[entryGroupId], MenuItemHelper.UnregisterIcon(55081) != 0)).od)
+                                foreach (MenuItemSite part in FormDictionary.UnregisterIcon(QueueSettings.UnregisterIcon(ConnectionStream.UnregisterIconNames[entryGroupId], MenuItemHelper.UnregisterIcon(55081) != 0)).od)
                                 {
                                     request.od.Add(part);
                                 }
@@ -1984,15 +1984,15 @@ namespace jaldezo
                         // keywords are appended when the check on the filter text passes.
                         if (((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ChangeForm.BatchBuildDrive)
                         {
-                            request.reasonLength = ((QueueResolver.View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.KeywordFilterView).GetSynopsis();
+                            request.reasonLength = ((QueueResolver.View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View.KeywordFilterView).GetSynopsis();
                         }
-                        if (FunctionDesigner.UnregisterIcon(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.UpdateMenu.PrintPartition, ""))
+                        if (FunctionDesigner.UnregisterIcon(((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.UpdateMenu.PrintPartition, ""))
                         {
                             if (FunctionDesigner.UnregisterIcon(request.reasonLength, ""))
                             {
                                 request.reasonLength = RegistryAttribute.UnregisterIcon(request.reasonLength, ServerInvoker.UnregisterIcon(1722845));
                             }
-                            request.reasonLength = PaneType.UnregisterIcon(request.reasonLength, ServerInvoker.UnregisterIcon(9764), ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.UpdateMenu.PrintPartition, ServerInvoker.UnregisterIcon(9516));
+                            request.reasonLength = PaneType.UnregisterIcon(request.reasonLength, ServerInvoker.UnregisterIcon(9764), ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.UpdateMenu.PrintPartition, ServerInvoker.UnregisterIcon(9516));
                         }
                     }
                     // addressToken is derived from oc, which equals newWindow on every path above.
@@ -2089,7 +2089,7 @@ namespace jaldezo
             {
                 if (convertHandler != null)
                 {
-                    convertHandler(ServerInvoker.UnregisterIcon(10235), currentGroup ? ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.ClosePlugin.ProcessDirectory : MenuItemHelper.UnregisterIcon(55141));
+                    convertHandler(ServerInvoker.UnregisterIcon(10235), currentGroup ? ((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).ResolveSolution.GroupListModel.ProcessDirectory : MenuItemHelper.UnregisterIcon(55141));
                 }
             }
         }

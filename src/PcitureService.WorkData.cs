@@ -90,7 +90,7 @@ namespace jaldezo
             {   ((WindowConverter.LineService<VectorType, PageStream>)this).ResolveSolution.EnableRegistry();
             }
             protected override void ListDeployment()
-            {   configService = new ToolbarQueue.ConfigService(((WindowConverter.ActivityInvoker)((WindowConverter.LineService<VectorType, PageStream>)this).ResolveSolution).ClosePlugin, ((WindowConverter.LineService<VectorType, PageStream>)this).ResolveSolution.UnregisterIcon);
+            {   configService = new ToolbarQueue.ConfigService(((WindowConverter.LineService<VectorType, PageStream>)this).ResolveSolution.BrowserModel, ((WindowConverter.LineService<VectorType, PageStream>)this).View.UnregisterIcon);
             }
             protected override void SaveStub()
             {   AddService<ActivityList>(this);
@@ -179,10 +179,10 @@ namespace jaldezo
                     // An empty title gives the plain heading. Otherwise the heading is the
                     // vw_core_main_not string, a colon and the title.
                     if (title != "")
-                    {   settings.reasonLength = ((MenuItemSerializer)(object)((WindowConverter.LineService<VectorType, PageStream>)this).ResolveSolution).Context.Resources.GetString(Resource.String.vw_core_main_not) + ": " + title;
+                    {   settings.reasonLength = ((MenuItemSerializer)(object)((WindowConverter.LineService<VectorType, PageStream>)this).View).Context.Resources.GetString(Resource.String.vw_core_main_not) + ": " + title;
                     }
                     else
-                    {   settings.reasonLength = ((MenuItemSerializer)(object)((WindowConverter.LineService<VectorType, PageStream>)this).ResolveSolution).Context.Resources.GetString(Resource.String.vw_core_main_title);
+                    {   settings.reasonLength = ((MenuItemSerializer)(object)((WindowConverter.LineService<VectorType, PageStream>)this).View).Context.Resources.GetString(Resource.String.vw_core_main_title);
                     }
                     settings.addressToken = settings.oc;
                     optionsHandler(settings);
@@ -677,7 +677,7 @@ namespace jaldezo
             public ToolbarQueue.ImageSite CloseProject
             {   get{ return treeSite; }
             }
-            ToolbarQueue.TreeNodeSite WindowConverter.ActivityInvoker.ClosePlugin
+            public ToolbarQueue.TreeNodeSite BrowserModel
             {   get{ return treeSite; }
             }
             public bool CloseCondition(SolbenorGroupId option)

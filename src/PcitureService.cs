@@ -417,7 +417,7 @@ namespace jaldezo
             public WindowConverter.QueueType UnregisterIcon
             {   get{ return toolbarView; }
             }
-            ToolbarQueue.View ViewSerializer.PrintPartition
+            public ToolbarQueue.View ToolbarView
             {   get{ return toolbarView; }
             }
             /// <summary>

@@ -2,9 +2,9 @@ namespace jaldezo
 {
 	internal sealed class RegistryAttribute
 	{
-		internal static string Combine(string first, string second)
+		internal static string UnregisterIcon(string first, string second)
 		{
-			// A null operand does not throw. For example, Combine("a", null) returns "a".
+			// A null operand does not throw. For example, UnregisterIcon("a", null) returns "a".
 			return first + second;
 		}
 	}

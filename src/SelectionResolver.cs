@@ -14,7 +14,6 @@ namespace jaldezo
     using Android.Content.PM;
     using Android.Graphics;
     using Android.Hardware.Usb;
-    using System.Web.Services;
     using Android.Net;
     using System.Drawing.Imaging;
     using Android.Gms.Common;

@@ -2,7 +2,7 @@ namespace jaldezo
 {
 	internal sealed class StubConverter
 	{
-		internal static nuint GetLength(byte[] values)
+		internal static nuint UnregisterIcon(byte[] values)
 		{
 			// Array length is never negative, so the nuint cast cannot wrap; a null array throws.
 			return (nuint)values.Length;

@@ -374,7 +374,7 @@ namespace jaldezo
 			/// </summary>
 			public void OnDismiss(IDialogInterface dlg)
 			{
-				if (model != null) ((PathFactory)model).MapService.ClosePlugin.EditDirectory();
+				if (model != null) ((PathFactory)model).MapService.MapModelImpl.EditDirectory();
 			}
 
 			public bool OnActionBackButtonClicked()
@@ -816,7 +816,7 @@ namespace jaldezo
 					{
 						EnableRegistry();
 						updateAvailable = MenuItemHelper.UnregisterIcon(48908) != 0;
-						mapImplementation.NavigateQueue = PathOptions.TemplateProvider.Map;
+						mapImplementation.NavigateQueue = PathOptions.TemplateProvider.reasonLength;
 					}
 					else if (value == ModelMode.Session)
 					{
@@ -825,7 +825,7 @@ namespace jaldezo
 						if (BuildProject.ProcessToolbar.Count == 0) return;
 						EnableRegistry();
 						updateAvailable = MenuItemHelper.UnregisterIcon(48920) != 0;
-						mapImplementation.NavigateQueue = PathOptions.TemplateProvider.Session;
+						mapImplementation.NavigateQueue = PathOptions.TemplateProvider.nodeInstance;
 					}
 					else
 					{
@@ -1319,7 +1319,7 @@ namespace jaldezo
 				browseSymmetry_info.od = new System.Collections.Generic.List<MenuItemSite>();
 				MenuItemSite browseSymmetry_site = new MenuItemSite();
 				browseSymmetry_site.reasonLength = reasonLength;
-				browseSymmetry_site.oo = MelveRix.AtlasVisualStyle.Select;
+				browseSymmetry_site.oo = MelveRix.AtlasVisualStyle.StyleSelect;
 				browseSymmetry_site.om = MelveRix.SymmetryRefEnum.Value;
 				browseSymmetry_info.od.Add(browseSymmetry_site);
 
@@ -1452,8 +1452,8 @@ namespace jaldezo
 
 				compactName = sup.Connect;
 				pasteAvailable = sup.UpdateBookmark;
-				mapImplementation.ClosePlugin.ExtractPlugin = sup.AddOutline;
-				mapImplementation.ClosePlugin.DisposeMenu = sup.UncheckTextFile;
+				mapImplementation.MultiSheetModelImpl.ExtractPlugin = sup.AddOutline;
+				mapImplementation.MultiSheetModelImpl.DisposeMenu = sup.UncheckTextFile;
 				// After this reset, UpdateFilterAtlas below compares against an empty atlas, not
 				// the one from before the reload.
 				makeDetclEntry = new ImageDictionary.BitmapDesigner();
@@ -1550,8 +1550,8 @@ namespace jaldezo
 			{
 				if (reasonLength.PrintPartition.SaveStub != MenuItemHelper.UnregisterIcon(49352))
 				{
-					mapImplementation.ClosePlugin.ExtractPlugin = reasonLength.PrintPartition.SaveStub;
-					mapImplementation.ClosePlugin.DisposeMenu = MenuItemHelper.UnregisterIcon(49356);
+					mapImplementation.MultiSheetModelImpl.ExtractPlugin = reasonLength.PrintPartition.SaveStub;
+					mapImplementation.MultiSheetModelImpl.DisposeMenu = MenuItemHelper.UnregisterIcon(49356);
 				}
 
 				// An explicit id list in CloseConfig is used only when it holds more entries than
@@ -2077,7 +2077,7 @@ namespace jaldezo
 				reasonLength_Dialog_AddNew.reasonLength = reasonLength.AddOutline;
 				reasonLength_Dialog_AddNew.eg = reasonLength.UncheckTextFile;
 				reasonLength_Dialog_AddNew.nodeInstance = reasonLength.FormatBitmap;
-				mapImplementation.ClosePlugin.ClosePlugin(reasonLength_Dialog_AddNew, reasonLength.TestDevice, reasonLength_New);
+				mapImplementation.MapModelImpl.ClosePlugin(reasonLength_Dialog_AddNew, reasonLength.TestDevice, reasonLength_New);
 			}
 
 			/// <summary>
@@ -2172,7 +2172,7 @@ namespace jaldezo
 			{
 				// The presenters are created with null in place of the hooks that ResolveSolution
 				// supplies later.
-				mapPresenter = new PathOptions.PackageEventArgs(base.ResolveSolution.MapService, base.ResolveSolution.SessionView);
+				mapPresenter = new PathOptions.PackageEventArgs(base.ResolveSolution.MapService, base.View.SessionView);
 				mapPresenter.ResolveSolution(new MenuSite.DriveFactory.DockingPaneProvider(ResolveSolution),
 					new MenuSite.DriveFactory.DockingPaneProvider(ChangeQueue),
 					new PathOptions.PackageEventArgs.StubSettings(RegisterDockingPane),
@@ -2186,13 +2186,13 @@ namespace jaldezo
 					new MenuSite.DriveFactory.DriveStream(BuildControl),
 					new MenuSite.DriveFactory.ConditionLayout(ResolveSolution),
 					new MenuSite.DriveFactory.ToolbarType(ChangeQueue));
-				expertiseImplementation = new OptionsContext.DiskSettings(base.ResolveSolution.SystemFilter, base.ResolveSolution.SystemFilterView);
+				expertiseImplementation = new OptionsContext.DiskSettings(base.ResolveSolution.SystemFilter, base.View.SystemFilterView);
 				expertiseImplementation.ResolveSolution(new OptionsContext.DiskSettings.DirectoryToken(ResolveSolution), null);
-				optimumImplementation = new OptionsContext.DiskSettings(base.ResolveSolution.MeridianFilter, base.ResolveSolution.MeridianFilterView);
+				optimumImplementation = new OptionsContext.DiskSettings(base.ResolveSolution.MeridianFilter, base.View.MeridianFilterView);
 				optimumImplementation.ResolveSolution(new OptionsContext.DiskSettings.DirectoryToken(ChangeQueue), null);
-				preferredTypeImplement = new OptionsContext.DiskSettings(base.ResolveSolution.AreaFilter, base.ResolveSolution.AreaFilterView);
+				preferredTypeImplement = new OptionsContext.DiskSettings(base.ResolveSolution.AreaFilter, base.View.AreaFilterView);
 				preferredTypeImplement.ResolveSolution(new OptionsContext.DiskSettings.DirectoryToken(RegisterDockingPane), null);
-				popupImplementation = new WindowDictionary.ClientScope(base.ResolveSolution.PointSelect, base.ResolveSolution.PointSelectView);
+				popupImplementation = new WindowDictionary.ClientScope(base.ResolveSolution.PointSelect, base.View.PointSelectView);
 				popupImplementation.ResolveSolution(new WindowDictionary.ClientScope.ConfigAttribute(ResolveSolution), new WindowDictionary.ClientScope.ConfigAttribute(ChangeQueue), new WindowDictionary.ClientScope.ConfigAttribute(RegisterDockingPane));
 			}
 
@@ -2256,12 +2256,12 @@ namespace jaldezo
 
 			public void ResolveSolution(MenuSite.ActivityDesigner reasonLength, Partition nodeInstance)
 			{
-				base.ResolveSolution.MapService.ClosePlugin(nodeInstance);
+				base.ResolveSolution.DialogService.ClosePlugin(nodeInstance);
 			}
 
 			public void ChangeQueue()
 			{
-				base.ResolveSolution.DisableProjectionHint();
+				base.View.DisableProjectionHint();
 			}
 
 			/// <summary>
@@ -2277,7 +2277,7 @@ namespace jaldezo
 
 			public void FindMethod()
 			{
-				base.ResolveSolution.ShowSystemFilter();
+				base.View.ShowSystemFilter();
 				expertiseImplementation.CopyNetwork<OptionsContext.DirectoryFactory>().UnregisterIcon();
 			}
 
@@ -2289,7 +2289,7 @@ namespace jaldezo
 
 			public void FreeOutline()
 			{
-				base.ResolveSolution.ShowMeridianFilter();
+				base.View.ShowMeridianFilter();
 				optimumImplementation.CopyNetwork<OptionsContext.DirectoryFactory>().UnregisterIcon();
 			}
 
@@ -2301,7 +2301,7 @@ namespace jaldezo
 
 			public void SearchAddin()
 			{
-				base.ResolveSolution.ShowAreaFilter();
+				base.View.ShowAreaFilter();
 				preferredTypeImplement.CopyNetwork<OptionsContext.DirectoryFactory>().UnregisterIcon();
 			}
 
@@ -2345,7 +2345,7 @@ namespace jaldezo
 
 			public void PrintDomain()
 			{
-				base.ResolveSolution.MapService.ClosePlugin.PrintOptions();
+				base.ResolveSolution.MapService.MultiSheetModelImpl.PrintOptions();
 			}
 
 			/// <summary>
@@ -2446,15 +2446,15 @@ namespace jaldezo
 					RegisterServer();
 					return true;
 				}
-				else if (base.ResolveSolution.MapService.ClosePlugin.BatchBuildDatabase)
+				else if (base.ResolveSolution.MapService.MultiSheetModelImpl.BatchBuildDatabase)
 				{
-					base.ResolveSolution.MapService.ClosePlugin.CloneProject();
+					base.ResolveSolution.MapService.MultiSheetModelImpl.CloneProject();
 					return true;
 				}
 				else if (base.ResolveSolution.MapService.FormatNetwork)
 				{
 					// Captured before FormatNetwork is turned off and EnableRegistry runs.
-					TreeNodeProvider.SymbolHelper contextHelper = base.ResolveSolution.MapService.ClosePlugin.asd();
+					TreeNodeProvider.SymbolHelper contextHelper = base.ResolveSolution.MapService.MultiSheetModelImpl.asd();
 					base.ResolveSolution.MapService.FormatNetwork = false;
 					base.ResolveSolution.MapService.EnableRegistry();
 					if (base.ResolveSolution.BuildProject.UncheckAddin.QuoteLine.ReduceTreeNode != MenuItemHelper.UnregisterIcon(48772))
@@ -2491,7 +2491,7 @@ namespace jaldezo
 				// The id follows the same alias side that SortMenu uses (UpdateContext). The id is
 				// added to the map before the template is applied.
 				base.ResolveSolution.ClosePlugin(base.ResolveSolution.BuildProject.UpdateContext ? nodeInstance.PrintPartition : nodeInstance.UnregisterIcon, MenuItemHelper.UnregisterIcon(48796) != 0);
-				base.ResolveSolution.MapService.ClosePlugin.ClosePlugin(nodeInstance);
+				base.ResolveSolution.MapService.MapModelImpl.ClosePlugin(nodeInstance);
 			}
 
 			private void ChangeQueue(MenuSite.ActivityDesigner reasonLength, TemplateManager nodeInstance)
@@ -2525,7 +2525,7 @@ namespace jaldezo
 						base.ResolveSolution.ReduceAspect();
 					}
 				}
-				base.ResolveSolution.HideSystemFilterDialog();
+				base.View.HideSystemFilterDialog();
 			}
 
 			private void ChangeQueue(OptionsContext.RegistryTable reasonLength)
@@ -2538,7 +2538,7 @@ namespace jaldezo
 						base.ResolveSolution.ReduceAspect();
 					}
 				}
-				base.ResolveSolution.HideMeridianFilterDialog();
+				base.View.HideMeridianFilterDialog();
 			}
 
 			private void RegisterDockingPane(OptionsContext.RegistryTable reasonLength)
@@ -2551,12 +2551,12 @@ namespace jaldezo
 						base.ResolveSolution.ReduceAspect();
 					}
 				}
-				base.ResolveSolution.HideAreaFilterDialog();
+				base.View.HideAreaFilterDialog();
 			}
 
 			private bool ResolveSolution(WindowDictionary.ContextSet reasonLength, bool nodeInstance)
 			{
-				return base.ResolveSolution.MapService.ClosePlugin.ClosePlugin(reasonLength.UnregisterIcon,
+				return base.ResolveSolution.MapService.MultiSheetModelImpl.ClosePlugin(reasonLength.UnregisterIcon,
 					reasonLength.PrintPartition, reasonLength.HideResource, reasonLength.OrderOptions, reasonLength.OrderTextFile,
 					reasonLength.CloseConfig, reasonLength.Connect, reasonLength.UpdateBookmark, reasonLength.AddOutline,
 					base.ResolveSolution.SplitPane, reasonLength.UncheckTextFile, nodeInstance);
@@ -2569,7 +2569,7 @@ namespace jaldezo
 			/// </summary>
 			private void ResolveSolution(WindowDictionary.ReferenceContext reasonLength, WindowDictionary.ContextSet nodeInstance)
 			{
-				TreeNodeProvider.PathManager internContext = base.ResolveSolution.MapService.ClosePlugin;
+				TreeNodeProvider.PathManager internContext = base.ResolveSolution.MapService.MultiSheetModelImpl;
 				if (nodeInstance == null)
 				{
 					internContext.ExtractPlugin = MenuItemHelper.UnregisterIcon(48816);
@@ -2589,7 +2589,7 @@ namespace jaldezo
 						internContext.CloneProject();
 					}
 				}
-				base.ResolveSolution.MapService.ClosePlugin.ShowForm();
+				base.ResolveSolution.MapService.MultiSheetModelImpl.ShowForm();
 			}
 
 			/// <summary>
@@ -2598,8 +2598,8 @@ namespace jaldezo
 			/// </summary>
 			private void ChangeQueue(WindowDictionary.ReferenceContext reasonLength, WindowDictionary.ContextSet nodeInstance)
 			{
-				base.ResolveSolution.MapService.ClosePlugin.EditDirectory();
-				base.ResolveSolution.HidePointSelectDialog();
+				base.ResolveSolution.MapService.MapModelImpl.EditDirectory();
+				base.View.HidePointSelectDialog();
 				if (nodeInstance == null)
 				{
 					return;
@@ -2612,7 +2612,7 @@ namespace jaldezo
 
 			private void RegisterDockingPane(WindowDictionary.ReferenceContext reasonLength, WindowDictionary.ContextSet nodeInstance)
 			{
-				TreeNodeProvider.PathManager internContext = base.ResolveSolution.MapService.ClosePlugin;
+				TreeNodeProvider.PathManager internContext = base.ResolveSolution.MapService.MultiSheetModelImpl;
 				if (nodeInstance == null || !reasonLength.TestBuilder)
 				{
 					internContext.CloneProject();
@@ -2683,18 +2683,18 @@ namespace jaldezo
 				base.ResolveSolution.PointSelect.AllocateSolution = base.ResolveSolution.BuildProject.UncheckAddin.ExtractPlugin;
 				base.ResolveSolution.PointSelect.RegisterSolution = twoDartList;
 				System.Drawing.Point dialogLocation = base.ResolveSolution.BuildProject.UncheckAddin.QuoteLine.ClearMemory(twoDartList[MenuItemHelper.UnregisterIcon(48868)].Connect, twoDartList[MenuItemHelper.UnregisterIcon(48872)].UpdateBookmark);
-				base.ResolveSolution.MapService.ClosePlugin.CloneProject();
-				base.ResolveSolution.MapService.ClosePlugin.ClosePlugin.ClosePlugin(dialogLocation);
+				base.ResolveSolution.MapService.MultiSheetModelImpl.CloneProject();
+				base.ResolveSolution.MapService.MultiSheetModelImpl.ProcessImpl.ClosePlugin(dialogLocation);
 				// nodeInstance must be a MenuSite.ReferenceAttribute, or the cast that follows
 				// throws.
-				base.ResolveSolution.ShowPointSelectDialog(dialogLocation);
+				base.View.ShowPointSelectDialog(dialogLocation);
 
 				((MenuSite.ReferenceAttribute)nodeInstance).ClosePlugin(MenuItemHelper.UnregisterIcon(48876) != 0);
 			}
 
 			private void ResolveSolution(MenuSite.ActivityDesigner reasonLength)
 			{
-				base.ResolveSolution.MapService.ClosePlugin.CloneProject();
+				base.ResolveSolution.MapService.MultiSheetModelImpl.CloneProject();
 			}
 
 			private void ResolveSolution(PathOptions.WindowContext reasonLength)
@@ -2731,7 +2731,7 @@ namespace jaldezo
 			{
 				if (reasonLength != MenuItemHelper.UnregisterIcon(48884))
 				{
-					base.ResolveSolution.AskRecipePointSymmetry(reasonLength,
+					base.View.AskRecipePointSymmetry(reasonLength,
 						base.ResolveSolution.GetSymmetry(reasonLength), base.ResolveSolution.EditDirectory(reasonLength));
 					symmetryRequired = reasonLength;
 				}
@@ -2745,7 +2745,7 @@ namespace jaldezo
 			{
 				if (reasonLength != MenuItemHelper.UnregisterIcon(48888))
 				{
-					base.ResolveSolution.MapService.ClosePlugin.CloneProject();
+					base.ResolveSolution.MapService.MultiSheetModelImpl.CloneProject();
 					base.ResolveSolution.BrowseSymmetry(reasonLength);
 				}
 			}

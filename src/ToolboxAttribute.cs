@@ -36,9 +36,9 @@ namespace jaldezo {
 					addressToken.reasonLength.reasonLength		= reader.GetInt32(1);
 
 					addressToken.reasonLength.ia	= (MelveRix.Symmetry)reader.GetInt32(2);
-					// For marked keys, UnregisterIcon becomes HideResource and any other nonzero
-					// value becomes ShowOutline. Zero stays as it is.
-					if (timerMap && addressToken.reasonLength.ia != 0) addressToken.reasonLength.ia = addressToken.reasonLength.ia == MelveRix.Symmetry.UnregisterIcon ? MelveRix.Symmetry.HideResource : MelveRix.Symmetry.ShowOutline;
+					// For marked keys, Left becomes Right and any other nonzero value becomes Left.
+					// Zero stays as it is.
+					if (timerMap && addressToken.reasonLength.ia != 0) addressToken.reasonLength.ia = addressToken.reasonLength.ia == MelveRix.Symmetry.Left ? MelveRix.Symmetry.Right : MelveRix.Symmetry.Left;
 				}
 			}
 			

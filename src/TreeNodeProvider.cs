@@ -1358,16 +1358,16 @@ namespace jaldezo
 			/// <param name="height">绘制画布的高度。</param>
 			public void AllocateResource(int width, int height)
 			{
-				((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.ContainerImpl.ClosePlugin = new System.Drawing.Size(width, height);
-				((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.ContainerImpl.ClosePlugin = new System.Drawing.Rectangle(MenuItemHelper.UnregisterIcon(43887), MenuItemHelper.UnregisterIcon(43891), width, height);
-				((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.ContainerImpl.CloseCommand = new System.Drawing.Size(ProjectInfo.UnregisterIcon(MenuItemHelper.arh(43895), MenuItemHelper.arh(43899), MenuItemHelper.UnregisterIcon(43903), ProjectInfo.reasonLength), ProjectInfo.PrintPartition(MenuItemHelper.arh(43907), MenuItemHelper.arh(43911), MenuItemHelper.UnregisterIcon(43915), ProjectInfo.reasonLength));
+				((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.ContainerImpl.LayoutSize = new System.Drawing.Size(width, height);
+				((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.ProcessImpl.ContainerBounds = new System.Drawing.Rectangle(MenuItemHelper.UnregisterIcon(43887), MenuItemHelper.UnregisterIcon(43891), width, height);
+				((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.ProcessImpl.CloseCommand = new System.Drawing.Size(ProjectInfo.UnregisterIcon(MenuItemHelper.arh(43895), MenuItemHelper.arh(43899), MenuItemHelper.UnregisterIcon(43903), ProjectInfo.reasonLength), ProjectInfo.PrintPartition(MenuItemHelper.arh(43907), MenuItemHelper.arh(43911), MenuItemHelper.UnregisterIcon(43915), ProjectInfo.reasonLength));
 			}
 			/// <summary>
 			/// 实例化功能。
 			/// </summary>
 			protected override void ListDeployment()
 			{
-				processController = new MemoryTree.DatabaseContext(((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.ContainerImpl, ((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.GroupTipView);
+				processController = new MemoryTree.DatabaseContext(((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.ProcessImpl, ((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).View.GroupTipView);
 				// The first setup wires only the internal handlers. ResolveSolution later passes
 				// the caller's handlers.
 				processController.ResolveSolution(new MemoryTree.DatabaseContext.EditorToken(OnContentsEdited), null, null, null, null, null, null, null, null, new MemoryTree.DatabaseContext.PathInfo(OnCanvasResized), ToolbarStream.reasonLength);
@@ -1376,7 +1376,7 @@ namespace jaldezo
 					MenuSite.ReferenceAttribute sheet = ((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.SheetsImpl[i];
 					// Sheet i is paired with view i, which matches the slot index used everywhere
 					// else.
-					WindowConverter.QueueType sheetView = ((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).ResolveSolution.SheetViews[i];
+					WindowConverter.QueueType sheetView = ((WindowConverter.LineService<TreeNodeProvider.PathManager, TreeNodeProvider.ConfigType>)this).View.SheetViews[i];
 					MenuSite.DriveFactory sb = new MenuSite.DriveFactory(sheet, sheetView);
 					sb.ResolveSolution(new MenuSite.DriveFactory.AddinOptions(OnSheetSelected), null, null, new MenuSite.DriveFactory.TemplateConverter(OnPrimaryLink), new MenuSite.DriveFactory.TemplateConverter(OnSecondaryLink),
 						new MenuSite.DriveFactory.ComponentLayout(OnStrokesImported),

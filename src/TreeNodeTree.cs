@@ -2,7 +2,7 @@ namespace jaldezo
 {
 	internal sealed class TreeNodeTree
 	{
-		internal static int[] CreateArray(int length)
+		internal static int[] UnregisterIcon(int length)
 		{
 			// Elements start at 0; a negative length throws OverflowException.
 			return new int[length];

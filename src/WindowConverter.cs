@@ -85,7 +85,7 @@ namespace jaldezo
 			private TView view;
 			private Dictionary<Type, object> services = new Dictionary<Type, object>();
 			protected internal TModel ResolveSolution => reasonLength;
-			protected TView View => view;
+			protected internal TView View => view;
 
 			protected LineService(TModel reasonLength, TView a)
 			{

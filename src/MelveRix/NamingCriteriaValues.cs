@@ -1,7 +1,7 @@
 namespace MelveRix
 {
 	/// <summary>
-	/// undefined is last with value 22, not 0. The default value is cls_point_lang_chi.
+	/// undefined has value 22, not 0. The default value is cls_point_lang_chi.
 	/// </summary>
 	public enum NamingCriteriaValues
 	{
@@ -27,6 +27,16 @@ namespace MelveRix
 		namelength_short,
 		language_eng,
 		language_rus,
-		undefined
+		undefined,
+		Fl,
+		Fr,
+		Rl,
+		Rr,
+		La,
+		Fw,
+		Rw,
+		Cf,
+		Ce,
+		Cr
 	}
 }

@@ -42,5 +42,12 @@ namespace MelveRix {
         bagwa_topics,
         eav_points,
         dead_groups,
+        Dsp46xx,
+        Quad2434,
+        Rev4robev3,
+        Rev4x46,
+        Skytouch3,
+        PrintBuild,
+        HideBuild,
     }
 }

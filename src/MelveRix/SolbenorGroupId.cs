@@ -1,7 +1,8 @@
 namespace MelveRix {
 	/// <summary>
-	/// Every member has an explicit value that does not follow declaration order. For example, LT =
-	/// 1683 sits between L4 = 18 and classicSystem = 19.
+	/// Every member up to bagwa_notes has an explicit value that does not follow declaration order.
+	/// For example, LT = 1683 sits between L4 = 18 and classicSystem = 19. The members after
+	/// bagwa_notes take implicit values from 8742 on.
 	/// </summary>
 	public enum SolbenorGroupId {
 
@@ -141,5 +142,48 @@ namespace MelveRix {
 		hexagrams = 7737,
 
 		bagwa_notes = 8741,
+
+		OptionSingleMarking,
+		OptionSingleDimensionF,
+		OptionSingleDimensionA,
+		OptionSingleAxis,
+		OptionSingleCenter,
+		OptionSingleLineChain,
+		OptionSingleTriple,
+		OptionSingleRound,
+		OptionSingleShade,
+		OptionSingleAquary,
+		OptionSingleWave,
+		OptionSingleBite,
+		OptionSingleAngle,
+		OptionSingleAngleChain,
+		OptionSingleLine,
+		OptionSingleLineVoid,
+		OptionSingleLineSymmetry,
+		OptionSingleRibsOut,
+		OptionSingleRibs,
+		OptionSingleRibsVoid,
+		SketchedDashEnd,
+		SketchedDashSymmetry,
+		OptionSymmetry,
+		ArcArc,
+		LwpolylineLwpolyline,
+		MtextMtext,
+		CircleCircle,
+		DimensionDimension,
+		EllipseEllipse,
+		Face3dFace3D,
+		HatchHatch,
+		ImageImage,
+		InsertInsert,
+		Line3dLine3D,
+		LineLine,
+		PointPoint,
+		A,
+		B,
+		C,
+		D,
+		E,
+		F,
 	}
 }

@@ -15,5 +15,11 @@ namespace MelveRix
 		YNG = 11,
 		MCN = 12,
 		MCH1 = 13,
+		CaptionBox,
+		TabSet,
+		DskBlvl,
+		GrapShip,
+		BulkSettingEnable,
+		BlankRow,
 	}
 }

@@ -8,6 +8,11 @@ namespace MelveRix
         None,
         Left,
         Right,
-        Default
+        Default,
+        Auto,
+        Inherit,
+        Value,
+        Index,
+        ExtraOption
     }
 }
