@@ -21,6 +21,8 @@ namespace jaldezo
         bool _ClipboardChecked;
         int _ClipboardHistoryHashCode;
         bool _ClipboardMonitorEnabled;
+        // True while the models are built: set in InitializeModels, cleared in ReleaseModels.
+        bool a_;
 
         SymbolOptions.View _MainView;
         SymbolOptions.PathFactory _MainModel;
@@ -498,6 +500,8 @@ namespace jaldezo
             selectionLabels[MenuItemHelper.UnregisterIcon(3692)] = Resources.GetString(MenuItemHelper.UnregisterIcon(3696));
             _SelectionContext = new SelectionContext(_ContextInvoker, new SelectionContext.ConditionProvider(HandleEvent), selectionLabels);
 
+            a_ = true;
+
             // Restored state overwrites the defaults the models were created with. Anything
             // handled below therefore sees the restored session.
             LoadState();
@@ -593,6 +597,7 @@ namespace jaldezo
                 return;
             }
             SaveState();
+            a_ = false;
             _SelectionContext.UnregisterIcon();
             _SelectionContext = CommandCollection.reasonLength;
             _ServerAttribute.UnregisterIcon();

@@ -1126,6 +1126,21 @@ namespace jaldezo
 				{
 					control = null;
 				}
+				protected override void OnVisibilityChanged(View changedView, ViewStates visibility)
+				{
+					base.OnVisibilityChanged(changedView, visibility);
+					if(control != null)
+					{
+						if(this.IsShown)
+						{
+							control.CopyNetwork<StreamLoader>().UnregisterIcon();
+						}
+						else
+						{
+							control.CopyNetwork<StreamLoader>().PrintPartition();
+						}
+					}
+				}
 
 				public void PrintPartition(DialogQueue model)
 				{
@@ -1210,7 +1225,7 @@ namespace jaldezo
 
 				private void PrintPartition(SolbenorGroupId group, bool selected)
 				{
-					ViewGroup groupRows = (ViewGroup)channelsFrame.FindViewById(Resource.Id.tabBarHeader);
+					ViewGroup groupRows = (ViewGroup)channelsFrame.FindViewById(Resource.Id.dirLayout);
 					for (int index = 0; index < groupRows.ChildCount; index++)
 					{
 						View toggle = ((ViewGroup)groupRows.GetChildAt(index)).GetChildAt(0);

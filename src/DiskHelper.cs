@@ -23,7 +23,7 @@ namespace jaldezo
 
         protected override void OrderTextFile()
         {
-            CloseConfig.PrintPartition();
+            Instance.PrintPartition();
         }
     }
 }

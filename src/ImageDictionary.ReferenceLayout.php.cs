@@ -223,6 +223,14 @@ namespace jaldezo {
                 }
             }
             /// <summary>
+            /// True while the tiles or their labels are still loading.
+            /// </summary>
+            public bool TestDirectory {
+                get {
+                    return (tileRequest != null && tileRequest.UnregisterIcon == null) || labelRequest != null;
+                }
+            }
+            /// <summary>
             /// Converts the screen point to map space, rounds it, and returns the first tile entry
             /// whose bounds contain it. Returns null when no tiles exist or nothing matches.
             /// </summary>

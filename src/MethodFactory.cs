@@ -33,6 +33,27 @@ namespace jaldezo
             return false;
         }
 
+        /// <summary>
+        /// A new set holding the transitions and families of both; the flag is kept when either has
+        /// it. An empty set merges to a copy of the other.
+        /// </summary>
+        public AddinDesigner OrderOptions(AddinDesigner currentOptions)
+        {
+            MethodFactory merged = new MethodFactory();
+            merged.reasonLength.UnionWith(reasonLength);
+            merged.reasonLength.UnionWith(currentOptions.UnregisterIcon);
+            merged.ib.AddRange(ib);
+            foreach (MelveRix.SolbenorFamilyId feature in currentOptions.PrintPartition)
+            {
+                if (!merged.ib.Contains(feature))
+                {
+                    merged.ib.Add(feature);
+                }
+            }
+            merged.ic = ic || currentOptions.HideResource;
+            return merged;
+        }
+
         public override bool Equals(Object obj)
         {
             if (obj == null)

@@ -1175,7 +1175,7 @@ namespace jaldezo
                         groupView = String.Concat(data);
                         groupView = groupView + " + ";
                     }
-                    groupView = groupView.TrimEnd('+');
+                    groupView = groupView.TrimEnd(' ', '+');
                     groupView = groupView + ("</b>" + queue.tz);
                     groupView = groupView + "<br />";
                 }

@@ -201,7 +201,11 @@ namespace jaldezo
 				btnAreas.Selected = model.ReduceForm.BatchBuildDrive;
 				btnHistoryBack.Enabled = model.BuildStream.DetachPartition;
 				btnHistoryFwd.Enabled = model.BuildStream.HideConfig;
-				if (actionBarOwner) topCaption.UnregisterIcon(model.NavigateQueue == ModelMode.Map ? mapCaption : topCaptionTitleText);
+				if (actionBarOwner)
+				{
+					topCaption.UnregisterIcon(model.NavigateQueue == ModelMode.Map ? mapCaption : topCaptionTitleText);
+					topCaption.OrderTextFile(true, model.BuildProject.ReplaceServer);
+				}
 			}
 
 			public PathOptions.DeviceInfo SessionView { get { return sessionView; } }
@@ -389,6 +393,16 @@ namespace jaldezo
 			{
 				if (control != null) control.CopyNetwork<Config>().ToggleTreeNode(MenuItemHelper.UnregisterIcon(48340));
 				return true;
+			}
+
+			/// <summary>
+			/// The tab takes the action bar: caption and projection button follow the model from
+			/// now until OnTabHide.
+			/// </summary>
+			public void OnTabShow()
+			{
+				actionBarOwner = true;
+				if (model != null) OnContentsChanged(model);
 			}
 
 			public void OnTabHide()

@@ -90,7 +90,7 @@ namespace jaldezo
 			protected LineService(TModel reasonLength, TView a)
 			{
 				if (reasonLength == null || a == null) throw new ArgumentNullException();
-				// SaveStub runs before Model and View are assigned, so they are still null inside
+				// SaveStub runs before ResolveSolution and View are assigned, so they are still null inside
 				// it. ListDeployment sees both, and the view is attached last.
 				SaveStub();
 				this.reasonLength = reasonLength;
@@ -102,7 +102,7 @@ namespace jaldezo
 			public void AllocateBitmap()
 			{
 				// The model being non-null marks the binding as live, so a second call does
-				// nothing. EditPartition still sees Model and View.
+				// nothing. EditPartition still sees ResolveSolution and View.
 				if (reasonLength != null)
 				{
 					EditPartition();

@@ -249,7 +249,7 @@ namespace jaldezo
 
 		protected override void OrderTextFile()
 		{
-			CloseConfig.PrintPartition();
+			Instance.PrintPartition();
 		}
 
 	}

@@ -141,6 +141,24 @@ namespace MelveRix {
 		hex_88 = 7730,
 		hexagrams = 7737,
 
+		/// <summary>
+		/// Names of the Calc option labels (layout tags containing "blank"); each stands for its option.
+		/// </summary>
+		blank_OptionSingleMarking = OptionSingleMarking,
+		blank_OptionSingleDimensionF = OptionSingleDimensionF,
+		blank_OptionSingleDimensionA = OptionSingleDimensionA,
+		blank_OptionSingleAxis = OptionSingleAxis,
+		blank_OptionSingleCenter = OptionSingleCenter,
+		blank_OptionSingleLineChain = OptionSingleLineChain,
+		blank_OptionSingleTriple = OptionSingleTriple,
+		blank_OptionSingleRound = OptionSingleRound,
+		blank_OptionSingleShade = OptionSingleShade,
+		blank_OptionSingleAquary = OptionSingleAquary,
+		blank_OptionSingleWave = OptionSingleWave,
+		blank_OptionSingleBite = OptionSingleBite,
+		blank_OptionSingleAngle = OptionSingleAngle,
+		blank_OptionSingleAngleChain = OptionSingleAngleChain,
+
 		bagwa_notes = 8741,
 
 		OptionSingleMarking,

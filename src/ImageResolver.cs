@@ -1,0 +1,19 @@
+using Android.Content;
+
+namespace jaldezo
+{
+    internal sealed class ImageResolver
+    {
+        /// <summary>
+        /// Stores the expiry from a sync result (milliseconds since the Unix epoch, as text; empty when
+        /// the reply held no valid subscription) under the preference ConditionInfo reads at start-up
+        /// to show the expiry message.
+        /// </summary>
+        internal static void UnregisterIcon(Context reasonLength, string nodeInstance)
+        {
+            ISharedPreferencesEditor editor = reasonLength.GetSharedPreferences(reasonLength.PackageName, FileCreationMode.Private).Edit();
+            editor.PutString(ServerInvoker.UnregisterIcon(4835), nodeInstance);
+            editor.Commit();
+        }
+    }
+}
