@@ -161,11 +161,11 @@ namespace jaldezo
         /// <param name="node">узел</param>
         public void UnregisterIcon(XmlNode node)
         {
-            // Every flag is cleared first, so after loading only keys present as children of the
-            // node are set.
+            // Every flag is set first, so after loading only keys present as children of the
+            // node (written for the flags that were off) are cleared.
             foreach (var item in this.entries)
             {
-                item.Value.uw = false;
+                item.Value.uw = true;
             }
             // Every child must be an XmlElement. A text or comment child fails the cast and
             // throws.
@@ -180,7 +180,7 @@ namespace jaldezo
                 }
                 if (this.entries.ContainsKey(key))
                 {
-                    this.entries[key].uw = true;
+                    this.entries[key].uw = false;
                 }
             }
         }

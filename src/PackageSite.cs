@@ -63,7 +63,7 @@ namespace jaldezo
 			bf = BookmarkInfo.UnregisterIcon(ComponentSet.UnregisterIcon(reasonLength.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.header_signout_navigation, this));
 			bf.FindViewById(Resource.Id.title).Click += new EventHandler(UnregisterIcon);
 			TextFileService.UnregisterIcon(bf.FindViewById(Resource.Id.txt_location)).Visibility = ViewStates.Visible;
-			TextFileService.UnregisterIcon(bf.FindViewById(Resource.Id.txt_status)).Visibility = ViewStates.Visible;
+			FormLayout.UnregisterIcon(bf.FindViewById(Resource.Id.txt_status)).Visibility = ViewStates.Visible;
 			bg = FormLayout.UnregisterIcon(bf.FindViewById(Resource.Id.txt_status));
 			bg.Text = Context.Resources.GetString(Resource.String.google_account_disable_cloud_sync);
 			TextFileService.UnregisterIcon(bf.FindViewById(Resource.Id.default_profile)).Visibility = ViewStates.Visible;

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Android.Views;
 using Xunit;
 
 namespace jaldezo.Tests
@@ -19,6 +21,37 @@ namespace jaldezo.Tests
             licence.UnregisterIcon(shown => page = shown, null, null);
             licence.FindViewById(Resource.Id.license_accept).PerformClick();
             Assert.Equal(0, page);
+        }
+
+        [Fact]
+        public void EachLinkRowReportsTheEntryItShows()
+        {
+            var shop = new Android.App.Activity();
+            var links = new FormInfo(shop, new List<DeploymentDesigner>(), new FormList(shop));
+            links.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.MelveRix_persona, "Web", "", "", "web"));
+            links.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.MelveRix_inbox, "Mail", "", "", "mail"));
+            var clicked = new List<string>();
+            links.SetItemClickHandler(clicked.Add);
+
+            View row = links.GetView(0, null, null);
+            row.FindViewById(Resource.Id.imageButton).PerformClick();
+            // The row is reused for the second entry, as a list view does when scrolling.
+            links.GetView(1, row, null);
+            row.FindViewById(Resource.Id.imageButton).PerformClick();
+
+            Assert.Equal(new[] { Resource.Drawable.MelveRix_persona.ToString(), Resource.Drawable.MelveRix_inbox.ToString() }, clicked);
+        }
+
+        [Fact]
+        public void AnEntryWithoutALinkHasNoButton()
+        {
+            var shop = new Android.App.Activity();
+            var links = new FormInfo(shop, new List<DeploymentDesigner>(), new FormList(shop));
+            links.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.MelveRix_persona, "Web", "", "", ""));
+
+            View row = links.GetView(0, null, null);
+
+            Assert.Equal(ViewStates.Gone, row.FindViewById(Resource.Id.imageButton).Visibility);
         }
     }
 }
