@@ -1,6 +1,6 @@
 // The start: does Android's part for the app and no more. Through the stand-in's Instrumentation it makes the
-// app's own application (ActivityResolver) and launcher activity (ConditionInfo), runs their lifecycle, drives
-// the main looper until no message is left, and reports how the run ended.
+// app's own application (ActivityResolver) and launcher activity (ConditionInfo), runs their lifecycle, draws the
+// window once, drives the main looper until no message is left, and reports how the run ended.
 using System;
 using Android.App;
 using Android.Content;
@@ -30,6 +30,8 @@ namespace jaldezo.Start
 				instrumentation.CallActivityOnStart(activity);
 				stage = "ConditionInfo.OnResume";
 				instrumentation.CallActivityOnResume(activity);
+				stage = "first draw";
+				activity.Window.DecorView?.Draw(new Android.Graphics.Canvas());
 				stage = "main looper";
 				int handled = Looper.MainLooper.RunAll(MaxMessages);
 				Console.WriteLine(Looper.MainLooper.IsIdle

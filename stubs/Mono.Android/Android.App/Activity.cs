@@ -29,6 +29,8 @@ namespace Android.App
 
 		public void SetContentView(View view) { contentView = view; }
 
+		internal View ContentView { get { return contentView; } }
+
 		public View FindViewById(int id) { return contentView?.FindViewById(id); }
 
 		public virtual void Finish() { IsFinishing = true; }

@@ -11,6 +11,8 @@ namespace Android.Views
 		public Window(Context context) { Context = context; WindowManager = new WindowManagerImpl(); }
 
 		public Context Context { get; private set; }
+		// The window's root view: the content view that its activity set. The host draws it.
+		public View DecorView { get { return (Context as Android.App.Activity)?.ContentView; } }
 		public IWindowManager WindowManager { get; private set; }
 		public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
 

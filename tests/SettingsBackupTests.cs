@@ -1,0 +1,37 @@
+using System.Data;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace jaldezo.Tests
+{
+    /// <summary>
+    /// J22-J24 (settings, backup export and import) stop at their first hidden value before any of
+    /// their own code runs (Dialog's constructor, VectorManager's and ProcessAttribute's fields), so
+    /// only the database rule the import rests on runs here.
+    /// </summary>
+    public class SettingsBackupTests
+    {
+        // J24: ProcessAttribute saves the imported notes with PrintPartition set, which drops every
+        // stored note before the imported ones are written.
+        [Fact]
+        public void ImportReplacesEveryStoredNote()
+        {
+            using (var connection = new SqliteConnection("Data Source=:memory:"))
+            {
+                connection.Open();
+                using (IDbCommand command = connection.CreateCommand())
+                {
+                    command.CommandText = "CREATE TABLE Notes (id INTEGER PRIMARY KEY, text TEXT); INSERT INTO Notes VALUES (1, 'old'), (2, 'kept?');";
+                    command.ExecuteNonQuery();
+                }
+                var import = new FunctionContext { PrintPartition = true, HideResource = true };
+                import.no[2] = "new";
+                import.no[7] = "added";
+                var notes = new ConditionResolver(connection).UnregisterIcon(import).reasonLength;
+                Assert.Equal(2, notes.Count);
+                Assert.Equal("new", notes[2]);
+                Assert.Equal("added", notes[7]);
+            }
+        }
+    }
+}
