@@ -943,7 +943,7 @@ namespace jaldezo
             XmlElement root = document.CreateElement(ServerInvoker.UnregisterIcon(10432));
             document.AppendChild(root);
             // Root-level layout state goes on the root element. LoadState reads it back through
-            // UncheckTextFile.
+            // Load.
             _TreeNodeEditParts.Save(root);
 
             XmlElement mainElement = document.CreateElement(ServerInvoker.UnregisterIcon(10439));

@@ -9,7 +9,7 @@ namespace jaldezo
 		/// disposed even when the cast throws InvalidCastException, so it must not be used after
 		/// this call.
 		/// </summary>
-		public static T UnregisterIcon<T>(Java.Lang.Object value)
+		public static T UnregisterIcon<T>(this Java.Lang.Object value)
 		{
 			if (value == null)
 			{
@@ -29,7 +29,7 @@ namespace jaldezo
 			}
 		}
 
-		public static Java.Lang.Object PrintPartition<T>(T value)
+		public static Java.Lang.Object PrintPartition<T>(this T value)
 		{
 			// Only a null reference maps to null. Value types are always wrapped, including 0,
 			// false, and a null int? (Nullable is a value type).

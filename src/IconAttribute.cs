@@ -14,7 +14,7 @@ namespace jaldezo {
         }
         public EditorHelper UnregisterIcon => reasonLength;
         /// <summary>
-        /// PrintPartition and OrderOptions expose the live collections. Changes to dd or
+        /// PrintPartition and OrderOptions expose the live collections. Changes to resources or
         /// stacks are seen by every holder of these views.
         /// </summary>
         public IReadOnlyList<MemoryList> PrintPartition => dd;

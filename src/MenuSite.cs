@@ -2905,9 +2905,9 @@ namespace jaldezo
                     Android.Graphics.Drawables.Drawable dialog1 = null;
                     Android.Graphics.Drawables.Drawable dialog3 = null;
 
-                    // None means no sign. Left picks the left sign drawable, and any other value
-                    // picks the right one. The second sign goes into dialog3 only when the first
-                    // slot is taken.
+                    // None means no sign. Left picks the minus drawable, and any other
+                    // value picks the plus drawable. The second sign goes into dialog3 only when
+                    // the first slot is taken.
                     if (this.model.DeletePartition != MelveRix.Symmetry.None)
                     {
                         dialog1 = this.model.DeletePartition == MelveRix.Symmetry.Left ? projection2 : projection3;

@@ -3,8 +3,7 @@ namespace jaldezo
     internal sealed class ProjectOptions
     {
         /// <summary>
-        /// Runs at the start of every atlas rebuild with the model's context. The caller uses no
-        /// result and nothing in the tree reads a state it could leave, so it does no work.
+        /// Does nothing: its work at the start of an atlas rebuild is not in the tree.
         /// </summary>
         internal static void UnregisterIcon(object reasonLength)
         {

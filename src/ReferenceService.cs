@@ -50,7 +50,7 @@ namespace jaldezo {
         public float HideResource => du;
     }
     /// <summary>
-    /// A segment from dw to nodeInstance. dv is stored rather than computed from the points,
+    /// A segment from start to nodeInstance. length is stored rather than computed from the points,
     /// so it has to be updated whenever either point moves.
     /// </summary>
     public sealed class NodeStack : TreeNodeTable {
@@ -66,7 +66,7 @@ namespace jaldezo {
         public System.Drawing.PointF OrderOptions => nodeInstance;
     }
     /// <summary>
-    /// Links two NodeStacks, dz and nodeInstance, under one owning VectorProvider.
+    /// Links two NodeStacks, first and nodeInstance, under one owning VectorProvider.
     /// </summary>
     public sealed class DiskManager : NetworkManager {
         public NodeStack dz;
@@ -93,7 +93,7 @@ namespace jaldezo {
         public bool OrderTextFile => ec;
     }
     /// <summary>
-    /// Refers to one NodeStack. ee and ed are stored separately and are not derived from
+    /// Refers to one NodeStack. index and position are stored separately and are not derived from
     /// that segment here.
     /// </summary>
     public sealed class TreeNodeResolver : WindowProvider {

@@ -378,7 +378,7 @@ namespace jaldezo
 			/// </summary>
 			public void OnDismiss(IDialogInterface dlg)
 			{
-				if (model != null) ((PathFactory)model).MapService.MapModelImpl.EditDirectory();
+				if (model != null) ((PathFactory)model).MapService.MultiSheetModelImpl.EditDirectory();
 			}
 
 			public bool OnActionBackButtonClicked()
@@ -2091,7 +2091,7 @@ namespace jaldezo
 				reasonLength_Dialog_AddNew.reasonLength = reasonLength.AddOutline;
 				reasonLength_Dialog_AddNew.eg = reasonLength.UncheckTextFile;
 				reasonLength_Dialog_AddNew.nodeInstance = reasonLength.FormatBitmap;
-				mapImplementation.MapModelImpl.ClosePlugin(reasonLength_Dialog_AddNew, reasonLength.TestDevice, reasonLength_New);
+				mapImplementation.MultiSheetModelImpl.ClosePlugin(reasonLength_Dialog_AddNew, reasonLength.TestDevice, reasonLength_New);
 			}
 
 			/// <summary>
@@ -2612,7 +2612,7 @@ namespace jaldezo
 			/// </summary>
 			private void ChangeQueue(WindowDictionary.ReferenceContext reasonLength, WindowDictionary.ContextSet nodeInstance)
 			{
-				base.ResolveSolution.MapService.MapModelImpl.EditDirectory();
+				base.ResolveSolution.MapService.MultiSheetModelImpl.EditDirectory();
 				base.View.HidePointSelectDialog();
 				if (nodeInstance == null)
 				{

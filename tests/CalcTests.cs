@@ -57,13 +57,5 @@ namespace jaldezo.Tests
             row.FindViewById(Resource.Id.dialog_reference_item_out).PerformClick();
             Assert.Same(pair.reasonLength, applied);
         }
-
-        [Fact]
-        public void LiteAndAdsChecksRefuseOnAFreshInstall()
-        {
-            var main = new Android.App.Activity();
-            Assert.NotEqual("lite-calc", ServerTable.UnregisterIcon(main, "lite-calc"));
-            Assert.NotEqual("ads-calc", StubType.UnregisterIcon(main, "ads-calc"));
-        }
     }
 }

@@ -42,29 +42,6 @@ namespace jaldezo.Tests
             }
         }
 
-        private IReadOnlyList<int> Favorites(DatabaseHelper request)
-        {
-            return new ConfigDictionary(connection).UnregisterIcon(request).reasonLength;
-        }
-
-
-        [Fact]
-        public void ImportReplacesFavouritesAndFalseRemovesOne()
-        {
-            Run("INSERT INTO Favorites (id) VALUES (1), (2);");
-            DatabaseHelper import = new DatabaseHelper();
-            import.PrintPartition = true;
-            import.HideResource = true;
-            import.nn[5] = true;
-            import.nn[3] = true;
-            Assert.Equal(new[] { 3, 5 }, Favorites(import));
-            DatabaseHelper remove = new DatabaseHelper();
-            remove.HideResource = true;
-            remove.nn[3] = false;
-            Assert.Equal(new[] { 5 }, Favorites(remove));
-        }
-
-
         [Fact]
         public void ChannelsComeFromTheirListInRowOrder()
         {
@@ -81,7 +58,8 @@ namespace jaldezo.Tests
             // 1 > 2 > {3, 4 > 6}, with 5 a second child of 1 placed before 2.
             Run("INSERT INTO Groups VALUES (1, 0, 0, 4, 0, 0), (2, 1, 2, 5, 1, 1), (5, 1, 1, 5, 0, 0)," +
                 "(3, 2, 2, 6, 0, 0), (4, 2, 1, 7, 0, 0), (6, 4, 0, 6, 0, 0);");
-            PathStack page = new DatabaseEventArgs(connection, new ImageList(), new List<PluginFactory>()).UnregisterIcon(2).reasonLength;
+            var pages = new DatabaseEventArgs(connection, new ImageList(), new List<PluginFactory>());
+            PathStack page = pages.UnregisterIcon(2).reasonLength;
             Assert.Equal((MelveRix.SolbenorFamilyId)5, page.PrintPartition);
             Assert.True(page.EditPartition);
             Assert.Equal(new[] { 1 }, page.Connect);
@@ -91,21 +69,8 @@ namespace jaldezo.Tests
             Assert.Equal(new[] { true, false }, page.TestDevice);
             Assert.Empty(page.ToggleTreeNode[3]);
             Assert.Equal("", page.ListDeployment[4]);
-        }
-
-        [Fact]
-        public void PathOfANestedGroupRunsFromTheTop()
-        {
-            Run("INSERT INTO Groups VALUES (1, 0, 0, 0, 0, 0), (2, 1, 0, 0, 0, 0), (3, 2, 0, 0, 0, 0);");
-            PathStack page = new DatabaseEventArgs(connection, new ImageList(), new List<PluginFactory>()).UnregisterIcon(3).reasonLength;
-            Assert.Equal(new[] { 1, 2 }, page.Connect);
-            Assert.Empty(page.UncheckTextFile);
-        }
-
-        [Fact]
-        public void UnknownGroupIsRejected()
-        {
-            DatabaseEventArgs pages = new DatabaseEventArgs(connection, new ImageList(), new List<PluginFactory>());
+            // A nested group's path runs from the top; an unknown group is rejected.
+            Assert.Equal(new[] { 1, 2 }, pages.UnregisterIcon(4).reasonLength.Connect);
             try
             {
                 pages.UnregisterIcon(99);

@@ -39,6 +39,9 @@ namespace jaldezo.Tests
         {
             var saved = new Hints(ActionTree.ProcessHelper.SystemFilter, ActionTree.ProcessHelper.AreaFilter);
             saved.UnregisterIcon(ActionTree.ProcessHelper.AreaFilter, false);
+            // A key that was never registered takes no flag and reads as false.
+            Assert.False(saved.UnregisterIcon(ActionTree.ProcessHelper.TIMER, false));
+            Assert.False(saved.UnregisterIcon(ActionTree.ProcessHelper.TIMER));
             var document = new XmlDocument();
             XmlElement element = document.CreateElement("hints");
             saved.UnregisterIcon(element);

@@ -11,17 +11,18 @@ namespace jaldezo.Tests
     /// </summary>
     public class SettingsBackupTests
     {
-        // J24: ProcessAttribute saves the imported notes with PrintPartition set, which drops every
-        // stored note before the imported ones are written.
+        // J24: ProcessAttribute saves the imported notes and favourites with PrintPartition set, which
+        // drops every stored one before the imported ones are written.
         [Fact]
-        public void ImportReplacesEveryStoredNote()
+        public void ImportReplacesEveryStoredNoteAndFavourite()
         {
             using (var connection = new SqliteConnection("Data Source=:memory:"))
             {
                 connection.Open();
                 using (IDbCommand command = connection.CreateCommand())
                 {
-                    command.CommandText = "CREATE TABLE Notes (id INTEGER PRIMARY KEY, text TEXT); INSERT INTO Notes VALUES (1, 'old'), (2, 'kept?');";
+                    command.CommandText = "CREATE TABLE Notes (id INTEGER PRIMARY KEY, text TEXT); INSERT INTO Notes VALUES (1, 'old'), (2, 'kept?');" +
+                        "CREATE TABLE Favorites (id INTEGER PRIMARY KEY); INSERT INTO Favorites VALUES (1), (2);";
                     command.ExecuteNonQuery();
                 }
                 var import = new FunctionContext { PrintPartition = true, HideResource = true };
@@ -31,6 +32,10 @@ namespace jaldezo.Tests
                 Assert.Equal(2, notes.Count);
                 Assert.Equal("new", notes[2]);
                 Assert.Equal("added", notes[7]);
+
+                var favourites = new DatabaseHelper { PrintPartition = true, HideResource = true };
+                favourites.nn[5] = true;
+                Assert.Equal(new[] { 5 }, new ConfigDictionary(connection).UnregisterIcon(favourites).reasonLength);
             }
         }
     }

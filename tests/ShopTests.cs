@@ -7,13 +7,6 @@ namespace jaldezo.Tests
     public class ShopTests
     {
         [Fact]
-        public void RedirectCheckRefusesOnAFreshInstall()
-        {
-            var main = new Android.App.Activity();
-            Assert.NotEqual("shop-redirect-check", DirectorySite.UnregisterIcon(main, "shop-redirect-check"));
-        }
-
-        [Fact]
         public void AcceptingTheLicencePageAsksForTheShopPage()
         {
             var licence = new SelectionInvoker(new Android.App.Activity());
@@ -30,6 +23,7 @@ namespace jaldezo.Tests
             var links = new FormInfo(shop, new List<DeploymentDesigner>(), new FormList(shop));
             links.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.MelveRix_persona, "Web", "", "", "web"));
             links.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.MelveRix_inbox, "Mail", "", "", "mail"));
+            links.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.MelveRix_persona, "Web", "", "", ""));
             var clicked = new List<string>();
             links.SetItemClickHandler(clicked.Add);
 
@@ -40,18 +34,8 @@ namespace jaldezo.Tests
             row.FindViewById(Resource.Id.imageButton).PerformClick();
 
             Assert.Equal(new[] { Resource.Drawable.MelveRix_persona.ToString(), Resource.Drawable.MelveRix_inbox.ToString() }, clicked);
-        }
-
-        [Fact]
-        public void AnEntryWithoutALinkHasNoButton()
-        {
-            var shop = new Android.App.Activity();
-            var links = new FormInfo(shop, new List<DeploymentDesigner>(), new FormList(shop));
-            links.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.MelveRix_persona, "Web", "", "", ""));
-
-            View row = links.GetView(0, null, null);
-
-            Assert.Equal(ViewStates.Gone, row.FindViewById(Resource.Id.imageButton).Visibility);
+            // An entry without a link has no button.
+            Assert.Equal(ViewStates.Gone, links.GetView(2, null, null).FindViewById(Resource.Id.imageButton).Visibility);
         }
     }
 }

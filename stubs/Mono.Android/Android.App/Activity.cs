@@ -1,5 +1,5 @@
 // Stand-in for the Android platform (Mono.Android): Activity. Nothing runs its lifecycle by itself: the host
-// creates it with Instrumentation.NewActivity and calls Instrumentation.CallActivityOnCreate/Start/Resume/...
+// creates it with Instrumentation.NewActivity and calls Instrumentation.CallActivityOnCreate/Start/Resume.
 // Started intents are recorded in Instrumentation.StartedActivities; Finish() only marks it (IsFinishing).
 // The host hands it input through the public DispatchTouchEvent, OnKeyDown and OnBackPressed.
 using Android.Content;
@@ -31,8 +31,6 @@ namespace Android.App
 
 		internal View ContentView { get { return contentView; } }
 
-		public View FindViewById(int id) { return contentView?.FindViewById(id); }
-
 		public virtual void Finish() { IsFinishing = true; }
 
 		public virtual void StartActivityForResult(Intent intent, int requestCode)
@@ -56,15 +54,10 @@ namespace Android.App
 		internal void PerformCreate(Bundle savedInstanceState) { OnCreate(savedInstanceState); }
 		internal void PerformStart() { OnStart(); }
 		internal void PerformResume() { OnResume(); }
-		internal void PerformPause() { OnPause(); }
-		internal void PerformStop() { OnStop(); }
-		internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) { OnActivityResult(requestCode, resultCode, data); }
 	}
 
 	public enum Result
 	{
 		Canceled = 0,
-		FirstUser = 1,
-		Ok = -1,
 	}
 }

@@ -1,7 +1,6 @@
 // Stand-in for the Android platform (Mono.Android): AlertDialog builds Android's plain alert layout: a title,
 // a message TextView (id "message", as android:id/message, looked up through Resources.GetIdentifier) and the
-// buttons set. GetButton(which).PerformClick() is how the host presses one: the handler runs, then the dialog
-// is dismissed.
+// buttons set. Clicking a button runs its handler, then dismisses the dialog.
 using System;
 using Android.Content;
 using Android.Widget;
@@ -15,7 +14,6 @@ namespace Android.App
 
 		readonly LinearLayout root;
 		readonly TextView title, message;
-		Button positive, negative;
 
 		protected AlertDialog(Context context) : base(context, 0)
 		{
@@ -27,12 +25,7 @@ namespace Android.App
 			SetContentView(root);
 		}
 
-		public Button GetButton(int whichButton)
-		{
-			return whichButton == ButtonPositive ? positive : whichButton == ButtonNegative ? negative : null;
-		}
-
-		Button AddButton(string text, EventHandler<DialogClickEventArgs> handler, int which)
+		void AddButton(string text, EventHandler<DialogClickEventArgs> handler, int which)
 		{
 			var button = new Button(Context) { Text = text };
 			button.Click += (sender, e) =>
@@ -41,7 +34,6 @@ namespace Android.App
 				Dismiss();
 			};
 			root.AddView(button);
-			return button;
 		}
 
 		public class Builder : Java.Lang.Object
@@ -66,8 +58,8 @@ namespace Android.App
 				dialog.title.Text = title;
 				dialog.message.Text = message;
 				dialog.SetCancelable(cancelable);
-				if (positiveText != null) dialog.positive = dialog.AddButton(positiveText, positiveHandler, ButtonPositive);
-				if (negativeText != null) dialog.negative = dialog.AddButton(negativeText, negativeHandler, ButtonNegative);
+				if (positiveText != null) dialog.AddButton(positiveText, positiveHandler, ButtonPositive);
+				if (negativeText != null) dialog.AddButton(negativeText, negativeHandler, ButtonNegative);
 				return dialog;
 			}
 

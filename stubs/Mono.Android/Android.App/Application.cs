@@ -7,7 +7,6 @@ namespace Android.App
 {
 	public class Application : ContextWrapper
 	{
-		public Application() : base(null) { }
 		public Application(IntPtr javaReference, JniHandleOwnership transfer) : base(null) { }
 
 		public virtual void OnCreate() { }

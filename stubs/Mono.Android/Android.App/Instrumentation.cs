@@ -1,8 +1,7 @@
 // Stand-in for the Android platform (Mono.Android): Instrumentation is how the host (start program, tests)
 // plays Android's part: it makes the application and activities and calls their lifecycle methods, with
-// Android's method names. Added for the host, not in Android: NewApplication/NewActivity take a .NET type,
-// CallActivityOnActivityResult delivers a result, and StartedActivities records every StartActivity and
-// StartActivityForResult (request code -1 for StartActivity), oldest first.
+// Android's method names. Added for the host, not in Android: NewApplication/NewActivity take a .NET type, and
+// StartedActivities records every StartActivity and StartActivityForResult (request code -1 for StartActivity), oldest first.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -28,12 +27,10 @@ namespace Android.App
 			lock (StartedActivities) StartedActivities.Add(new StartedActivity(source, intent, requestCode));
 		}
 
-		// The application type must have Android's (IntPtr, JniHandleOwnership) constructor or a parameterless one.
+		// Through Android's (IntPtr, JniHandleOwnership) constructor, which the application type must have.
 		public Application NewApplication(Type applicationType)
 		{
-			return applicationType.GetConstructor(new[] { typeof(IntPtr), typeof(JniHandleOwnership) }) != null
-				? (Application)Activator.CreateInstance(applicationType, IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-				: (Application)Activator.CreateInstance(applicationType);
+			return (Application)Activator.CreateInstance(applicationType, IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
 		}
 
 		public Activity NewActivity(Type activityType, Application application, Intent intent)
@@ -48,11 +45,5 @@ namespace Android.App
 		public void CallActivityOnCreate(Activity activity, Bundle icicle) { activity.PerformCreate(icicle); }
 		public void CallActivityOnStart(Activity activity) { activity.PerformStart(); }
 		public void CallActivityOnResume(Activity activity) { activity.PerformResume(); }
-		public void CallActivityOnPause(Activity activity) { activity.PerformPause(); }
-		public void CallActivityOnStop(Activity activity) { activity.PerformStop(); }
-		public void CallActivityOnActivityResult(Activity activity, int requestCode, Result resultCode, Intent data)
-		{
-			activity.PerformActivityResult(requestCode, resultCode, data);
-		}
 	}
 }

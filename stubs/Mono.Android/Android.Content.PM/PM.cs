@@ -27,23 +27,11 @@ namespace Android.Content.PM
 	[Flags]
 	public enum PackageInfoFlags
 	{
-		Activities = 1,
 		MetaData = 128,
 	}
 
 	public enum ScreenOrientation
 	{
-		Unspecified = -1,
 		Landscape = 0,
-		Portrait = 1,
-		User = 2,
-		Behind = 3,
-		Sensor = 4,
-		Nosensor = 5,
-		SensorLandscape = 6,
-		SensorPortrait = 7,
-		ReverseLandscape = 8,
-		ReversePortrait = 9,
-		FullSensor = 10,
 	}
 }

@@ -94,8 +94,6 @@ namespace Android.Content
 
 		public Context BaseContext { get; private set; }
 
-		protected void AttachBaseContext(Context baseContext) { BaseContext = baseContext; }
-
 		public override Context ApplicationContext { get { return BaseContext != null ? BaseContext.ApplicationContext : this; } }
 	}
 

@@ -23,7 +23,6 @@ namespace Android.Content
 
 		readonly Dictionary<string, object> extras = new Dictionary<string, object>();
 
-		public Intent() { }
 		public Intent(string action) { Action = action; }
 		public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
 		public Intent(Context packageContext, Type type) { ComponentContext = packageContext; ComponentType = type; }
@@ -33,7 +32,6 @@ namespace Android.Content
 		public string DataString { get { return Data?.ToString(); } }
 		public string Scheme { get { return Data?.Scheme; } }
 		public string Type { get; set; }
-		public int Flags { get; set; }
 		public readonly List<string> Categories = new List<string>();
 		// The explicit component: the context that built the intent and the activity class named.
 		public Context ComponentContext { get; private set; }
@@ -50,7 +48,6 @@ namespace Android.Content
 
 		public bool GetBooleanExtra(string name, bool defaultValue) { object v; return extras.TryGetValue(name, out v) && v is bool ? (bool)v : defaultValue; }
 		public string GetStringExtra(string name) { object v; extras.TryGetValue(name, out v); return v as string; }
-		public Intent GetParcelableExtra(string name) { object v; extras.TryGetValue(name, out v); return v as Intent; }
 
 		public static Intent CreateChooser(Intent target, string title)
 		{
@@ -60,7 +57,6 @@ namespace Android.Content
 
 	public class ActivityNotFoundException : Java.Lang.RuntimeException
 	{
-		public ActivityNotFoundException() { }
 		public ActivityNotFoundException(string message) : base(message) { }
 	}
 }

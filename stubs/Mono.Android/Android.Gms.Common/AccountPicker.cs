@@ -7,12 +7,7 @@ using Android.OS;
 
 namespace Android.Accounts
 {
-	public class Account : Java.Lang.Object
-	{
-		public Account(string name, string type) { Name = name; Type = type; }
-		public string Name { get; private set; }
-		public string Type { get; private set; }
-	}
+	public class Account : Java.Lang.Object { }
 }
 
 namespace Android.Gms.Common

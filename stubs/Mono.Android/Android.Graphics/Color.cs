@@ -17,8 +17,6 @@ namespace Android.Graphics
 		public byte G { get { return (byte)(argb >> 8); } set { argb = (int)(argb & 0xffff00ff) | value << 8; } }
 		public byte B { get { return (byte)argb; } set { argb = (int)(argb & 0xffffff00) | value; } }
 
-		public int ToArgb() { return argb; }
-
 		public static Color Argb(int alpha, int red, int green, int blue) { return new Color(red, green, blue, alpha); }
 		public static Color Rgb(int red, int green, int blue) { return new Color(red, green, blue); }
 
@@ -36,8 +34,6 @@ namespace Android.Graphics
 
 		public static implicit operator int(Color color) { return color.argb; }
 
-		public static bool operator ==(Color a, Color b) { return a.argb == b.argb; }
-		public static bool operator !=(Color a, Color b) { return a.argb != b.argb; }
 		public override bool Equals(object obj) { return obj is Color && ((Color)obj).argb == argb; }
 		public override int GetHashCode() { return argb; }
 		public override string ToString() { return "Color [A=" + A + ", R=" + R + ", G=" + G + ", B=" + B + "]"; }

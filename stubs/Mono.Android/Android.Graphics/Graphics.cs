@@ -13,7 +13,6 @@ namespace Android.Graphics
 			readonly string name;
 			Config(string name) { this.name = name; }
 			public static Config Argb8888 { get; } = new Config("ARGB_8888");
-			public static Config Rgb565 { get; } = new Config("RGB_565");
 			public override string ToString() { return name; }
 		}
 
@@ -174,7 +173,6 @@ namespace Android.Graphics
 		public int Bottom { get; set; }
 
 		public int Width() { return Right - Left; }
-		public int Height() { return Bottom - Top; }
 
 		public void Set(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
 	}

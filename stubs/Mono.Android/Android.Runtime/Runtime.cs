@@ -3,16 +3,11 @@ using System;
 
 namespace Android.Runtime
 {
-	public interface IJavaObject : IDisposable
-	{
-		IntPtr Handle { get; }
-	}
+	public interface IJavaObject : IDisposable { }
 
 	public enum JniHandleOwnership
 	{
 		DoNotTransfer = 0,
-		TransferLocalRef = 1,
-		TransferGlobalRef = 2,
 	}
 
 	[AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property | AttributeTargets.Field)]

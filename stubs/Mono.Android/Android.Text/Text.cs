@@ -33,8 +33,6 @@ namespace Android.Text
 		public sealed class TruncateAt : Java.Lang.Object
 		{
 			TruncateAt() { }
-			public static TruncateAt Start { get; } = new TruncateAt();
-			public static TruncateAt Middle { get; } = new TruncateAt();
 			public static TruncateAt End { get; } = new TruncateAt();
 		}
 

@@ -21,16 +21,12 @@ namespace Android.Views
 
 	public enum KeyEventActions
 	{
-		Down = 0,
 		Up = 1,
-		Multiple = 2,
 	}
 
 	public enum Keycode
 	{
-		Unknown = 0,
 		Back = 4,
-		Enter = 66,
 		Menu = 82,
 	}
 
@@ -48,7 +44,6 @@ namespace Android.Views
 		public long DownTime { get; private set; }
 		public long EventTime { get; private set; }
 		public MotionEventActions Action { get; private set; }
-		public int PointerCount { get { return 1; } }
 		public float RawX { get; private set; }
 		public float RawY { get; private set; }
 		public float GetX() { return RawX + offsetX; }
@@ -63,10 +58,6 @@ namespace Android.Views
 		Down = 0,
 		Up = 1,
 		Move = 2,
-		Cancel = 3,
-		Outside = 4,
-		PointerDown = 5,
-		PointerUp = 6,
 		Mask = 255,
 	}
 

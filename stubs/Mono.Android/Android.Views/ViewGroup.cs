@@ -11,7 +11,6 @@ namespace Android.Views
 		public class LayoutParams : Java.Lang.Object
 		{
 			public const int MatchParent = -1;
-			public const int FillParent = -1;
 			public const int WrapContent = -2;
 
 			public LayoutParams(int width, int height) { Width = width; Height = height; }
@@ -48,8 +47,6 @@ namespace Android.Views
 		public int IndexOfChild(View child) { return children.IndexOf(child); }
 
 		public virtual void AddView(View child) { AddView(child, -1); }
-
-		public virtual void AddView(View child, ViewGroup.LayoutParams @params) { child.LayoutParameters = @params; AddView(child, -1); }
 
 		public virtual void AddView(View child, int index)
 		{

@@ -13,7 +13,6 @@ namespace Android.Widget
 	public interface IAdapter : IJavaObject
 	{
 		int Count { get; }
-		Java.Lang.Object GetItem(int position);
 		long GetItemId(int position);
 		View GetView(int position, View convertView, ViewGroup parent);
 	}
@@ -195,7 +194,6 @@ namespace Android.Widget
 
 		public override void AddView(View child) { throw new NotSupportedException("addView(View) is not supported in AdapterView"); }
 		public override void AddView(View child, int index) { throw new NotSupportedException("addView(View, int) is not supported in AdapterView"); }
-		public override void AddView(View child, ViewGroup.LayoutParams @params) { throw new NotSupportedException("addView(View, LayoutParams) is not supported in AdapterView"); }
 
 		protected override void OnLayout(bool changed, int l, int t, int r, int b) { }
 	}

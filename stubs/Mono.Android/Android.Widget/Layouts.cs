@@ -61,8 +61,6 @@ namespace Android.Widget
 			SetCheckedId(id);
 		}
 
-		public void ClearCheck() { Check(NoId); }
-
 		void SetCheckedStateForView(int viewId, bool isChecked)
 		{
 			var button = FindViewById(viewId) as RadioButton;
@@ -118,7 +116,6 @@ namespace Android.Widget
 
 			public void AddRule(LayoutRules verb) { AddRule(verb, -1); }
 			public void AddRule(LayoutRules verb, int subject) { rules[(int)verb] = subject; }
-			public int[] GetRules() { return rules; }
 		}
 
 		public RelativeLayout(Context context) : base(context) { }

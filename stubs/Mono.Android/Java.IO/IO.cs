@@ -10,13 +10,11 @@ namespace Java.IO
 
 	public class IOException : Java.Lang.Exception
 	{
-		public IOException() { }
 		public IOException(string message) : base(message) { }
 	}
 
 	public class FileNotFoundException : IOException
 	{
-		public FileNotFoundException() { }
 		public FileNotFoundException(string message) : base(message) { }
 	}
 }

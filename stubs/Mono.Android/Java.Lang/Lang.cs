@@ -35,28 +35,22 @@ namespace Java.Lang
 
 	public class Throwable : System.Exception, IJavaObject
 	{
-		public Throwable() { }
 		public Throwable(string message) : base(message) { }
-		public Throwable(string message, System.Exception cause) : base(message, cause) { }
-		public IntPtr Handle { get { return IntPtr.Zero; } }
 		public void Dispose() { }
 	}
 
 	public class Exception : Throwable
 	{
-		public Exception() { }
 		public Exception(string message) : base(message) { }
 	}
 
 	public class RuntimeException : Exception
 	{
-		public RuntimeException() { }
 		public RuntimeException(string message) : base(message) { }
 	}
 
 	public class IllegalStateException : RuntimeException
 	{
-		public IllegalStateException() { }
 		public IllegalStateException(string message) : base(message) { }
 	}
 
