@@ -39,16 +39,7 @@ namespace jaldezo
                 if (request.PrintPartition)
                 {
                     command.CommandText = "SELECT id, value FROM CustomSourceLocations ORDER BY id;";
-                    using (IDataReader reader = command.ExecuteReader())
-                    {
-                        while (reader.Read())
-                        {
-                            DockingPaneSite site = new DockingPaneSite();
-                            site.nodeInstance = reader.GetInt32(0);
-                            site.addressToken = reader.GetInt32(1);
-                            info.reasonLength.nl.Add(site);
-                        }
-                    }
+                    NetworkScope.AddRows(command, info.reasonLength);
                 }
             }
 

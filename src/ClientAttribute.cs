@@ -24,16 +24,7 @@ namespace jaldezo
                 valueParameter.ParameterName = "@value";
                 valueParameter.Value = source;
                 command.Parameters.Add(valueParameter);
-                using (IDataReader reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        DockingPaneSite site = new DockingPaneSite();
-                        site.nodeInstance = reader.GetInt32(0);
-                        site.addressToken = reader.GetInt32(1);
-                        info.reasonLength.nl.Add(site);
-                    }
-                }
+                NetworkScope.AddRows(command, info.reasonLength);
             }
 
             return info;

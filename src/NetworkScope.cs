@@ -57,20 +57,28 @@ namespace jaldezo
                 if (request.PrintPartition)
                 {
                     command.CommandText = "SELECT id, value FROM CurrentLocations ORDER BY id;";
-                    using (IDataReader reader = command.ExecuteReader())
-                    {
-                        while (reader.Read())
-                        {
-                            DockingPaneSite site = new DockingPaneSite();
-                            site.nodeInstance = reader.GetInt32(0);
-                            site.addressToken = reader.GetInt32(1);
-                            info.reasonLength.nl.Add(site);
-                        }
-                    }
+                    AddRows(command, info.reasonLength);
                 }
             }
 
             return info;
+        }
+
+        /// <summary>
+        /// Adds one location choice for each (id, value) row the command selects.
+        /// </summary>
+        internal static void AddRows(IDbCommand command, PluginSet sites)
+        {
+            using (IDataReader reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    DockingPaneSite site = new DockingPaneSite();
+                    site.nodeInstance = reader.GetInt32(0);
+                    site.addressToken = reader.GetInt32(1);
+                    sites.nl.Add(site);
+                }
+            }
         }
     }
 }

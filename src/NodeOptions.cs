@@ -1,18 +1,13 @@
-using Android.Content;
-
 namespace jaldezo
 {
     internal sealed class NodeOptions
     {
         /// <summary>
-        /// Module check. Hands back the value stored for the key in the app's own preferences (the
-        /// package-name file the shop writes to), or an empty string when nothing is stored, so a
-        /// caller comparing the result with the key passes only where that key was stored.
+        /// Module check: the value the app stored for the key, or "" (see StoreStream).
         /// </summary>
         internal static string UnregisterIcon(object reasonLength, string nodeInstance)
         {
-            var context = (Context)reasonLength;
-            return context.GetSharedPreferences(context.PackageName, FileCreationMode.Private).GetString(nodeInstance, "");
+            return StoreStream.UnregisterIcon(reasonLength, nodeInstance);
         }
     }
 }
