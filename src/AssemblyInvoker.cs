@@ -42,7 +42,7 @@ namespace jaldezo
 				// Releases any earlier subscription and resets state first, so at most one
 				// subscription is held at a time.
 				this.EditDirectory();
-				ActivityScope activityScope = default(ActivityScope);
+				ActivityScope activityScope = new ActivityScope();
 				activityScope.op = reasonLength;
 				activityScope.reasonLength = nodeInstance;
 				this.subscription = base.ClosePlugin.HideResource<ToolbarSite, AspectInfo>().UnregisterIcon(activityScope, new TextFileList<ToolbarSite, AspectInfo>(this.ClosePlugin));

@@ -800,7 +800,7 @@ namespace jaldezo
     {
         internal static RuntimeTypeHandle UnregisterIcon()
         {
-            return typeof(SelectionResolver).TypeHandle;
+            return typeof(PathService).TypeHandle;
         }
     }
 

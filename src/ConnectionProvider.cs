@@ -11,12 +11,68 @@ namespace jaldezo
 			: base(reasonLength)
 		{ }
 		/// <summary>
-		/// The query this converter runs is not in the tree, only the clause builder below, whose
-		/// fragments are hidden. Without it a lookup cannot be answered, so it throws.
+		/// The requested points of the view, by side. For each side, the map symbols of its points
+		/// come from the table PointSymbols (point_id, first_symbol, second_symbol, rank): one
+		/// IconManager row per point that has any, with a BuilderProvider per table row. Each point
+		/// also becomes an atlas layer of its style; a point on the Value side is marked in it.
 		/// </summary>
 		protected override OutlineInvoker UnregisterIcon(IDbConnection reasonLength, ToolbarSite nodeInstance)
 		{
-			throw new NotSupportedException();
+			OutlineInvoker result = new OutlineInvoker();
+			result.reasonLength = new DatabaseOptions();
+			Dictionary<SymmetryRefEnum, HashSet<int>> sides = new Dictionary<SymmetryRefEnum, HashSet<int>>();
+			foreach (DriveTable site in nodeInstance.PrintPartition.OrderTextFile)
+			{
+				if (!sides.ContainsKey(site.PrintPartition))
+					sides[site.PrintPartition] = new HashSet<int>();
+				sides[site.PrintPartition].Add(site.UnregisterIcon);
+				ImageDictionary.BitmapConverter layer = new ImageDictionary.BitmapConverter();
+				layer.zk = site.HideResource;
+				MethodFactory options = new MethodFactory();
+				options.reasonLength.Add(new FunctionStream(site.UnregisterIcon, DiskTree.ToSymmetry(site.PrintPartition)));
+				layer.reasonLength = options;
+				if (site.PrintPartition == SymmetryRefEnum.Value)
+					layer.zl.Add(site.UnregisterIcon);
+				result.reasonLength.ou = result.reasonLength.ou.PrintPartition(layer);
+			}
+			using (IDbCommand command = reasonLength.CreateCommand())
+			{
+				foreach (KeyValuePair<SymmetryRefEnum, HashSet<int>> side in sides)
+				{
+					command.Parameters.Clear();
+					List<string> names = new List<string>();
+					foreach (int id in side.Value)
+					{
+						IDbDataParameter parameter = command.CreateParameter();
+						parameter.ParameterName = "@p" + names.Count;
+						parameter.Value = id;
+						command.Parameters.Add(parameter);
+						names.Add(parameter.ParameterName);
+					}
+					command.CommandText = "SELECT point_id, first_symbol, second_symbol, rank FROM PointSymbols WHERE point_id IN ("
+						+ string.Join(", ", names) + ") ORDER BY point_id, rowid;";
+					using (IDataReader reader = command.ExecuteReader())
+					{
+						IconManager row = null;
+						while (reader.Read())
+						{
+							if (row == null || row.reasonLength != reader.GetInt32(0))
+							{
+								row = new IconManager();
+								row.reasonLength = reader.GetInt32(0);
+								row.oq = side.Key;
+								result.reasonLength.reasonLength.Add(row);
+							}
+							BuilderProvider symbols = new BuilderProvider();
+							symbols.reasonLength = reader.GetInt32(1);
+							symbols.nodeInstance = reader.GetInt32(2);
+							symbols.addressToken = reader.GetInt32(3);
+							row.os.Add(symbols);
+						}
+					}
+				}
+			}
+			return result;
 		}
 		/// <summary>
 		/// Joins one clause for each symmetry key with a non-empty ID set; with no such key the

@@ -190,6 +190,26 @@ namespace jaldezo
         }
     }
 
+    internal sealed class MenuHelper
+    {
+        public MenuHelper()
+        {
+        }
+
+        public static IReadOnlyList<string> UnregisterIcon(object reasonLength, IReadOnlyList<string> nodeInstance)
+        {
+            var reasonString = new List<string>();
+            foreach ( var reasonOthers in nodeInstance)
+            {
+                if (ConditionTree.UnregisterIcon(reasonLength, reasonOthers).Equals(reasonOthers))
+                {
+                    reasonString.Add(reasonOthers);
+                }
+            }
+            return reasonString;
+        }
+    }
+
     public sealed class BookmarkProvider
     {
         private Paint reasonLength;

@@ -1353,7 +1353,7 @@ namespace jaldezo
 				nodeInstance.Add(ModuleKey(1685954));
 				nodeInstance.Add(ModuleKey(10098));
 				reasonLength.Clear();
-				reasonLength.AddRange(PathType.UnregisterIcon(currentContext, nodeInstance));
+				reasonLength.AddRange(MenuHelper.UnregisterIcon(currentContext, nodeInstance));
 			}
 
 			/// <summary>

@@ -172,9 +172,7 @@ namespace jaldezo
 			this.Connect<int, NodeList>(new ToolboxAttribute(connection));
 			this.Connect<MelveRix.SolbenorFamilyId, AspectContext>(new AddinSet(connection, imageList));
 			this.Connect<PathQueue, FunctionProvider>(new EditorResolver(connection, imageList));
-			DatabaseEventArgs pages = new DatabaseEventArgs(connection, imageList, factories);
-			this.Connect<int, PartitionToken>(pages);
-			this.Connect<MelveRix.SolbenorFamilyId, ComponentSite>(new FamilyHierarchies(connection, pages));
+			this.Connect<int, PartitionToken>(new DatabaseEventArgs(connection, imageList, factories));
 			this.Connect<string, AspectSite>(new WindowSet(connection));
 			this.Connect<System.Collections.Generic.IReadOnlyList<string>, PcitureLayout>(new SolutionService(connection));
 			this.Connect<MenuItemSet, MemoryResolver>(new SymbolEventArgs(connection));

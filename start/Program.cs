@@ -1,6 +1,7 @@
 // The start: does Android's part for the app and no more. Through the stand-in's Instrumentation it makes the
 // app's own application (ActivityResolver) and launcher activity (ConditionInfo), runs their lifecycle, draws the
-// window once, drives the main looper until no message is left, and reports how the run ended.
+// window once, drives the main looper until no message is left, and reports how the run ended; an exception that
+// ends the run goes first to the app's uncaught-exception handler, as on Android.
 using System;
 using Android.App;
 using Android.Content;
@@ -41,6 +42,8 @@ namespace jaldezo.Start
 			}
 			catch (Exception e)
 			{
+				// As Android does with an exception uncaught on the main thread, the app's handler gets it first.
+				Java.Lang.Thread.DefaultUncaughtExceptionHandler?.UncaughtException(new Java.Lang.Thread(), Java.Lang.Throwable.FromException(e));
 				Console.WriteLine("Stopped in {0}: {1}", stage, e);
 				return 1;
 			}

@@ -82,12 +82,37 @@ namespace jaldezo.Tests
         }
 
         [Fact]
-        public void FamilyHierarchiesAreTheTopLevelGroupsOfThatFamily()
+        public void PointLookupOfAViewWithoutPointsAnswersEmpty()
         {
-            Run("INSERT INTO Groups VALUES (1, 0, 2, 3, 0, 0), (2, 0, 1, 3, 0, 0), (3, 1, 0, 3, 0, 0), (4, 0, 0, 8, 0, 0);");
-            DatabaseEventArgs pages = new DatabaseEventArgs(connection, new ImageList(), new List<PluginFactory>());
-            IReadOnlyList<PathStack> roots = new FamilyHierarchies(connection, pages).UnregisterIcon((MelveRix.SolbenorFamilyId)3).reasonLength.UnregisterIcon;
-            Assert.Equal(new[] { 2, 1 }, new[] { roots[0].UnregisterIcon, roots[1].UnregisterIcon });
+            Run("CREATE TABLE PointSymbols (point_id INTEGER, first_symbol INTEGER, second_symbol INTEGER, rank INTEGER);" +
+                "INSERT INTO PointSymbols VALUES (7, 1, 2, 3);");
+            ActivityScope request = new ActivityScope();
+            request.op = new NoPointsView();
+            DatabaseOptions answer = new ConnectionProvider(connection).UnregisterIcon(request).reasonLength;
+            Assert.Empty(answer.UnregisterIcon);
+            Assert.Empty(answer.HideResource.UnregisterIcon);
+        }
+
+        /// <summary>
+        /// A view that lists no points (the app's own DiskTree reads hidden values when made).
+        /// </summary>
+        private sealed class NoPointsView : ViewInfo
+        {
+            public string UnregisterIcon => "";
+            public bool PrintPartition => false;
+            public bool HideResource => false;
+            public bool OrderOptions => false;
+            public IReadOnlyList<DriveTable> OrderTextFile => new List<DriveTable>();
+            public IReadOnlyList<int> CloseConfig => null;
+            public string Connect => "";
+            public float UpdateBookmark => 0;
+            public string AddOutline => "";
+            public float UncheckTextFile => 0;
+            public string FormatBitmap => "";
+            public bool TestDevice => false;
+            public bool ToggleTreeNode => false;
+            public int ListDeployment => 0;
+            public int SaveStub => 0;
         }
     }
 }

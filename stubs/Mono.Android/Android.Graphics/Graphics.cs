@@ -192,6 +192,9 @@ namespace Android.Graphics
 
 		public static Typeface CreateFromAsset(AssetManager mgr, string path)
 		{
+			// As on Android, a font that is not among the assets can't be made.
+			try { mgr.Open(path).Dispose(); }
+			catch (Java.IO.FileNotFoundException) { throw new Java.Lang.RuntimeException("Font asset not found " + path); }
 			return new Typeface(path, TypefaceStyle.Normal);
 		}
 	}

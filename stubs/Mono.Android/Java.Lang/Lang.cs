@@ -36,6 +36,10 @@ namespace Java.Lang
 	public class Throwable : System.Exception, IJavaObject
 	{
 		public Throwable(string message) : base(message) { }
+		System.Exception managed;
+		// A managed exception as the Java side sees it; its text is the managed one's.
+		public static Throwable FromException(System.Exception e) { return e as Throwable ?? new Throwable(e.Message) { managed = e }; }
+		public override string ToString() { return managed != null ? managed.ToString() : base.ToString(); }
 		public void Dispose() { }
 	}
 
