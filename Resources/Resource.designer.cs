@@ -231,9 +231,9 @@ namespace jaldezo
 			public const int dot = 2131099709; // 0x7f06003d
 			public const int dot_a = 2131099710; // 0x7f06003e
 			public const int findp_add = 2131099779; // 0x7f060083
-			public const int frameBGeneral = 2131099784; // 0x7f060088
+			public const int frameBGeneral = 2131099783; // 0x7f060087
 			public const int frameIChannels = 2131099774; // 0x7f06007e
-			public const int frameICircuits = 2131099783; // 0x7f060087
+			public const int frameICircuits = 2131099782; // 0x7f060086
 			public const int framework = 2131099691; // 0x7f06002b
 			public const int google_account_customize = 2131099741; // 0x7f06005d
 			public const int imageButton = 2131099657; // 0x7f060009
@@ -318,7 +318,6 @@ namespace jaldezo
 			public const int stateActive = 2131099776; // 0x7f060080
 			public const int stateMuted = 2131099777; // 0x7f060081
 			public const int stateSkipped = 2131099778; // 0x7f060082
-			public const int tabBarHeader = 2131099782; // 0x7f060086
 			public const int tabControl = 2131099775; // 0x7f06007f
 			public const int tabNoTab = 2131099773; // 0x7f06007d
 			public const int text_limit_of_pages = 2131099648; // 0x7f060000

@@ -1,15 +1,9 @@
 namespace jaldezo
 {
     /// <summary>
-    /// Load and save of the user's favourites, notes and locations, as ProcessAttribute offers them
-    /// beside its DialogSite base.
+    /// Named by ProcessAttribute beside its DialogSite base; nothing calls it through this type.
     /// </summary>
-    internal interface EmulatorManager : WindowConverter.ActivityInvoker
+    internal interface EmulatorManager
     {
-        void ClosePlugin(ProcessAttribute.PathAttribute reasonLength, ProcessAttribute.ProjectType nodeInstance);
-
-        bool arm();
-
-        bool ClosePlugin(DomainLayout reasonLength, DomainStream nodeInstance, ControlProvider addressToken, ContextProvider timerMap);
     }
 }

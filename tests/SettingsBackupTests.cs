@@ -7,12 +7,14 @@ namespace jaldezo.Tests
     /// <summary>
     /// J22-J24 (settings, backup export and import) stop at their first hidden value before any of
     /// their own code runs (Dialog's constructor, VectorManager's and ProcessAttribute's fields), so
-    /// only the database rule the import rests on runs here.
+    /// ProcessAttribute can't be made here. This runs the two converters that the import's saves
+    /// reach (ConditionResolver for notes, ConfigDictionary for favourites), with the requests set
+    /// as the import sets them.
     /// </summary>
     public class SettingsBackupTests
     {
-        // J24: ProcessAttribute saves the imported notes and favourites with PrintPartition set, which
-        // drops every stored one before the imported ones are written.
+        // J24: the import saves notes and favourites with PrintPartition set, which drops every
+        // stored one before the imported ones are written.
         [Fact]
         public void ImportReplacesEveryStoredNoteAndFavourite()
         {

@@ -1,5 +1,5 @@
 // Stand-in for the Android platform (Mono.Android): Android.Net. A Uri keeps the string it was parsed from;
-// the connectivity service always reports one connected network.
+// the connectivity service reports this machine's network interfaces (loopback aside), connected where they are up.
 namespace Android.Net
 {
 	public class Uri : Java.Lang.Object
@@ -31,7 +31,13 @@ namespace Android.Net
 	{
 		internal ConnectivityManager() { }
 
-		public NetworkInfo[] GetAllNetworkInfo() { return new[] { new NetworkInfo(NetworkInfo.State.Connected) }; }
+		public NetworkInfo[] GetAllNetworkInfo()
+		{
+			return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(
+				System.Linq.Enumerable.Where(System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces(),
+					n => n.NetworkInterfaceType != System.Net.NetworkInformation.NetworkInterfaceType.Loopback),
+				n => new NetworkInfo(n.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up ? NetworkInfo.State.Connected : NetworkInfo.State.Disconnected)));
+		}
 	}
 
 	public class NetworkInfo : Java.Lang.Object
@@ -41,6 +47,7 @@ namespace Android.Net
 			readonly string name;
 			State(string name) { this.name = name; }
 			public static State Connected { get; } = new State("CONNECTED");
+			public static State Disconnected { get; } = new State("DISCONNECTED");
 			public override string ToString() { return name; }
 		}
 
