@@ -1,13 +1,13 @@
 // Stand-in for the Android platform (Mono.Android): Android.Content.PM. The package's version comes from
-// PackageManager.AppVersionCode / AppVersionName, which the host may set.
+// PackageManager.AppVersionCode / AppVersionName.
 using System;
 
 namespace Android.Content.PM
 {
 	public class PackageManager : Java.Lang.Object
 	{
-		public static int AppVersionCode { get; set; } = 1;
-		public static string AppVersionName { get; set; } = "1.0";
+		public static int AppVersionCode { get; } = 1;
+		public static string AppVersionName { get; } = "1.0";
 
 		internal PackageManager() { }
 

@@ -1,7 +1,7 @@
 // Stand-in for the Android platform (Mono.Android): Context and ContextWrapper.
-// Files live under one folder of this machine: Context.RootDirectory (settable; default <temp>/jaldezo-app),
+// Files live under one folder of this machine: Context.RootDirectory (default <temp>/jaldezo-app),
 // with FilesDir = <root>/files and GetDatabasePath(name) = <root>/databases/<name>; folders are made on demand.
-// Assets are read from Context.AssetsDirectory (settable; default "Assets" next to the app).
+// Assets are read from Context.AssetsDirectory (default "Assets" next to the app).
 // Shared preferences are kept in memory per name for the whole process, as the app's single process would.
 using System;
 using System.Collections.Generic;
@@ -16,9 +16,9 @@ namespace Android.Content
 		public const string ConnectivityService = "connectivity";
 		public const string InputMethodService = "input_method";
 
-		public static string RootDirectory { get; set; } = Path.Combine(Path.GetTempPath(), "jaldezo-app");
-		public static string AssetsDirectory { get; set; } = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assets");
-		public static string AppPackageName { get; set; } = "com.jaldezo.app";
+		public static string RootDirectory { get; } = Path.Combine(Path.GetTempPath(), "jaldezo-app");
+		public static string AssetsDirectory { get; } = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assets");
+		public static string AppPackageName { get; } = "com.jaldezo.app";
 
 		static readonly Dictionary<string, SharedPreferences> preferences = new Dictionary<string, SharedPreferences>();
 		static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>();

@@ -12,7 +12,7 @@ namespace Android.Accounts
 
 namespace Android.Gms.Common
 {
-	public class AccountPicker : Java.Lang.Object
+	public static class AccountPicker
 	{
 		public const string ActionChooseAccount = "com.google.android.gms.common.account.CHOOSE_ACCOUNT";
 

@@ -13,9 +13,6 @@ namespace Android.Graphics
 		public Color(int r, int g, int b, int a) { argb = (a & 0xff) << 24 | (r & 0xff) << 16 | (g & 0xff) << 8 | (b & 0xff); }
 
 		public byte A { get { return (byte)(argb >> 24); } set { argb = (argb & 0x00ffffff) | value << 24; } }
-		public byte R { get { return (byte)(argb >> 16); } set { argb = (int)(argb & 0xff00ffff) | value << 16; } }
-		public byte G { get { return (byte)(argb >> 8); } set { argb = (int)(argb & 0xffff00ff) | value << 8; } }
-		public byte B { get { return (byte)argb; } set { argb = (int)(argb & 0xffffff00) | value; } }
 
 		public static Color Argb(int alpha, int red, int green, int blue) { return new Color(red, green, blue, alpha); }
 		public static Color Rgb(int red, int green, int blue) { return new Color(red, green, blue); }
@@ -33,10 +30,6 @@ namespace Android.Graphics
 		}
 
 		public static implicit operator int(Color color) { return color.argb; }
-
-		public override bool Equals(object obj) { return obj is Color && ((Color)obj).argb == argb; }
-		public override int GetHashCode() { return argb; }
-		public override string ToString() { return "Color [A=" + A + ", R=" + R + ", G=" + G + ", B=" + B + "]"; }
 
 		public static Color Transparent { get { return new Color(0); } }
 		public static Color Black { get { return new Color(unchecked((int)0xff000000)); } }

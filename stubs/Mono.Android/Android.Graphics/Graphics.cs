@@ -47,7 +47,7 @@ namespace Android.Graphics
 	}
 
 	// Reads the size from a PNG or JPEG header; other data gives null, as Android does for data it cannot decode.
-	public class BitmapFactory : Java.Lang.Object
+	public static class BitmapFactory
 	{
 		public static Bitmap DecodeStream(Stream stream)
 		{

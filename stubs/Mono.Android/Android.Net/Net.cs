@@ -21,10 +21,6 @@ namespace Android.Net
 		}
 
 		public override string ToString() { return text; }
-
-		public override bool Equals(object obj) { var other = obj as Uri; return other != null && other.text == text; }
-
-		public override int GetHashCode() { return text.GetHashCode(); }
 	}
 
 	public class ConnectivityManager : Java.Lang.Object

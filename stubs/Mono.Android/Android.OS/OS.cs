@@ -122,12 +122,12 @@ namespace Android.OS
 		Tiramisu = 33,
 	}
 
-	public class Build : Java.Lang.Object
+	public static class Build
 	{
-		public class VERSION : Java.Lang.Object
+		public static class VERSION
 		{
-			// The device's API level; the host may set it.
-			public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.Tiramisu;
+			// The device's API level.
+			public static BuildVersionCodes SdkInt { get; } = BuildVersionCodes.Tiramisu;
 		}
 	}
 }

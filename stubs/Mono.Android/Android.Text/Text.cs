@@ -17,7 +17,7 @@ namespace Android.Text
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}
 
-	public class Html : Java.Lang.Object
+	public static class Html
 	{
 		// <br> and the end of a <p> or <div> become line breaks; other tags are dropped and entities decoded.
 		public static ISpanned FromHtml(string source)
@@ -28,7 +28,7 @@ namespace Android.Text
 		}
 	}
 
-	public class TextUtils : Java.Lang.Object
+	public static class TextUtils
 	{
 		public sealed class TruncateAt : Java.Lang.Object
 		{

@@ -1,5 +1,5 @@
 // Stand-in for the Android platform (Mono.Android): Android.Util. DisplayMetrics holds fixed plain values
-// (a 1280x800 screen at density 1, 160 dpi) unless the host changes them.
+// (a 1280x800 screen at density 1, 160 dpi).
 namespace Android.Util
 {
 	public interface IAttributeSet : Android.Runtime.IJavaObject { }
@@ -16,15 +16,15 @@ namespace Android.Util
 
 	public class DisplayMetrics : Java.Lang.Object
 	{
-		public int WidthPixels { get; set; } = 1280;
-		public int HeightPixels { get; set; } = 800;
-		public float Density { get; set; } = 1f;
-		public float ScaledDensity { get; set; } = 1f;
-		public float Xdpi { get; set; } = 160f;
-		public float Ydpi { get; set; } = 160f;
+		public int WidthPixels { get; } = 1280;
+		public int HeightPixels { get; } = 800;
+		public float Density { get; } = 1f;
+		public float ScaledDensity { get; } = 1f;
+		public float Xdpi { get; } = 160f;
+		public float Ydpi { get; } = 160f;
 	}
 
-	public sealed class Patterns : Java.Lang.Object
+	public static class Patterns
 	{
 		// Android's EMAIL_ADDRESS pattern (its "\\_" and "\\%" written plain, as .NET's regex wants).
 		public static Java.Util.Regex.Pattern EmailAddress { get; } = Java.Util.Regex.Pattern.Compile(

@@ -1,6 +1,6 @@
 // A stand-in for the Android platform (Android.Views.View): a view keeps what it is given (id, tag, visibility,
 // state, layout parameters, padding, background, frame) and raises its events when told (PerformClick,
-// PerformLongClick, DispatchTouchEvent). Nothing is drawn; Draw(Canvas) only runs OnDraw and DispatchDraw.
+// DispatchTouchEvent). Nothing is drawn; Draw(Canvas) only runs OnDraw and DispatchDraw.
 using System;
 using Android.Content;
 using Android.Content.Res;
@@ -17,11 +17,7 @@ namespace Android.Views
 		public interface IOnLongClickListener : IJavaObject { bool OnLongClick(View v); }
 		public interface IOnTouchListener : IJavaObject { bool OnTouch(View v, MotionEvent e); }
 
-		public class LongClickEventArgs : EventArgs
-		{
-			public LongClickEventArgs(bool handled) { Handled = handled; }
-			public bool Handled { get; set; }
-		}
+		public class LongClickEventArgs : EventArgs { }
 
 		public static class MeasureSpec
 		{
@@ -33,7 +29,6 @@ namespace Android.Views
 
 		ViewStates visibility;
 		EventHandler click;
-		IOnLongClickListener onLongClickListener;
 		IOnTouchListener onTouchListener;
 
 		public View(Context context) { Context = context; }
@@ -188,9 +183,9 @@ namespace Android.Views
 			remove { click -= value; }
 		}
 
-		public event EventHandler<LongClickEventArgs> LongClick;
+		public event EventHandler<LongClickEventArgs> LongClick { add { } remove { } }
 
-		public void SetOnLongClickListener(IOnLongClickListener l) { onLongClickListener = l; if (l != null) LongClickable = true; }
+		public void SetOnLongClickListener(IOnLongClickListener l) { if (l != null) LongClickable = true; }
 		public void SetOnTouchListener(IOnTouchListener l) { onTouchListener = l; }
 
 		public virtual bool PerformClick()
@@ -198,19 +193,6 @@ namespace Android.Views
 			if (click == null) return false;
 			click(this, EventArgs.Empty);
 			return true;
-		}
-
-		public virtual bool PerformLongClick()
-		{
-			bool handled = onLongClickListener != null && onLongClickListener.OnLongClick(this);
-			var handler = LongClick;
-			if (!handled && handler != null)
-			{
-				var args = new LongClickEventArgs(true);
-				handler(this, args);
-				handled = args.Handled;
-			}
-			return handled;
 		}
 
 		public virtual bool DispatchTouchEvent(MotionEvent e)

@@ -47,7 +47,7 @@ namespace Android.Views
 	{
 		internal Display() { }
 
-		public SurfaceOrientation Rotation { get; set; }
+		public SurfaceOrientation Rotation { get; }
 	}
 
 	public enum SurfaceOrientation

@@ -21,14 +21,10 @@ namespace Android.Widget
 
 		public class EditorActionEventArgs : EventArgs
 		{
-			public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e) { Handled = handled; ActionId = actionId; Event = e; }
-			public bool Handled { get; set; }
 			public ImeAction ActionId { get; private set; }
-			public KeyEvent Event { get; private set; }
 		}
 
 		string text = "";
-		IOnEditorActionListener editorActionListener;
 
 		public TextView(Context context) : base(context) { }
 
@@ -82,16 +78,9 @@ namespace Android.Widget
 			}
 		}
 
-		public void SetOnEditorActionListener(IOnEditorActionListener l) { editorActionListener = l; }
+		public void SetOnEditorActionListener(IOnEditorActionListener l) { }
 
-		public event EventHandler<EditorActionEventArgs> EditorAction;
-
-		// What the input method does when its action key is pressed.
-		public virtual void OnEditorAction(ImeAction actionCode)
-		{
-			if (editorActionListener != null && editorActionListener.OnEditorAction(this, actionCode, null)) return;
-			EditorAction?.Invoke(this, new EditorActionEventArgs(false, actionCode, null));
-		}
+		public event EventHandler<EditorActionEventArgs> EditorAction { add { } remove { } }
 	}
 
 	public class EditText : TextView
@@ -192,7 +181,7 @@ namespace Android.Widget
 
 		public ProgressBar(Context context) : base(context) { }
 
-		public Drawable IndeterminateDrawable { get; set; } = new WheelDrawable();
+		public Drawable IndeterminateDrawable { get; } = new WheelDrawable();
 	}
 
 	public class SearchView : LinearLayout

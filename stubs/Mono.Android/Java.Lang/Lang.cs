@@ -49,11 +49,6 @@ namespace Java.Lang
 		public RuntimeException(string message) : base(message) { }
 	}
 
-	public class IllegalStateException : RuntimeException
-	{
-		public IllegalStateException(string message) : base(message) { }
-	}
-
 	public class Thread : Object
 	{
 		public interface IUncaughtExceptionHandler : IJavaObject

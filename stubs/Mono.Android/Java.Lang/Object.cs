@@ -20,15 +20,6 @@ namespace Java.Lang
 
 		public override string ToString() { return value != null ? Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture) : base.ToString(); }
 
-		public override bool Equals(object obj)
-		{
-			if (value == null) return base.Equals(obj);
-			var other = obj as Object;
-			return other != null && value.Equals(other.value);
-		}
-
-		public override int GetHashCode() { return value != null ? value.GetHashCode() : base.GetHashCode(); }
-
 		public static Object FromArray<T>(T[] value) { return value == null ? null : new Object(value); }
 
 		public T[] ToArray<T>() { return (T[])value; }
