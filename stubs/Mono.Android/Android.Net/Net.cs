@@ -1,5 +1,8 @@
 // Stand-in for the Android platform (Mono.Android): Android.Net. A Uri keeps the string it was parsed from;
 // the connectivity service reports this machine's network interfaces (loopback aside), connected where they are up.
+using System.Linq;
+using System.Net.NetworkInformation;
+
 namespace Android.Net
 {
 	public class Uri : Java.Lang.Object
@@ -29,10 +32,10 @@ namespace Android.Net
 
 		public NetworkInfo[] GetAllNetworkInfo()
 		{
-			return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(
-				System.Linq.Enumerable.Where(System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces(),
-					n => n.NetworkInterfaceType != System.Net.NetworkInformation.NetworkInterfaceType.Loopback),
-				n => new NetworkInfo(n.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up ? NetworkInfo.State.Connected : NetworkInfo.State.Disconnected)));
+			return NetworkInterface.GetAllNetworkInterfaces()
+				.Where(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+				.Select(n => new NetworkInfo(n.OperationalStatus == OperationalStatus.Up ? NetworkInfo.State.Connected : NetworkInfo.State.Disconnected))
+				.ToArray();
 		}
 	}
 
