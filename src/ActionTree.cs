@@ -167,14 +167,13 @@ namespace jaldezo
             {
                 item.Value.uw = true;
             }
-            // Every child must be an XmlElement. A text or comment child fails the cast and
-            // throws.
+            // Children that are not an XmlElement, such as text or comments, are skipped.
             foreach (var item in node)
             {
                 ProcessHelper key;
                 // Child names must match enum member names exactly. Unknown names and unregistered
                 // keys are skipped.
-                if (!Enum.TryParse<ProcessHelper>(((XmlElement)item).Name, out key))
+                if (!(item is XmlElement) || !Enum.TryParse<ProcessHelper>(((XmlElement)item).Name, out key))
                 {
                     continue;
                 }
