@@ -724,6 +724,12 @@ namespace jaldezo
                 _ThirdGroupModel.ConnectPlugin = MenuItemHelper.UnregisterIcon(3772) != 0;
                 _ThirdGroupModel.ClosePlugin(position, (PcitureOptions.ViewConverter)MenuItemHelper.UnregisterIcon(3776));
             }
+            if (ControlLayout.UnregisterIcon(name, ServerInvoker.UnregisterIcon(10188)))
+            {
+                _TreeNodeEditParts.FormatBitmap((ProjectHelper.TabId)MenuItemHelper.UnregisterIcon(3732));
+                _FourthGroupModel.ConnectPlugin = MenuItemHelper.UnregisterIcon(3772) != 0;
+                _FourthGroupModel.ClosePlugin(position, (PcitureOptions.ViewConverter)MenuItemHelper.UnregisterIcon(3776));
+            }
         }
 
         void HandleEvent(ViewInfo info)
