@@ -1251,7 +1251,7 @@ namespace jaldezo
 								{
 									if(item.Tag.ToString().Contains("device_text_"))
 									{
-										((TextView)item).Text = model.AttachAction((int)(SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), item.Tag.ToString()));
+										((TextView)item).Text = model.AttachAction((int)(SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), item.Tag.ToString().Replace("device_text_", "")));
 									}
 								}
 							}
