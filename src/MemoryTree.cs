@@ -427,7 +427,7 @@ namespace jaldezo
 			/// <summary>
 			/// Starts the chain of queries for the current point: caption, then related points,
 			/// then group. Each callback disposes its own request and issues the next one. Pending
-			/// caption and points requests are disposed here before the new caption query is
+			/// caption, points and group requests are disposed here before the new caption query is
 			/// issued.
 			/// </summary>
 			void EnableRegistry () {
@@ -438,6 +438,10 @@ namespace jaldezo
 				if (pointsRequest != null) {
 					pointsRequest.PrintPartition ();
 					pointsRequest = null;
+				}
+				if (groupRequest != null) {
+					groupRequest.PrintPartition ();
+					groupRequest = null;
 				}
 				BookmarkInvoker ids = new BookmarkInvoker ();
 				ids.reasonLength.Add (pointId);
