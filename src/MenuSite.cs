@@ -957,9 +957,14 @@ namespace jaldezo
                 {
                     index = layers.PrintPartition.Count - 1;
                     TextFileInfo candidate;
-                    for (; layer == null && index != -1; layer = candidate, index -= 1)
+                    for (; index != -1; index -= 1)
                     {
                         candidate = layers.PrintPartition[index];
+                        if (candidate != null)
+                        {
+                            layer = candidate;
+                            break;
+                        }
                     }
                 }
 
@@ -2394,6 +2399,10 @@ namespace jaldezo
                         {
                             // Current point is at end and text must be _right_ justified
                             textPaint.TextAlign = Android.Graphics.Paint.Align.Right;
+                        }
+                        else
+                        {
+                            textPaint.TextAlign = Android.Graphics.Paint.Align.Left;
                         }
 
                         // Translating and then rotating turns the text about its own anchor. Save
