@@ -42,7 +42,7 @@ namespace jaldezo
                     provider.lj.addressToken = (Symmetry)reader.GetInt32(6);
                 }
 
-                command.CommandText = $@"SELECT LegID, LapCount, CPosition, SymmetryStart, SymmetryLength, SymmetryEnd, Criteria, LBehindPosition, m0_postn, m0_agg1, m0_agg2, m0_aggA, m1_postn, m1_agg1, m1_agg2, m1_aggA, m2_postn, m2_agg1, m2_agg2, m2_aggA FROM Lap WHERE ShareID = {lapShareId}";
+                command.CommandText = $@"SELECT LegID, LapCount, CPosition, SymmetryStart, SymmetryLength, SymmetryEnd, Criteria, LBehindPosition, m0_postn, m0_agg1, m0_agg2, m0_aggA, m1_postn, m1_agg1, m1_agg2, m1_aggA, m2_postn, m2_agg1, m2_agg2, m2_aggA, m3_postn, m3_agg1, m3_agg2, m3_aggA FROM Lap WHERE ShareID = {lapShareId}";
                 using (IDataReader reader = command.ExecuteReader())
                 {
                     // Laps are added in reader order. No rows leaves the list empty.
@@ -56,7 +56,7 @@ namespace jaldezo
                         lap.propStoreCache = reader.GetInt32(3);
                         lap.mr = (XmlFileConverter)reader.GetInt32(4);
                         lap.addressToken = reader.GetInt32(5);
-                        lap.timerMap = reader.IsDBNull(6) ? -1 : reader.GetInt32(7);
+                        lap.timerMap = reader.IsDBNull(6) ? -1 : reader.GetInt32(6);
                         lap.ms.reasonLength = reader.GetFloat(8);
                         lap.ms.nodeInstance = reader.GetFloat(9);
                         lap.ms.addressToken = reader.GetFloat(10);
