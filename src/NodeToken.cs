@@ -81,7 +81,7 @@ namespace jaldezo
 							familyFilter += " or ";
 						}
 			
-						familyFilter += string.Format("(`family_id` = {0})", option.UnregisterIcon);
+						familyFilter += string.Format("(`screen_id` = {0})", option.UnregisterIcon);
 					}
 					
 					sql += "(";
@@ -323,8 +323,8 @@ namespace jaldezo
 						int deviceId = reader.GetInt32(3);
 
 						// When mirrored, the device id is shifted by the same offset as the design
-						// id if column 7 is null; otherwise column 11 supplies it.
-						deviceId = mirrored ? reader.IsDBNull(7) ? deviceId + QueueProvider.reasonLength : reader.GetInt32(11) : deviceId;
+						// id if column 11 is null; otherwise column 11 supplies it.
+						deviceId = mirrored ? reader.IsDBNull(11) ? deviceId + QueueProvider.reasonLength : reader.GetInt32(11) : deviceId;
 						
 						float left = reader.GetFloat(4);
 						left = mirrored ? width - left : left;
@@ -362,7 +362,7 @@ namespace jaldezo
 								propStoreCache = reader.GetInt32(12),
 								kc = symmetry,
 								ke = reader.GetInt32(14) != 0,
-								managerCollection = reader.IsDBNull(16) ? 0 : reader.GetInt32(15),
+								managerCollection = reader.IsDBNull(15) ? 0 : reader.GetInt32(15),
 								kf = family,
 								syncObjectLength = panelId,
 								ka = (AspectList)reader.GetInt32(17),
@@ -406,7 +406,7 @@ namespace jaldezo
 								}
 								else
 								{
-									members = (panel.kc == MelveRix.Symmetry.BLACK_OUT || panel.kc == 0) ? (horzMembers.ContainsKey(familyId) ? horzMembers[familyId] : null) : (vertMembers.ContainsKey(familyId) ? vertMembers[familyId] : null);
+									members = (panel.kc == MelveRix.Symmetry.NORMAL || panel.kc == 0) ? (horzMembers.ContainsKey(familyId) ? horzMembers[familyId] : null) : (vertMembers.ContainsKey(familyId) ? vertMembers[familyId] : null);
 								}
 
 								// Panels that fail the orientation check get the 1000000 position
@@ -472,6 +472,12 @@ namespace jaldezo
 							outline.reasonLength.ir[cellIndex]++;
 						}
 					}	
+
+					if (panels.Count != 0)
+					{
+						this.panelComparer.HighlightedIdentity = design.OrderTextFile;
+						panels.Sort(outline.reasonLength.it[cellIndex], panels.Count - outline.reasonLength.it[cellIndex], this.panelComparer);
+					}
 				}
 
 				string panelIds = "";
@@ -489,6 +495,11 @@ namespace jaldezo
 					}					
 				}
 				
+				if (panelIds.Length == 0)
+				{
+					panelIds = "NULL";
+				}
+
 				command.CommandText = "select `panel_id`, `control_id`, `function`, `multipress`, `request_id`, `x_coord`, `y_coord` from `sgrn_controls` where `panel_id` in (" + panelIds + ") order by `control_id`, `sequence_1`";
 
 				using (IDataReader reader = command.ExecuteReader())
@@ -502,14 +513,14 @@ namespace jaldezo
 						int controlId = reader.GetInt32(1);
 						bool function = reader.GetInt32(2) != 0;
 						bool multipress = reader.GetInt32(3) != 0;
-						float pointX = reader.GetFloat(4);
+						float pointX = reader.GetFloat(5);
 
 						if (mirrored)
 						{
 							pointX = width - pointX;
 						}
 
-						float pointY = reader.GetFloat(5);
+						float pointY = reader.GetFloat(6);
 
 						// Rows are ordered by control id and sequence, so consecutive rows with
 						// one control id become the points of one outline.
@@ -703,7 +714,7 @@ namespace jaldezo
 				Dictionary<int, int> iconIndexById = new Dictionary<int, int>();
 				List<int> iconIds = new List<int>();
 	
-				command.CommandText = string.Format("select * from `sgrn_icons` where (`panel_id` = {0})", design.UnregisterIcon);
+				command.CommandText = string.Format("select * from `sgrn_icons` where (`panel_id` = {0})", designId);
 
 				using (IDataReader reader = command.ExecuteReader())
 				{
@@ -724,7 +735,7 @@ namespace jaldezo
 					}
 				}
 
-				command.CommandText = string.Format("select * from `sgrn_icon_modes` where (`panel_id` = {0})", design.UnregisterIcon);
+				command.CommandText = string.Format("select * from `sgrn_icon_modes` where (`panel_id` = {0})", designId);
 
 				using (IDataReader reader = command.ExecuteReader())
 				{
