@@ -82,6 +82,7 @@ namespace jaldezo
         this.commonOnly = commonOnly;
         this.sortMode = sortMode;
         this.displayOptions = new Dialog();
+        base.ClosePlugin(componentLoadId);
         base.ClosePlugin(captionLoadId);
       }
 
@@ -906,6 +907,7 @@ namespace jaldezo
         // Adjust the number of the table rows.
         if (rowCount != tableLayout.ChildCount)
         {
+          tableLayout.RemoveAllViews();
           // Rows come from ceiling division: 13 items in 3 columns give (13 + 2) / 3 = 5 rows, the
           // last holding one box. colCount must be above zero.
           for (var a = 0; a != rowCount; ++a)
@@ -1149,6 +1151,7 @@ namespace jaldezo
         var rowCount = (items.Count + (columnCount - 1)) / columnCount;
         if (rowCount != tableLayout.ChildCount)
         {
+          tableLayout.RemoveAllViews();
           for (var row = 0; row != rowCount; ++row)
           {
             var tr = new TableRow(ctx);
