@@ -912,7 +912,8 @@ namespace jaldezo
                         // The first run stores the unfiltered list in _originalData, and every
                         // later run filters that copy rather than the previous result. Clear drops
                         // the copy so the next run takes a fresh snapshot.
-                        if (adapter._originalData == null) { adapter._originalData = adapter.data; }
+                        List<ToolboxSite> originalData = adapter._originalData;
+                        if (originalData == null) { originalData = adapter.data; adapter._originalData = originalData; }
                         if (filter == null)
                         {
                             return returnObj;
@@ -957,9 +958,9 @@ namespace jaldezo
                             }
                         }
 
-                        if (adapter._originalData.Count > MenuItemHelper.UnregisterIcon(58506))
+                        if (originalData.Count > MenuItemHelper.UnregisterIcon(58506))
                         {
-                            foreach (ToolboxSite trackData in adapter._originalData)
+                            foreach (ToolboxSite trackData in originalData)
                             {
                                 // Check bookmarks
                                 bool groupOK = (byte)MenuItemHelper.UnregisterIcon(58510) != 0;
@@ -1193,7 +1194,7 @@ namespace jaldezo
                 /// </summary>
                 public void Clear()
                 {
-                    data.Clear();
+                    data = new List<ToolboxSite>();
                     index.Clear();
                     if (_originalData != null)
                     {
@@ -1207,7 +1208,7 @@ namespace jaldezo
                 /// </summary>
                 public void AddAll(List<ToolboxSite> objects)
                 {
-                    data.AddRange(objects);
+                    data = data.Concat(objects).ToList();
                 }
 
                 /// <summary>
@@ -1608,9 +1609,9 @@ namespace jaldezo
                 public void OnLongPress(MotionEvent e)
                 {
                     // PointToPosition maps the press point to an adapter position, which is used
-                    // directly as the index into adapter.
+                    // as the index into adapter when it names a row.
                     int firstPos = view.listView.PointToPosition((int)e.GetX(), (int)e.GetY());
-                    if (view.control != null)
+                    if (firstPos != AdapterView.InvalidPosition && view.control != null)
                     {
                         view.control.CopyNetwork<ClientSettings>().CloseCondition(TemplateDictionary.UnregisterIcon(view.adapter.GetItem(firstPos)).UnregisterIcon);
                     }
