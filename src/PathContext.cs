@@ -98,8 +98,8 @@ namespace jaldezo
                     for (int i = 0; i < openCount; i += 2)
                     {
                         // Each block runs from '~' up to, but not including, the next '}'. If
-                        // there is no '}', it runs to the end. The block is cut out of text, so
-                        // the next pass finds the next '~'.
+                        // there is no '}', it runs to the end. The block and its closing '}' are
+                        // cut out of text, so the next pass finds the next '~'.
                         int beginIndex = text.IndexOf('~');
                         int indexB = text.IndexOf('{', beginIndex);
                         int indexE = text.IndexOf('}', indexB);
@@ -107,7 +107,7 @@ namespace jaldezo
                         
 
                         string item = text.Substring(beginIndex, indexE-beginIndex);
-                        text = text.Remove(beginIndex, indexE - beginIndex);
+                        text = text.Remove(beginIndex, Math.Min(indexE + 1, text.Length) - beginIndex);
                         text = text.Trim(PathContext.spaceSeparators);
 
                         // Comma fields of a block: field 1 is the interface name with parentheses
