@@ -1678,6 +1678,10 @@ namespace jaldezo
                 request.addressToken = MenuItemHelper.UnregisterIcon(54905) != 0;
                 request.oc = MenuItemHelper.UnregisterIcon(54909) != 0;
                 request.nodeInstance = MenuItemHelper.UnregisterIcon(54913) != 0;
+                if (openHandler == null)
+                {
+                    return;
+                }
                 openHandler(request);
                 ((View)((WindowConverter.LineService<TreeNodeService, FunctionAttribute>)this).View).ShowTopHint((ActionTree.ProcessHelper)MenuItemHelper.UnregisterIcon(54917));
             }
