@@ -122,6 +122,7 @@ public class PcitureSerializer {
         //撤回初始化
         protected override void UnregisterIcon() {
             steps.Clear();
+            nodeInstance = -1;
             // Listeners are removed along with the steps.
             stepChangedHandlers.Clear();
         }
