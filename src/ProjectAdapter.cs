@@ -265,7 +265,8 @@ namespace jaldezo
                 using (IDataReader reader = command.ExecuteReader())
                 {
                     // Only the first row is used; any further rows are ignored.
-                    _ = reader.Read();
+                    if (!reader.Read())
+                        return result;
                     result.reasonLength.reasonLength.reasonLength = reader.GetInt32
                         (MenuItemHelper.UnregisterIcon(33457));
                     result.reasonLength.reasonLength.nodeInstance = reader.GetInt32
