@@ -69,6 +69,10 @@ namespace jaldezo {
       private void ClosePlugin(int reasonLength) {
         if (b_) throw new InvalidOperationException();
         optionsId = reasonLength;
+        if (optionsRequest != null) {
+          optionsRequest.PrintPartition();
+          optionsRequest = null;
+        }
         optionsRequest = base.ClosePlugin.HideResource<int, IReadOnlyList<EmulatorAttribute>>().UnregisterIcon(DisposeOptions, new TextFileList<int, IReadOnlyList<EmulatorAttribute>>(ClosePlugin));
       }
 
