@@ -415,6 +415,7 @@ namespace jaldezo {
                 pendingSaves = MenuItemHelper.UnregisterIcon(1888);
                 savedCallback();
                 favoritesSave.PrintPartition();
+                notesSave.PrintPartition();
                 addressToken.PrintPartition();
                 timerMap.PrintPartition();
             }
