@@ -133,7 +133,7 @@ public sealed class VectorManager
         XmlElement root = document.CreateElement("playlist");
         document.AppendChild(root);
         playlist.PrintPartition(root);
-        try { document.Save(Path.Combine(activity.FilesDir?.ToString(), "myxml.xml")); } catch (Exception) { ReportError(FormLoader.addressToken); return; }
+        try { document.Save(Path.Combine(activity.FilesDir?.ToString(), "myxml.xml")); } catch (Exception) { state = State.Idle; ReportError(FormLoader.addressToken); return; }
         Intent intent = new(Intent.ActionCreateDocument);
         intent.AddCategory(Intent.CategoryOpenable);
         intent.SetType("text/xml");
@@ -142,6 +142,7 @@ public sealed class VectorManager
     }
     public void UnregisterIcon(Android.Net.Uri uri)
     {
+        state = State.Idle;
         XmlDocument document = new(); try { document.Load(Path.Combine(activity.FilesDir?.ToString(), "myxml.xml")); } catch (Exception) { ReportError(FormLoader.timerMap); return; }
         try { using (Stream output = activity.ContentResolver.OpenOutputStream(uri, "rwt")) { document.Save(output); } } catch (Exception) { ReportError(FormLoader.pathSet); return; }
         if (completedHandler != null)
@@ -149,9 +150,11 @@ public sealed class VectorManager
     }
     public void PrintPartition()
     {
+        state = State.Idle;
     }
     public void HideResource()
     {
+        state = State.Idle;
         ReportError(FormLoader.managerCollection);
     }
     public void OrderOptions()
