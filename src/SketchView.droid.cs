@@ -211,7 +211,9 @@ namespace jaldezo
         }
 
         public override bool ShouldOverrideUrlLoading(WebView view, string url) {
-          this.view.control.CopyNetwork<ToolbarQueue.ImageStack>().ConnectContext(url);
+          if (this.view.control != null) {
+            this.view.control.CopyNetwork<ToolbarQueue.ImageStack>().ConnectContext(url);
+          }
           return MenuItemHelper.UnregisterIcon(58294) != 0;
         }
       }
