@@ -423,6 +423,10 @@ namespace jaldezo
           imageTask = ((WindowConverter.DialogSite)this).ClosePlugin.HideResource<DomainStream, DomainStream>().UnregisterIcon(filter, new TextFileList<DomainStream, DomainStream>(ClosePlugin));
         }
         else {
+          if (imageTask != null) {
+            imageTask.PrintPartition();
+            imageTask = BuilderType.reasonLength;
+          }
           html = "";
           if (((WindowConverter.DialogSite)this).IsActive) {
             ClosePlugin();
@@ -536,6 +540,10 @@ namespace jaldezo
       /// </summary>
       public void EditDirectory(int reasonLength, int nodeInstance)
       {
+        if (settingTask != null) {
+          settingTask.PrintPartition();
+          settingTask = BuilderType.reasonLength;
+        }
         PluginSet set = new PluginSet();
         DockingPaneSite site = new DockingPaneSite();
         site.nodeInstance = reasonLength;
