@@ -354,7 +354,7 @@ namespace jaldezo
 				}
 				menuDialog.Window.Attributes = layoutParams;
 				menuDialog.Show();
-				closeMenuDialog = true;
+				closeMenuDialog = !hardwareButton;
 			}
 
 			/// <summary>
