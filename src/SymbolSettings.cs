@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 
 namespace jaldezo
@@ -33,7 +34,7 @@ namespace jaldezo
                     editor.ll = reader.GetInt32(1) + (fwcId_ < QueueProvider.reasonLength ? 0 : QueueProvider.reasonLength);
                     editor.nodeInstance = reader.GetInt32(2) + (fwcId_ < QueueProvider.reasonLength ? 0 : QueueProvider.reasonLength);
                     editor.reasonLength.il = reader.GetInt32(3);
-                    editor.reasonLength.nodeInstance = reader.GetInt32(4);
+                    editor.reasonLength.nodeInstance = Convert.ToInt32(reader.GetValue(4));
                     editor.reasonLength.addressToken = reader.GetInt32(5);
                 }
             }
