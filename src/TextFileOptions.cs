@@ -22,6 +22,7 @@ namespace jaldezo
 
         private string serviceUrl;
         private bool hasTimestamp;
+        private bool requestRunning;
         private DateTime timestamp;
         private WindowService statusCallback;
         private OutlineResolver resultCallback;
@@ -63,12 +64,12 @@ namespace jaldezo
 
 
         /// <summary>
-        /// A new request starts only when the queue is empty, so only one request runs at a time
-        /// and a call during a running request leaves the queue untouched.
+        /// A new request starts only when the queue is empty and no run is in progress, so only one
+        /// request runs at a time and a call during a running request leaves the queue untouched.
         /// </summary>
         public bool arj()
         {
-            if (pendingRequests.Count == 0)
+            if (pendingRequests.Count == 0 && !requestRunning)
             {
                 StartRequest();
                 return MenuItemHelper.UnregisterIcon(96) != 0;
@@ -100,6 +101,7 @@ namespace jaldezo
         {
             // The request must be in the queue before the posted message is handled, or
             // ProcessNextRequest would find the queue empty and report a result at once.
+            requestRunning = true;
             pendingRequests.Enqueue(new PendingRequest(ServerInvoker.UnregisterIcon(556), RunRequestAsync));
             PostResult((DomainInfo)null);
         }
@@ -182,6 +184,7 @@ namespace jaldezo
         {
             hasTimestamp = MenuItemHelper.UnregisterIcon(108) != 0;
             SolutionContext.UnregisterIcon(ref timestamp);
+            requestRunning = false;
         }
 
         private bool ValidateCertificate(object sender,
