@@ -27,6 +27,7 @@ namespace jaldezo {
 				
 				using (var reader = command.ExecuteReader()) {	
 					var timeKeeper			= reader.Read();
+					if (!timeKeeper) return addressToken;
 					
 					addressToken.reasonLength		= new AspectAttribute();
 
