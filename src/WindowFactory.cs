@@ -190,6 +190,12 @@ namespace jaldezo
                     this.sourcePane = BuilderType.reasonLength;
                 }
 
+                if (this.connectPane != null)
+                {
+                    this.connectPane.PrintPartition();
+                    this.connectPane = BuilderType.reasonLength;
+                }
+
                 this.reasonLength.Clear();
             }
 
