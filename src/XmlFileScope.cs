@@ -25,7 +25,7 @@ namespace jaldezo
             // Alpha comes from the masked low bits with no shift.
             int alpha = reasonLength & MenuItemHelper.UnregisterIcon(33301);
 
-            return new Color(AssemblyTree.UnregisterIcon(Color.Argb(red, green, blue, alpha)));
+            return new Color(AssemblyTree.UnregisterIcon(Color.Argb(alpha, red, green, blue)));
         }
     }
 }
