@@ -313,10 +313,11 @@ namespace jaldezo
 		/// </summary>
 		private void UpdateBookmark()
 		{
-			Mono.Data.Sqlite.SqliteConnection source = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), PrintPartition()));
-			source.Open();
-			System.Data.IDbConnection target = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), HideResource()));
-			target.Open();
+			using (Mono.Data.Sqlite.SqliteConnection source = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), PrintPartition())))
+			using (System.Data.IDbConnection target = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), HideResource())))
+			{
+				source.Open();
+				target.Open();
 			using (System.Data.IDbCommand readCommand = source.CreateCommand())
 			{
 				using (System.Data.IDbCommand writeCommand = target.CreateCommand())
@@ -341,14 +342,16 @@ namespace jaldezo
 					}
 				}
 			}
+			}
 		}
 
 		private void AddOutline()
 		{
-			Mono.Data.Sqlite.SqliteConnection source = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), PrintPartition()));
-			source.Open();
-			System.Data.IDbConnection target = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), HideResource()));
-			target.Open();
+			using (Mono.Data.Sqlite.SqliteConnection source = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), PrintPartition())))
+			using (System.Data.IDbConnection target = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), HideResource())))
+			{
+				source.Open();
+				target.Open();
 			using (System.Data.IDbCommand readCommand = source.CreateCommand())
 			{
 				using (System.Data.IDbCommand writeCommand = target.CreateCommand())
@@ -364,6 +367,7 @@ namespace jaldezo
 					}
 				}
 			}
+			}
 		}
 
 		/// <summary>
@@ -374,10 +378,11 @@ namespace jaldezo
 		{
 			try
 			{
-				Mono.Data.Sqlite.SqliteConnection source = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), PrintPartition()));
-				source.Open();
-				System.Data.IDbConnection target = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), HideResource()));
-				target.Open();
+				using (Mono.Data.Sqlite.SqliteConnection source = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), PrintPartition())))
+				using (System.Data.IDbConnection target = new Mono.Data.Sqlite.SqliteConnection(string.Format(ServerInvoker.UnregisterIcon(1686150), HideResource())))
+				{
+					source.Open();
+					target.Open();
 				using (System.Data.IDbCommand readCommand = source.CreateCommand())
 				{
 					using (System.Data.IDbCommand writeCommand = target.CreateCommand())
@@ -402,6 +407,7 @@ namespace jaldezo
 							}
 						}
 					}
+				}
 				}
 			}
 			catch (System.Exception)
