@@ -48,7 +48,7 @@ public class ToolboxSite : Java.Lang.Object, ResourceTable, System.IComparable<T
 		int num2;
 
 		if (int.TryParse(this.OrderOptions , out num1) && int.TryParse(other.OrderOptions, out num2)) {
-			return num1 <= num2 ? MenuItemHelper.UnregisterIcon(31829) : MenuItemHelper.UnregisterIcon(31833);
+			return num1 == num2 ? 0 : (num1 < num2 ? MenuItemHelper.UnregisterIcon(31829) : MenuItemHelper.UnregisterIcon(31833));
 		}
 		return this.OrderOptions.CompareTo(other.OrderOptions);
 	}
