@@ -19,7 +19,7 @@ namespace jaldezo.Tests
             }
         }
 
-        // J1: the application installs itself as the crash handler, and activities reach its reporter.
+        // The application installs itself as the crash handler, and activities reach its reporter.
         [Fact]
         public void ApplicationCapturesCrashes()
         {
@@ -33,7 +33,7 @@ namespace jaldezo.Tests
             app.UncaughtException(null, new Java.Lang.Throwable("crash"));
         }
 
-        // J6/J27: the hint flags go into the session XML and come back as they were.
+        // The hint flags go into the session XML and come back as they were.
         [Fact]
         public void HintFlagsSurviveTheSession()
         {
@@ -56,7 +56,7 @@ namespace jaldezo.Tests
             Assert.False(loaded.UnregisterIcon(ActionTree.ProcessHelper.AreaFilter));
         }
 
-        // J4/J27: the exit dialog leaves only through its cancel button, which reports dismiss and cancel.
+        // The exit dialog leaves only through its cancel button, which reports dismiss and cancel.
         [Fact]
         public void ExitDialogClosesOnlyThroughCancel()
         {

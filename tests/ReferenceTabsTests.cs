@@ -8,7 +8,7 @@ namespace jaldezo.Tests
 {
     public class ReferenceTabsTests
     {
-        // J19: a Calc link's CONFIG string becomes the options, navigation options and flags.
+        // A Calc link's CONFIG string becomes the options, navigation options and flags.
         [Fact]
         public void CalcLinkParsesIntoOptionsAndFlags()
         {
@@ -32,7 +32,7 @@ namespace jaldezo.Tests
             Assert.True(config.HideResource);
         }
 
-        // J14: history back and forward over the groups shown.
+        // History back and forward over the groups shown.
         [Fact]
         public void HistoryStepsBackAndForwardAndDropsRedoOnANewGroup()
         {
@@ -85,7 +85,7 @@ namespace jaldezo.Tests
             Assert.True(restored.HideConfig);
         }
 
-        // J15: favourites and notes reach the database through their converters.
+        // Favourites and notes reach the database through their converters.
         [Fact]
         public void FavouritesAndNotesAreStoredAndReadBack()
         {

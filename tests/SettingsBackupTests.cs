@@ -5,7 +5,7 @@ using Xunit;
 namespace jaldezo.Tests
 {
     /// <summary>
-    /// J22-J24 (settings, backup export and import) stop at their first hidden value before any of
+    /// Settings, backup export and import stop at their first hidden value before any of
     /// their own code runs (Dialog's constructor, VectorManager's and ProcessAttribute's fields), so
     /// ProcessAttribute can't be made here. This runs the two converters that the import's saves
     /// reach (ConditionResolver for notes, ConfigDictionary for favourites), with the requests set
@@ -13,7 +13,7 @@ namespace jaldezo.Tests
     /// </summary>
     public class SettingsBackupTests
     {
-        // J24: the import saves notes and favourites with PrintPartition set, which drops every
+        // The import saves notes and favourites with PrintPartition set, which drops every
         // stored one before the imported ones are written.
         [Fact]
         public void ImportReplacesEveryStoredNoteAndFavourite()
