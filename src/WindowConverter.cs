@@ -10,24 +10,24 @@ namespace jaldezo
 		{
 			public DriveEventArgs() { }
 			public DriveEventArgs(string reasonLength) : base(reasonLength) { }
-			public DriveEventArgs(string reasonLength, Exception nodeInstance) : base(reasonLength, nodeInstance) { }
+			public DriveEventArgs(string message, Exception innerException) : base(message, innerException) { }
 		}
 		public abstract class DialogSite : WindowConverter.ActivityInvoker
 		{
-			public int ResolveClient => reasonLength;
+			public int ResolveClient => identifier;
 
-			private int reasonLength;
+			private int identifier;
 			private bool disposed;
 			private ContextInvoker context;
-			private bool nodeInstance;
+			private bool isActive;
 			protected internal ContextInvoker ClosePlugin => context;
 			protected bool b_ => disposed;
 
-			protected DialogSite(int reasonLength, ContextInvoker nodeInstance)
+			protected DialogSite(int id, ContextInvoker contextInvoker)
 			{
-				if (nodeInstance == null) throw new ArgumentNullException();
-				this.reasonLength = reasonLength;
-				this.context = nodeInstance;
+				if (contextInvoker == null) throw new ArgumentNullException();
+				this.identifier = id;
+				this.context = contextInvoker;
 			}
 
 			/// <summary>
@@ -50,22 +50,22 @@ namespace jaldezo
 			public void EditDirectory()
 			{
 				if (disposed) throw new InvalidOperationException();
-				if (!nodeInstance)
+				if (!isActive)
 				{
-					nodeInstance = MenuItemHelper.UnregisterIcon(43483) != 0;
+					isActive = MenuItemHelper.UnregisterIcon(43483) != 0;
 					PrintPartition();
 				}
 			}
 			public void EnableRegistry()
 			{
 				if (disposed) throw new InvalidOperationException();
-				if (nodeInstance)
+				if (isActive)
 				{
-					nodeInstance = MenuItemHelper.UnregisterIcon(43487) != 0;
+					isActive = MenuItemHelper.UnregisterIcon(43487) != 0;
 					HideResource();
 				}
 			}
-			public bool IsActive => nodeInstance;
+			public bool IsActive => isActive;
 
 			protected abstract void UnregisterIcon();
 			protected abstract void PrintPartition();
@@ -76,25 +76,25 @@ namespace jaldezo
 			/// evaluated.
 			/// </summary>
 			[Conditional("MODEL_DEBUG_PRINT")]
-			protected void DebugPrint(string reasonLength, params object[] nodeInstance) { }
+			protected void DebugPrint(string format, params object[] args) { }
 		}
 		public abstract class LineService<TModel, TView> : WindowConverter.NetworkSet
 			where TModel : class where TView : class, WindowConverter.QueueType
 		{
-			private TModel reasonLength;
+			private TModel model;
 			private TView view;
 			private Dictionary<Type, object> services = new Dictionary<Type, object>();
-			protected internal TModel ResolveSolution => reasonLength;
+			protected internal TModel ResolveSolution => model;
 			protected internal TView View => view;
 
-			protected LineService(TModel reasonLength, TView a)
+			protected LineService(TModel boundModel, TView boundView)
 			{
-				if (reasonLength == null || a == null) throw new ArgumentNullException();
+				if (boundModel == null || boundView == null) throw new ArgumentNullException();
 				// SaveStub runs before ResolveSolution and View are assigned, so they are still null inside
 				// it. ListDeployment sees both, and the view is attached last.
 				SaveStub();
-				this.reasonLength = reasonLength;
-				this.view = a;
+				this.model = boundModel;
+				this.view = boundView;
 				ListDeployment();
 				view.AttachControl(this);
 			}
@@ -103,11 +103,11 @@ namespace jaldezo
 			{
 				// The model being non-null marks the binding as live, so a second call does
 				// nothing. EditPartition still sees ResolveSolution and View.
-				if (reasonLength != null)
+				if (model != null)
 				{
 					EditPartition();
 					view.DetachControl();
-					reasonLength = default(TModel);
+					model = default(TModel);
 					view = default(TView);
 				}
 			}
@@ -117,11 +117,11 @@ namespace jaldezo
 				if (!services.ContainsKey(typeof(T))) return default(T);
 				return (T)services[typeof(T)];
 			}
-			protected void AddService<T>(T a)
+			protected void AddService<T>(T service)
 			{
 				// Dictionary.Add throws if the same type is registered twice. CopyNetwork returns
 				// null for an unregistered type.
-				services.Add(typeof(T), a);
+				services.Add(typeof(T), service);
 			}
 
 			protected abstract void ListDeployment();
