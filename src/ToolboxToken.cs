@@ -4,9 +4,9 @@ namespace jaldezo
     {
         private QueueStream stream;
 
-        public ToolboxToken(int fss, ProjectTree me, DatabaseConverter db, QueueStream ks) : base(fss, me, db)
+        public ToolboxToken(int fss, ProjectTree me, DatabaseConverter db, QueueStream queueStream) : base(fss, me, db)
         {
-            this.stream = ks;
+            this.stream = queueStream;
         }
 
         /// <summary>
@@ -14,8 +14,8 @@ namespace jaldezo
         /// </summary>
         protected override void UnregisterIcon()
         {
-            int sr = CloseConfig + 1;
-            CloseConfig = sr;
+            int incremented = CloseConfig + 1;
+            CloseConfig = incremented;
             stream.AddRef();
         }
 
@@ -24,8 +24,8 @@ namespace jaldezo
         /// </summary>
         protected override void PrintPartition()
         {
-            int sr = CloseConfig - 1;
-            CloseConfig = sr;
+            int decremented = CloseConfig - 1;
+            CloseConfig = decremented;
             stream.OrderOptions();
         }
     }
