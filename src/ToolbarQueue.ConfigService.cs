@@ -19,7 +19,7 @@ namespace jaldezo
       public delegate void PluginResolver(BuilderHelper refinfo);
       public delegate void XmlFileInfo(bool next);
 
-      private ConfigService.GroupToken reasonLength;
+      private ConfigService.GroupToken groupCallback;
       private ConfigService.IconOptions picHighlighted;
       private ConfigService.XmlFileInfo refreshed;
       private ConfigService.PaneDesigner closed;
@@ -27,26 +27,26 @@ namespace jaldezo
       private ConfigService.PluginResolver changed;
       private ConfigService.LineStream action;
 
-      public ConfigService(TreeNodeSite reasonLength, WindowConverter.QueueType nodeInstance) : base(reasonLength, nodeInstance) {
+      public ConfigService(TreeNodeSite pageModel, WindowConverter.QueueType pageView) : base(pageModel, pageView) {
       }
 
       /// <summary>
-      /// The parameter order differs from the field order. pathSet becomes the parameterless action
-      /// and propStoreCache becomes the change callback.
+      /// The parameter order differs from the field order. onAction becomes the parameterless action
+      /// and onChanged becomes the change callback.
       /// </summary>
-      public void ResolveSolution(GroupToken reasonLength, IconOptions nodeInstance, PaneDesigner addressToken, ComponentLoader timerMap, LineStream pathSet, PluginResolver propStoreCache)
+      public void ResolveSolution(GroupToken onGroup, IconOptions onPicHighlighted, PaneDesigner onClosed, ComponentLoader onLoaded, LineStream onAction, PluginResolver onChanged)
       {
-        this.reasonLength = reasonLength;
-        picHighlighted = nodeInstance;
-        closed = addressToken;
-        loaded = timerMap;
-        changed = propStoreCache;
-        action = pathSet;
+        this.groupCallback = onGroup;
+        picHighlighted = onPicHighlighted;
+        closed = onClosed;
+        loaded = onLoaded;
+        changed = onChanged;
+        action = onAction;
       }
 
-      public void ResolveSolution(XmlFileInfo reasonLength)
+      public void ResolveSolution(XmlFileInfo onRefreshed)
       {
-        refreshed = reasonLength;
+        refreshed = onRefreshed;
         // Assign data.
       }
 
@@ -64,30 +64,30 @@ namespace jaldezo
       /// The command is the text before the first separator. A string without that separator makes
       /// Substring throw ArgumentOutOfRangeException.
       /// </summary>
-      public void ConnectContext(String reasonLength)
+      public void ConnectContext(String link)
       {
-        String command = reasonLength.Substring(MenuItemHelper.UnregisterIcon(53593), reasonLength.IndexOf(ServerInvoker.UnregisterIcon(9522)));
+        String command = link.Substring(MenuItemHelper.UnregisterIcon(53593), link.IndexOf(ServerInvoker.UnregisterIcon(9522)));
         if (ControlLayout.UnregisterIcon(command, ServerInvoker.UnregisterIcon(1727276)) || ControlLayout.UnregisterIcon(command, ServerInvoker.UnregisterIcon(1727289))) {
-          ResolveSolution(QueueSettings.UnregisterIcon(reasonLength, MenuItemHelper.UnregisterIcon(53597) != 0));
+          ResolveSolution(QueueSettings.UnregisterIcon(link, MenuItemHelper.UnregisterIcon(53597) != 0));
         } else if (ControlLayout.UnregisterIcon(command, ServerInvoker.UnregisterIcon(95))) {
           // The number after the marker, trimmed by two constant offsets, reloads the settings for
           // the current category.
-          base.ResolveSolution.EditDirectory(base.ResolveSolution.ProcessDirectory, System.Convert.ToInt32(reasonLength.Substring(reasonLength.IndexOf(ServerInvoker.UnregisterIcon(1727302)) + MenuItemHelper.UnregisterIcon(53601), reasonLength.Length - reasonLength.IndexOf(ServerInvoker.UnregisterIcon(1727302)) - MenuItemHelper.UnregisterIcon(53605))));
+          base.ResolveSolution.EditDirectory(base.ResolveSolution.ProcessDirectory, System.Convert.ToInt32(link.Substring(link.IndexOf(ServerInvoker.UnregisterIcon(1727302)) + MenuItemHelper.UnregisterIcon(53601), link.Length - link.IndexOf(ServerInvoker.UnregisterIcon(1727302)) - MenuItemHelper.UnregisterIcon(53605))));
         } else if (ControlLayout.UnregisterIcon(command, ServerInvoker.UnregisterIcon(10226))) {
-          ResolveSolution(ControlTable.UnregisterIcon(reasonLength));
+          ResolveSolution(ControlTable.UnregisterIcon(link));
         } else if (ControlLayout.UnregisterIcon(command, ServerInvoker.UnregisterIcon(10235))) {
-          ResolveSolution(PathContext.UnregisterIcon(reasonLength));
+          ResolveSolution(PathContext.UnregisterIcon(link));
         } else if (ControlLayout.UnregisterIcon(command, ServerInvoker.UnregisterIcon(1727309)) ||
           ControlLayout.UnregisterIcon(command, ServerInvoker.UnregisterIcon(1727318)) ||
           ControlLayout.UnregisterIcon(command, ServerInvoker.UnregisterIcon(1727329))) {
-          ResolveSolution(reasonLength);
+          ResolveSolution(link);
         }
         // This runs after the branches above, so any command other than this one also reaches the
         // group callback when its tail is numeric.
         if (ControlLayout.UnregisterIcon(command, ServerInvoker.UnregisterIcon(1727342))) {
           ResolveSolution();
         } else {
-          String json = reasonLength.Substring(reasonLength.LastIndexOf(ServerInvoker.UnregisterIcon(1717885)) + MenuItemHelper.UnregisterIcon(53609));
+          String json = link.Substring(link.LastIndexOf(ServerInvoker.UnregisterIcon(1717885)) + MenuItemHelper.UnregisterIcon(53609));
           int imageFileIndex = MenuItemHelper.UnregisterIcon(53613);
           try {
             imageFileIndex = System.Convert.ToInt32(json);
@@ -111,40 +111,40 @@ namespace jaldezo
         // No behavior.
       }
 
-      private void ResolveSolution(string reasonLength, int nodeInstance) {
-        if (this.reasonLength != null) {
-          this.reasonLength(reasonLength, nodeInstance);
+      private void ResolveSolution(string groupScheme, int groupNumber) {
+        if (this.groupCallback != null) {
+          this.groupCallback(groupScheme, groupNumber);
           // Forward event to subscriber.
         }
       }
 
-      private void ResolveSolution(ViewInfo reasonLength) {
+      private void ResolveSolution(ViewInfo viewInfo) {
         if (picHighlighted != null) {
-          picHighlighted(reasonLength);
+          picHighlighted(viewInfo);
         }
       }
 
-      private void ResolveSolution(string reasonLength) {
+      private void ResolveSolution(string pageUrl) {
         if (closed != null) {
-          closed(reasonLength);
+          closed(pageUrl);
         }
       }
 
-      private void ResolveSolution(ConfigStack reasonLength) {
+      private void ResolveSolution(ConfigStack configStack) {
         if (loaded != null) {
-          loaded(reasonLength);
+          loaded(configStack);
         }
       }
 
-      private void ResolveSolution(BuilderHelper reasonLength) {
+      private void ResolveSolution(BuilderHelper builderHelper) {
         if (changed != null) {
-          changed(reasonLength);
+          changed(builderHelper);
         }
       }
 
-      private void ResolveSolution(bool reasonLength) {
+      private void ResolveSolution(bool isNext) {
         if (refreshed != null) {
-          refreshed(reasonLength);
+          refreshed(isNext);
         }
       }
 
@@ -159,14 +159,14 @@ namespace jaldezo
       /// screen dimension and also exceeds the vertical speed times horizontalFactor. With a factor
       /// of 2, vx 900 and vy 400 pass, but vy 500 fails.
       /// </summary>
-      public Boolean RebuildOptions(int reasonLength, int nodeInstance, int addressToken, int timerMap) {
+      public Boolean RebuildOptions(int rawX, int rawY, int vx, int vy) {
         int minVelocity = MenuItemHelper.UnregisterIcon(53617) * System.Math.Min(ProcessResolver.UnregisterIcon, ProcessResolver.PrintPartition);
         int horizontalFactor = MenuItemHelper.UnregisterIcon(53621);
-        if (System.Math.Abs(addressToken) > minVelocity) {
-          if (System.Math.Abs(addressToken) > System.Math.Abs(timerMap) * horizontalFactor) {
+        if (System.Math.Abs(vx) > minVelocity) {
+          if (System.Math.Abs(vx) > System.Math.Abs(vy) * horizontalFactor) {
             // The sign of the horizontal velocity decides the direction passed to the refresh
             // callback.
-            ResolveSolution((addressToken < MenuItemHelper.UnregisterIcon(53625)));
+            ResolveSolution((vx < MenuItemHelper.UnregisterIcon(53625)));
             return MenuItemHelper.UnregisterIcon(53629) != 0;
           }
         }

@@ -9,9 +9,9 @@ namespace jaldezo
     public interface ImageStack {
       void UnregisterIcon();
       void PrintPartition();
-      void ConnectContext(string reasonLength);
+      void ConnectContext(string link);
 
-      bool RebuildOptions(int reasonLength, int nodeInstance, int addressToken, int timerMap);
+      bool RebuildOptions(int rawX, int rawY, int vx, int vy);
     }
   }
 }

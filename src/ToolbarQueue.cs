@@ -18,7 +18,7 @@ namespace jaldezo
 
       System.Collections.Generic.Dictionary<string, bool> SearchDisk { get; }
 
-      void CloneOutline(string reasonLength);
+      void CloneOutline(string groupName);
 
       ConnectionFactory SaveStub { get; set; }
 
