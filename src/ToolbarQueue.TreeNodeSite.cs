@@ -16,7 +16,7 @@ namespace jaldezo
       public delegate void ControlSettings(ToolbarQueue.ImageSite model);
       public delegate void PageContext(ConnectionFactory settings);
 
-      private bool reasonLength;
+      private bool changeIcon;
       private int category;
       private int nodeInstance;
       private string fileName;
@@ -26,7 +26,7 @@ namespace jaldezo
       private ConnectionFactory settings;
       private System.Collections.Generic.List<PageContext> actions;
       private ConfigConverter config;
-      private string addressToken;
+      private string pageToken;
       private DockingPaneTable<DomainStream> imageTask;
       private DockingPaneTable<DomainStream> settingTask;
       private System.Collections.Generic.List<string> craTypeList;
@@ -38,21 +38,20 @@ namespace jaldezo
       /// instance loaded or restored.
       /// </summary>
       private static System.Collections.Generic.Dictionary<string, bool> toggleStates = new System.Collections.Generic.Dictionary<string, bool>();
-      private System.Collections.Generic.List<string> timerMap;
-      private System.Collections.Generic.List<string> pathSet;
+      private System.Collections.Generic.List<string> amTypeList;
+      private System.Collections.Generic.List<string> craTypeCurList;
       private bool typesChecked;
       private int compactTextZoom;
       private bool compactMode;
       private System.Collections.Generic.IReadOnlyList<string> bundlePaths;
 
       /// <summary>
-      /// The bool addressToken becomes the ChangeIcon flag, timerMap becomes config, and pathSet
-      /// feeds bundlePaths. Inside this constructor these parameter names hide fields of the same
-      /// name, so only the lines using this. touch those fields.
+      /// The bool initialChangeIcon becomes the ChangeIcon flag, configConverter becomes config,
+      /// and paths feeds bundlePaths.
       /// </summary>
-      public TreeNodeSite(int reasonLength, ContextInvoker nodeInstance, bool addressToken, ConfigConverter timerMap, System.Collections.Generic.IReadOnlyList<string> pathSet)
+      public TreeNodeSite(int id, ContextInvoker contextInvoker, bool initialChangeIcon, ConfigConverter configConverter, System.Collections.Generic.IReadOnlyList<string> paths)
         :
-        base(reasonLength, nodeInstance) {
+        base(id, contextInvoker) {
         category = MenuItemHelper.UnregisterIcon(53461);
         this.nodeInstance = MenuItemHelper.UnregisterIcon(53465);
         fileName = "";
@@ -61,7 +60,7 @@ namespace jaldezo
         handlers = new System.Collections.Generic.List<ControlSettings>();
         settings = new Dialog();
         actions = new System.Collections.Generic.List<PageContext>();
-        this.addressToken = "";
+        this.pageToken = "";
         // Creature type keys.
         System.Collections.Generic.List<string> craTypes = new System.Collections.Generic.List<string>();
         craTypes.Add(ServerInvoker.UnregisterIcon(1722918));
@@ -204,19 +203,19 @@ namespace jaldezo
         amTypes.Add(ServerInvoker.UnregisterIcon(1726939));
         amTypes.Add(ServerInvoker.UnregisterIcon(1726972));
         amTypes.Add(ServerInvoker.UnregisterIcon(1726999));
-        // The keys in timerMap and pathSet are not seeded into toggleStates below. They appear
+        // The keys in amTypeList and craTypeCurList are not seeded into toggleStates below. They appear
         // there only after CloneOutline, an XML restore or a page call writes them.
-        this.timerMap = amTypes;
+        this.amTypeList = amTypes;
         System.Collections.Generic.List<string> craTypesCur = new System.Collections.Generic.List<string>();
         craTypesCur.Add(ServerInvoker.UnregisterIcon(1727028));
         craTypesCur.Add(ServerInvoker.UnregisterIcon(1727057));
         craTypesCur.Add(ServerInvoker.UnregisterIcon(1727090));
-        this.pathSet = craTypesCur;
+        this.craTypeCurList = craTypesCur;
         typesChecked = MenuItemHelper.UnregisterIcon(53473) != 0;
         compactTextZoom = MenuItemHelper.UnregisterIcon(53477);
         bundlePaths = new System.Collections.Generic.List<string>();
-        this.reasonLength = addressToken;
-        config = timerMap;
+        this.changeIcon = initialChangeIcon;
+        config = configConverter;
         for (int i = MenuItemHelper.UnregisterIcon(53481); i < craTypeList.Count; i += MenuItemHelper.UnregisterIcon(53489))
           toggleStates[craTypeList[i]] = MenuItemHelper.UnregisterIcon(53485) != 0;
         for (int i = MenuItemHelper.UnregisterIcon(53493); i < albumTypeList.Count; i += MenuItemHelper.UnregisterIcon(53501))
@@ -230,10 +229,10 @@ namespace jaldezo
         compactTextZoom = (int)(MenuItemHelper.arh(53517) * ratio / MenuItemHelper.arh(53521));
         compactTextZoom = System.Math.Min(MenuItemHelper.UnregisterIcon(53525), compactTextZoom);
         compactTextZoom = System.Math.Max(MenuItemHelper.UnregisterIcon(53529), compactTextZoom);
-        // A null pathSet leaves bundlePaths as the empty list, so the page gets an empty path
+        // A null paths leaves bundlePaths as the empty list, so the page gets an empty path
         // string.
-        if (pathSet != null) {
-          bundlePaths = pathSet;
+        if (paths != null) {
+          bundlePaths = paths;
         }
       }
 
@@ -251,30 +250,30 @@ namespace jaldezo
       /// Registers a content-changed handler. It throws when b_ is set or when the handler is null.
       /// Handlers run in registration order, and a handler added twice runs twice.
       /// </summary>
-      public void ClosePlugin(ControlSettings reasonLength)
+      public void ClosePlugin(ControlSettings handler)
       {
         if (b_) {
           throw new System.InvalidOperationException();
         }
-        if (reasonLength == null) {
+        if (handler == null) {
           throw new System.ArgumentNullException();
         }
-        handlers.Add(reasonLength);
+        handlers.Add(handler);
       }
 
       /// <summary>
       /// Registers a callback that receives the settings after EditDirectory's query completes.
       /// Unlike handlers, this list is not cleared in UnregisterIcon.
       /// </summary>
-      public void ClosePlugin(PageContext reasonLength)
+      public void ClosePlugin(PageContext action)
       {
         if (b_) {
           throw new System.InvalidOperationException();
         }
-        if (reasonLength == null) {
+        if (action == null) {
           throw new System.ArgumentNullException();
         }
-        actions.Add(reasonLength);
+        actions.Add(action);
       }
 
       /// <summary>
@@ -318,16 +317,16 @@ namespace jaldezo
       /// true, the page is always rebuilt. nodeInstance and fileName must be set first because the
       /// query and the page builder read them.
       /// </summary>
-      public void ClosePlugin(int reasonLength, int nodeInstance, string addressToken = "")
+      public void ClosePlugin(int requestedCategory, int nodeInstance, string newFileName = "")
       {
-        if (!this.reasonLength) {
-          if (category == reasonLength) {
+        if (!this.changeIcon) {
+          if (category == requestedCategory) {
             return;
           }
         }
         this.nodeInstance = nodeInstance;
-        fileName = addressToken;
-        ClosePlugin(reasonLength);
+        fileName = newFileName;
+        ClosePlugin(requestedCategory);
       }
 
       public string ViewImage {
@@ -382,10 +381,10 @@ namespace jaldezo
 
       public bool ChangeIcon {
         get {
-          return reasonLength;
+          return changeIcon;
         }
         set {
-          reasonLength = value;
+          changeIcon = value;
         }
       }
 
@@ -404,12 +403,12 @@ namespace jaldezo
       /// builds the page. For the no-query category the page string is emptied and handlers are
       /// told at once.
       /// </summary>
-      private void ClosePlugin(int reasonLength)
+      private void ClosePlugin(int newCategory)
       {
         if (b_) {
           throw new System.InvalidOperationException();
         }
-        category = reasonLength;
+        category = newCategory;
         if (category != MenuItemHelper.UnregisterIcon(53341)) {
           if (imageTask != null) {
             imageTask.PrintPartition();
@@ -438,7 +437,7 @@ namespace jaldezo
       /// Query completion. It builds the page string step by step, so the order of the appends is
       /// the order the page receives the parts in.
       /// </summary>
-      private void ClosePlugin(DomainStream reasonLength, DockingPaneTable<DomainStream> nodeInstance)
+      private void ClosePlugin(DomainStream reasonLength, DockingPaneTable<DomainStream> queryResult)
       {
         // Categories with an entry in ConnectionStream's map use the mapped count. Any other
         // category uses its own number.
@@ -447,10 +446,10 @@ namespace jaldezo
           imgCount = ConnectionStream.UnregisterIcon[category];
         }
         html = string.Format(ServerInvoker.UnregisterIcon(1722733), imgCount);
-        if (this.reasonLength) {
-          if (nodeInstance.UnregisterIcon.UnregisterIcon.Count > MenuItemHelper.UnregisterIcon(53345)) {
-            if (nodeInstance.UnregisterIcon.UnregisterIcon[MenuItemHelper.UnregisterIcon(53349)].PrintPartition > MenuItemHelper.UnregisterIcon(53353)) {
-              html = RegistryAttribute.UnregisterIcon(html, string.Format(ServerInvoker.UnregisterIcon(1722733), nodeInstance.UnregisterIcon.UnregisterIcon[MenuItemHelper.UnregisterIcon(53357)].PrintPartition));
+        if (this.changeIcon) {
+          if (queryResult.UnregisterIcon.UnregisterIcon.Count > MenuItemHelper.UnregisterIcon(53345)) {
+            if (queryResult.UnregisterIcon.UnregisterIcon[MenuItemHelper.UnregisterIcon(53349)].PrintPartition > MenuItemHelper.UnregisterIcon(53353)) {
+              html = RegistryAttribute.UnregisterIcon(html, string.Format(ServerInvoker.UnregisterIcon(1722733), queryResult.UnregisterIcon.UnregisterIcon[MenuItemHelper.UnregisterIcon(53357)].PrintPartition));
             }
             else {
               html = RegistryAttribute.UnregisterIcon(html, ServerInvoker.UnregisterIcon(1722754));
@@ -462,9 +461,9 @@ namespace jaldezo
         }
         // The previous token goes to config before it is replaced by the token built from the page
         // string so far.
-        config.PrintPartition(addressToken);
-        addressToken = RegistryAttribute.UnregisterIcon(html, ServerInvoker.UnregisterIcon(1722767));
-        bool containsLoader = config.UnregisterIcon(addressToken);
+        config.PrintPartition(pageToken);
+        pageToken = RegistryAttribute.UnregisterIcon(html, ServerInvoker.UnregisterIcon(1722767));
+        bool containsLoader = config.UnregisterIcon(pageToken);
         html = ActivatorType.UnregisterIcon(config.Name, ServerInvoker.UnregisterIcon(1717885), html);
         html = RegistryAttribute.UnregisterIcon(html, ServerInvoker.UnregisterIcon(1722776));
         // Each settings list is written as its int values, one formatted entry each.
@@ -479,9 +478,9 @@ namespace jaldezo
         }
         // The first result row's value is appended only when it is positive. An empty result adds
         // nothing here.
-        if (nodeInstance.UnregisterIcon.UnregisterIcon.Count > MenuItemHelper.UnregisterIcon(53377)) {
-          if (nodeInstance.UnregisterIcon.UnregisterIcon[MenuItemHelper.UnregisterIcon(53381)].PrintPartition > MenuItemHelper.UnregisterIcon(53385)) {
-            html = ActivatorType.UnregisterIcon(html, ServerInvoker.UnregisterIcon(1722834), nodeInstance.UnregisterIcon.UnregisterIcon[MenuItemHelper.UnregisterIcon(53389)].PrintPartition.ToString());
+        if (queryResult.UnregisterIcon.UnregisterIcon.Count > MenuItemHelper.UnregisterIcon(53377)) {
+          if (queryResult.UnregisterIcon.UnregisterIcon[MenuItemHelper.UnregisterIcon(53381)].PrintPartition > MenuItemHelper.UnregisterIcon(53385)) {
+            html = ActivatorType.UnregisterIcon(html, ServerInvoker.UnregisterIcon(1722834), queryResult.UnregisterIcon.UnregisterIcon[MenuItemHelper.UnregisterIcon(53389)].PrintPartition.ToString());
           }
         }
         // Every toggle key is appended with its state, including keys added by the page or by an
@@ -555,14 +554,14 @@ namespace jaldezo
       /// <summary>
       /// Switches a whole group of toggles to one state and then rebuilds the page.
       /// </summary>
-      public void CloneOutline(string reasonLength)
+      public void CloneOutline(string groupName)
       {
         System.Collections.Generic.List<string> list = null;
         // A name matching neither of the first two checks falls through to stockTypeList.
-        if (ControlLayout.UnregisterIcon(reasonLength, ServerInvoker.UnregisterIcon(10143))) {
+        if (ControlLayout.UnregisterIcon(groupName, ServerInvoker.UnregisterIcon(10143))) {
           list = craTypeList;
         }
-        else if (ControlLayout.UnregisterIcon(reasonLength, ServerInvoker.UnregisterIcon(10156))) {
+        else if (ControlLayout.UnregisterIcon(groupName, ServerInvoker.UnregisterIcon(10156))) {
           list = albumTypeList;
         }
         else {
@@ -570,10 +569,10 @@ namespace jaldezo
         }
         // These category checks run after the name choice, so they override it.
         if (category == MenuItemHelper.UnregisterIcon(53429)) {
-          list = timerMap;
+          list = amTypeList;
         }
         if (category == MenuItemHelper.UnregisterIcon(53433)) {
-          list = pathSet;
+          list = craTypeCurList;
         }
         // Every key gets a value computed from typesChecked before the next line updates
         // typesChecked, so these two lines must stay in this order.
@@ -588,11 +587,11 @@ namespace jaldezo
       /// Appends one child element per toggle key to the given element. Existing children are not
       /// removed, so saving twice into the same element duplicates entries.
       /// </summary>
-      public void ClosePlugin(XmlElement reasonLength)
+      public void ClosePlugin(XmlElement element)
       {
         foreach (string key in toggleStates.Keys) {
-          XmlElement e = ((XmlNode)reasonLength).OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1722883));
-          XmlNode w = ((XmlNode)reasonLength).AppendChild(e);
+          XmlElement e = ((XmlNode)element).OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1722883));
+          XmlNode w = ((XmlNode)element).AppendChild(e);
           e.SetAttribute(ServerInvoker.UnregisterIcon(1722896), key);
           // bool.ToString writes "True" or "False", which Convert.ToBoolean reads back on load.
           e.SetAttribute(ServerInvoker.UnregisterIcon(1722905), toggleStates[key].ToString());
@@ -603,9 +602,9 @@ namespace jaldezo
       /// Restores toggle states from the child elements written by the save overload. Keys missing
       /// from the XML keep their current value, and later duplicates overwrite earlier ones.
       /// </summary>
-      public void ClosePlugin(XmlNode reasonLength)
+      public void ClosePlugin(XmlNode node)
       {
-        XmlNodeList nodeList = reasonLength.SelectNodes(ServerInvoker.UnregisterIcon(1722883));
+        XmlNodeList nodeList = node.SelectNodes(ServerInvoker.UnregisterIcon(1722883));
         for (int i = MenuItemHelper.UnregisterIcon(53453); i < nodeList.Count; i += MenuItemHelper.UnregisterIcon(53457)) {
           XmlElement e = DiskEditor.UnregisterIcon(nodeList[i]);
           string key = e.GetAttribute(ServerInvoker.UnregisterIcon(1722896));

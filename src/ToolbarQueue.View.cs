@@ -20,18 +20,18 @@ namespace jaldezo
     /// other than the UI thread, so the dictionary and picture state are written off that thread.
     /// </summary>
     private class MenuItemInfo : Java.Lang.Object {
-      private Context reasonLength;
+      private Context context;
       private Dictionary<string, Boolean> toggleStates;
       private ClientFactory pictureState;
-      public MenuItemInfo(Context reasonLength) {
-        this.reasonLength = reasonLength;
+      public MenuItemInfo(Context ctx) {
+        this.context = ctx;
       }
-      public void UnregisterIcon(Dictionary<string, Boolean> reasonLength) {
-        toggleStates = reasonLength;
+      public void UnregisterIcon(Dictionary<string, Boolean> states) {
+        toggleStates = states;
         // Assign data.
       }
-      public void UnregisterIcon(ClientFactory reasonLength) {
-        pictureState = reasonLength;
+      public void UnregisterIcon(ClientFactory state) {
+        pictureState = state;
         // Assign data.
       }
       /// <summary>
@@ -41,20 +41,20 @@ namespace jaldezo
       /// </summary>
       [JavascriptInterface]
       [Export("SaveToggleState")]
-      public void UnregisterIcon(String reasonLength, String nodeInstance) {
-        String key = reasonLength;
-        if (reasonLength.Contains(ServerInvoker.UnregisterIcon(1727119))) {
+      public void UnregisterIcon(String toggleName, String value) {
+        String key = toggleName;
+        if (toggleName.Contains(ServerInvoker.UnregisterIcon(1727119))) {
           key = ServerInvoker.UnregisterIcon(1722978);
         }
-        toggleStates[key] = System.Convert.ToBoolean(nodeInstance);
+        toggleStates[key] = System.Convert.ToBoolean(value);
       }
       /// <summary>
       /// Records whether the page currently shows an opened picture. ClosePic reads this flag.
       /// </summary>
       [JavascriptInterface]
       [Export("SetPictureOpened")]
-      public void UnregisterIcon(Boolean reasonLength) {
-        pictureState.reasonLength = reasonLength;
+      public void UnregisterIcon(Boolean opened) {
+        pictureState.reasonLength = opened;
       }
     }
 
