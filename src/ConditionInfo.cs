@@ -1075,13 +1075,13 @@ namespace jaldezo
         // the two VectorManager codes are ignored.
         protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
-            if (requestCode == VectorManager.reasonLength)
+            if (requestCode == VectorManager.exportRequestCode)
             {
                 _ResultCode = resultCode;
                 _ResultData = data;
                 return;
             }
-            if (requestCode == VectorManager.nodeInstance)
+            if (requestCode == VectorManager.importRequestCode)
             {
                 _ResultCodeSub = resultCode;
                 _ResultDataSub = data;

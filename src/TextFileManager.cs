@@ -8,24 +8,24 @@ namespace jaldezo
 	/// </summary>
 	public sealed class TextFileManager
 	{
-		private static readonly int reasonLength = MenuItemHelper.UnregisterIcon(33681),
-			nodeInstance = MenuItemHelper.UnregisterIcon(33685),
-			addressToken = MenuItemHelper.UnregisterIcon(33689),
-			timerMap = MenuItemHelper.UnregisterIcon(33693);
+		private static readonly int manuLevelBonus = MenuItemHelper.UnregisterIcon(33681),
+			symTypeBonus = MenuItemHelper.UnregisterIcon(33685),
+			perSetBonus = MenuItemHelper.UnregisterIcon(33689),
+			rootPartitionBonus = MenuItemHelper.UnregisterIcon(33693);
 
-		public System.Collections.Generic.IReadOnlyList<int> UnregisterIcon(AspectInfo reasonLength,
-			System.Collections.Generic.IEnumerable<int> nodeInstance, System.Collections.Generic.IEnumerable<int> addressToken,
-			System.Collections.Generic.IEnumerable<int> timerMap)
+		public System.Collections.Generic.IReadOnlyList<int> UnregisterIcon(AspectInfo aspectInfo,
+			System.Collections.Generic.IEnumerable<int> manuLevels, System.Collections.Generic.IEnumerable<int> symTypes,
+			System.Collections.Generic.IEnumerable<int> rootPartitions)
 		{
 			// Maps each info ID to one set of pairs per symmetry value; pairs seen again under the
 			// same ID and symmetry are merged.
 			System.Collections.Generic.Dictionary<int, System.Collections.Generic.Dictionary<MelveRix.SymmetryRefEnum, System.Collections.Generic.HashSet<DomainType>>>
 				shapeIndex = new System.Collections.Generic.Dictionary<int, System.Collections.Generic.Dictionary<MelveRix.SymmetryRefEnum, System.Collections.Generic.HashSet<DomainType>>>();
-			System.Collections.Generic.HashSet<int> manuLevelSets = new System.Collections.Generic.HashSet<int>(nodeInstance);
-			System.Collections.Generic.HashSet<int> symTypeSets = new System.Collections.Generic.HashSet<int>(addressToken);
-			System.Collections.Generic.HashSet<int> rootPartitionSets = new System.Collections.Generic.HashSet<int>(timerMap);
+			System.Collections.Generic.HashSet<int> manuLevelSets = new System.Collections.Generic.HashSet<int>(manuLevels);
+			System.Collections.Generic.HashSet<int> symTypeSets = new System.Collections.Generic.HashSet<int>(symTypes);
+			System.Collections.Generic.HashSet<int> rootPartitionSets = new System.Collections.Generic.HashSet<int>(rootPartitions);
 			System.Collections.Generic.List<int> collectShapeNodeInstanceIds = new System.Collections.Generic.List<int>();
-			foreach (MethodSerializer info in reasonLength.UnregisterIcon)
+			foreach (MethodSerializer info in aspectInfo.UnregisterIcon)
 			{
 				// Every enum value gets a set on first sight of an ID, so the indexed lookups
 				// below never throw KeyNotFoundException.
@@ -84,26 +84,26 @@ namespace jaldezo
 								// The groups are tried in a fixed order, so an ID in several
 								// groups gets only the first matching bonus.
 								if (manuLevelSets.Contains(betterKey.UnregisterIcon))
-									scores[betterKey] += TextFileManager.reasonLength;
+									scores[betterKey] += TextFileManager.manuLevelBonus;
 								else if (rootPartitionSets.Contains(betterKey.UnregisterIcon))
-									scores[betterKey] += TextFileManager.timerMap;
+									scores[betterKey] += TextFileManager.rootPartitionBonus;
 								else if (symTypeSets.Contains(betterKey.UnregisterIcon))
-									scores[betterKey] += TextFileManager.nodeInstance;
+									scores[betterKey] += TextFileManager.symTypeBonus;
 
 								if (betterKey.PrintPartition != MenuItemHelper.UnregisterIcon(33625))
 								{
 									if (manuLevelSets.Contains(betterKey.PrintPartition))
-										scores[betterKey] += TextFileManager.reasonLength;
+										scores[betterKey] += TextFileManager.manuLevelBonus;
 									else if (rootPartitionSets.Contains(betterKey.PrintPartition))
-										scores[betterKey] += TextFileManager.timerMap;
+										scores[betterKey] += TextFileManager.rootPartitionBonus;
 									else if (symTypeSets.Contains(betterKey.PrintPartition))
-										scores[betterKey] += TextFileManager.nodeInstance;
+										scores[betterKey] += TextFileManager.symTypeBonus;
 									scores[betterKey] /= MenuItemHelper.UnregisterIcon(33629);
 								}
 							}
 							// Added for every set holding the pair, so pairs spread over more sets
 							// score higher.
-							scores[betterKey] += TextFileManager.addressToken + bestScore;
+							scores[betterKey] += TextFileManager.perSetBonus + bestScore;
 						}
 					}
 				}
@@ -168,10 +168,10 @@ namespace jaldezo
 		/// Removes from the first set every pair that shares an ID with some pair of the second
 		/// set.
 		/// </summary>
-		private void UnregisterIcon(System.Collections.Generic.HashSet<DomainType> reasonLength,
-			System.Collections.Generic.HashSet<DomainType> nodeInstance)
+		private void UnregisterIcon(System.Collections.Generic.HashSet<DomainType> prunedSet,
+			System.Collections.Generic.HashSet<DomainType> referenceSet)
 		{
-			foreach (DomainType mainPartition in nodeInstance)
+			foreach (DomainType mainPartition in referenceSet)
 			{
 				bool removed = MenuItemHelper.UnregisterIcon(33661) != 0;
 				// Repeats until a full scan removes nothing, since only one element can be removed
@@ -179,7 +179,7 @@ namespace jaldezo
 				while (removed)
 				{
 					removed = MenuItemHelper.UnregisterIcon(33665) != 0;
-					foreach (DomainType otherPartition in reasonLength)
+					foreach (DomainType otherPartition in prunedSet)
 					{
 						bool sharesMain = mainPartition.UnregisterIcon != MenuItemHelper.UnregisterIcon(33669) &&
 						                  (otherPartition.UnregisterIcon == mainPartition.UnregisterIcon ||
@@ -189,7 +189,7 @@ namespace jaldezo
 							    mainPartition.PrintPartition &&
 							    otherPartition.PrintPartition != mainPartition.PrintPartition)
 								continue;
-						bool removedX = reasonLength.Remove(otherPartition);
+						bool removedX = prunedSet.Remove(otherPartition);
 						removed = MenuItemHelper.UnregisterIcon(33677) != 0;
 						// Enumeration must restart after Remove; continuing a HashSet foreach
 						// after it has been changed throws InvalidOperationException.
@@ -204,44 +204,44 @@ namespace jaldezo
 		/// </summary>
 		private sealed class SolutionDesigner
 		{
-			private int reasonLength = MenuItemHelper.UnregisterIcon(56022),
-				nodeInstance = MenuItemHelper.UnregisterIcon(56026);
+			private int higherId = MenuItemHelper.UnregisterIcon(56022),
+				lowerId = MenuItemHelper.UnregisterIcon(56026);
 
 			public SolutionDesigner()
 			{}
-			public SolutionDesigner(int reasonLength, int nodeInstance)
+			public SolutionDesigner(int firstId, int secondId)
 			{
-				this.reasonLength = MenuItemHelper.UnregisterIcon(56030);
-				this.nodeInstance = MenuItemHelper.UnregisterIcon(56034);
-				reasonLength = Math.Max(reasonLength, MenuItemHelper.UnregisterIcon(56038));
-				nodeInstance = Math.Max(nodeInstance, MenuItemHelper.UnregisterIcon(56042));
-				if (reasonLength == nodeInstance)
-					nodeInstance = MenuItemHelper.UnregisterIcon(56046);
+				this.higherId = MenuItemHelper.UnregisterIcon(56030);
+				this.lowerId = MenuItemHelper.UnregisterIcon(56034);
+				firstId = Math.Max(firstId, MenuItemHelper.UnregisterIcon(56038));
+				secondId = Math.Max(secondId, MenuItemHelper.UnregisterIcon(56042));
+				if (firstId == secondId)
+					secondId = MenuItemHelper.UnregisterIcon(56046);
 				// Stores the larger ID first, so (3, 7) and (7, 3) become the same key with
 				// UnregisterIcon 7 and PrintPartition 3, as long as the floor above raises
 				// neither.
-				if (reasonLength > nodeInstance)
+				if (firstId > secondId)
 				{
-					this.reasonLength = reasonLength;
-					this.nodeInstance = nodeInstance;
+					this.higherId = firstId;
+					this.lowerId = secondId;
 				}
 				else
 				{
-					this.reasonLength = nodeInstance;
-					this.nodeInstance = reasonLength;
+					this.higherId = secondId;
+					this.lowerId = firstId;
 				}
 			}
 			public int UnregisterIcon
 			{
-				get { return reasonLength; }
+				get { return higherId; }
 			}
 			public int PrintPartition
 			{
-				get { return nodeInstance; }
+				get { return lowerId; }
 			}
 			public override string ToString()
 			{
-				return String.Format(ServerInvoker.UnregisterIcon(1730145), reasonLength, nodeInstance);
+				return String.Format(ServerInvoker.UnregisterIcon(1730145), higherId, lowerId);
 			}
 			public override bool Equals(object obj)
 			{
@@ -250,15 +250,15 @@ namespace jaldezo
 				SolutionDesigner x = obj as SolutionDesigner;
 				if (x == null)
 					return MenuItemHelper.UnregisterIcon(56010) != 0;
-				if (reasonLength == x.reasonLength)
-					return nodeInstance == x.nodeInstance;
+				if (higherId == x.higherId)
+					return lowerId == x.lowerId;
 				return MenuItemHelper.UnregisterIcon(56014) != 0;
 			}
 			public override int GetHashCode()
 			{
 				// Uses the same two fields that Equals compares, keeping equal pairs in the same
 				// hash bucket.
-				return reasonLength + nodeInstance * MenuItemHelper.UnregisterIcon(56018);
+				return higherId + lowerId * MenuItemHelper.UnregisterIcon(56018);
 			}
 		}
 	}

@@ -110,8 +110,8 @@ public sealed class VectorManager
     {
         this.activity = activity; service = new(MenuItemHelper.UnregisterIcon(76), context); service.ClosePlugin(OnPlaylistReceived, Connect); string profile = activity.GetSharedPreferences(activity.PackageName, FileCreationMode.Private).GetString("profile", "LocalDB");
     }
-    public static readonly int reasonLength = MenuItemHelper.UnregisterIcon(84);
-    public static readonly int nodeInstance = MenuItemHelper.UnregisterIcon(88);
+    public static readonly int exportRequestCode = MenuItemHelper.UnregisterIcon(84);
+    public static readonly int importRequestCode = MenuItemHelper.UnregisterIcon(88);
     public void UnregisterIcon(AssistantStack completed, PartitionService restored, DockingPaneInvoker error)
     {
         completedHandler = completed; restoredHandler = restored; errorHandler = error;
@@ -138,7 +138,7 @@ public sealed class VectorManager
         intent.AddCategory(Intent.CategoryOpenable);
         intent.SetType("text/xml");
         intent.PutExtra(Intent.ExtraTitle, "playlist.xml");
-        activity.StartActivityForResult(intent, reasonLength);
+        activity.StartActivityForResult(intent, exportRequestCode);
     }
     public void UnregisterIcon(Android.Net.Uri uri)
     {
@@ -163,7 +163,7 @@ public sealed class VectorManager
         Intent intent = new(Intent.ActionOpenDocument);
         intent.AddCategory(Intent.CategoryOpenable);
         intent.SetType("text/xml");
-        activity.StartActivityForResult(intent, nodeInstance);
+        activity.StartActivityForResult(intent, importRequestCode);
     }
     public void PrintPartition(Android.Net.Uri uri)
     {
