@@ -12,7 +12,7 @@ namespace jaldezo {
 		public interface StreamType {
 			void UnregisterIcon ();
 			void PrintPartition ();
-			void ReduceSelection (int reasonLength);
+			void ReduceSelection (int index);
 			void DisconnectNetwork ();
 			void ClearAssembly ();
 		}
@@ -103,13 +103,13 @@ namespace jaldezo {
 			public delegate void DomainDictionary(ReferenceContext model);
 			private DockingPaneTable<BitmapResolver> pendingRequest;
 			private Boolean showTip;
-			private ConnectionFactory reasonLength = new Dialog();
+			private ConnectionFactory settings = new Dialog();
 			private IReadOnlyList<ContextSet> entries = new List<ContextSet>();
 			private BitmapResolver resolver = new BuilderResolver();
 			private int selectedId = MenuItemHelper.UnregisterIcon(56098);
 			private List<DomainDictionary> listeners = new List<DomainDictionary>();
 
-			public MenuItemAttribute(int reasonLength, ContextInvoker nodeInstance) : base(reasonLength, nodeInstance) {
+			public MenuItemAttribute(int id, ContextInvoker contextInvoker) : base(id, contextInvoker) {
 			}
 
 			/// <summary>
@@ -134,14 +134,14 @@ namespace jaldezo {
 			/// Adds a change listener. A null listener is rejected; registering the same delegate
 			/// twice makes it run twice per change.
 			/// </summary>
-			public void ClosePlugin (DomainDictionary reasonLength) {
+			public void ClosePlugin (DomainDictionary listener) {
 				if(b_) {
 					throw new InvalidOperationException();
 				}
-				if(reasonLength==null) {
+				if(listener==null) {
 					throw new ArgumentNullException ();
 				}
-				listeners.Add(reasonLength);
+				listeners.Add(listener);
 			}
 
 			/// <summary>
@@ -180,7 +180,7 @@ namespace jaldezo {
 
 			public ConnectionFactory SaveStub {
 				set {
-					reasonLength = value;
+					settings = value;
 					ClosePlugin (entries);
 				}
 			}
@@ -191,20 +191,20 @@ namespace jaldezo {
 			/// values on each side are shifted by a fixed offset first, so they sort at a different
 			/// position than their raw number.
 			/// </summary>
-			private int ClosePlugin (ContextSet reasonLength, ContextSet nodeInstance) {
-				if(reasonLength.UncheckTextFile==nodeInstance.UncheckTextFile) {
-					return reasonLength.UnregisterIcon-nodeInstance.UnregisterIcon;
+			private int ClosePlugin (ContextSet left, ContextSet right) {
+				if(left.UncheckTextFile==right.UncheckTextFile) {
+					return left.UnregisterIcon-right.UnregisterIcon;
 				}
-				int first = (int)reasonLength.UncheckTextFile;
-				if(((int)reasonLength.UncheckTextFile==MenuItemHelper.UnregisterIcon(56050)
-					||(int)reasonLength.UncheckTextFile==MenuItemHelper.UnregisterIcon(56054)
-					||(int)reasonLength.UncheckTextFile==MenuItemHelper.UnregisterIcon(56058))) {
+				int first = (int)left.UncheckTextFile;
+				if(((int)left.UncheckTextFile==MenuItemHelper.UnregisterIcon(56050)
+					||(int)left.UncheckTextFile==MenuItemHelper.UnregisterIcon(56054)
+					||(int)left.UncheckTextFile==MenuItemHelper.UnregisterIcon(56058))) {
 					first-=MenuItemHelper.UnregisterIcon(56062);
 				}
-				int second = (int)nodeInstance.UncheckTextFile;
-				if(((int)nodeInstance.UncheckTextFile==MenuItemHelper.UnregisterIcon(56066)
-					||(int)nodeInstance.UncheckTextFile==MenuItemHelper.UnregisterIcon(56070)
-					||(int)nodeInstance.UncheckTextFile==MenuItemHelper.UnregisterIcon(56074))) {
+				int second = (int)right.UncheckTextFile;
+				if(((int)right.UncheckTextFile==MenuItemHelper.UnregisterIcon(56066)
+					||(int)right.UncheckTextFile==MenuItemHelper.UnregisterIcon(56070)
+					||(int)right.UncheckTextFile==MenuItemHelper.UnregisterIcon(56074))) {
 					second-=MenuItemHelper.UnregisterIcon(56078);
 				}
 				return first-second;
@@ -214,30 +214,30 @@ namespace jaldezo {
 			/// Rebuilds the entry list and starts a new lookup. The pending request is cancelled
 			/// first, so a slower earlier response cannot overwrite rows for the new list.
 			/// </summary>
-			private void ClosePlugin (IReadOnlyList<ContextSet> reasonLength) {
+			private void ClosePlugin (IReadOnlyList<ContextSet> newEntries) {
 				if(pendingRequest!=null) {
 					pendingRequest.PrintPartition();
 					pendingRequest = PageTable.reasonLength;
 				}
-				var nodeInstance = new List<ContextSet>();
+				var unique = new List<ContextSet>();
 				// An incoming entry is compared by id against those already kept; only entries not
 				// flagged as matching are added, so the first occurrence of an id wins.
-				foreach(var addressToken in reasonLength) {
-					Boolean timerMap = ((byte)MenuItemHelper.UnregisterIcon(56082))!=0;
-					foreach(var existing in nodeInstance) {
-						if(existing.UnregisterIcon==addressToken.UnregisterIcon) {
-							timerMap = ((byte)MenuItemHelper.UnregisterIcon(56086))!=0;
+				foreach(var candidate in newEntries) {
+					Boolean duplicate = ((byte)MenuItemHelper.UnregisterIcon(56082))!=0;
+					foreach(var existing in unique) {
+						if(existing.UnregisterIcon==candidate.UnregisterIcon) {
+							duplicate = ((byte)MenuItemHelper.UnregisterIcon(56086))!=0;
 							break;
 						}
 					}
-					if(!timerMap) {
-						nodeInstance.Add(addressToken);
+					if(!duplicate) {
+						unique.Add(candidate);
 					}
 				}
 				// Sorting happens after duplicates are removed, so the comparator only sees
 				// distinct ids.
-				nodeInstance.Sort (EditDirectory);
-				entries = nodeInstance;
+				unique.Sort (EditDirectory);
+				entries = unique;
 
 				var ids = new BookmarkInvoker();
 				var result = new BuilderResolver();
@@ -255,9 +255,9 @@ namespace jaldezo {
 				// replacing it through SaveStub reruns this method.
 				var request = new ReferenceStack();
 				request.reasonLength = ids;
-				request.nk = this.reasonLength.OrderTextFile;
-				request.nodeInstance = this.reasonLength.CloseConfig;
-				request.addressToken = this.reasonLength.Connect;
+				request.nk = this.settings.OrderTextFile;
+				request.nodeInstance = this.settings.CloseConfig;
+				request.addressToken = this.settings.Connect;
 				pendingRequest = ((WindowConverter.DialogSite)this).ClosePlugin.HideResource<PathQueue, BitmapResolver>().UnregisterIcon (request, new TextFileList<PathQueue, BitmapResolver>(ClosePlugin));
 				// Listeners are notified immediately, before the lookup completes, so views can
 				// show the waiting state.
@@ -268,8 +268,8 @@ namespace jaldezo {
 			/// Completion callback: stores the resolved rows, releases the request handle and
 			/// notifies listeners.
 			/// </summary>
-			private void ClosePlugin (PathQueue reasonLength, DockingPaneTable<BitmapResolver> nodeInstance) {
-				resolver = nodeInstance.UnregisterIcon;
+			private void ClosePlugin (PathQueue reasonLength, DockingPaneTable<BitmapResolver> response) {
+				resolver = response.UnregisterIcon;
 				pendingRequest.PrintPartition();
 				pendingRequest = PageTable.reasonLength;
 				ClosePlugin ();
@@ -281,8 +281,8 @@ namespace jaldezo {
 				}
 			}
 
-			private int EditDirectory (ContextSet reasonLength, ContextSet nodeInstance) {
-				return ClosePlugin (reasonLength, nodeInstance);
+			private int EditDirectory (ContextSet x, ContextSet y) {
+				return ClosePlugin (x, y);
 			}
 		}
 
@@ -311,15 +311,15 @@ namespace jaldezo {
 
 				// All row views are inflated up front; OnContentsChanged only fills and shows or
 				// hides them, so the row count here bounds how many options can be displayed.
-				for(int nodeInstance = MenuItemHelper.UnregisterIcon(56186);nodeInstance!=MenuItemHelper.UnregisterIcon(56202);nodeInstance += MenuItemHelper.UnregisterIcon(56198)) {
-					Android.Widget.LinearLayout addressToken = PageOptions.UnregisterIcon (ComponentSet.UnregisterIcon (ctx.GetSystemService (ServerInvoker.UnregisterIcon(4532))).Inflate (MenuItemHelper.UnregisterIcon(56190), null, MenuItemHelper.UnregisterIcon(56194)!=0));
-					itemsView.AddView (addressToken);
-					RegistryStream.UnregisterIcon (base.Context, addressToken);
-					items.Add (addressToken);
+				for(int rowIndex = MenuItemHelper.UnregisterIcon(56186);rowIndex!=MenuItemHelper.UnregisterIcon(56202);rowIndex += MenuItemHelper.UnregisterIcon(56198)) {
+					Android.Widget.LinearLayout row = PageOptions.UnregisterIcon (ComponentSet.UnregisterIcon (ctx.GetSystemService (ServerInvoker.UnregisterIcon(4532))).Inflate (MenuItemHelper.UnregisterIcon(56190), null, MenuItemHelper.UnregisterIcon(56194)!=0));
+					itemsView.AddView (row);
+					RegistryStream.UnregisterIcon (base.Context, row);
+					items.Add (row);
 					// The tag stores the row index, which OnItemClicked converts back and passes
 					// to ReduceSelection.
-					addressToken.Tag = ActionResolver.UnregisterIcon(nodeInstance);
-					addressToken.Click += OnItemClicked;
+					row.Tag = ActionResolver.UnregisterIcon(rowIndex);
+					row.Click += OnItemClicked;
 				}
 
 				btnOkay = layout.FindViewById (MenuItemHelper.UnregisterIcon(56206));
@@ -408,10 +408,10 @@ namespace jaldezo {
 				// Scroll height is a per-row height derived from a dimension times the row count,
 				// capped at that dimension. For example, with a 300 px cap and 60 px per row, 3
 				// rows give 180 px and 10 rows give 300 px.
-				int reasonLength = (int)base.Context.Resources.GetDimension (MenuItemHelper.UnregisterIcon(56150));
-				int nodeInstance = reasonLength*MenuItemHelper.UnregisterIcon(56154)/MenuItemHelper.UnregisterIcon(56158);
-				var addressToken = new Android.Widget.LinearLayout.LayoutParams ((int)base.Context.Resources.GetDimension (MenuItemHelper.UnregisterIcon(56162)), Math.Min((nodeInstance*model.BatchBuildImage.UnregisterIcon.Count), reasonLength));
-				scrollView.LayoutParameters = addressToken;
+				int maxHeight = (int)base.Context.Resources.GetDimension (MenuItemHelper.UnregisterIcon(56150));
+				int rowHeight = maxHeight*MenuItemHelper.UnregisterIcon(56154)/MenuItemHelper.UnregisterIcon(56158);
+				var layoutParams = new Android.Widget.LinearLayout.LayoutParams ((int)base.Context.Resources.GetDimension (MenuItemHelper.UnregisterIcon(56162)), Math.Min((rowHeight*model.BatchBuildImage.UnregisterIcon.Count), maxHeight));
+				scrollView.LayoutParameters = layoutParams;
 			}
 
 			private void OnItemClicked (object sender, System.EventArgs e) {
@@ -440,21 +440,21 @@ namespace jaldezo {
 		/// </summary>
 		public sealed class ClientScope:WindowConverter.LineService<MenuItemAttribute, WindowConverter.QueueType>, StreamType {
 			public delegate void ConfigAttribute (ReferenceContext model, ContextSet item);
-			private ConfigAttribute reasonLength;
-			private ConfigAttribute nodeInstance;
-			private ConfigAttribute addressToken;
+			private ConfigAttribute selectionChanged;
+			private ConfigAttribute okayClicked;
+			private ConfigAttribute tipToggled;
 
-			public ClientScope (MenuItemAttribute reasonLength, WindowConverter.QueueType nodeInstance) : base (reasonLength, nodeInstance) {
+			public ClientScope (MenuItemAttribute dialogModel, WindowConverter.QueueType dialogView) : base (dialogModel, dialogView) {
 			}
 
 			/// <summary>
 			/// Callbacks in order: selection change, OK, tip toggle. Any of them may be null and is
 			/// then skipped.
 			/// </summary>
-			public void ResolveSolution (ConfigAttribute reasonLength, ConfigAttribute nodeInstance, ConfigAttribute addressToken) {
-				this.reasonLength = reasonLength;
-				this.nodeInstance = nodeInstance;
-				this.addressToken = addressToken;
+			public void ResolveSolution (ConfigAttribute onSelectionChanged, ConfigAttribute onOkay, ConfigAttribute onTipToggled) {
+				this.selectionChanged = onSelectionChanged;
+				this.okayClicked = onOkay;
+				this.tipToggled = onTipToggled;
 			}
 
 			public void UnregisterIcon () {
@@ -476,8 +476,8 @@ namespace jaldezo {
 						break;
 					}
 				}
-				if(nodeInstance!=null) {
-					nodeInstance (base.ResolveSolution, selected);
+				if(okayClicked!=null) {
+					okayClicked (base.ResolveSolution, selected);
 				}
 			}
 
@@ -495,8 +495,8 @@ namespace jaldezo {
 						break;
 					}
 				}
-				if(addressToken!=null) {
-					addressToken (base.ResolveSolution, selected);
+				if(tipToggled!=null) {
+					tipToggled (base.ResolveSolution, selected);
 				}
 			}
 
@@ -504,19 +504,19 @@ namespace jaldezo {
 			/// Indices outside the entry list are ignored. Tapping the already selected option
 			/// clears the selection, and the callback then receives null instead of the entry.
 			/// </summary>
-			public void ReduceSelection (int reasonLength) {
-				if(reasonLength<MenuItemHelper.UnregisterIcon(56230) || reasonLength>=base.ResolveSolution.RegisterSolution.Count) {
+			public void ReduceSelection (int index) {
+				if(index<MenuItemHelper.UnregisterIcon(56230) || index>=base.ResolveSolution.RegisterSolution.Count) {
 					return;
 				}
-				var addressToken = base.ResolveSolution.RegisterSolution[reasonLength];
-				if(base.ResolveSolution.AllocateSolution!=addressToken.UnregisterIcon) {
-					base.ResolveSolution.AllocateSolution = addressToken.UnregisterIcon;
+				var choice = base.ResolveSolution.RegisterSolution[index];
+				if(base.ResolveSolution.AllocateSolution!=choice.UnregisterIcon) {
+					base.ResolveSolution.AllocateSolution = choice.UnregisterIcon;
 				} else {
 					base.ResolveSolution.AllocateSolution = MenuItemHelper.UnregisterIcon(56234);
-					addressToken = null;
+					choice = null;
 				}
-				if(this.reasonLength!=null) {
-					this.reasonLength (base.ResolveSolution, addressToken);
+				if(this.selectionChanged!=null) {
+					this.selectionChanged (base.ResolveSolution, choice);
 				}
 			}
 
@@ -528,7 +528,7 @@ namespace jaldezo {
 			}
 
 			protected override void EditPartition () {
-				reasonLength = null;
+				selectionChanged = null;
 			}
 		}
 	}
