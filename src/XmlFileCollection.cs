@@ -18,7 +18,7 @@ namespace jaldezo
 
         public sealed class NodeCollection : WindowConverter.DialogSite, XmlFileCollection.StreamScope
         {
-            private System.Collections.Generic.List<XmlFileCollection.NodeCollection.EditorScope> reasonLength;
+            private System.Collections.Generic.List<XmlFileCollection.NodeCollection.EditorScope> handlers;
 
             private DockingPaneTable<System.Collections.Generic.IReadOnlyList<int>> pendingTask;
 
@@ -36,9 +36,9 @@ namespace jaldezo
 
             public delegate void ToolbarSerializer(ViewInfo refinfo);
 
-            public NodeCollection(int reasonLength, ContextInvoker nodeInstance, XmlFileCollection.PackageSerializer addressToken) : base(reasonLength, nodeInstance)
+            public NodeCollection(int id, ContextInvoker contextInvoker, XmlFileCollection.PackageSerializer packageOptions) : base(id, contextInvoker)
             {
-                this.reasonLength = new System.Collections.Generic.List<XmlFileCollection.NodeCollection.EditorScope>();
+                this.handlers = new System.Collections.Generic.List<XmlFileCollection.NodeCollection.EditorScope>();
                 clearNode = MenuItemHelper.UnregisterIcon(55582) != 0;
                 symbolTokens = new System.Collections.Generic.Dictionary<string, string>();
                 foundSymbols = new System.Collections.Generic.List<string>();
@@ -58,27 +58,27 @@ namespace jaldezo
                 symbolTokens[ServerInvoker.UnregisterIcon(1729683)] = ServerInvoker.UnregisterIcon(1729446);
                 symbolTokens[ServerInvoker.UnregisterIcon(1729696)] = ServerInvoker.UnregisterIcon(1729516);
                 symbolTokens[ServerInvoker.UnregisterIcon(1729713)] = ServerInvoker.UnregisterIcon(1729586);
-                options = addressToken;
+                options = packageOptions;
             }
 
-            public void ClosePlugin(XmlFileCollection.NodeCollection.ToolbarSerializer reasonLength)
+            public void ClosePlugin(XmlFileCollection.NodeCollection.ToolbarSerializer callback)
             {
-                resultCallback = reasonLength;
+                resultCallback = callback;
             }
 
-            public void ClosePlugin(XmlFileCollection.NodeCollection.EditorScope reasonLength)
+            public void ClosePlugin(XmlFileCollection.NodeCollection.EditorScope handler)
             {
                 if (b_)
                 {
                     throw new System.InvalidOperationException();
                 }
 
-                if (reasonLength == null)
+                if (handler == null)
                 {
                     throw new System.ArgumentNullException();
                 }
 
-                this.reasonLength.Add(reasonLength);
+                this.handlers.Add(handler);
             }
 
             protected override void UnregisterIcon()
@@ -89,7 +89,7 @@ namespace jaldezo
                     pendingTask = DiskType.reasonLength;
                 }
 
-                reasonLength.Clear();
+                handlers.Clear();
             }
 
             protected override void PrintPartition()
@@ -102,9 +102,9 @@ namespace jaldezo
 
             private void ClosePlugin()
             {
-                for (int index = MenuItemHelper.UnregisterIcon(55145); index != reasonLength.Count; index = index + MenuItemHelper.UnregisterIcon(55149))
+                for (int index = MenuItemHelper.UnregisterIcon(55145); index != handlers.Count; index = index + MenuItemHelper.UnregisterIcon(55149))
                 {
-                    reasonLength[index](this);
+                    handlers[index](this);
                 }
             }
 
@@ -121,7 +121,7 @@ namespace jaldezo
                 }
             }
 
-            public void ClosePlugin(string reasonLength)
+            public void ClosePlugin(string text)
             {
                 foundSymbols.Clear();
                 NetworkLoader.arr();
@@ -146,7 +146,7 @@ namespace jaldezo
                 MenuItemHelper.UnregisterIcon(deviceNameGroups, 55243);
                 for (int patternIndex = MenuItemHelper.UnregisterIcon(55268); patternIndex < devicePatterns.Length; patternIndex = patternIndex + MenuItemHelper.UnregisterIcon(55280))
                 {
-                    foreach (System.Text.RegularExpressions.Match match in new System.Text.RegularExpressions.Regex(devicePatterns[patternIndex]).Matches(reasonLength))
+                    foreach (System.Text.RegularExpressions.Match match in new System.Text.RegularExpressions.Regex(devicePatterns[patternIndex]).Matches(text))
                     {
                         System.Text.RegularExpressions.GroupCollection groups = match.Groups;
                         if (package.reasonLength.IndexOf(groups[deviceNameGroups[patternIndex]].ToString()) == MenuItemHelper.UnregisterIcon(55272))
@@ -183,7 +183,7 @@ namespace jaldezo
                 MenuItemHelper.UnregisterIcon(functionValueGroups, 55321);
                 for (int patternIndex = MenuItemHelper.UnregisterIcon(55334); patternIndex < functionPatterns.Length; patternIndex = patternIndex + MenuItemHelper.UnregisterIcon(55342))
                 {
-                    foreach (System.Text.RegularExpressions.Match match in new System.Text.RegularExpressions.Regex(functionPatterns[patternIndex]).Matches(reasonLength))
+                    foreach (System.Text.RegularExpressions.Match match in new System.Text.RegularExpressions.Regex(functionPatterns[patternIndex]).Matches(text))
                     {
                         System.Text.RegularExpressions.GroupCollection groups = match.Groups;
                         if (package.mc.ContainsKey(groups[functionKeyGroups[patternIndex]].ToString()))
@@ -215,7 +215,7 @@ namespace jaldezo
                 serverValueGroups[MenuItemHelper.UnregisterIcon(55390)] = MenuItemHelper.UnregisterIcon(55394);
                 for (int patternIndex = MenuItemHelper.UnregisterIcon(55398); patternIndex < serverPatterns.Length; patternIndex = patternIndex + MenuItemHelper.UnregisterIcon(55406))
                 {
-                    foreach (System.Text.RegularExpressions.Match match in new System.Text.RegularExpressions.Regex(serverPatterns[patternIndex]).Matches(reasonLength))
+                    foreach (System.Text.RegularExpressions.Match match in new System.Text.RegularExpressions.Regex(serverPatterns[patternIndex]).Matches(text))
                     {
                         System.Text.RegularExpressions.GroupCollection groups = match.Groups;
                         if (package.mc.ContainsKey(groups[serverKeyGroups[patternIndex]].ToString()))
@@ -240,7 +240,7 @@ namespace jaldezo
                 MenuItemHelper.UnregisterIcon(trimChars, 55414);
                 char[] separators = DialogLayout.UnregisterIcon(MenuItemHelper.UnregisterIcon(55431));
                 MenuItemHelper.UnregisterIcon(separators, 55435);
-                string[] words = reasonLength.Split(separators);
+                string[] words = text.Split(separators);
                 for (int wordIndex = MenuItemHelper.UnregisterIcon(55446); wordIndex < words.Length; wordIndex = wordIndex + MenuItemHelper.UnregisterIcon(55454))
                 {
                     if (words[wordIndex].Trim(trimChars).Length != 0)
@@ -303,7 +303,7 @@ namespace jaldezo
                 pendingTask = base.ClosePlugin.HideResource<MenuItemSet, System.Collections.Generic.IReadOnlyList<int>>().UnregisterIcon(package, new TextFileList<MenuItemSet, System.Collections.Generic.IReadOnlyList<int>>(ClosePlugin));
             }
 
-            public void ClosePlugin(MenuItemSet reasonLength, DockingPaneTable<System.Collections.Generic.IReadOnlyList<int>> nodeInstance)
+            public void ClosePlugin(MenuItemSet reasonLength, DockingPaneTable<System.Collections.Generic.IReadOnlyList<int>> completedTask)
             {
                 var tree = new DiskTree
                 {
@@ -313,10 +313,10 @@ namespace jaldezo
                     od = new System.Collections.Generic.List<MenuItemSite>(),
                     nodeInstance = clearNode,
                 };
-                for (int index = MenuItemHelper.UnregisterIcon(55534); index < nodeInstance.UnregisterIcon.Count; index = index + MenuItemHelper.UnregisterIcon(55546))
+                for (int index = MenuItemHelper.UnregisterIcon(55534); index < completedTask.UnregisterIcon.Count; index = index + MenuItemHelper.UnregisterIcon(55546))
                 {
                     MenuItemSite site = new MenuItemSite();
-                    site.reasonLength = nodeInstance.UnregisterIcon[index];
+                    site.reasonLength = completedTask.UnregisterIcon[index];
                     site.om = (MelveRix.SymmetryRefEnum)MenuItemHelper.UnregisterIcon(55538);
                     site.oo = (MelveRix.AtlasVisualStyle)MenuItemHelper.UnregisterIcon(55542);
                     tree.od.Add(site);
@@ -347,7 +347,7 @@ namespace jaldezo
                 }
 
                 resultCallback(tree);
-                nodeInstance.PrintPartition();
+                completedTask.PrintPartition();
             }
         }
     }
@@ -371,20 +371,20 @@ namespace jaldezo
 
         protected override void UnregisterIcon()
         {
-            int reasonLength = CloseConfig + MenuItemHelper.UnregisterIcon(32973);
-            CloseConfig = reasonLength;
+            int incremented = CloseConfig + MenuItemHelper.UnregisterIcon(32973);
+            CloseConfig = incremented;
         }
 
         protected override void PrintPartition()
         {
-            int reasonLength = CloseConfig - MenuItemHelper.UnregisterIcon(32977);
-            CloseConfig = reasonLength;
+            int decremented = CloseConfig - MenuItemHelper.UnregisterIcon(32977);
+            CloseConfig = decremented;
         }
     }
 
     public sealed class SymbolEventArgs : NodeConverter<MenuItemSet, MemoryResolver>
     {
-        public SymbolEventArgs(System.Data.IDbConnection reasonLength) : base(reasonLength)
+        public SymbolEventArgs(System.Data.IDbConnection dbConnection) : base(dbConnection)
         { }
 
         protected override MemoryResolver UnregisterIcon(System.Data.IDbConnection reasonLength, MenuItemSet nodeInstance)
@@ -519,23 +519,23 @@ namespace jaldezo
             return result;
         }
 
-        private int CloseConfig(System.Data.IDbConnection reasonLength, System.Collections.Generic.IReadOnlyList<string> nodeInstance)
+        private int CloseConfig(System.Data.IDbConnection databaseConnection, System.Collections.Generic.IReadOnlyList<string> words)
         {
             int wordIndex = MenuItemHelper.UnregisterIcon(33121);
-            if (nodeInstance.Count == 0)
+            if (words.Count == 0)
             {
                 return wordIndex;
             }
 
-            System.Collections.Generic.List<string> addressToken = new System.Collections.Generic.List<string>();
-            for (int timerMap = MenuItemHelper.UnregisterIcon(33125); timerMap < nodeInstance.Count; timerMap = timerMap + MenuItemHelper.UnregisterIcon(33129))
+            System.Collections.Generic.List<string> quoted = new System.Collections.Generic.List<string>();
+            for (int wordPosition = MenuItemHelper.UnregisterIcon(33125); wordPosition < words.Count; wordPosition = wordPosition + MenuItemHelper.UnregisterIcon(33129))
             {
-                addressToken.Add(ActivatorType.UnregisterIcon(ServerInvoker.UnregisterIcon(1712955), EscapeSql(nodeInstance[timerMap]), ServerInvoker.UnregisterIcon(1712984)));
+                quoted.Add(ActivatorType.UnregisterIcon(ServerInvoker.UnregisterIcon(1712955), EscapeSql(words[wordPosition]), ServerInvoker.UnregisterIcon(1712984)));
             }
 
-            using (System.Data.IDbCommand command = reasonLength.CreateCommand())
+            using (System.Data.IDbCommand command = databaseConnection.CreateCommand())
             {
-                command.CommandText = string.Format(ServerInvoker.UnregisterIcon(1713074), CloseConfig(addressToken));
+                command.CommandText = string.Format(ServerInvoker.UnregisterIcon(1713074), CloseConfig(quoted));
                 using (System.Data.IDataReader reader = command.ExecuteReader())
                 {
                     while (reader.Read())
@@ -553,15 +553,15 @@ namespace jaldezo
             return wordIndex;
         }
 
-        private string CloseConfig(System.Collections.Generic.IReadOnlyList<string> reasonLength)
+        private string CloseConfig(System.Collections.Generic.IReadOnlyList<string> parts)
         {
-            var nodeInstance = RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1713438), reasonLength[MenuItemHelper.UnregisterIcon(33145)]);
-            for (int addressToken = MenuItemHelper.UnregisterIcon(33149); addressToken < reasonLength.Count; addressToken = addressToken + MenuItemHelper.UnregisterIcon(33153))
+            var joined = RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1713438), parts[MenuItemHelper.UnregisterIcon(33145)]);
+            for (int partIndex = MenuItemHelper.UnregisterIcon(33149); partIndex < parts.Count; partIndex = partIndex + MenuItemHelper.UnregisterIcon(33153))
             {
-                nodeInstance = ActivatorType.UnregisterIcon(nodeInstance, ServerInvoker.UnregisterIcon(1704998), reasonLength[addressToken]);
+                joined = ActivatorType.UnregisterIcon(joined, ServerInvoker.UnregisterIcon(1704998), parts[partIndex]);
             }
 
-            return nodeInstance;
+            return joined;
         }
 
         private static string EscapeSql(string value)
