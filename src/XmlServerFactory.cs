@@ -186,17 +186,17 @@ namespace jaldezo
 
 
 		/// <summary>
-		/// Returns a new white idPosition by idPosition square; the caller owns its bitmap and
+		/// Returns a new white squareSize by squareSize square; the caller owns its bitmap and
 		/// releases it through PrintPartition. The source rectangle is scaled into the destination
 		/// rectangle, e.g. a 100x50 source drawn into a 200x100 destination doubles in size.
 		/// Whatever the destination rectangle leaves uncovered, or the whole square when there is
 		/// no source bitmap, stays white.
 		/// </summary>
-		public static DirectoryConverter UnregisterIcon(MenuItemProvider baseItemProperties, int xCoord, int yCoord, int sourceWidth, int iconHeight, int reasonLength, int nodeInstance, int timerMap, int pathSet, int idPosition) {
+		public static DirectoryConverter UnregisterIcon(MenuItemProvider baseItemProperties, int xCoord, int yCoord, int sourceWidth, int iconHeight, int destX, int destY, int destWidth, int destHeight, int squareSize) {
 
 			DirectoryConverter itemProperties = new DirectoryConverter();
 
-			itemProperties.reasonLength = Android.Graphics.Bitmap.CreateBitmap(idPosition, idPosition,
+			itemProperties.reasonLength = Android.Graphics.Bitmap.CreateBitmap(squareSize, squareSize,
 				Android.Graphics.Bitmap.Config.Argb8888);
 			itemProperties.reasonLength.EraseColor(Android.Graphics.Color.White);
 
@@ -206,7 +206,7 @@ namespace jaldezo
 				Android.Graphics.Paint paint = new Android.Graphics.Paint();
 				itemFacet.DrawBitmap(baseItemProperties.UnregisterIcon,
 					new Android.Graphics.Rect(xCoord, yCoord, xCoord + sourceWidth, yCoord + iconHeight),
-					new Android.Graphics.Rect(reasonLength, nodeInstance, reasonLength + timerMap, nodeInstance + pathSet), paint);
+					new Android.Graphics.Rect(destX, destY, destX + destWidth, destY + destHeight), paint);
 			}
 
 			return itemProperties;
