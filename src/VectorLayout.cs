@@ -14,52 +14,52 @@ namespace jaldezo
     /// </summary>
     public sealed class VectorLayout : NodeConverter<TreeNodeToken, OptionsDesigner>
     {
-        public VectorLayout(IDbConnection reasonLength) : base(reasonLength)
+        public VectorLayout(IDbConnection dbConnection) : base(dbConnection)
         {
         }
         protected override OptionsDesigner UnregisterIcon(IDbConnection reasonLength, TreeNodeToken nodeInstance)
         {
-OptionsDesigner addressToken = new OptionsDesigner(); 
+OptionsDesigner result = new OptionsDesigner(); 
 ReferenceService timerMap = new ReferenceService(); 
-addressToken.reasonLength = timerMap ; 
+result.reasonLength = timerMap ; 
 // The one command is reused for every query. Each reader has its own using block so it is closed
 // before CommandText changes, since a connection generally allows one open reader at a time.
-using(IDbCommand pathSet = reasonLength.CreateCommand()) { 
-pathSet.CommandText = string.Format(ServerInvoker.UnregisterIcon(5101), nodeInstance.UnregisterIcon, nodeInstance.PrintPartition); 
-// propStoreCache indexes items by their first id column and managerCollection by their second. A
+using(IDbCommand command = reasonLength.CreateCommand()) { 
+command.CommandText = string.Format(ServerInvoker.UnregisterIcon(5101), nodeInstance.UnregisterIcon, nodeInstance.PrintPartition); 
+// itemsByFirstId indexes items by their first id column and itemsBySecondId by their second. A
 // row that repeats a key replaces the earlier map entry but also stays in dl, so dl can hold more
 // items than either map.
-Dictionary<int,VectorProvider> propStoreCache = new Dictionary<int,VectorProvider>(); 
-Dictionary<int,VectorProvider> managerCollection = new Dictionary<int,VectorProvider>(); 
-using(IDataReader rootPropStore = pathSet.ExecuteReader()) { while(rootPropStore.Read()) { VectorProvider syncObjectLength = new VectorProvider(); 
-syncObjectLength.reasonLength = rootPropStore.GetInt32(MenuItemHelper.UnregisterIcon(1944)); 
-syncObjectLength.nodeInstance = rootPropStore.GetInt32(MenuItemHelper.UnregisterIcon(1948)); 
-syncObjectLength.ds = rootPropStore.GetFloat(MenuItemHelper.UnregisterIcon(1952)); 
-syncObjectLength.dt = rootPropStore.GetFloat(MenuItemHelper.UnregisterIcon(1956)); 
-timerMap.dl.Add ( syncObjectLength ); 
-timerMap.reasonLength[syncObjectLength.nodeInstance]= syncObjectLength; 
-propStoreCache[syncObjectLength.reasonLength] = syncObjectLength; 
-managerCollection[syncObjectLength.nodeInstance] = syncObjectLength; 
+Dictionary<int,VectorProvider> itemsByFirstId = new Dictionary<int,VectorProvider>(); 
+Dictionary<int,VectorProvider> itemsBySecondId = new Dictionary<int,VectorProvider>(); 
+using(IDataReader reader = command.ExecuteReader()) { while(reader.Read()) { VectorProvider item = new VectorProvider(); 
+item.reasonLength = reader.GetInt32(MenuItemHelper.UnregisterIcon(1944)); 
+item.nodeInstance = reader.GetInt32(MenuItemHelper.UnregisterIcon(1948)); 
+item.ds = reader.GetFloat(MenuItemHelper.UnregisterIcon(1952)); 
+item.dt = reader.GetFloat(MenuItemHelper.UnregisterIcon(1956)); 
+timerMap.dl.Add ( item ); 
+timerMap.reasonLength[item.nodeInstance]= item; 
+itemsByFirstId[item.reasonLength] = item; 
+itemsBySecondId[item.nodeInstance] = item; 
 }} 
 // The id list built from the first query's keys feeds both the second and the fifth query.
-string dialogList =MemoryService.UnregisterIcon(propStoreCache.Keys); 
-pathSet.CommandText = string.Format(ServerInvoker.UnregisterIcon(5629), dialogList); 
-using(IDataReader comparerExpr = pathSet.ExecuteReader()) { while(comparerExpr.Read()) { int controlType = comparerExpr.GetInt32(MenuItemHelper.UnregisterIcon(1960)); 
+string dialogList =MemoryService.UnregisterIcon(itemsByFirstId.Keys); 
+command.CommandText = string.Format(ServerInvoker.UnregisterIcon(5629), dialogList); 
+using(IDataReader comparerExpr = command.ExecuteReader()) { while(comparerExpr.Read()) { int controlType = comparerExpr.GetInt32(MenuItemHelper.UnregisterIcon(1960)); 
  // A row naming an item the first query did not return throws KeyNotFoundException here, and that
  // ends the whole load.
- VectorProvider memoryStack =  propStoreCache[controlType]; 
+ VectorProvider memoryStack =  itemsByFirstId[controlType]; 
  SymbolTable symbolRecord = new SymbolTable(); 
 symbolRecord.reasonLength =new PointF ( comparerExpr.GetFloat(MenuItemHelper.UnregisterIcon(1964)),comparerExpr.GetFloat(MenuItemHelper.UnregisterIcon(1968)));
 symbolRecord.nodeInstance =new PointF ( comparerExpr.GetFloat(MenuItemHelper.UnregisterIcon(1972)),comparerExpr.GetFloat(MenuItemHelper.UnregisterIcon(1976))); 
 symbolRecord.du = comparerExpr.GetFloat(MenuItemHelper.UnregisterIcon(1980)); 
 memoryStack.dp.Add ( symbolRecord ); 
 }} 
-pathSet.CommandText = string.Format(ServerInvoker.UnregisterIcon(5807), nodeInstance.UnregisterIcon, nodeInstance.PrintPartition); 
+command.CommandText = string.Format(ServerInvoker.UnregisterIcon(5807), nodeInstance.UnregisterIcon, nodeInstance.PrintPartition); 
 // searchTuple keys each path by its own id. The fourth and sixth queries refer to paths by id, so
 // both must run after this one.
 Dictionary<int,NodeStack> searchTuple = new Dictionary<int,NodeStack>(); 
-using(IDataReader memberTuple = pathSet.ExecuteReader()) { while(memberTuple.Read()) { int linkSymbol = memberTuple.GetInt32(MenuItemHelper.UnregisterIcon(1984)); 
- VectorProvider activityEditor =  managerCollection[linkSymbol]; 
+using(IDataReader memberTuple = command.ExecuteReader()) { while(memberTuple.Read()) { int linkSymbol = memberTuple.GetInt32(MenuItemHelper.UnregisterIcon(1984)); 
+ VectorProvider activityEditor =  itemsBySecondId[linkSymbol]; 
  NodeStack treeController = new NodeStack(); 
 treeController.reasonLength = activityEditor ;
 treeController.dv = memberTuple.GetFloat(MenuItemHelper.UnregisterIcon(1988)); 
@@ -69,9 +69,9 @@ activityEditor.dq.Add ( treeController );
  int regHandle = memberTuple.GetInt32(MenuItemHelper.UnregisterIcon(2008)); 
  searchTuple[regHandle] = treeController; 
 }} 
- pathSet.CommandText = string.Format(ServerInvoker.UnregisterIcon(6271), nodeInstance.UnregisterIcon, nodeInstance.PrintPartition); 
-using(IDataReader memoryService = pathSet.ExecuteReader()) { while(memoryService.Read()) { int registerControl = memoryService.GetInt32(MenuItemHelper.UnregisterIcon(2012)); 
- VectorProvider symbolLookup =  managerCollection[registerControl]; 
+ command.CommandText = string.Format(ServerInvoker.UnregisterIcon(6271), nodeInstance.UnregisterIcon, nodeInstance.PrintPartition); 
+using(IDataReader memoryService = command.ExecuteReader()) { while(memoryService.Read()) { int registerControl = memoryService.GetInt32(MenuItemHelper.UnregisterIcon(2012)); 
+ VectorProvider symbolLookup =  itemsBySecondId[registerControl]; 
  DiskManager activityUtils = new DiskManager(); 
 // Both ends must be paths read by the third query; an unknown id throws here.
 activityUtils.dz = searchTuple[memoryService.GetInt32(MenuItemHelper.UnregisterIcon(2016))];
@@ -79,8 +79,8 @@ activityUtils.nodeInstance = searchTuple[memoryService.GetInt32(MenuItemHelper.U
 activityUtils.reasonLength = symbolLookup ; 
 symbolLookup.dr.Add ( activityUtils ); 
 }} 
- pathSet.CommandText = string.Format(ServerInvoker.UnregisterIcon(6985), dialogList); 
-using(IDataReader simulateRelay = pathSet.ExecuteReader()) { while(simulateRelay.Read()) { 
+ command.CommandText = string.Format(ServerInvoker.UnregisterIcon(6985), dialogList); 
+using(IDataReader simulateRelay = command.ExecuteReader()) { while(simulateRelay.Read()) { 
  ActivityToken overlayComponent = new ActivityToken(); 
  overlayComponent.reasonLength = new PointF(simulateRelay.GetFloat(MenuItemHelper.UnregisterIcon(2024)),simulateRelay.GetFloat(MenuItemHelper.UnregisterIcon(2028))); 
 overlayComponent.ea = simulateRelay.GetFloat(MenuItemHelper.UnregisterIcon(2032));
@@ -90,8 +90,8 @@ overlayComponent.nodeInstance = simulateRelay.GetFloat(MenuItemHelper.Unregister
 overlayComponent.ec = ( uint ) simulateRelay.GetInt32(MenuItemHelper.UnregisterIcon(2044)) > ( uint ) MenuItemHelper.UnregisterIcon(2048); 
 timerMap.dm.Add ( overlayComponent ); 
 }} 
- pathSet.CommandText = string.Format(ServerInvoker.UnregisterIcon(7459), nodeInstance.UnregisterIcon, nodeInstance.PrintPartition); 
-using(IDataReader controlService = pathSet.ExecuteReader()) { while(controlService.Read()) { 
+ command.CommandText = string.Format(ServerInvoker.UnregisterIcon(7459), nodeInstance.UnregisterIcon, nodeInstance.PrintPartition); 
+using(IDataReader controlService = command.ExecuteReader()) { while(controlService.Read()) { 
  TreeNodeResolver dialogItem = new TreeNodeResolver(); 
  dialogItem.reasonLength = searchTuple[controlService.GetInt32(MenuItemHelper.UnregisterIcon(2052)) ]; 
 dialogItem.ed = new PointF(controlService.GetFloat(MenuItemHelper.UnregisterIcon(2056)),controlService.GetFloat(MenuItemHelper.UnregisterIcon(2060))); 
@@ -110,7 +110,7 @@ dialogItem.ee=controlService.GetInt32(MenuItemHelper.UnregisterIcon(2096)) ;
 }
  timerMap.dn.Add ( dialogItem ); 
 }}}
-return addressToken; }
+return result; }
     }
     public sealed class ProjectContext
     {
