@@ -20,12 +20,12 @@ namespace jaldezo
 			private List<ControlHelper.AssistantInfo> slots;
 			private Size viewportSize;
 			private Size contentSize;
-			private int timerMap;
+			private int scrollOffset;
 			private NetworkLoader animationTimer;
 			private bool isRemoving;
-			private int pathSet;
-			private int propStoreCache;
-			private int managerCollection;
+			private int scrollRate;
+			private int remainingScroll;
+			private int nextSlotId;
 			private List<ControlHelper.EmulatorService> contentsChangedHandlers;
 			private List<ControlHelper.FormContext> slotDiscardedHandlers;
 			private List<ControlHelper.FormContext> slotReadyHandlers;
@@ -40,47 +40,47 @@ namespace jaldezo
 				this.slotReadyHandlers = new List<ControlHelper.FormContext>();
 				this.animationTimer = new NetworkLoader(MenuItemHelper.UnregisterIcon(44631), new NetworkLoader.AddinProvider(this.CloneWindow));
 			}
-			private static readonly int reasonLength = MenuItemHelper.UnregisterIcon(44635);
+			private static readonly int removalDuration = MenuItemHelper.UnregisterIcon(44635);
 			private static readonly int nodeInstance = MenuItemHelper.UnregisterIcon(44639);
 			/// <summary>
 			/// Registration throws InvalidOperationException once b_ is set and
 			/// ArgumentNullException for a null handler. Handlers run in the order added.
 			/// </summary>
-			public void ClosePlugin(ControlHelper.EmulatorService reasonLength)
+			public void ClosePlugin(ControlHelper.EmulatorService contentsChangedHandler)
 			{
 				if (this.b_)
 				{
 					throw new InvalidOperationException();
 				}
-				if (reasonLength == null)
+				if (contentsChangedHandler == null)
 				{
 					throw new ArgumentNullException();
 				}
-				this.contentsChangedHandlers.Add(reasonLength);
+				this.contentsChangedHandlers.Add(contentsChangedHandler);
 			}
-			public void ClosePlugin(ControlHelper.FormContext reasonLength)
+			public void ClosePlugin(ControlHelper.FormContext discardedHandler)
 			{
 				if (this.b_)
 				{
 					throw new InvalidOperationException();
 				}
-				if (reasonLength == null)
+				if (discardedHandler == null)
 				{
 					throw new ArgumentNullException();
 				}
-				this.slotDiscardedHandlers.Add(reasonLength);
+				this.slotDiscardedHandlers.Add(discardedHandler);
 			}
-			public void EditDirectory(ControlHelper.FormContext reasonLength)
+			public void EditDirectory(ControlHelper.FormContext readyHandler)
 			{
 				if (this.b_)
 				{
 					throw new InvalidOperationException();
 				}
-				if (reasonLength == null)
+				if (readyHandler == null)
 				{
 					throw new ArgumentNullException();
 				}
-				this.slotReadyHandlers.Add(reasonLength);
+				this.slotReadyHandlers.Add(readyHandler);
 			}
 			/// <summary>
 			/// Returns the live slot list rather than a copy, so readers see slots added or removed
@@ -133,11 +133,11 @@ namespace jaldezo
 			{
 				get
 				{
-					return this.timerMap;
+					return this.scrollOffset;
 				}
 				set
 				{
-					if (value != this.timerMap)
+					if (value != this.scrollOffset)
 					{
 						this.EnableRegistry(value);
 					}
@@ -161,43 +161,43 @@ namespace jaldezo
 					throw new InvalidOperationException();
 				}
 				ControlHelper.AssistantInfo slot = new ControlHelper.AssistantInfo();
-				slot.reasonLength = new MethodQueue.ToolbarScope(this.ClosePlugin(), base.ClosePlugin);
-				slot.reasonLength.ClosePlugin(new MethodQueue.ToolbarScope.PackageConverter(this.ClosePlugin));
-				slot.reasonLength.ReduceSelection = reasonLength;
-				slot.reasonLength.RebuildPartition = this.addressToken;
+				slot.scope = new MethodQueue.ToolbarScope(this.ClosePlugin(), base.ClosePlugin);
+				slot.scope.ClosePlugin(new MethodQueue.ToolbarScope.PackageConverter(this.ClosePlugin));
+				slot.scope.ReduceSelection = reasonLength;
+				slot.scope.RebuildPartition = this.addressToken;
 				this.slots.Add(slot);
 				this.EditDirectory();
 				return slot;
 			}
-			public void ClosePlugin(int reasonLength, int nodeInstance)
+			public void ClosePlugin(int slotId, int nodeInstance)
 			{
 				if (this.b_)
 				{
 					throw new InvalidOperationException();
 				}
-				int index = this.IndexOfSlot(reasonLength);
+				int index = this.IndexOfSlot(slotId);
 				if (index == MenuItemHelper.UnregisterIcon(44399))
 				{
 					return;
 				}
 				ControlHelper.AssistantInfo slot = this.slots[index];
-				if (slot.reasonLength.ReduceSelection == nodeInstance)
+				if (slot.scope.ReduceSelection == nodeInstance)
 				{
 					return;
 				}
 				// Readiness is discarded before the value changes, so listeners drop what they
 				// built from the old content before it is replaced.
 				this.ReduceAspect(index);
-				slot.reasonLength.ReduceSelection = nodeInstance;
+				slot.scope.ReduceSelection = nodeInstance;
 				this.EnableRegistry();
 			}
-			public void ClosePlugin(int reasonLength, ProcessInvoker.ConfigResolver nodeInstance)
+			public void ClosePlugin(int targetSlotId, ProcessInvoker.ConfigResolver newState)
 			{
 				if (this.b_)
 				{
 					throw new InvalidOperationException();
 				}
-				int index = this.IndexOfSlot(reasonLength);
+				int index = this.IndexOfSlot(targetSlotId);
 				if (index == MenuItemHelper.UnregisterIcon(44403))
 				{
 					return;
@@ -205,14 +205,14 @@ namespace jaldezo
 				ControlHelper.AssistantInfo slot = this.slots[index];
 				// A slot already in the state checked here is left alone, so it cannot be moved
 				// out of it.
-				if (slot.state == nodeInstance || (int)slot.state == MenuItemHelper.UnregisterIcon(44407))
+				if (slot.state == newState || (int)slot.state == MenuItemHelper.UnregisterIcon(44407))
 				{
 					return;
 				}
-				slot.state = nodeInstance;
+				slot.state = newState;
 				// Entering the state checked here starts the timer that animates removal. Any
 				// other state change only notifies contents-changed listeners.
-				if ((int)nodeInstance == MenuItemHelper.UnregisterIcon(44411))
+				if ((int)newState == MenuItemHelper.UnregisterIcon(44411))
 				{
 					this.isRemoving = (MenuItemHelper.UnregisterIcon(44415) != 0);
 					if (!this.animationTimer.IsActive)
@@ -226,20 +226,20 @@ namespace jaldezo
 					this.CloneWindow();
 				}
 			}
-			public void ScrollBy(int reasonLength)
+			public void ScrollBy(int distance)
 			{
-				if (reasonLength == 0)
+				if (distance == 0)
 				{
 					return;
 				}
-				this.propStoreCache = reasonLength;
+				this.remainingScroll = distance;
 				// The per-tick rate comes from the whole distance, so long scrolls move faster per
 				// tick. A distance small enough to truncate to zero still gets a rate of one unit
 				// in its direction.
-				this.pathSet = reasonLength * MenuItemHelper.UnregisterIcon(44419) / ControlHelper.nodeInstance;
-				if (this.pathSet == 0)
+				this.scrollRate = distance * MenuItemHelper.UnregisterIcon(44419) / ControlHelper.nodeInstance;
+				if (this.scrollRate == 0)
 				{
-					this.pathSet = Math.Sign(reasonLength);
+					this.scrollRate = Math.Sign(distance);
 				}
 				if (!this.animationTimer.IsActive)
 				{
@@ -250,13 +250,13 @@ namespace jaldezo
 			/// Hit test against the scrolled bounds. The first matching slot wins, and null means
 			/// no slot is under the point.
 			/// </summary>
-			public ProcessInvoker.DirectoryAttribute ToggleXmlFile(System.Drawing.Point reasonLength)
+			public ProcessInvoker.DirectoryAttribute ToggleXmlFile(System.Drawing.Point point)
 			{
 				int index = MenuItemHelper.UnregisterIcon(44423);
 				while (index != this.slots.Count)
 				{
 					ControlHelper.AssistantInfo slot = this.slots[index];
-					if (slot.bounds.Contains(reasonLength))
+					if (slot.bounds.Contains(point))
 					{
 						return slot;
 					}
@@ -272,7 +272,7 @@ namespace jaldezo
 				int index = MenuItemHelper.UnregisterIcon(44431);
 				while (index != this.slots.Count)
 				{
-					this.slots[index].reasonLength.Dispose();
+					this.slots[index].scope.Dispose();
 					index += MenuItemHelper.UnregisterIcon(44435);
 				}
 				this.slots.Clear();
@@ -300,12 +300,12 @@ namespace jaldezo
 				int index = MenuItemHelper.UnregisterIcon(44439);
 				while (index != this.slots.Count)
 				{
-					this.slots[index].reasonLength.RebuildPartition = this.addressToken;
+					this.slots[index].scope.RebuildPartition = this.addressToken;
 					index += MenuItemHelper.UnregisterIcon(44443);
 				}
 				this.EnableRegistry();
 			}
-			private void EditDirectory(Size reasonLength)
+			private void EditDirectory(Size size)
 			{
 				if (this.b_)
 				{
@@ -313,8 +313,8 @@ namespace jaldezo
 				}
 				// A viewport wider than it is tall lays slots out horizontally. A square or taller
 				// viewport lays them out vertically.
-				this.isHorizontal = (reasonLength.Width > reasonLength.Height);
-				this.viewportSize = reasonLength;
+				this.isHorizontal = (size.Width > size.Height);
+				this.viewportSize = size;
 				this.EditDirectory();
 			}
 			private void EditDirectory()
@@ -331,20 +331,20 @@ namespace jaldezo
 					ControlHelper.AssistantInfo slot = this.slots[index];
 					// For a slot whose removalTime is being counted down, its length shrinks in
 					// step with that time, because removalTime starts at
-					// ControlHelper.reasonLength. A cross length of 100 with half the time left
+					// ControlHelper.removalDuration. A cross length of 100 with half the time left
 					// gives 50. Math.Max keeps a floor under the length.
-					int length = (int)slot.state == MenuItemHelper.UnregisterIcon(44455) ? crossLength * slot.removalTime / ControlHelper.reasonLength : crossLength;
+					int length = (int)slot.state == MenuItemHelper.UnregisterIcon(44455) ? crossLength * slot.removalTime / ControlHelper.removalDuration : crossLength;
 					length = Math.Max(MenuItemHelper.UnregisterIcon(44459), length);
-					slot.nodeInstance = (this.isHorizontal ? new Rectangle(position, MenuItemHelper.UnregisterIcon(44467), length, crossLength) : new Rectangle(MenuItemHelper.UnregisterIcon(44463), position, crossLength, length));
+					slot.layoutBounds = (this.isHorizontal ? new Rectangle(position, MenuItemHelper.UnregisterIcon(44467), length, crossLength) : new Rectangle(MenuItemHelper.UnregisterIcon(44463), position, crossLength, length));
 					position += length;
 					index += MenuItemHelper.UnregisterIcon(44471);
 				}
 				// Content length along the strip is the sum of all slot lengths, so slots that are
 				// shrinking pull the content in as they animate.
 				this.contentSize = (this.isHorizontal ? new Size(position, this.viewportSize.Height) : new Size(this.viewportSize.Width, position));
-				this.EnableRegistry(this.timerMap);
+				this.EnableRegistry(this.scrollOffset);
 			}
-			private void EnableRegistry(int reasonLength)
+			private void EnableRegistry(int offset)
 			{
 				if (this.b_)
 				{
@@ -357,23 +357,23 @@ namespace jaldezo
 				// strip cannot be scrolled.
 				if (viewLength < contentLength)
 				{
-					reasonLength = Math.Min(reasonLength, contentLength - viewLength / MenuItemHelper.UnregisterIcon(44475));
-					reasonLength = Math.Max(reasonLength, viewLength / MenuItemHelper.UnregisterIcon(44479));
+					offset = Math.Min(offset, contentLength - viewLength / MenuItemHelper.UnregisterIcon(44475));
+					offset = Math.Max(offset, viewLength / MenuItemHelper.UnregisterIcon(44479));
 				}
 				else
 				{
-					reasonLength = contentLength / MenuItemHelper.UnregisterIcon(44483);
+					offset = contentLength / MenuItemHelper.UnregisterIcon(44483);
 				}
-				this.timerMap = reasonLength;
+				this.scrollOffset = offset;
 				int index = MenuItemHelper.UnregisterIcon(44487);
 				while (index != this.slots.Count)
 				{
 					ControlHelper.AssistantInfo slot = this.slots[index];
-					slot.bounds = slot.nodeInstance;
+					slot.bounds = slot.layoutBounds;
 					// Bounds are the layout rectangles moved along the strip axis by viewLength /
 					// divisor minus the offset. The offset therefore counts from that point of the
 					// viewport, not from its leading edge. Hit tests and drawing use these bounds.
-					slot.bounds = (this.isHorizontal ? new Rectangle(slot.nodeInstance.Left + viewLength / MenuItemHelper.UnregisterIcon(44495) - this.timerMap, slot.nodeInstance.Top, slot.nodeInstance.Width, slot.nodeInstance.Height) : new Rectangle(slot.nodeInstance.Left, slot.nodeInstance.Top + viewLength / MenuItemHelper.UnregisterIcon(44491) - this.timerMap, slot.nodeInstance.Width, slot.nodeInstance.Height));
+					slot.bounds = (this.isHorizontal ? new Rectangle(slot.layoutBounds.Left + viewLength / MenuItemHelper.UnregisterIcon(44495) - this.scrollOffset, slot.layoutBounds.Top, slot.layoutBounds.Width, slot.layoutBounds.Height) : new Rectangle(slot.layoutBounds.Left, slot.layoutBounds.Top + viewLength / MenuItemHelper.UnregisterIcon(44491) - this.scrollOffset, slot.layoutBounds.Width, slot.layoutBounds.Height));
 					index += MenuItemHelper.UnregisterIcon(44499);
 				}
 				this.EnableRegistry();
@@ -383,9 +383,9 @@ namespace jaldezo
 			/// afterwards. Ready and discarded therefore alternate per slot, which View relies on
 			/// when it looks up and disposes the bitmap by id.
 			/// </summary>
-			private void ReduceAspect(int reasonLength)
+			private void ReduceAspect(int slotIndex)
 			{
-				ControlHelper.AssistantInfo slot = this.slots[reasonLength];
+				ControlHelper.AssistantInfo slot = this.slots[slotIndex];
 				if (slot.isReady)
 				{
 					this.EditDirectory(slot);
@@ -402,20 +402,20 @@ namespace jaldezo
 				}
 				this.CloneWindow();
 			}
-			private void ClosePlugin(MethodQueue.ViewTable reasonLength)
+			private void ClosePlugin(MethodQueue.ViewTable source)
 			{
-				if (reasonLength.RemoveMemory != null)
+				if (source.RemoveMemory != null)
 				{
-					if ((object)reasonLength.RemoveMemory.UnregisterIcon != null)
+					if ((object)source.RemoveMemory.UnregisterIcon != null)
 					{
 						// The slot's ready handlers run before contents-changed listeners, and
 						// isReady is set only after both.
-						int index = this.IndexOfSlot(reasonLength.ResolveClient);
+						int index = this.IndexOfSlot(source.ResolveClient);
 						ControlHelper.AssistantInfo slot = this.slots[index];
 						this.ClosePlugin(slot);
 						this.CloneWindow();
 						slot.isReady = (MenuItemHelper.UnregisterIcon(44535) != 0);
-						slot.reasonLength.EnableRegistry();
+						slot.scope.EnableRegistry();
 					}
 				}
 			}
@@ -428,21 +428,21 @@ namespace jaldezo
 					index += MenuItemHelper.UnregisterIcon(44543);
 				}
 			}
-			private void ClosePlugin(ControlHelper.AssistantInfo reasonLength)
+			private void ClosePlugin(ControlHelper.AssistantInfo readySlot)
 			{
 				int index = MenuItemHelper.UnregisterIcon(44547);
 				while (index != this.slotReadyHandlers.Count)
 				{
-					this.slotReadyHandlers[index](this, reasonLength);
+					this.slotReadyHandlers[index](this, readySlot);
 					index += MenuItemHelper.UnregisterIcon(44551);
 				}
 			}
-			private void EditDirectory(ControlHelper.AssistantInfo reasonLength)
+			private void EditDirectory(ControlHelper.AssistantInfo discardedSlot)
 			{
 				int index = MenuItemHelper.UnregisterIcon(44555);
 				while (index != this.slotDiscardedHandlers.Count)
 				{
-					this.slotDiscardedHandlers[index](this, reasonLength);
+					this.slotDiscardedHandlers[index](this, discardedSlot);
 					index += MenuItemHelper.UnregisterIcon(44559);
 				}
 			}
@@ -453,23 +453,23 @@ namespace jaldezo
 			/// </summary>
 			private int ClosePlugin()
 			{
-				int id = this.managerCollection;
-				if (this.managerCollection != MenuItemHelper.UnregisterIcon(44563))
+				int id = this.nextSlotId;
+				if (this.nextSlotId != MenuItemHelper.UnregisterIcon(44563))
 				{
-					this.managerCollection = this.managerCollection + MenuItemHelper.UnregisterIcon(44567);
+					this.nextSlotId = this.nextSlotId + MenuItemHelper.UnregisterIcon(44567);
 				}
 				else
 				{
-					this.managerCollection = MenuItemHelper.UnregisterIcon(44571);
+					this.nextSlotId = MenuItemHelper.UnregisterIcon(44571);
 				}
 				return id;
 			}
-			private int IndexOfSlot(int reasonLength)
+			private int IndexOfSlot(int wantedSlotId)
 			{
 				int index = MenuItemHelper.UnregisterIcon(44575);
 				while (index != this.slots.Count)
 				{
-					if (this.slots[index].reasonLength.ResolveClient == reasonLength)
+					if (this.slots[index].scope.ResolveClient == wantedSlotId)
 					{
 						return index;
 					}
@@ -477,7 +477,7 @@ namespace jaldezo
 				}
 				return MenuItemHelper.UnregisterIcon(44583);
 			}
-			private void CloneWindow(int reasonLength)
+			private void CloneWindow(int elapsedMs)
 			{
 				// The flag is cleared first and set again by any slot still counting down. The
 				// timer is stopped at the end only when no removal is pending and no scroll
@@ -491,11 +491,11 @@ namespace jaldezo
 						ControlHelper.AssistantInfo slot = this.slots[index];
 						if ((int)slot.state == MenuItemHelper.UnregisterIcon(44595))
 						{
-							slot.removalTime -= reasonLength;
+							slot.removalTime -= elapsedMs;
 							if (slot.removalTime <= MenuItemHelper.UnregisterIcon(44599))
 							{
 								this.ReduceAspect(index);
-								slot.reasonLength.Dispose();
+								slot.scope.Dispose();
 								int removedIndex = index;
 								// The index is moved before RemoveAt because every later slot
 								// shifts down one place; with the loop's increment, the scan then
@@ -512,31 +512,31 @@ namespace jaldezo
 					}
 					this.EditDirectory();
 				}
-				if (this.propStoreCache != 0)
+				if (this.remainingScroll != 0)
 				{
-					// Each tick moves by a share of pathSet scaled by elapsed time. If that rounds
+					// Each tick moves by a share of scrollRate scaled by elapsed time. If that rounds
 					// to zero, one unit in the direction of travel is used so the scroll still
 					// finishes. If the step would pass the target, the remainder is used instead:
 					// with 5 left and a step of 8, the step becomes 5 and both counters are
 					// zeroed.
-					int step = this.pathSet * reasonLength / MenuItemHelper.UnregisterIcon(44615);
+					int step = this.scrollRate * elapsedMs / MenuItemHelper.UnregisterIcon(44615);
 					if (step == 0)
 					{
-						step = Math.Sign(this.propStoreCache);
+						step = Math.Sign(this.remainingScroll);
 					}
-					if (Math.Abs(step) < Math.Abs(this.propStoreCache))
+					if (Math.Abs(step) < Math.Abs(this.remainingScroll))
 					{
-						this.propStoreCache -= step;
+						this.remainingScroll -= step;
 					}
 					else
 					{
-						step = this.propStoreCache;
-						this.propStoreCache = MenuItemHelper.UnregisterIcon(44619);
-						this.pathSet = MenuItemHelper.UnregisterIcon(44623);
+						step = this.remainingScroll;
+						this.remainingScroll = MenuItemHelper.UnregisterIcon(44619);
+						this.scrollRate = MenuItemHelper.UnregisterIcon(44623);
 					}
-					this.EnableRegistry(this.timerMap + step);
+					this.EnableRegistry(this.scrollOffset + step);
 				}
-				if (!this.isRemoving && this.propStoreCache == 0)
+				if (!this.isRemoving && this.remainingScroll == 0)
 				{
 					this.animationTimer.PrintPartition();
 				}
@@ -554,7 +554,7 @@ namespace jaldezo
 				{
 					get
 					{
-						return this.reasonLength;
+						return this.scope;
 					}
 				}
 				public Rectangle HideResource
@@ -571,12 +571,12 @@ namespace jaldezo
 						return this.state;
 					}
 				}
-				public MethodQueue.ToolbarScope reasonLength;
+				public MethodQueue.ToolbarScope scope;
 				public Rectangle bounds;
 				public ProcessInvoker.ConfigResolver state;
-				public Rectangle nodeInstance;
+				public Rectangle layoutBounds;
 				public bool isReady;
-				public int removalTime = ControlHelper.reasonLength;
+				public int removalTime = ControlHelper.removalDuration;
 			}
 		}
 		/// <summary>
@@ -585,7 +585,7 @@ namespace jaldezo
 		/// </summary>
 		public sealed class TreeNodeList : WindowConverter.LineService<ControlHelper, WindowConverter.QueueType>, ProcessInvoker.DockingPaneToken
 		{
-			private int addressToken;
+			private int flingThreshold;
 			private ProcessInvoker.TreeNodeList.SelectionStack onSlotSwiped;
 			private ProcessInvoker.TreeNodeList.SelectionStack onSlotTapped;
 			private ProcessInvoker.TreeNodeList.SelectionStack onSlotDoubleTapped;
@@ -596,24 +596,24 @@ namespace jaldezo
 			public delegate bool Function(ProcessInvoker.XmlFileProvider model, ProcessInvoker.DirectoryAttribute slot);
 			public delegate void OutlineDesigner(int rawX, int rawY);
 			public delegate void SelectionStack(ProcessInvoker.XmlFileProvider model, ProcessInvoker.DirectoryAttribute slot);
-			private static readonly int reasonLength = MenuItemHelper.UnregisterIcon(44679);
+			private static readonly int flingThresholdScale = MenuItemHelper.UnregisterIcon(44679);
 			private static readonly float scrollFraction = MenuItemHelper.arh(44683);
-			private static int nodeInstance = MenuItemHelper.UnregisterIcon(44687);
-			public TreeNodeList(ControlHelper reasonLength, WindowConverter.QueueType nodeInstance) : base(reasonLength, nodeInstance)
+			private static int flingDominanceFactor = MenuItemHelper.UnregisterIcon(44687);
+			public TreeNodeList(ControlHelper stripModel, WindowConverter.QueueType stripView) : base(stripModel, stripView)
 			{
 			}
-			public void ResolveSolution(ProcessInvoker.TreeNodeList.SelectionStack reasonLength, ProcessInvoker.TreeNodeList.SelectionStack nodeInstance, ProcessInvoker.TreeNodeList.SelectionStack addressToken, ProcessInvoker.TreeNodeList.Function timerMap, ProcessInvoker.TreeNodeList.OutlineDesigner pathSet, ProcessInvoker.TreeNodeList.OutlineDesigner propStoreCache)
+			public void ResolveSolution(ProcessInvoker.TreeNodeList.SelectionStack swipeHandler, ProcessInvoker.TreeNodeList.SelectionStack tapHandler, ProcessInvoker.TreeNodeList.SelectionStack doubleTapHandler, ProcessInvoker.TreeNodeList.Function dragStartHandler, ProcessInvoker.TreeNodeList.OutlineDesigner dragMoveHandler, ProcessInvoker.TreeNodeList.OutlineDesigner dragEndHandler)
 			{
-				this.onSlotSwiped = reasonLength;
-				this.onSlotTapped = nodeInstance;
-				this.onSlotDoubleTapped = addressToken;
-				this.onDragStart = timerMap;
-				this.onDragMove = pathSet;
-				this.onDragEnd = propStoreCache;
+				this.onSlotSwiped = swipeHandler;
+				this.onSlotTapped = tapHandler;
+				this.onSlotDoubleTapped = doubleTapHandler;
+				this.onDragStart = dragStartHandler;
+				this.onDragMove = dragMoveHandler;
+				this.onDragEnd = dragEndHandler;
 			}
-			public void AllocateResource(int reasonLength, int nodeInstance)
+			public void AllocateResource(int width, int height)
 			{
-				base.ResolveSolution.ViewportSize = new Size(reasonLength, nodeInstance);
+				base.ResolveSolution.ViewportSize = new Size(width, height);
 			}
 			public void UnregisterIcon()
 			{
@@ -623,7 +623,7 @@ namespace jaldezo
 			{
 				base.ResolveSolution.EnableRegistry();
 			}
-			public void DeployXmlFile(int reasonLength, int nodeInstance, int addressToken, int timerMap)
+			public void DeployXmlFile(int reasonLength, int nodeInstance, int screenX, int screenY)
 			{
 			}
 			public void ListMenu(int reasonLength, int nodeInstance, int addressToken, int timerMap)
@@ -671,7 +671,7 @@ namespace jaldezo
 			/// Scrolling is ignored during a drag, and only the delta along the strip axis is
 			/// applied.
 			/// </summary>
-			public void RemoveActivity(int reasonLength, int nodeInstance)
+			public void RemoveActivity(int deltaX, int deltaY)
 			{
 				if (this.isDragging)
 				{
@@ -679,10 +679,10 @@ namespace jaldezo
 				}
 				if (base.ResolveSolution.IsHorizontal)
 				{
-					base.ResolveSolution.JoinControl += reasonLength;
+					base.ResolveSolution.JoinControl += deltaX;
 					return;
 				}
-				base.ResolveSolution.JoinControl += nodeInstance;
+				base.ResolveSolution.JoinControl += deltaY;
 			}
 			/// <summary>
 			/// A fling must be faster than the threshold and faster than the other axis times the
@@ -690,23 +690,23 @@ namespace jaldezo
 			/// the velocity's sign. Across the strip it reports a swipe on the slot under the
 			/// starting point.
 			/// </summary>
-			public void RebuildOptions(int reasonLength, int nodeInstance, int addressToken, int timerMap)
+			public void RebuildOptions(int startX, int startY, int velocityX, int velocityY)
 			{
-				int alongVelocity = base.ResolveSolution.IsHorizontal ? addressToken : timerMap;
-				int acrossVelocity = base.ResolveSolution.IsHorizontal ? timerMap : addressToken;
-				if (Math.Abs(alongVelocity) > this.addressToken)
+				int alongVelocity = base.ResolveSolution.IsHorizontal ? velocityX : velocityY;
+				int acrossVelocity = base.ResolveSolution.IsHorizontal ? velocityY : velocityX;
+				if (Math.Abs(alongVelocity) > this.flingThreshold)
 				{
-					if (Math.Abs(alongVelocity) > Math.Abs(acrossVelocity) * ProcessInvoker.TreeNodeList.nodeInstance)
+					if (Math.Abs(alongVelocity) > Math.Abs(acrossVelocity) * ProcessInvoker.TreeNodeList.flingDominanceFactor)
 					{
 						int viewLength = base.ResolveSolution.IsHorizontal ? base.ResolveSolution.ViewportSize.Width : base.ResolveSolution.ViewportSize.Height;
 						base.ResolveSolution.ScrollBy(-(int)(ProcessInvoker.TreeNodeList.scrollFraction * (float)viewLength) * Math.Sign(alongVelocity));
 					}
 				}
-				if (Math.Abs(acrossVelocity) > this.addressToken)
+				if (Math.Abs(acrossVelocity) > this.flingThreshold)
 				{
-					if (Math.Abs(acrossVelocity) > Math.Abs(alongVelocity) * ProcessInvoker.TreeNodeList.nodeInstance && this.onSlotSwiped != null)
+					if (Math.Abs(acrossVelocity) > Math.Abs(alongVelocity) * ProcessInvoker.TreeNodeList.flingDominanceFactor && this.onSlotSwiped != null)
 					{
-						ProcessInvoker.DirectoryAttribute slot = base.ResolveSolution.ToggleXmlFile(new System.Drawing.Point(reasonLength, nodeInstance));
+						ProcessInvoker.DirectoryAttribute slot = base.ResolveSolution.ToggleXmlFile(new System.Drawing.Point(startX, startY));
 						if (slot != null)
 						{
 							this.onSlotSwiped(base.ResolveSolution, slot);
@@ -714,9 +714,9 @@ namespace jaldezo
 					}
 				}
 			}
-			public void PublishTextFile(int reasonLength, int nodeInstance)
+			public void PublishTextFile(int x, int y)
 			{
-				ProcessInvoker.DirectoryAttribute slot = base.ResolveSolution.ToggleXmlFile(new System.Drawing.Point(reasonLength, nodeInstance));
+				ProcessInvoker.DirectoryAttribute slot = base.ResolveSolution.ToggleXmlFile(new System.Drawing.Point(x, y));
 				if (slot != null)
 				{
 					if (this.onSlotTapped != null)
@@ -739,7 +739,7 @@ namespace jaldezo
 			protected override void ListDeployment()
 			{
 				// The fling threshold scales with the smaller of the two ProcessResolver values.
-				this.addressToken = ProcessInvoker.TreeNodeList.reasonLength * Math.Min(ProcessResolver.UnregisterIcon, ProcessResolver.PrintPartition);
+				this.flingThreshold = ProcessInvoker.TreeNodeList.flingThresholdScale * Math.Min(ProcessResolver.UnregisterIcon, ProcessResolver.PrintPartition);
 			}
 			/// <summary>
 			/// Registers this object as the DockingPaneToken that View.AttachControl looks up.
@@ -1029,14 +1029,14 @@ namespace jaldezo
 		}
 		public interface DockingPaneToken
 		{
-			void AllocateResource(int reasonLength, int nodeInstance);
+			void AllocateResource(int width, int height);
 			void UnregisterIcon();
 			void PrintPartition();
-			void RemoveActivity(int reasonLength, int nodeInstance);
-			void RebuildOptions(int reasonLength, int nodeInstance, int addressToken, int timerMap);
-			void PublishTextFile(int reasonLength, int nodeInstance);
+			void RemoveActivity(int deltaX, int deltaY);
+			void RebuildOptions(int startX, int startY, int velocityX, int velocityY);
+			void PublishTextFile(int x, int y);
 			void CloseCondition(int reasonLength, int nodeInstance);
-			void DeployXmlFile(int reasonLength, int nodeInstance, int addressToken, int timerMap);
+			void DeployXmlFile(int reasonLength, int nodeInstance, int screenX, int screenY);
 			void ListMenu(int reasonLength, int nodeInstance, int addressToken, int timerMap);
 			void FormatReference(int reasonLength, int nodeInstance, int addressToken, int timerMap);
 		}
