@@ -23,67 +23,67 @@ namespace jaldezo
 	{
 		public delegate void AssistantSettings();
 		public delegate void BookmarkDictionary(int windowNum);
-		List<DeploymentDesigner> reasonLength = new List<DeploymentDesigner>();
+		List<DeploymentDesigner> linkEntries = new List<DeploymentDesigner>();
 		ListView be;
-		ViewGroup bf;
-		TextView bg;
-		TextView nodeInstance;
-		TextView addressToken;
-		Button bh;
+		ViewGroup headerView;
+		TextView statusTextView;
+		TextView syncStatusTextView;
+		TextView accountTextView;
+		Button continueButton;
 		FormInfo bi;
-		TextFileOptions bj;
+		TextFileOptions syncSource;
 		AssistantSettings bk;
 		BookmarkDictionary bl;
 		AssistantSettings bm;
 		AssistantSettings bn;
-		TextView timerMap;
+		TextView backupLogTextView;
 		bool bo;
 		BitmapSerializer bp;
 		BitmapSerializer bq;
-		TextView pathSet;
-		TextView propStoreCache;
-		TextFileOptions.OutlineResolver br;
-		string bs;
+		TextView notificationTimeTextView;
+		TextView accountPageLink;
+		TextFileOptions.OutlineResolver syncResultCallback;
+		string accountPageUrl;
 		/// <summary>
 		/// The bool parameter is kept in bo. While it is set, a successful sync result calls bk
-		/// instead of br (see the TemplateStack handler). timerMap here is the sync result
-		/// callback, stored in br.
+		/// instead of syncResultCallback (see the TemplateStack handler). onSyncResult here is the sync result
+		/// callback, stored in syncResultCallback.
 		/// </summary>
-		public PackageSite(Context reasonLength, PackageScope nodeInstance, bool addressToken,TextFileOptions.OutlineResolver timerMap):base(reasonLength)
+		public PackageSite(Context reasonLength, PackageScope nodeInstance, bool addressToken,TextFileOptions.OutlineResolver onSyncResult):base(reasonLength)
 		{
-			bs = Resources.GetString(Resource.String.logged_in_as_google_account);
+			accountPageUrl = Resources.GetString(Resource.String.logged_in_as_google_account);
 			Orientation = global::Android.Widget.Orientation.Vertical;
 			
 			bo = addressToken;
 			FormList a = new FormList(reasonLength);
-			bi = new FormInfo(Context,this.reasonLength, a);
+			bi = new FormInfo(Context,this.linkEntries, a);
 			// Inflate with a non-null root attaches the layout to this panel and returns the root,
-			// so lookups on bf search every view added so far. The header is inflated first, so it
+			// so lookups on headerView search every view added so far. The header is inflated first, so it
 			// sits on top.
-			bf = BookmarkInfo.UnregisterIcon(ComponentSet.UnregisterIcon(reasonLength.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.header_signout_navigation, this));
-			bf.FindViewById(Resource.Id.title).Click += new EventHandler(UnregisterIcon);
-			TextFileService.UnregisterIcon(bf.FindViewById(Resource.Id.txt_location)).Visibility = ViewStates.Visible;
-			FormLayout.UnregisterIcon(bf.FindViewById(Resource.Id.txt_status)).Visibility = ViewStates.Visible;
-			bg = FormLayout.UnregisterIcon(bf.FindViewById(Resource.Id.txt_status));
-			bg.Text = Context.Resources.GetString(Resource.String.google_account_disable_cloud_sync);
-			TextFileService.UnregisterIcon(bf.FindViewById(Resource.Id.default_profile)).Visibility = ViewStates.Visible;
+			headerView = BookmarkInfo.UnregisterIcon(ComponentSet.UnregisterIcon(reasonLength.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.header_signout_navigation, this));
+			headerView.FindViewById(Resource.Id.title).Click += new EventHandler(UnregisterIcon);
+			TextFileService.UnregisterIcon(headerView.FindViewById(Resource.Id.txt_location)).Visibility = ViewStates.Visible;
+			FormLayout.UnregisterIcon(headerView.FindViewById(Resource.Id.txt_status)).Visibility = ViewStates.Visible;
+			statusTextView = FormLayout.UnregisterIcon(headerView.FindViewById(Resource.Id.txt_status));
+			statusTextView.Text = Context.Resources.GetString(Resource.String.google_account_disable_cloud_sync);
+			TextFileService.UnregisterIcon(headerView.FindViewById(Resource.Id.default_profile)).Visibility = ViewStates.Visible;
 			// Sign out asks the host through bl with -1; the continue button below sends -2
 			// instead.
-			TextFileService.UnregisterIcon(bf.FindViewById(Resource.Id.sign_out_button)).Click += new EventHandler(PrintPartition);
-			LinearLayout polSet = PageOptions.UnregisterIcon(ComponentSet.UnregisterIcon(reasonLength.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.navigation_signout_widget, this));
-			this.nodeInstance = FormLayout.UnregisterIcon(polSet.FindViewById(Resource.Id.title));
-			this.addressToken = FormLayout.UnregisterIcon(polSet.FindViewById(Resource.Id.navigation_message));
-			pathSet = FormLayout.UnregisterIcon(polSet.FindViewById(Resource.Id.notification_time_text_view));
-			propStoreCache = FormLayout.UnregisterIcon(polSet.FindViewById(Resource.Id.google_account_customize));
-			// bs is both this label's text and the address the account page is opened from.
-			propStoreCache.Text = bs;
-			propStoreCache.Clickable = MenuItemHelper.UnregisterIcon(1240) != 0;
-			propStoreCache.Click += new EventHandler(HideResource);
-			bh = ControlDesigner.UnregisterIcon(polSet.FindViewById(Resource.Id.navigation_continue_button));
+			TextFileService.UnregisterIcon(headerView.FindViewById(Resource.Id.sign_out_button)).Click += new EventHandler(PrintPartition);
+			LinearLayout widgetLayout = PageOptions.UnregisterIcon(ComponentSet.UnregisterIcon(reasonLength.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.navigation_signout_widget, this));
+			this.syncStatusTextView = FormLayout.UnregisterIcon(widgetLayout.FindViewById(Resource.Id.title));
+			this.accountTextView = FormLayout.UnregisterIcon(widgetLayout.FindViewById(Resource.Id.navigation_message));
+			notificationTimeTextView = FormLayout.UnregisterIcon(widgetLayout.FindViewById(Resource.Id.notification_time_text_view));
+			accountPageLink = FormLayout.UnregisterIcon(widgetLayout.FindViewById(Resource.Id.google_account_customize));
+			// accountPageUrl is both this label's text and the address the account page is opened from.
+			accountPageLink.Text = accountPageUrl;
+			accountPageLink.Clickable = MenuItemHelper.UnregisterIcon(1240) != 0;
+			accountPageLink.Click += new EventHandler(HideResource);
+			continueButton = ControlDesigner.UnregisterIcon(widgetLayout.FindViewById(Resource.Id.navigation_continue_button));
 			// Click handlers run in subscription order: the account page opens first, then bl gets
 			// -2.
-			bh.Click += new EventHandler(OrderOptions);
-			bh.Click += new EventHandler(OrderTextFile);
+			continueButton.Click += new EventHandler(OrderOptions);
+			continueButton.Click += new EventHandler(OrderTextFile);
 			be = new ListView(reasonLength);
 			be.Adapter = bi;
 			// Weight 1 lets the list stretch over the height the header and widget leave free.
@@ -92,10 +92,10 @@ namespace jaldezo
 			be.SetBackgroundColor(reasonLength.Resources.GetColor(Resource.Color.navdrawer_separator_background));
 			this.AddView(be);
 			bi.SetItemClickHandler(new FormInfo.ItemClickHandler(OrderOptions));
-			this.timerMap = new TextView(reasonLength);
+			this.backupLogTextView = new TextView(reasonLength);
 			// Never shown; it only collects backup lines until Connect clears them.
-			this.timerMap.Visibility = ViewStates.Gone;
-			this.AddView(this.timerMap);
+			this.backupLogTextView.Visibility = ViewStates.Gone;
+			this.AddView(this.backupLogTextView);
 			// Entry order here is list order. Each entry holds an icon, a section header, a title,
 			// an empty field, a link string resource and a flag.
 			bi.Add(new DeploymentDesigner((PluginFactory)Resource.Drawable.MelveRix_persona,reasonLength.Resources.GetString(Resource.String.sidebar_header_melverix_personal),reasonLength.Resources.GetString(Resource.String.personal_hook),"",reasonLength.Resources.GetString(Resource.String.bwref_web),MenuItemHelper.UnregisterIcon(1288) != 0));
@@ -128,7 +128,7 @@ namespace jaldezo
 			// after the last Add, or later entries are never found.
 			for(var windowNum = MenuItemHelper.UnregisterIcon(1620);windowNum<bi.Count;windowNum+=MenuItemHelper.UnregisterIcon(1624))
 			{
-				this.reasonLength.Add(bi.GetItem(windowNum));
+				this.linkEntries.Add(bi.GetItem(windowNum));
 			}
 			
 
@@ -138,7 +138,7 @@ namespace jaldezo
 			bp.SetCallbacks(new BitmapSerializer.Callback(AddOutline), null);
 			bq = new BitmapSerializer(reasonLength);
 			// Sync results are forwarded here only after the panel has updated itself.
-			br = timerMap;
+			syncResultCallback = onSyncResult;
 		}
 		/// <summary>
 		/// Must run before the title or a continue action fires, because bk is called without a
@@ -159,16 +159,16 @@ namespace jaldezo
 		{
 			try
 			{
-				string reasonLength = bs;
-				string nodeInstance = addressToken.Text;
+				string pageAddress = accountPageUrl;
+				string accountName = accountTextView.Text;
 				// An empty account text leaves the address unchanged.
-				if(nodeInstance!=null&&nodeInstance.Length!=0)
+				if(accountName!=null&&accountName.Length!=0)
 				{
-					reasonLength = ActivatorType.UnregisterIcon(reasonLength,"authuser",nodeInstance);
+					pageAddress = ActivatorType.UnregisterIcon(pageAddress,"authuser",accountName);
 				}
-				var uri = Android.Net.Uri.Parse(reasonLength);
-				var timerMap = new Intent(Intent.ActionView, uri);
-				base.Context.StartActivity(timerMap);
+				var uri = Android.Net.Uri.Parse(pageAddress);
+				var intent = new Intent(Intent.ActionView, uri);
+				base.Context.StartActivity(intent);
 			}
 			catch(Exception e)
 			{
@@ -194,7 +194,7 @@ namespace jaldezo
 		{
 			// Throws if no sync source is attached yet. bm runs only when the source reports arj
 			// as true.
-			if (bj.arj())
+			if (syncSource.arj())
 			{
 				if (bm != null)
 				{
@@ -206,11 +206,11 @@ namespace jaldezo
 		/// Attaches a sync source. Results come back through the TemplateStack overload of
 		/// OrderOptions. If the source already reports arj, bm runs at once.
 		/// </summary>
-		public void UnregisterIcon(TextFileOptions reasonLength)
+		public void UnregisterIcon(TextFileOptions source)
 		{
-			bj = reasonLength;
-			bj.UnregisterIcon(new TextFileOptions.WindowService(UnregisterIcon), new TextFileOptions.OutlineResolver(OrderOptions));
-			if (bj.arj())
+			syncSource = source;
+			syncSource.UnregisterIcon(new TextFileOptions.WindowService(UnregisterIcon), new TextFileOptions.OutlineResolver(OrderOptions));
+			if (syncSource.arj())
 			{
 				if (bm != null)
 				{
@@ -221,22 +221,22 @@ namespace jaldezo
 		public void CloseConfig()
 		{
 			// Detach before replacing, so the old source no longer calls back into this panel.
-			bj.UnregisterIcon();
-			bj = FunctionCollection.reasonLength;
+			syncSource.UnregisterIcon();
+			syncSource = FunctionCollection.reasonLength;
 			if (bn != null)
 			{
 				bn.Invoke();
 			}
 		}
 
-		void UnregisterIcon(string reasonLength)
+		void UnregisterIcon(string message)
 		{
-			timerMap.Text = RegistryAttribute.UnregisterIcon(timerMap.Text, string.Format("Backup: {0}\n", reasonLength));
+			backupLogTextView.Text = RegistryAttribute.UnregisterIcon(backupLogTextView.Text, string.Format("Backup: {0}\n", message));
 		}
 
 		public void Connect()
 		{
-			timerMap.Text = "";
+			backupLogTextView.Text = "";
 		}
 
 		public void UnregisterIcon(TextFileOptions.TemplateStack reasonLength)
@@ -247,84 +247,84 @@ namespace jaldezo
 		{
 			// Empty means never synced, or the last result was not marked successful; that path
 			// stores "" for both keys.
-			string reasonLength = Context.GetSharedPreferences(Context.PackageName, FileCreationMode.Private).GetString("last_synced", "");
-			if(reasonLength!=null&&reasonLength.Length>0)
+			string lastSynced = Context.GetSharedPreferences(Context.PackageName, FileCreationMode.Private).GetString("last_synced", "");
+			if(lastSynced!=null&&lastSynced.Length>0)
 			{
-				this.nodeInstance.Text = string.Format(Context.Resources.GetString(Resource.String.google_account_sync_database),reasonLength);
+				this.syncStatusTextView.Text = string.Format(Context.Resources.GetString(Resource.String.google_account_sync_database),lastSynced);
 			}
 			else
 			{
-				this.nodeInstance.Text = Context.Resources.GetString(Resource.String.google_account_not_sync_database);
+				this.syncStatusTextView.Text = Context.Resources.GetString(Resource.String.google_account_not_sync_database);
 			}
 			
 		}
-		public void PrintPartition(TextFileOptions.TemplateStack reasonLength)
+		public void PrintPartition(TextFileOptions.TemplateStack syncResult)
 		{
-			ImageResolver.UnregisterIcon(Context,reasonLength.ra==null?"":reasonLength.ra);
-			ISharedPreferencesEditor polSet = Context.GetSharedPreferences(Context.PackageName,FileCreationMode.Private).Edit();
+			ImageResolver.UnregisterIcon(Context,syncResult.ra==null?"":syncResult.ra);
+			ISharedPreferencesEditor editor = Context.GetSharedPreferences(Context.PackageName,FileCreationMode.Private).Edit();
 			// qy marks success. Only then is the time stored, as local 12-hour time: 14:05 is
 			// written as "02:05 PM" after the date.
-			if(reasonLength.qy)
+			if(syncResult.qy)
 			{
-				polSet.PutString("last_synced",reasonLength.qz.ToLocalTime().ToString("yyyy-MM-dd hh:mm tt")).PutString("last_created",reasonLength.nodeInstance==null?"":reasonLength.nodeInstance);
+				editor.PutString("last_synced",syncResult.qz.ToLocalTime().ToString("yyyy-MM-dd hh:mm tt")).PutString("last_created",syncResult.nodeInstance==null?"":syncResult.nodeInstance);
 				
 			}
 			else
 			{
 				// Clearing both keys makes the next UpdateBookmark show the not-synced message.
-				polSet.PutString("last_synced","").PutString("last_created","");
+				editor.PutString("last_synced","").PutString("last_created","");
 			}
 			// Commit writes synchronously; its result is not checked.
-			bool addressToken = polSet.Commit();
+			bool committed = editor.Commit();
 		}
-		public void HideResource(TextFileOptions.TemplateStack reasonLength)
+		public void HideResource(TextFileOptions.TemplateStack result)
 		{
-			if(reasonLength.qy)
+			if(result.qy)
 			{
-				nodeInstance.Text = string.Format(Context.Resources.GetString(Resource.String.google_account_last_sync_database),reasonLength.qz.ToLocalTime().ToString("yyyy-MM-dd hh:mm tt"));
-				nodeInstance.SetTextColor(Android.Graphics.Color.Black);
+				syncStatusTextView.Text = string.Format(Context.Resources.GetString(Resource.String.google_account_last_sync_database),result.qz.ToLocalTime().ToString("yyyy-MM-dd hh:mm tt"));
+				syncStatusTextView.SetTextColor(Android.Graphics.Color.Black);
 			}
 			else
 			{
-				nodeInstance.Text = Context.Resources.GetString(Resource.String.google_account_sync_database_failed);
-				nodeInstance.SetTextColor(Android.Graphics.Color.Red);
+				syncStatusTextView.Text = Context.Resources.GetString(Resource.String.google_account_sync_database_failed);
+				syncStatusTextView.SetTextColor(Android.Graphics.Color.Red);
 			}
 		}
 		/// <summary>
-		/// A null error (reasonLength.reasonLength) means the sync went through. The label, the
+		/// A null error (outcome.reasonLength) means the sync went through. The label, the
 		/// empty hook and the stored time are updated in that case. Otherwise the error is shown
 		/// and passed on, and the stored time is left as it was.
 		/// </summary>
-		void OrderOptions(TextFileOptions.TemplateStack reasonLength)
+		void OrderOptions(TextFileOptions.TemplateStack outcome)
 		{
-			if (reasonLength.reasonLength == null)
+			if (outcome.reasonLength == null)
 			{
-				HideResource(reasonLength);
-				UnregisterIcon(reasonLength);
-				PrintPartition(reasonLength);
+				HideResource(outcome);
+				UnregisterIcon(outcome);
+				PrintPartition(outcome);
 			}
 			else
 			{
-				var nodeInstance = reasonLength.rb.ToString();
-				var addressToken = reasonLength.reasonLength.ToString();
-				PrintPartition(nodeInstance,addressToken);
-				ResourceSite.UnregisterIcon(Context.ApplicationContext).UnregisterIcon.UnregisterIcon(addressToken, MenuItemHelper.UnregisterIcon(1120) != 0);
+				var nodeInstance = outcome.rb.ToString();
+				var errorText = outcome.reasonLength.ToString();
+				PrintPartition(nodeInstance,errorText);
+				ResourceSite.UnregisterIcon(Context.ApplicationContext).UnregisterIcon.UnregisterIcon(errorText, MenuItemHelper.UnregisterIcon(1120) != 0);
 			}
 			// bn runs for both outcomes.
 			if (bn != null)
 			{
 				bn.Invoke();
 			}
-			// On this early return br is not called and bo stays set, so later successful results
+			// On this early return syncResultCallback is not called and bo stays set, so later successful results
 			// go to bk as well.
-			if (bo && reasonLength.reasonLength == null)
+			if (bo && outcome.reasonLength == null)
 			{
 				bk();
 				return;
 			}
-			if (br != null)
+			if (syncResultCallback != null)
 			{
-				br.Invoke(reasonLength);
+				syncResultCallback.Invoke(outcome);
 			}
 			bo = false;
 		}
@@ -336,20 +336,20 @@ namespace jaldezo
 			
 		}
 
-		void OrderOptions(string reasonLength)
+		void OrderOptions(string entryId)
 		{
 			// Scans from the start index and stops at the first entry whose FunctionDesigner check
 			// fails. Reaching the end opens nothing.
 			int n = MenuItemHelper.UnregisterIcon(1128);
-			while(n!=this.reasonLength.Count && FunctionDesigner.UnregisterIcon(reasonLength,this.reasonLength[n].Id.ToString()))
+			while(n!=this.linkEntries.Count && FunctionDesigner.UnregisterIcon(entryId,this.linkEntries[n].Id.ToString()))
 			{
 				n+=MenuItemHelper.UnregisterIcon(1132);
 			}
-			if(n==this.reasonLength.Count)
+			if(n==this.linkEntries.Count)
 			{
 				return;
 			}
-			DeploymentDesigner information = this.reasonLength[n];
+			DeploymentDesigner information = this.linkEntries[n];
 			// An e-mail address goes to the mail composer instead of the browser.
 			if(arl(information.Link))
 			{
@@ -372,27 +372,27 @@ namespace jaldezo
 		{
 			
 		}
-		private void OrderTextFile(string reasonLength)
+		private void OrderTextFile(string emailAddress)
 		{
 			var emailIntent = new Intent(Intent.ActionSend);
 			// SetData and PutExtra return the same Intent, so m, n, timerMap and addressToken all
 			// refer to emailIntent.
 			Intent m = emailIntent.SetData(Android.Net.Uri.Parse("mailto:"));
-			Intent n = emailIntent.PutExtra(global::Android.Content.Intent.ExtraEmail,new string[]{reasonLength});
+			Intent n = emailIntent.PutExtra(global::Android.Content.Intent.ExtraEmail,new string[]{emailAddress});
 			Intent timerMap = emailIntent.PutExtra(global::Android.Content.Intent.ExtraSubject, Context.Resources.GetString(Resource.String.personal_love));
 			Intent addressToken = emailIntent.PutExtra(global::Android.Content.Intent.ExtraText, Context.Resources.GetString(Resource.String.personal_hello));
 			// The chooser lets the user pick a mail app each time.
 			Context.StartActivity(Intent.CreateChooser(emailIntent, Context.Resources.GetString(Resource.String.personal_chose)));
 		}
-		public bool arl(string reasonLength)
+		public bool arl(string text)
 		{
 			// Null or empty gives false without running the pattern.
-			return !TextUtils.IsEmpty(reasonLength)?Android.Util.Patterns.EmailAddress.Matcher(reasonLength).Matches():false;
+			return !TextUtils.IsEmpty(text)?Android.Util.Patterns.EmailAddress.Matcher(text).Matches():false;
 		}
-		public void CloseConfig(string reasonLength)
+		public void CloseConfig(string accountText)
 		{
 			// This text becomes the authuser value when the account page is opened.
-			addressToken.Text = reasonLength;
+			accountTextView.Text = accountText;
 		}
 
 		void UnregisterIcon(object reasonLength, EventArgs nodeInstance)
