@@ -11,11 +11,11 @@ namespace jaldezo
     /// A new cursor is built on every call; it keeps the key, this instance as owner and the value
     /// loaded for that key.
     /// </summary>
-    protected override DialogDesigner<int, PathStack, ConnectionService> UnregisterIcon(int reasonLength)
+    protected override DialogDesigner<int, PathStack, ConnectionService> UnregisterIcon(int key)
     {
-      PartitionToken partitionToken = OrderOptions.HideResource<int, PartitionToken>().UnregisterIcon(reasonLength);
+      PartitionToken partitionToken = OrderOptions.HideResource<int, PartitionToken>().UnregisterIcon(key);
 
-      return new ProcessDictionary(reasonLength, this, partitionToken.reasonLength);
+      return new ProcessDictionary(key, this, partitionToken.reasonLength);
     }
   }
   

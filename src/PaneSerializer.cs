@@ -11,28 +11,28 @@ namespace jaldezo {
 		}
 		
 		protected override DialogDesigner<DeviceList, NetworkContext, RegistryType>
-			UnregisterIcon(DeviceList reasonLength) {
-			var addressToken				= OrderOptions.HideResource<DeviceList, Outline>().UnregisterIcon(reasonLength);
+			UnregisterIcon(DeviceList key) {
+			var outline				= OrderOptions.HideResource<DeviceList, Outline>().UnregisterIcon(key);
 
 			// Slot i is filled from ln[i], and that child's HideResource goes into iu[i].kd, so ln
 			// and iu are paired by position.
-			var timerMap					= MenuQueue.UnregisterIcon(MethodCollection.UnregisterIcon(addressToken.reasonLength.iu));
+			var timerMap					= MenuQueue.UnregisterIcon(MethodCollection.UnregisterIcon(outline.reasonLength.iu));
 			for (int i = 0; i != TextFileToken.UnregisterIcon(timerMap); ++ i) {
-				timerMap[i]					= DomainSite.UnregisterIcon(this.reasonLength.PrintPartition(addressToken.ln[i]));
-				addressToken.reasonLength.iu[i].kd	= timerMap[i].HideResource;
+				timerMap[i]					= DomainSite.UnregisterIcon(this.reasonLength.PrintPartition(outline.ln[i]));
+				outline.reasonLength.iu[i].kd	= timerMap[i].HideResource;
 			}
 			
 			// Same pairing for iy: slot i comes from nodeInstance[i], and its HideResource is
 			// written to iy[i].jg.
-			var pathSet					= MenuQueue.UnregisterIcon(addressToken.reasonLength.iy.Count);
+			var pathSet					= MenuQueue.UnregisterIcon(outline.reasonLength.iy.Count);
 			for (int i = 0; i != TextFileToken.UnregisterIcon(pathSet); ++ i) {
-				pathSet[i]					= DomainSite.UnregisterIcon(this.reasonLength.PrintPartition(addressToken.nodeInstance[i]));
-				addressToken.reasonLength.iy[i].jg	= pathSet[i].HideResource;
+				pathSet[i]					= DomainSite.UnregisterIcon(this.reasonLength.PrintPartition(outline.nodeInstance[i]));
+				outline.reasonLength.iy[i].jg	= pathSet[i].HideResource;
 			}
 			
 			
 			// The child arrays are handed over so that every count change reaches them.
-			return new FileDictionary(reasonLength, this, addressToken.reasonLength, timerMap, pathSet);
+			return new FileDictionary(key, this, outline.reasonLength, timerMap, pathSet);
 		}
 
 	}

@@ -125,9 +125,9 @@ namespace jaldezo
                         foreach (var feature in features)
                         {
                             string name = feature;
-                            result.reasonLength.Add((SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), name));
+                            result.features.Add((SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), name));
 
-                            result.fm[(SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), name)] = api;
+                            result.featureInterfaces[(SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), name)] = api;
                         }
 
                     }
@@ -141,16 +141,16 @@ namespace jaldezo
                     {
                         string [] parts = item.Split(commaSeparators);
                         SolbenorGroupId feature = (SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), parts[0]);
-                        result.reasonLength.Add(feature);
+                        result.features.Add(feature);
                         if (parts.Length > 1)
                         {
                             if (PathContext.apiAliases.ContainsKey(parts[1]))
                             {
-                                result.fm[feature] = (SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), PathContext.apiAliases[parts[1]]);
+                                result.featureInterfaces[feature] = (SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), PathContext.apiAliases[parts[1]]);
                             }
                             else
                             {
-                                result.fm[feature] = (SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), parts[1]);
+                                result.featureInterfaces[feature] = (SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), parts[1]);
                             }
                         }
                     }

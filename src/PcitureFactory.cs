@@ -14,13 +14,13 @@ namespace jaldezo
         /// Features in the order they were read. The same feature can appear more than once,
         /// because additions are not checked.
         /// </summary>
-        public List<SolbenorGroupId> reasonLength = new List<SolbenorGroupId>();
+        public List<SolbenorGroupId> features = new List<SolbenorGroupId>();
 
         /// <summary>
         /// Maps a feature to its interface id. A repeated feature keeps the last id written.
         /// Features given without an id appear only in the list above.
         /// </summary>
-        public Dictionary<SolbenorGroupId, SolbenorGroupId> fm = new Dictionary<SolbenorGroupId, SolbenorGroupId>();
+        public Dictionary<SolbenorGroupId, SolbenorGroupId> featureInterfaces = new Dictionary<SolbenorGroupId, SolbenorGroupId>();
 
         /// <summary>
         /// Конструктор
@@ -33,7 +33,7 @@ namespace jaldezo
         {
             get
             {
-                return this.reasonLength;
+                return this.features;
             }
         }
 
@@ -44,7 +44,7 @@ namespace jaldezo
         {
             get
             {
-                return this.fm;
+                return this.featureInterfaces;
             }
         }
     }

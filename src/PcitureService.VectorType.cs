@@ -190,7 +190,7 @@ namespace jaldezo
             }
             public void Connect(List<SolbenorGroupId> options)
             {   PcitureFactory settings = new PcitureFactory();
-                settings.reasonLength = options;
+                settings.features = options;
                 ToolbarQueue.ConfigService.PluginResolver save = saveHandler;
                 if (save == null)
                 {   return;
