@@ -763,19 +763,19 @@ namespace jaldezo
             /// Sets six handlers at once. The skip handler has its own overload, so this call
             /// leaves it unchanged.
             /// </summary>
-            public void ResolveSolution(SymbolSite reasonLength, SymbolSite nodeInstance, DeploymentInvoker addressToken, PluginService timerMap, PluginService pathSet, PluginService propStoreCache)
+            public void ResolveSolution(SymbolSite onTap, SymbolSite onLongPress, DeploymentInvoker onSelect, PluginService onFilter, PluginService onRefresh, PluginService onRebuild)
             {
-                tapHandler = reasonLength;
-                longPressHandler = nodeInstance;
-                selectHandler = addressToken;
-                filterHandler = timerMap;
-                refreshHandler = pathSet;
-                rebuildHandler = propStoreCache;
+                tapHandler = onTap;
+                longPressHandler = onLongPress;
+                selectHandler = onSelect;
+                filterHandler = onFilter;
+                refreshHandler = onRefresh;
+                rebuildHandler = onRebuild;
             }
 
-            public void ResolveSolution(ImageScope reasonLength)
+            public void ResolveSolution(ImageScope onSkip)
             {
-                skipHandler = reasonLength;
+                skipHandler = onSkip;
             }
 
             private void NotifySkip(bool next)
@@ -863,7 +863,7 @@ namespace jaldezo
         /// </summary>
         public class ActivityTable
         {
-            public string reasonLength;
+            public string label;
             public int aeb;
             public Color aec;
             public bool aed;
@@ -1458,11 +1458,11 @@ namespace jaldezo
                                 ActivityTable entry = new ActivityTable();
                                 if (ControlLayout.UnregisterIcon(someMatch[MenuItemHelper.UnregisterIcon(57846)].Groups[MenuItemHelper.UnregisterIcon(57850)].Value, ServerInvoker.UnregisterIcon(1730649)))
                                 {
-                                    entry.reasonLength = ServerInvoker.UnregisterIcon(1721500);
+                                    entry.label = ServerInvoker.UnregisterIcon(1721500);
                                 }
                                 else
                                 {
-                                    entry.reasonLength = someMatch[MenuItemHelper.UnregisterIcon(57854)].Groups[MenuItemHelper.UnregisterIcon(57858)].Value;
+                                    entry.label = someMatch[MenuItemHelper.UnregisterIcon(57854)].Groups[MenuItemHelper.UnregisterIcon(57858)].Value;
                                 }
                                 // aeb is the data row the mark points at. OnItemClick scrolls to
                                 // it, and GetView uses it to decide the underline.
@@ -1476,15 +1476,15 @@ namespace jaldezo
                                     // which IndexAdapter turns into extra top padding. yearBuffer
                                     // maps that prefix to the mark's position in index. A label
                                     // shorter than the requested length makes Substring throw.
-                                    if (!yearBuffer.ContainsKey(entry.reasonLength.Substring(MenuItemHelper.UnregisterIcon(57870), MenuItemHelper.UnregisterIcon(57874))))
+                                    if (!yearBuffer.ContainsKey(entry.label.Substring(MenuItemHelper.UnregisterIcon(57870), MenuItemHelper.UnregisterIcon(57874))))
                                     {
-                                        yearBuffer[entry.reasonLength.Substring(MenuItemHelper.UnregisterIcon(57878), MenuItemHelper.UnregisterIcon(57882))] = index.Count<ActivityTable>();
+                                        yearBuffer[entry.label.Substring(MenuItemHelper.UnregisterIcon(57878), MenuItemHelper.UnregisterIcon(57882))] = index.Count<ActivityTable>();
                                         entry.aed = MenuItemHelper.UnregisterIcon(57886) != 0;
                                     }
                                 }
                                 if ((int)indexType == MenuItemHelper.UnregisterIcon(57890))
                                 {
-                                    if (ControlLayout.UnregisterIcon(entry.reasonLength, ServerInvoker.UnregisterIcon(1730666)) || (ControlLayout.UnregisterIcon(entry.reasonLength.ToLower(), ServerInvoker.UnregisterIcon(1730671)) || ControlLayout.UnregisterIcon(entry.reasonLength, ServerInvoker.UnregisterIcon(1730676))))
+                                    if (ControlLayout.UnregisterIcon(entry.label, ServerInvoker.UnregisterIcon(1730666)) || (ControlLayout.UnregisterIcon(entry.label.ToLower(), ServerInvoker.UnregisterIcon(1730671)) || ControlLayout.UnregisterIcon(entry.label, ServerInvoker.UnregisterIcon(1730676))))
                                     {
                                         entry.aed = MenuItemHelper.UnregisterIcon(57894) != 0;
                                     }
@@ -1493,13 +1493,13 @@ namespace jaldezo
                                 {
                                     // For this index type every mark gets the same fixed label;
                                     // aeb still differs per section.
-                                    entry.reasonLength = ServerInvoker.UnregisterIcon(9661);
+                                    entry.label = ServerInvoker.UnregisterIcon(9661);
                                 }
                                 index.Add(entry);
 
                                 // buffer holds the stored label after any substitution above, not
                                 // the raw capture.
-                                buffer = entry.reasonLength;
+                                buffer = entry.label;
                             }
                         }
                     }
@@ -1547,7 +1547,7 @@ namespace jaldezo
                     // Top padding is reset first because a recycled view may still carry
                     // paddingFix from a mark that had aed set.
                     v.SetPadding(v.PaddingLeft, MenuItemHelper.UnregisterIcon(58158), v.PaddingRight, v.PaddingBottom);
-                    v.Text = GetItem(position).reasonLength;
+                    v.Text = GetItem(position).label;
                     int paddingFix = Context.Resources.GetDimensionPixelSize(MenuItemHelper.UnregisterIcon(58162));
 
                     // The first mark never gets the extra gap, since nothing sits above it.

@@ -66,18 +66,18 @@ namespace jaldezo {
             /// Adds a contents listener. null is rejected. The same listener added twice is invoked
             /// twice, and listeners are removed only by teardown.
             /// </summary>
-            public void ClosePlugin(DriveConverter reasonLength) {
+            public void ClosePlugin(DriveConverter listener) {
                 if (b_) {
                     {
                         throw new System.InvalidOperationException();
                     }
                 }
-                if (reasonLength == null) {
+                if (listener == null) {
                     {
                         throw new System.ArgumentNullException();
                     }
                 }
-                contentsListeners.Add(reasonLength);
+                contentsListeners.Add(listener);
             }
             /// <summary>
             /// Holds at most one listener, which replaces any earlier one. null clears it. It is
@@ -781,14 +781,14 @@ namespace jaldezo {
             /// Returns the position of an entry or throws: ArgumentNullException for null and
             /// ArgumentException for anything not held here.
             /// </summary>
-            private int IndexOfEntry(PathOptions.WindowContext reasonLength) {
-                if (reasonLength == null) {
+            private int IndexOfEntry(PathOptions.WindowContext entry) {
+                if (entry == null) {
                     throw new System.ArgumentNullException();
                 }
                 // A WindowContext that is not an OutlineManager becomes null through as. entries
                 // never holds null, so IndexOf cannot match it. Matching is by reference, because
                 // OutlineManager does not override Equals.
-                int a = entries.IndexOf(reasonLength as OutlineManager);
+                int a = entries.IndexOf(entry as OutlineManager);
                 if (a == MenuItemHelper.UnregisterIcon(47656)) {
                     throw new System.ArgumentException();
                 }
@@ -1100,12 +1100,12 @@ namespace jaldezo {
             /// mapController and sheetController are used here, so this must follow ListDeployment.
             /// The icon band controller keeps the handlers set in ListDeployment.
             /// </summary>
-            public void ResolveSolution(MenuSite.DriveFactory.DockingPaneProvider reasonLength, MenuSite.DriveFactory.DockingPaneProvider nodeInstance, PathOptions.PackageEventArgs.StubSettings addressToken, PathOptions.PackageEventArgs.StubSettings timerMap, ToolbarQueue.ConfigService.GroupToken pathSet, ToolbarQueue.ConfigService.IconOptions propStoreCache, TreeNodeProvider.WindowTable.XmlFileManager managerCollection, MemoryTree.DatabaseContext.BookmarkOptions syncObjectLength, MemoryTree.DatabaseContext.BookmarkOptions rootPropStore, MemoryTree.DatabaseContext.BookmarkConverter idPosition, MemoryTree.DatabaseContext.BookmarkConverter managerCount, MemoryTree.DatabaseContext.BookmarkOptions namesSet, MemoryTree.DatabaseContext.BookmarkOptions linePosition, MenuSite.DriveFactory.AddinOptions logAvailable, PathOptions.PackageEventArgs.PageScope lastMessage, PaneFactory containerID, MenuSite.DriveFactory.DriveStream previousNode, MenuSite.DriveFactory.ConditionLayout namesID, MenuSite.DriveFactory.ToolbarType childUri) {
+            public void ResolveSolution(MenuSite.DriveFactory.DockingPaneProvider reasonLength, MenuSite.DriveFactory.DockingPaneProvider nodeInstance, PathOptions.PackageEventArgs.StubSettings onBeforeChange, PathOptions.PackageEventArgs.StubSettings onAfterChange, ToolbarQueue.ConfigService.GroupToken pathSet, ToolbarQueue.ConfigService.IconOptions propStoreCache, TreeNodeProvider.WindowTable.XmlFileManager managerCollection, MemoryTree.DatabaseContext.BookmarkOptions syncObjectLength, MemoryTree.DatabaseContext.BookmarkOptions rootPropStore, MemoryTree.DatabaseContext.BookmarkConverter idPosition, MemoryTree.DatabaseContext.BookmarkConverter managerCount, MemoryTree.DatabaseContext.BookmarkOptions namesSet, MemoryTree.DatabaseContext.BookmarkOptions linePosition, MenuSite.DriveFactory.AddinOptions logAvailable, PathOptions.PackageEventArgs.PageScope onPresentationRequested, PaneFactory containerID, MenuSite.DriveFactory.DriveStream previousNode, MenuSite.DriveFactory.ConditionLayout namesID, MenuSite.DriveFactory.ToolbarType childUri) {
                 mapController.ResolveSolution(null, reasonLength, nodeInstance, null, null, null, null, null, null, null, previousNode, null, null);
-                beforeChange = addressToken;
-                afterChange = timerMap;
+                beforeChange = onBeforeChange;
+                afterChange = onAfterChange;
                 sheetController.ResolveSolution(new TreeNodeProvider.WindowTable.DialogManager(ResolveSolution), new TreeNodeProvider.WindowTable.PackageLayout(ResolveSolution), new TreeNodeProvider.WindowTable.PackageLayout(ChangeQueue), pathSet, propStoreCache, managerCollection, syncObjectLength, rootPropStore, idPosition, managerCount, namesSet, linePosition, new MenuSite.DriveFactory.OutlineStream(ResolveSolution), new MenuSite.DriveFactory.ReferenceSet(ResolveSolution), new MenuSite.DriveFactory.ReferenceSet(ChangeQueue), logAvailable, containerID, previousNode, namesID, childUri);
-                presentationRequested = lastMessage;
+                presentationRequested = onPresentationRequested;
             }
             public void UnregisterIcon() {
                 ((WindowConverter.DialogSite)((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution).EditDirectory();
@@ -1388,14 +1388,14 @@ namespace jaldezo {
             /// <summary>
             /// Same guard as the map drag. The dragged icon is remembered for the drop.
             /// </summary>
-            private bool BeginIconDrag(ProcessInvoker.XmlFileProvider reasonLength, ProcessInvoker.DirectoryAttribute nodeInstance) {
+            private bool BeginIconDrag(ProcessInvoker.XmlFileProvider model, ProcessInvoker.DirectoryAttribute slot) {
                 if ((int)((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.NavigateQueue != MenuItemHelper.UnregisterIcon(47972) || ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.UncheckAddin.QuoteLine.ReduceTreeNode < MenuItemHelper.UnregisterIcon(47976)) {
                     {
                         return MenuItemHelper.UnregisterIcon(47980) != 0;
                     }
                 }
-                ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.IconDragModelImpl.ClosePlugin(nodeInstance.PrintPartition.ReduceSelection, nodeInstance.PrintPartition.RebuildPartition);
-                draggedIcon = nodeInstance;
+                ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.IconDragModelImpl.ClosePlugin(slot.PrintPartition.ReduceSelection, slot.PrintPartition.RebuildPartition);
+                draggedIcon = slot;
                 return MenuItemHelper.UnregisterIcon(47984) != 0;
             }
             private void ResolveSolution(int reasonLength, int nodeInstance) {
