@@ -39,11 +39,11 @@ namespace jaldezo
             MethodInvoker UpdateMenu { get; }
             ConnectionFactory SortDockingPane { get; }
             int CopyActivity { get; }
-            void PrintFile(IReadOnlyList<EmulatorAttribute> reasonLength);
-            void DisconnectToolbox(string reasonLength);
-            void InsertStore(int reasonLength);
+            void PrintFile(IReadOnlyList<EmulatorAttribute> tags);
+            void DisconnectToolbox(string filterText);
+            void InsertStore(int groupId);
             void DisableToolbar();
-            void InsertSolution(int reasonLength, string nodeInstance);
+            void InsertSolution(int reasonLength, string groupName);
         }
 
         /// <summary>
@@ -101,56 +101,56 @@ namespace jaldezo
             /// loops need no null checks. The other three registration methods follow the same
             /// rules.
             /// </summary>
-            public void ClosePlugin(AddinEventArgs reasonLength)
+            public void ClosePlugin(AddinEventArgs contentObserver)
             {
                 if (b_)
                 {
                     throw new InvalidOperationException();
                 }
-                if (reasonLength == null)
+                if (contentObserver == null)
                 {
                     throw new ArgumentNullException();
                 }
-                contentObservers.Add(reasonLength);
+                contentObservers.Add(contentObserver);
             }
 
-            public void ClosePlugin(TreeNodeType reasonLength)
+            public void ClosePlugin(TreeNodeType playingObserver)
             {
                 if (b_)
                 {
                     throw new InvalidOperationException();
                 }
-                if (reasonLength == null)
+                if (playingObserver == null)
                 {
                     throw new ArgumentNullException();
                 }
-                playingObservers.Add(reasonLength);
+                playingObservers.Add(playingObserver);
             }
 
-            public void EditDirectory(AddinEventArgs reasonLength)
+            public void EditDirectory(AddinEventArgs groupObserver)
             {
                 if (b_)
                 {
                     throw new InvalidOperationException();
                 }
-                if (reasonLength == null)
+                if (groupObserver == null)
                 {
                     throw new ArgumentNullException();
                 }
-                groupObservers.Add(reasonLength);
+                groupObservers.Add(groupObserver);
             }
 
-            public void EnableRegistry(AddinEventArgs reasonLength)
+            public void EnableRegistry(AddinEventArgs settingsObserver)
             {
                 if (b_)
                 {
                     throw new InvalidOperationException();
                 }
-                if (reasonLength == null)
+                if (settingsObserver == null)
                 {
                     throw new ArgumentNullException();
                 }
-                settingsObservers.Add(reasonLength);
+                settingsObservers.Add(settingsObserver);
             }
 
             /// <summary>
@@ -248,16 +248,16 @@ namespace jaldezo
             /// Content and group observers both run after a tag change; a text change in
             /// DisconnectToolbox runs content observers only.
             /// </summary>
-            public void PrintFile(IReadOnlyList<EmulatorAttribute> reasonLength)
+            public void PrintFile(IReadOnlyList<EmulatorAttribute> tags)
             {
-                filterState.OrderTextFile(reasonLength);
+                filterState.OrderTextFile(tags);
                 NotifyContentObservers();
                 NotifyGroupObservers();
             }
 
-            public void DisconnectToolbox(string reasonLength)
+            public void DisconnectToolbox(string filterText)
             {
-                filterState.PrintPartition = reasonLength;
+                filterState.PrintPartition = filterText;
                 NotifyContentObservers();
             }
 
@@ -398,27 +398,27 @@ namespace jaldezo
             }
 
             /// <summary>
-            /// Toggles a marker in the set for group reasonLength. That group must already be a key
+            /// Toggles a marker in the set for group groupId. That group must already be a key
             /// of ToggleTreeNode, or the indexer throws KeyNotFoundException. Only this group's new
             /// state is sent.
             /// </summary>
-            public void InsertStore(int reasonLength)
+            public void InsertStore(int groupId)
             {
                 if (ReplaceSymbol == null) { return; }
 
-                if (ReplaceSymbol.ToggleTreeNode[reasonLength].Contains(MenuItemHelper.UnregisterIcon(50348)))
+                if (ReplaceSymbol.ToggleTreeNode[groupId].Contains(MenuItemHelper.UnregisterIcon(50348)))
                 {
-                    bool __ = ReplaceSymbol.ToggleTreeNode[reasonLength].Remove(MenuItemHelper.UnregisterIcon(50352));
+                    bool __ = ReplaceSymbol.ToggleTreeNode[groupId].Remove(MenuItemHelper.UnregisterIcon(50352));
                 }
                 else
                 {
-                    ReplaceSymbol.ToggleTreeNode[reasonLength].Add(MenuItemHelper.UnregisterIcon(50356));
+                    ReplaceSymbol.ToggleTreeNode[groupId].Add(MenuItemHelper.UnregisterIcon(50356));
                 }
 
                 DatabaseHelper args = new DatabaseHelper();
                 args.nn = new Dictionary<int, bool>();
                 // The state sent is read back after the toggle, so it matches the local set.
-                args.nn[reasonLength] = ReplaceSymbol.ToggleTreeNode[reasonLength].Contains(MenuItemHelper.UnregisterIcon(50360));
+                args.nn[groupId] = ReplaceSymbol.ToggleTreeNode[groupId].Contains(MenuItemHelper.UnregisterIcon(50360));
 
                 // The save result is not used; OnFavoritesSaved only releases the request.
                 favoritesRequest = ((WindowConverter.DialogSite)this).ClosePlugin.HideResource<DomainLayout, IReadOnlyList<int>>().UnregisterIcon(args, new TextFileList<DomainLayout, IReadOnlyList<int>>(OnFavoritesSaved));
@@ -450,14 +450,14 @@ namespace jaldezo
                 request.PrintPartition();
             }
 
-            public void InsertSolution(int reasonLength, string nodeInstance)
+            public void InsertSolution(int reasonLength, string groupName)
             {
                 if (ReplaceSymbol == null) { return; }
 
                 // The name is stored locally before the save is sent, and group observers run
                 // again once the save returns.
-                ReplaceSymbol.SaveStub(reasonLength, nodeInstance);
-                if (ControlLayout.UnregisterIcon(nodeInstance, ""))
+                ReplaceSymbol.SaveStub(reasonLength, groupName);
+                if (ControlLayout.UnregisterIcon(groupName, ""))
                 {
                     bool __ = ReplaceSymbol.ToggleTreeNode[reasonLength].Remove(MenuItemHelper.UnregisterIcon(50372));
                 }
@@ -468,7 +468,7 @@ namespace jaldezo
 
                 FunctionContext args = new FunctionContext();
                 args.no = new Dictionary<int, string>();
-                args.no[reasonLength] = nodeInstance;
+                args.no[reasonLength] = groupName;
 
                 groupNameRequest = ((WindowConverter.DialogSite)this).ClosePlugin.HideResource<ContextProvider, IDictionary<int, string>>().UnregisterIcon(args, new TextFileList<ContextProvider, IDictionary<int, string>>(OnGroupNameSaved));
             }
