@@ -1303,14 +1303,14 @@ namespace jaldezo {
             }
             /// <summary>
             /// Resizes a sheet from a ConditionLoader. Values that are still at the tested defaults
-            /// fall back to nodeInstance's other fields, and UpdateContext chooses which of the two
+            /// fall back to loader's other fields, and UpdateContext chooses which of the two
             /// size values is used.
             /// </summary>
-            private void ResolveSolution(TreeNodeProvider.SymbolHelper reasonLength, ConditionLoader nodeInstance, bool addressToken) {
-                PathOptions.WindowContext a = ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.ClosePlugin(reasonLength);
+            private void ResolveSolution(TreeNodeProvider.SymbolHelper sheet, ConditionLoader loader, bool addressToken) {
+                PathOptions.WindowContext a = ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.ClosePlugin(sheet);
                 // Sheets without an entry, or without CloseConfig, are ignored before the
                 // before-hook fires.
-                if (a == null || reasonLength.CloseConfig == null) {
+                if (a == null || sheet.CloseConfig == null) {
                     {
                         return;
                     }
@@ -1320,38 +1320,38 @@ namespace jaldezo {
                 ToolboxEditor h = BuilderInfo.reasonLength;
                 if (addressToken) {
                     {
-                        b = nodeInstance.PrintPartition;
-                        e = nodeInstance.OrderOptions;
-                        h = nodeInstance.AddOutline;
+                        b = loader.PrintPartition;
+                        e = loader.OrderOptions;
+                        h = loader.AddOutline;
                     }
                 }
                 if (b == MenuItemHelper.UnregisterIcon(47944)) {
                     {
-                        b = nodeInstance.UnregisterIcon;
+                        b = loader.UnregisterIcon;
                     }
                 }
                 if (e == MenuItemHelper.UnregisterIcon(47948)) {
                     {
-                        e = nodeInstance.HideResource;
+                        e = loader.HideResource;
                     }
                 }
                 if (h == null) {
                     {
-                        h = nodeInstance.UpdateBookmark;
+                        h = loader.UpdateBookmark;
                     }
                 }
                 if (((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.ClosePlugin(a, ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.UpdateContext ? e : b)) {
                     {
                         // Position and size are read after the call above, so any change it makes
                         // to them is included.
-                        System.Drawing.PointF l = reasonLength.OrderTextFile;
-                        System.Drawing.SizeF p = reasonLength.OrderOptions;
+                        System.Drawing.PointF l = sheet.OrderTextFile;
+                        System.Drawing.SizeF p = sheet.OrderOptions;
                         // Each coordinate is mapped as offset plus value times factor. With
                         // OrderTextFile 5, CloseConfig 2 and l.X 10, the new X is 25.
                         System.Drawing.PointF r = new System.Drawing.PointF(h.OrderTextFile + l.X * h.CloseConfig, h.Connect + l.Y * h.UpdateBookmark);
                         System.Drawing.SizeF s = new System.Drawing.SizeF(h.UnregisterIcon + p.Width * h.PrintPartition, h.HideResource + p.Height * h.OrderOptions);
-                        ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MultiSheetModelImpl.ClosePlugin(reasonLength, s);
-                        ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MultiSheetModelImpl.ClosePlugin(reasonLength, r);
+                        ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MultiSheetModelImpl.ClosePlugin(sheet, s);
+                        ((WindowConverter.LineService<PathOptions.PageService, PathOptions.DeviceInfo>)this).ResolveSolution.MultiSheetModelImpl.ClosePlugin(sheet, r);
                         PublishDrive();
                     }
                 }
