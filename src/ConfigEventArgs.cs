@@ -21,7 +21,7 @@ namespace jaldezo
 			}
 			try
 			{
-				return (T)EmulatorHelper.UnregisterIcon(value).reasonLength;
+				return (T)EmulatorHelper.UnregisterIcon(value).wrappedValue;
 			}
 			finally
 			{

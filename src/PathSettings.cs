@@ -6,11 +6,11 @@ namespace jaldezo
 	/// </summary>
 	public class PathSettings : Java.Lang.Object
 	{
-		public readonly object reasonLength;
+		public readonly object wrappedValue;
 
 		public PathSettings(object value)
 		{
-			reasonLength = value;
+			wrappedValue = value;
 		}
 	}
 }
