@@ -39,11 +39,11 @@ namespace jaldezo
             MethodInvoker UpdateMenu { get; }
             ConnectionFactory SortDockingPane { get; }
             int CopyActivity { get; }
-            void PrintFile(IReadOnlyList<EmulatorAttribute> reasonLength);
-            void DisconnectToolbox(string reasonLength);
-            void InsertStore(int reasonLength);
+            void PrintFile(IReadOnlyList<EmulatorAttribute> tags);
+            void DisconnectToolbox(string filterText);
+            void InsertStore(int groupId);
             void DisableToolbar();
-            void InsertSolution(int reasonLength, string nodeInstance);
+            void InsertSolution(int reasonLength, string groupName);
         }
 
         /// <summary>
@@ -101,56 +101,56 @@ namespace jaldezo
             /// loops need no null checks. The other three registration methods follow the same
             /// rules.
             /// </summary>
-            public void ClosePlugin(AddinEventArgs reasonLength)
+            public void ClosePlugin(AddinEventArgs contentObserver)
             {
                 if (b_)
                 {
                     throw new InvalidOperationException();
                 }
-                if (reasonLength == null)
+                if (contentObserver == null)
                 {
                     throw new ArgumentNullException();
                 }
-                contentObservers.Add(reasonLength);
+                contentObservers.Add(contentObserver);
             }
 
-            public void ClosePlugin(TreeNodeType reasonLength)
+            public void ClosePlugin(TreeNodeType playingObserver)
             {
                 if (b_)
                 {
                     throw new InvalidOperationException();
                 }
-                if (reasonLength == null)
+                if (playingObserver == null)
                 {
                     throw new ArgumentNullException();
                 }
-                playingObservers.Add(reasonLength);
+                playingObservers.Add(playingObserver);
             }
 
-            public void EditDirectory(AddinEventArgs reasonLength)
+            public void EditDirectory(AddinEventArgs groupObserver)
             {
                 if (b_)
                 {
                     throw new InvalidOperationException();
                 }
-                if (reasonLength == null)
+                if (groupObserver == null)
                 {
                     throw new ArgumentNullException();
                 }
-                groupObservers.Add(reasonLength);
+                groupObservers.Add(groupObserver);
             }
 
-            public void EnableRegistry(AddinEventArgs reasonLength)
+            public void EnableRegistry(AddinEventArgs settingsObserver)
             {
                 if (b_)
                 {
                     throw new InvalidOperationException();
                 }
-                if (reasonLength == null)
+                if (settingsObserver == null)
                 {
                     throw new ArgumentNullException();
                 }
-                settingsObservers.Add(reasonLength);
+                settingsObservers.Add(settingsObserver);
             }
 
             /// <summary>
@@ -248,16 +248,16 @@ namespace jaldezo
             /// Content and group observers both run after a tag change; a text change in
             /// DisconnectToolbox runs content observers only.
             /// </summary>
-            public void PrintFile(IReadOnlyList<EmulatorAttribute> reasonLength)
+            public void PrintFile(IReadOnlyList<EmulatorAttribute> tags)
             {
-                filterState.OrderTextFile(reasonLength);
+                filterState.OrderTextFile(tags);
                 NotifyContentObservers();
                 NotifyGroupObservers();
             }
 
-            public void DisconnectToolbox(string reasonLength)
+            public void DisconnectToolbox(string filterText)
             {
-                filterState.PrintPartition = reasonLength;
+                filterState.PrintPartition = filterText;
                 NotifyContentObservers();
             }
 
@@ -398,27 +398,27 @@ namespace jaldezo
             }
 
             /// <summary>
-            /// Toggles a marker in the set for group reasonLength. That group must already be a key
+            /// Toggles a marker in the set for group groupId. That group must already be a key
             /// of ToggleTreeNode, or the indexer throws KeyNotFoundException. Only this group's new
             /// state is sent.
             /// </summary>
-            public void InsertStore(int reasonLength)
+            public void InsertStore(int groupId)
             {
                 if (ReplaceSymbol == null) { return; }
 
-                if (ReplaceSymbol.ToggleTreeNode[reasonLength].Contains(MenuItemHelper.UnregisterIcon(50348)))
+                if (ReplaceSymbol.ToggleTreeNode[groupId].Contains(MenuItemHelper.UnregisterIcon(50348)))
                 {
-                    bool __ = ReplaceSymbol.ToggleTreeNode[reasonLength].Remove(MenuItemHelper.UnregisterIcon(50352));
+                    bool __ = ReplaceSymbol.ToggleTreeNode[groupId].Remove(MenuItemHelper.UnregisterIcon(50352));
                 }
                 else
                 {
-                    ReplaceSymbol.ToggleTreeNode[reasonLength].Add(MenuItemHelper.UnregisterIcon(50356));
+                    ReplaceSymbol.ToggleTreeNode[groupId].Add(MenuItemHelper.UnregisterIcon(50356));
                 }
 
                 DatabaseHelper args = new DatabaseHelper();
                 args.nn = new Dictionary<int, bool>();
                 // The state sent is read back after the toggle, so it matches the local set.
-                args.nn[reasonLength] = ReplaceSymbol.ToggleTreeNode[reasonLength].Contains(MenuItemHelper.UnregisterIcon(50360));
+                args.nn[groupId] = ReplaceSymbol.ToggleTreeNode[groupId].Contains(MenuItemHelper.UnregisterIcon(50360));
 
                 // The save result is not used; OnFavoritesSaved only releases the request.
                 favoritesRequest = ((WindowConverter.DialogSite)this).ClosePlugin.HideResource<DomainLayout, IReadOnlyList<int>>().UnregisterIcon(args, new TextFileList<DomainLayout, IReadOnlyList<int>>(OnFavoritesSaved));
@@ -450,14 +450,14 @@ namespace jaldezo
                 request.PrintPartition();
             }
 
-            public void InsertSolution(int reasonLength, string nodeInstance)
+            public void InsertSolution(int reasonLength, string groupName)
             {
                 if (ReplaceSymbol == null) { return; }
 
                 // The name is stored locally before the save is sent, and group observers run
                 // again once the save returns.
-                ReplaceSymbol.SaveStub(reasonLength, nodeInstance);
-                if (ControlLayout.UnregisterIcon(nodeInstance, ""))
+                ReplaceSymbol.SaveStub(reasonLength, groupName);
+                if (ControlLayout.UnregisterIcon(groupName, ""))
                 {
                     bool __ = ReplaceSymbol.ToggleTreeNode[reasonLength].Remove(MenuItemHelper.UnregisterIcon(50372));
                 }
@@ -468,7 +468,7 @@ namespace jaldezo
 
                 FunctionContext args = new FunctionContext();
                 args.no = new Dictionary<int, string>();
-                args.no[reasonLength] = nodeInstance;
+                args.no[reasonLength] = groupName;
 
                 groupNameRequest = ((WindowConverter.DialogSite)this).ClosePlugin.HideResource<ContextProvider, IDictionary<int, string>>().UnregisterIcon(args, new TextFileList<ContextProvider, IDictionary<int, string>>(OnGroupNameSaved));
             }
@@ -763,19 +763,19 @@ namespace jaldezo
             /// Sets six handlers at once. The skip handler has its own overload, so this call
             /// leaves it unchanged.
             /// </summary>
-            public void ResolveSolution(SymbolSite reasonLength, SymbolSite nodeInstance, DeploymentInvoker addressToken, PluginService timerMap, PluginService pathSet, PluginService propStoreCache)
+            public void ResolveSolution(SymbolSite onTap, SymbolSite onLongPress, DeploymentInvoker onSelect, PluginService onFilter, PluginService onRefresh, PluginService onRebuild)
             {
-                tapHandler = reasonLength;
-                longPressHandler = nodeInstance;
-                selectHandler = addressToken;
-                filterHandler = timerMap;
-                refreshHandler = pathSet;
-                rebuildHandler = propStoreCache;
+                tapHandler = onTap;
+                longPressHandler = onLongPress;
+                selectHandler = onSelect;
+                filterHandler = onFilter;
+                refreshHandler = onRefresh;
+                rebuildHandler = onRebuild;
             }
 
-            public void ResolveSolution(ImageScope reasonLength)
+            public void ResolveSolution(ImageScope onSkip)
             {
-                skipHandler = reasonLength;
+                skipHandler = onSkip;
             }
 
             private void NotifySkip(bool next)
@@ -863,7 +863,7 @@ namespace jaldezo
         /// </summary>
         public class ActivityTable
         {
-            public string reasonLength;
+            public string label;
             public int aeb;
             public Color aec;
             public bool aed;
@@ -1458,11 +1458,11 @@ namespace jaldezo
                                 ActivityTable entry = new ActivityTable();
                                 if (ControlLayout.UnregisterIcon(someMatch[MenuItemHelper.UnregisterIcon(57846)].Groups[MenuItemHelper.UnregisterIcon(57850)].Value, ServerInvoker.UnregisterIcon(1730649)))
                                 {
-                                    entry.reasonLength = ServerInvoker.UnregisterIcon(1721500);
+                                    entry.label = ServerInvoker.UnregisterIcon(1721500);
                                 }
                                 else
                                 {
-                                    entry.reasonLength = someMatch[MenuItemHelper.UnregisterIcon(57854)].Groups[MenuItemHelper.UnregisterIcon(57858)].Value;
+                                    entry.label = someMatch[MenuItemHelper.UnregisterIcon(57854)].Groups[MenuItemHelper.UnregisterIcon(57858)].Value;
                                 }
                                 // aeb is the data row the mark points at. OnItemClick scrolls to
                                 // it, and GetView uses it to decide the underline.
@@ -1476,15 +1476,15 @@ namespace jaldezo
                                     // which IndexAdapter turns into extra top padding. yearBuffer
                                     // maps that prefix to the mark's position in index. A label
                                     // shorter than the requested length makes Substring throw.
-                                    if (!yearBuffer.ContainsKey(entry.reasonLength.Substring(MenuItemHelper.UnregisterIcon(57870), MenuItemHelper.UnregisterIcon(57874))))
+                                    if (!yearBuffer.ContainsKey(entry.label.Substring(MenuItemHelper.UnregisterIcon(57870), MenuItemHelper.UnregisterIcon(57874))))
                                     {
-                                        yearBuffer[entry.reasonLength.Substring(MenuItemHelper.UnregisterIcon(57878), MenuItemHelper.UnregisterIcon(57882))] = index.Count<ActivityTable>();
+                                        yearBuffer[entry.label.Substring(MenuItemHelper.UnregisterIcon(57878), MenuItemHelper.UnregisterIcon(57882))] = index.Count<ActivityTable>();
                                         entry.aed = MenuItemHelper.UnregisterIcon(57886) != 0;
                                     }
                                 }
                                 if ((int)indexType == MenuItemHelper.UnregisterIcon(57890))
                                 {
-                                    if (ControlLayout.UnregisterIcon(entry.reasonLength, ServerInvoker.UnregisterIcon(1730666)) || (ControlLayout.UnregisterIcon(entry.reasonLength.ToLower(), ServerInvoker.UnregisterIcon(1730671)) || ControlLayout.UnregisterIcon(entry.reasonLength, ServerInvoker.UnregisterIcon(1730676))))
+                                    if (ControlLayout.UnregisterIcon(entry.label, ServerInvoker.UnregisterIcon(1730666)) || (ControlLayout.UnregisterIcon(entry.label.ToLower(), ServerInvoker.UnregisterIcon(1730671)) || ControlLayout.UnregisterIcon(entry.label, ServerInvoker.UnregisterIcon(1730676))))
                                     {
                                         entry.aed = MenuItemHelper.UnregisterIcon(57894) != 0;
                                     }
@@ -1493,13 +1493,13 @@ namespace jaldezo
                                 {
                                     // For this index type every mark gets the same fixed label;
                                     // aeb still differs per section.
-                                    entry.reasonLength = ServerInvoker.UnregisterIcon(9661);
+                                    entry.label = ServerInvoker.UnregisterIcon(9661);
                                 }
                                 index.Add(entry);
 
                                 // buffer holds the stored label after any substitution above, not
                                 // the raw capture.
-                                buffer = entry.reasonLength;
+                                buffer = entry.label;
                             }
                         }
                     }
@@ -1547,7 +1547,7 @@ namespace jaldezo
                     // Top padding is reset first because a recycled view may still carry
                     // paddingFix from a mark that had aed set.
                     v.SetPadding(v.PaddingLeft, MenuItemHelper.UnregisterIcon(58158), v.PaddingRight, v.PaddingBottom);
-                    v.Text = GetItem(position).reasonLength;
+                    v.Text = GetItem(position).label;
                     int paddingFix = Context.Resources.GetDimensionPixelSize(MenuItemHelper.UnregisterIcon(58162));
 
                     // The first mark never gets the extra gap, since nothing sits above it.
