@@ -207,8 +207,8 @@ namespace jaldezo
         int UnregisterIcon { get; }
         int PrintPartition { get; }
         int HideResource { get; }
-        int OrderOptions(int reasonLength, int nodeInstance);
-        StoreFactory OrderTextFile(int reasonLength, int nodeInstance, int addressToken);
+        int OrderOptions(int column, int row);
+        StoreFactory OrderTextFile(int columnIndex, int rowIndex, int index);
         IReadOnlyList<TemplateManager> CloseConfig { get; }
         int Connect { get; }
         int UpdateBookmark { get; }

@@ -417,7 +417,7 @@ namespace jaldezo
 	}
 
 	/// <summary>
-	/// When isOffset holds, the id is reduced by QueueProvider.reasonLength for the query, and
+	/// When isOffset holds, the id is reduced by QueueProvider.mirrorOffset for the query, and
 	/// stored references are raised by the same base. With a base of 1000, id 1005 reads rows for
 	/// 5, and a stored 7 becomes 1007.
 	/// </summary>
@@ -429,8 +429,8 @@ namespace jaldezo
 
 		protected override PartitionTable UnregisterIcon(System.Data.IDbConnection connection, int id)
 		{
-			bool isOffset = (id < QueueProvider.reasonLength ? 1 : 0) == MenuItemHelper.UnregisterIcon(30065);
-			int localId = isOffset ? id - QueueProvider.reasonLength : id;
+			bool isOffset = (id < QueueProvider.mirrorOffset ? 1 : 0) == MenuItemHelper.UnregisterIcon(30065);
+			int localId = isOffset ? id - QueueProvider.mirrorOffset : id;
 			PartitionTable result = new PartitionTable();
 			result.reasonLength = new DirectoryStack();
 			using (System.Data.IDbCommand command = connection.CreateCommand())
@@ -458,7 +458,7 @@ namespace jaldezo
 					while (reader.Read())
 					{
 						int slot = reader.GetInt32(MenuItemHelper.UnregisterIcon(30085));
-						int value = reader.GetInt32(MenuItemHelper.UnregisterIcon(30089)) + (isOffset ? QueueProvider.reasonLength : MenuItemHelper.UnregisterIcon(30093));
+						int value = reader.GetInt32(MenuItemHelper.UnregisterIcon(30089)) + (isOffset ? QueueProvider.mirrorOffset : MenuItemHelper.UnregisterIcon(30093));
 						// A slot out of range, or one not holding the value it is compared with,
 						// throws MenuInvoker instead of writing.
 						if (slot < MenuItemHelper.UnregisterIcon(30097) || slot >= count || result.lm[slot] != MenuItemHelper.UnregisterIcon(30101))
@@ -485,8 +485,8 @@ namespace jaldezo
 		/// </summary>
 		protected override IconEventArgs UnregisterIcon(System.Data.IDbConnection connection, int id)
 		{
-			bool isOffset = (id < QueueProvider.reasonLength ? 1 : 0) == MenuItemHelper.UnregisterIcon(30105);
-			int localId = isOffset ? id - QueueProvider.reasonLength : id;
+			bool isOffset = (id < QueueProvider.mirrorOffset ? 1 : 0) == MenuItemHelper.UnregisterIcon(30105);
+			int localId = isOffset ? id - QueueProvider.mirrorOffset : id;
 			IconEventArgs result = new IconEventArgs();
 			result.reasonLength = new ViewAttribute();
 			using (System.Data.IDbCommand command = connection.CreateCommand())
@@ -518,7 +518,7 @@ namespace jaldezo
 						}
 						item.reasonLength = reader.GetInt32(MenuItemHelper.UnregisterIcon(30133));
 						item.nodeInstance = reader.GetInt32(MenuItemHelper.UnregisterIcon(30137));
-						item.addressToken = reader.GetInt32(MenuItemHelper.UnregisterIcon(30141)) + (isOffset ? QueueProvider.reasonLength : MenuItemHelper.UnregisterIcon(30145));
+						item.addressToken = reader.GetInt32(MenuItemHelper.UnregisterIcon(30141)) + (isOffset ? QueueProvider.mirrorOffset : MenuItemHelper.UnregisterIcon(30145));
 						// Records which id range the item came from. For that range the stored
 						// timer value is negated.
 						item.lu = isOffset;
@@ -548,8 +548,8 @@ namespace jaldezo
 		/// </summary>
 		protected override MethodDictionary UnregisterIcon(System.Data.IDbConnection connection, int id)
 		{
-			bool isOffset = (id < QueueProvider.reasonLength ? 1 : 0) == MenuItemHelper.UnregisterIcon(30157);
-			int localId = isOffset ? id - QueueProvider.reasonLength : id;
+			bool isOffset = (id < QueueProvider.mirrorOffset ? 1 : 0) == MenuItemHelper.UnregisterIcon(30157);
+			int localId = isOffset ? id - QueueProvider.mirrorOffset : id;
 			MethodDictionary result = new MethodDictionary();
 			result.reasonLength = new MethodManager();
 			using (System.Data.IDbCommand command = connection.CreateCommand())
@@ -567,7 +567,7 @@ namespace jaldezo
 					while (reader.Read())
 					{
 						int slot = reader.GetInt32(MenuItemHelper.UnregisterIcon(30173));
-						int value = reader.GetInt32(MenuItemHelper.UnregisterIcon(30177)) + (isOffset ? QueueProvider.reasonLength : MenuItemHelper.UnregisterIcon(30181));
+						int value = reader.GetInt32(MenuItemHelper.UnregisterIcon(30177)) + (isOffset ? QueueProvider.mirrorOffset : MenuItemHelper.UnregisterIcon(30181));
 						if (slot < MenuItemHelper.UnregisterIcon(30185) || slot >= count || result.reasonLength.reasonLength[slot] != MenuItemHelper.UnregisterIcon(30189))
 						{
 							throw new MenuInvoker();

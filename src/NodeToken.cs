@@ -32,14 +32,14 @@ namespace jaldezo
 		protected override Outline UnregisterIcon(IDbConnection connection, DeviceList design)
 		{
 			string sql;
-			// Ids at or above QueueProvider.reasonLength denote the mirrored variant of a design,
+			// Ids at or above QueueProvider.mirrorOffset denote the mirrored variant of a design,
 			// and subtracting the offset gives the stored design id. Example: with an offset N, id
 			// N + 5 is mirrored design 5, while id 5 is design 5 unmirrored.
-			bool mirrored = design.UnregisterIcon >= QueueProvider.reasonLength;
-			int designId = mirrored ? design.UnregisterIcon - QueueProvider.reasonLength : design.UnregisterIcon;
+			bool mirrored = design.UnregisterIcon >= QueueProvider.mirrorOffset;
+			int designId = mirrored ? design.UnregisterIcon - QueueProvider.mirrorOffset : design.UnregisterIcon;
 			Outline outline = new Outline();
 			outline.reasonLength = new RegistryType();
-			outline.reasonLength.iv = mirrored;
+			outline.reasonLength.mirrored = mirrored;
 			
 			IDbCommand command = connection.CreateCommand();
 			try
@@ -51,18 +51,18 @@ namespace jaldezo
 				using (IDataReader reader = command.ExecuteReader())
 				{
 					reader.Read();
-					outline.reasonLength.reasonLength = reader.GetInt32(0);
-					outline.reasonLength.nodeInstance = reader.GetInt32(1);
+					outline.reasonLength.storedColumnCount = reader.GetInt32(0);
+					outline.reasonLength.rowCount = reader.GetInt32(1);
 					firstCell = reader.GetInt32(2);
-					outline.reasonLength.addressToken = reader.GetInt32(3);
-					outline.reasonLength.timerMap = reader.GetInt32(4);
+					outline.reasonLength.cellSize = reader.GetInt32(3);
+					outline.reasonLength.columnCount = reader.GetInt32(4);
 					outline.reasonLength.pathSet = reader.GetInt32(5);
 					outline.reasonLength.propStoreCache = reader.GetInt32(6);
 				}
 
 				// Full layout width, used to mirror x coordinates as width - x. Example: width 800
 				// maps x = 100 to 700.
-				int width = outline.reasonLength.timerMap * outline.reasonLength.addressToken;
+				int width = outline.reasonLength.columnCount * outline.reasonLength.cellSize;
 
 				sql = "select distinct `screen_id`, `family_id` from `sgrn_screens` where (`screen_family` = 1) and (";
 
@@ -288,12 +288,12 @@ namespace jaldezo
 				HashSet<int> unusedNormalFamilies = new HashSet<int>(familyMembers.Keys);
 				HashSet<int> unusedReversedFamilies = new HashSet<int>(familyMembers.Keys);
 
-				// One slot per cell. Example: 3 by 4 gives 12 cells. ir counts the panels in each
-				// cell, and it holds the index of each cell's first panel in panels.
-				int cellCount = outline.reasonLength.reasonLength * outline.reasonLength.nodeInstance;
+				// One slot per cell. Example: 3 by 4 gives 12 cells. cellCounts counts the panels in each
+				// cell, and cellStarts holds the index of each cell's first panel in panels.
+				int cellCount = outline.reasonLength.storedColumnCount * outline.reasonLength.rowCount;
 
-				outline.reasonLength.ir = new int[cellCount];
-				outline.reasonLength.it = new int[cellCount];
+				outline.reasonLength.cellCounts = new int[cellCount];
+				outline.reasonLength.cellStarts = new int[cellCount];
 
 				List<EditorEditor> panels = new List<EditorEditor>();
 				List<int> panelOrders = new List<int>();
@@ -324,7 +324,7 @@ namespace jaldezo
 
 						// When mirrored, the device id is shifted by the same offset as the design
 						// id if column 11 is null; otherwise column 11 supplies it.
-						deviceId = mirrored ? reader.IsDBNull(11) ? deviceId + QueueProvider.reasonLength : reader.GetInt32(11) : deviceId;
+						deviceId = mirrored ? reader.IsDBNull(11) ? deviceId + QueueProvider.mirrorOffset : reader.GetInt32(11) : deviceId;
 						
 						float left = reader.GetFloat(4);
 						left = mirrored ? width - left : left;
@@ -449,34 +449,34 @@ namespace jaldezo
 							// When the first panel of a new cell arrives, the previous cell's
 							// panels are sorted. The range runs from that cell's start index up
 							// to, but not including, the panel just added, which belongs to the
-							// new cell. Example: it[0] = 0 and the new panel lands at index 3, so
+							// new cell. Example: cellStarts[0] = 0 and the new panel lands at index 3, so
 							// indices 0..2 are sorted.
 							if (panelCell != cell)
 							{
 								// The comparer reads the highlighted id on every comparison, so it
 								// is set before sorting.
 								this.panelComparer.HighlightedIdentity = design.OrderTextFile;
-								panels.Sort(outline.reasonLength.it[cellIndex], panels.Count - outline.reasonLength.it[cellIndex] - 1, this.panelComparer);
+								panels.Sort(outline.reasonLength.cellStarts[cellIndex], panels.Count - outline.reasonLength.cellStarts[cellIndex] - 1, this.panelComparer);
 							}
 
 							// Skipped cells get the same start index as the new panel, so an empty
-							// cell has a count of 0 in ir and shares its start with the next cell.
+							// cell has a count of 0 in cellCounts and shares its start with the next cell.
 							while (cell != panelCell)
 							{
 								cell += 1;
 								cellIndex += 1;
 
-								outline.reasonLength.it[cellIndex] = panels.Count - 1;
+								outline.reasonLength.cellStarts[cellIndex] = panels.Count - 1;
 							}
 							
-							outline.reasonLength.ir[cellIndex]++;
+							outline.reasonLength.cellCounts[cellIndex]++;
 						}
 					}	
 
 					if (panels.Count != 0)
 					{
 						this.panelComparer.HighlightedIdentity = design.OrderTextFile;
-						panels.Sort(outline.reasonLength.it[cellIndex], panels.Count - outline.reasonLength.it[cellIndex], this.panelComparer);
+						panels.Sort(outline.reasonLength.cellStarts[cellIndex], panels.Count - outline.reasonLength.cellStarts[cellIndex], this.panelComparer);
 					}
 				}
 
@@ -565,12 +565,12 @@ namespace jaldezo
 					}
 				}
 				
-				outline.reasonLength.iu = new EditorEditor[panels.Count];
+				outline.reasonLength.panels = new EditorEditor[panels.Count];
 				outline.ln = new int[panels.Count];
 
 				for (int i = 0; i != panels.Count; i++)
 				{
-					outline.reasonLength.iu[i] = panels[i];
+					outline.reasonLength.panels[i] = panels[i];
 					// Uses the creation index because panels may have been reordered by the
 					// per-cell sorts.
 					outline.ln[i] = panelOrders[panels[i].reasonLength];
@@ -578,7 +578,7 @@ namespace jaldezo
 				
 				command.CommandText = this.BuildBankQuery(design, mirrored, extraDevice);
 
-				outline.reasonLength.iy = new List<Toolbox>();
+				outline.reasonLength.banks = new List<Toolbox>();
 				List<int> bankOrders = new List<int>();
 
 				using (IDataReader reader = command.ExecuteReader())
@@ -663,7 +663,7 @@ namespace jaldezo
 								bank.addressToken = 0;
 							}
 
-							outline.reasonLength.iy.Add(bank);
+							outline.reasonLength.banks.Add(bank);
 
 							bankOrders.Add(bankOrder);
 
@@ -696,7 +696,7 @@ namespace jaldezo
 						}
 						else
 						{
-							bank = outline.reasonLength.iy[outline.reasonLength.iy.Count - 1];
+							bank = outline.reasonLength.banks[outline.reasonLength.banks.Count - 1];
 						}
 
 						bank.reasonLength.Add(new PointF(pointX, pointY));
@@ -710,7 +710,7 @@ namespace jaldezo
 					outline.nodeInstance[i] = bankOrders[i];
 				}
 				
-				outline.reasonLength.iw = new List<ActivityStream>();
+				outline.reasonLength.icons = new List<ActivityStream>();
 				Dictionary<int, int> iconIndexById = new Dictionary<int, int>();
 				List<int> iconIds = new List<int>();
 	
@@ -720,9 +720,9 @@ namespace jaldezo
 				{
 					while (reader.Read())
 					{
-						// Maps an icon row id to its position in iw, so mode rows can find their
+						// Maps an icon row id to its position in icons, so mode rows can find their
 						// icon.
-						iconIndexById[reader.GetInt32(0)] = outline.reasonLength.iw.Count;
+						iconIndexById[reader.GetInt32(0)] = outline.reasonLength.icons.Count;
 
 						ActivityStream icon = new ActivityStream()
 						{
@@ -730,7 +730,7 @@ namespace jaldezo
 							mh = new Rectangle(reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(3), reader.GetInt32(4))
 						};
 
-						outline.reasonLength.iw.Add(icon);
+						outline.reasonLength.icons.Add(icon);
 						iconIds.Add(reader.GetInt32(6));
 					}
 				}
@@ -745,7 +745,7 @@ namespace jaldezo
 						int mode = reader.GetInt32(1);
 						int modeValue = reader.GetInt32(2);
 
-						ActivityStream icon = outline.reasonLength.iw[iconIndexById[iconRowId]];
+						ActivityStream icon = outline.reasonLength.icons[iconIndexById[iconRowId]];
 
 						// A mode seen twice keeps its first value. The mode and value lists stay
 						// parallel.
@@ -757,9 +757,9 @@ namespace jaldezo
 					}
 				}
 
-				for (int i = 0; i != outline.reasonLength.iw.Count; i++)
+				for (int i = 0; i != outline.reasonLength.icons.Count; i++)
 				{
-					ActivityStream icon = outline.reasonLength.iw[i];
+					ActivityStream icon = outline.reasonLength.icons[i];
 					int iconId = iconIds[i];
 
 					command.CommandText = string.Format("select * from `sgrn_icon_coords` where (`icon_id` = {0})", iconId);
@@ -779,7 +779,7 @@ namespace jaldezo
 
 				HashSet<int> textIds = new HashSet<int>();
 
-				outline.reasonLength.ix = new List<IconHelper>();
+				outline.reasonLength.variables = new List<IconHelper>();
 				
 				int lastVarId = -1;
 
@@ -793,7 +793,7 @@ namespace jaldezo
 						{
 							IconHelper variable;
 
-							outline.reasonLength.ix.Add(variable = new IconHelper()
+							outline.reasonLength.variables.Add(variable = new IconHelper()
 							{
 								addressToken = varId,
 								reasonLength = reader.GetFloat(1),
@@ -816,7 +816,7 @@ namespace jaldezo
 							lastVarId = varId;
 						}
 
-						IconHelper current = outline.reasonLength.ix[outline.reasonLength.ix.Count - 1];
+						IconHelper current = outline.reasonLength.variables[outline.reasonLength.variables.Count - 1];
 
 						// When mirrored, x comes from column 9 and is reflected; otherwise it
 						// comes from column 8.
@@ -828,7 +828,7 @@ namespace jaldezo
 
 				command.CommandText = string.Format("select * from `sgrn_motions` where (`panel_id` = {0})", designId);
 
-				outline.reasonLength.iz = new List<ConnectionInfo>();
+				outline.reasonLength.motions = new List<ConnectionInfo>();
 
 				using (IDataReader reader = command.ExecuteReader())
 				{
@@ -856,7 +856,7 @@ namespace jaldezo
 							textIds.Add(motion.jt);
 						}
 						
-						outline.reasonLength.iz.Add(motion);
+						outline.reasonLength.motions.Add(motion);
 					}
 				}
 
@@ -904,13 +904,13 @@ namespace jaldezo
 				{
 					removed = false;
 
-					for (int i = 0; i != outline.reasonLength.ix.Count; i++)
+					for (int i = 0; i != outline.reasonLength.variables.Count; i++)
 					{
-						IconHelper variable = outline.reasonLength.ix[i];
+						IconHelper variable = outline.reasonLength.variables[i];
 
 						if (!visibleVars.Contains(variable.addressToken))
 						{
-							outline.reasonLength.ix.RemoveAt(i);
+							outline.reasonLength.variables.RemoveAt(i);
 							removed = true;
 							break;
 						}
@@ -935,11 +935,11 @@ namespace jaldezo
 
 					for (int i = 0; i != outline.reasonLength.FormatBitmap.Count; i++)
 					{
-						ConnectionInfo motion = outline.reasonLength.iz[i];
+						ConnectionInfo motion = outline.reasonLength.motions[i];
 
 						if (!visibleMotions.Contains(motion.ju))
 						{
-							outline.reasonLength.iz.RemoveAt(i);
+							outline.reasonLength.motions.RemoveAt(i);
 							removed = true;
 							break;
 						}
@@ -949,14 +949,14 @@ namespace jaldezo
 				Dictionary<int, StoreFactory> panelsById = new Dictionary<int, StoreFactory>();
 
 				// Dictionary.Add throws on a duplicate panel or bank id.
-				foreach (EditorEditor panel in outline.reasonLength.iu)
+				foreach (EditorEditor panel in outline.reasonLength.panels)
 				{
 					panelsById.Add(panel.syncObjectLength, panel);
 				}
 
 				Dictionary<int, SelectionHelper> banksById = new Dictionary<int, SelectionHelper>();
 
-				foreach (Toolbox bank in outline.reasonLength.iy)
+				foreach (Toolbox bank in outline.reasonLength.banks)
 				{
 					banksById.Add(bank.pathSet, bank);
 				}
@@ -964,7 +964,7 @@ namespace jaldezo
 				command.CommandText = string.Format("select * from `sgrn_buttons` where (`panel_id` in ({0})) and (`bank_id` in ({1})) order by `sequence_1` asc",
 					MemoryService.UnregisterIcon<int>(panelsById.Keys), MemoryService.UnregisterIcon<int>(banksById.Keys));
 
-				outline.reasonLength.jb = new List<BookmarkHelper>();
+				outline.reasonLength.buttons = new List<BookmarkHelper>();
 
 				using (IDataReader reader = command.ExecuteReader())
 				{
@@ -1043,13 +1043,13 @@ namespace jaldezo
 							jp = reader.GetInt32(6)
 						};
 
-						outline.reasonLength.jb.Add(button);
+						outline.reasonLength.buttons.Add(button);
 					}
 				}
 
 				// The order of the missing families follows the hash set, not the order in which
 				// they were found.
-				outline.reasonLength.ja = new List<MelveRix.SolbenorFamilyId>(missingFamilies);
+				outline.reasonLength.missingFamilies = new List<MelveRix.SolbenorFamilyId>(missingFamilies);
 			}
 			finally
 			{
@@ -1186,7 +1186,7 @@ namespace jaldezo
 				return "select `device`.`request_id` as `reserved_1` from `device`, `category_device` where `device`.`request_id` =`category_device`.`request_id` and `category_device`.`cat_id`";
 			}
 			
-			int designId = mirrored ? design.UnregisterIcon - QueueProvider.reasonLength : design.UnregisterIcon;
+			int designId = mirrored ? design.UnregisterIcon - QueueProvider.mirrorOffset : design.UnregisterIcon;
 			List<AddinDesigner> devices = new List<AddinDesigner>(design.HideResource);
 
 			devices.Add(extraDevice);

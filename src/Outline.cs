@@ -1,6 +1,6 @@
 namespace jaldezo {
 	/// <summary>
-	/// Loaded by PaneSerializer: ln and nodeInstance supply the keys for the iu and iy entries.
+	/// Loaded by PaneSerializer: ln and nodeInstance supply the keys for the panels and banks entries.
 	/// </summary>
 	public sealed class Outline {
 		public RegistryType					reasonLength				;

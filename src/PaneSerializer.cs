@@ -1,7 +1,7 @@
 namespace jaldezo {
 	/// <summary>
 	/// Loads an Outline for a DeviceList key and builds a FileDictionary that tracks it along with
-	/// one child tracker for each iu and iy entry.
+	/// one child tracker for each panels and banks entry.
 	/// </summary>
 	public sealed class PaneSerializer: XmlFileEventArgs<DeviceList, NetworkContext, RegistryType> {
 		private DialogTable								reasonLength			;
@@ -14,20 +14,20 @@ namespace jaldezo {
 			UnregisterIcon(DeviceList reasonLength) {
 			var addressToken				= OrderOptions.HideResource<DeviceList, Outline>().UnregisterIcon(reasonLength);
 
-			// Slot i is filled from ln[i], and that child's HideResource goes into iu[i].kd, so ln
-			// and iu are paired by position.
-			var timerMap					= MenuQueue.UnregisterIcon(MethodCollection.UnregisterIcon(addressToken.reasonLength.iu));
+			// Slot i is filled from ln[i], and that child's HideResource goes into panels[i].kd, so ln
+			// and panels are paired by position.
+			var timerMap					= MenuQueue.UnregisterIcon(MethodCollection.UnregisterIcon(addressToken.reasonLength.panels));
 			for (int i = 0; i != TextFileToken.UnregisterIcon(timerMap); ++ i) {
 				timerMap[i]					= DomainSite.UnregisterIcon(this.reasonLength.PrintPartition(addressToken.ln[i]));
-				addressToken.reasonLength.iu[i].kd	= timerMap[i].HideResource;
+				addressToken.reasonLength.panels[i].kd	= timerMap[i].HideResource;
 			}
 			
-			// Same pairing for iy: slot i comes from nodeInstance[i], and its HideResource is
-			// written to iy[i].jg.
-			var pathSet					= MenuQueue.UnregisterIcon(addressToken.reasonLength.iy.Count);
+			// Same pairing for banks: slot i comes from nodeInstance[i], and its HideResource is
+			// written to banks[i].jg.
+			var pathSet					= MenuQueue.UnregisterIcon(addressToken.reasonLength.banks.Count);
 			for (int i = 0; i != TextFileToken.UnregisterIcon(pathSet); ++ i) {
 				pathSet[i]					= DomainSite.UnregisterIcon(this.reasonLength.PrintPartition(addressToken.nodeInstance[i]));
-				addressToken.reasonLength.iy[i].jg	= pathSet[i].HideResource;
+				addressToken.reasonLength.banks[i].jg	= pathSet[i].HideResource;
 			}
 			
 			
@@ -41,7 +41,7 @@ namespace jaldezo {
 	
 	/// <summary>
 	/// Tracker for a DeviceList item that forwards each count change to both child arrays, the
-	/// iu-side array first.
+	/// panels-side array first.
 	/// </summary>
 	public sealed class FileDictionary: DialogDesigner<DeviceList, NetworkContext, RegistryType> {
 		private ProcessSettings[]						reasonLength			;

@@ -1,10 +1,10 @@
 namespace jaldezo {
 		
 	/// <summary>
-	/// reasonLength is set once at type initialization, and ToolboxAttribute shifts keys below it.
+	/// mirrorOffset is set once at type initialization, and ToolboxAttribute shifts keys below it.
 	/// </summary>
 	public  sealed class QueueProvider {
-		public static readonly int				reasonLength				= MenuItemHelper.UnregisterIcon(29833);
+		public static readonly int				mirrorOffset				= MenuItemHelper.UnregisterIcon(29833);
 		public DatabaseConverter				lj			;
 		public int								nodeInstance				= 0;
 		public bool								lk			;

@@ -13,9 +13,9 @@ namespace jaldezo
 
         protected override FormEditor UnregisterIcon(IDbConnection connection, int fwcId_)
         {
-            // Ids at or above QueueProvider.reasonLength are read from the same Track row as the
+            // Ids at or above QueueProvider.mirrorOffset are read from the same Track row as the
             // id below that bound. The offset is added back to both positions further down.
-            int fwcId = fwcId_ < QueueProvider.reasonLength ? fwcId_ : fwcId_ - QueueProvider.reasonLength;
+            int fwcId = fwcId_ < QueueProvider.mirrorOffset ? fwcId_ : fwcId_ - QueueProvider.mirrorOffset;
 
             FormEditor editor = new FormEditor();
             editor.reasonLength = new DockingPaneDictionary();
@@ -31,8 +31,8 @@ namespace jaldezo
                     editor.reasonLength.reasonLength = reader.GetString(0);
                     // Positions of a shifted id keep the shift, so they stay apart from those of
                     // the unshifted id.
-                    editor.ll = reader.GetInt32(1) + (fwcId_ < QueueProvider.reasonLength ? 0 : QueueProvider.reasonLength);
-                    editor.nodeInstance = reader.GetInt32(2) + (fwcId_ < QueueProvider.reasonLength ? 0 : QueueProvider.reasonLength);
+                    editor.ll = reader.GetInt32(1) + (fwcId_ < QueueProvider.mirrorOffset ? 0 : QueueProvider.mirrorOffset);
+                    editor.nodeInstance = reader.GetInt32(2) + (fwcId_ < QueueProvider.mirrorOffset ? 0 : QueueProvider.mirrorOffset);
                     editor.reasonLength.il = reader.GetInt32(3);
                     editor.reasonLength.nodeInstance = Convert.ToInt32(reader.GetValue(4));
                     editor.reasonLength.addressToken = reader.GetInt32(5);

@@ -11,11 +11,11 @@ namespace jaldezo {
 
 			addressToken.reasonLength		= new AspectAttribute();
 			
-			// Keys below QueueProvider.reasonLength are shifted down by it and marked for the
+			// Keys below QueueProvider.mirrorOffset are shifted down by it and marked for the
 			// Symmetry remap. Other keys query start unchanged.
-			var timerMap					= (nodeInstance < QueueProvider.reasonLength ? 1 : 0) == 1;
+			var timerMap					= (nodeInstance < QueueProvider.mirrorOffset ? 1 : 0) == 1;
 			var pathSet						= timerMap
-												? nodeInstance - QueueProvider.reasonLength
+												? nodeInstance - QueueProvider.mirrorOffset
 												: nodeInstance;
 			
 			using (var command = reasonLength.CreateCommand()) {

@@ -501,13 +501,13 @@ namespace jaldezo
 
 		/// <summary>
 		/// Reads the images from the package assets beside the bundled database. An image number
-		/// below QueueProvider.reasonLength counts as available when its asset opens; the others
+		/// below QueueProvider.mirrorOffset counts as available when its asset opens; the others
 		/// fall back to the default image.
 		/// </summary>
 		public ActivityInfo(Android.Content.Context context) : base(context, "dicom/", ".png")
 		{
 			List<bool> available = new List<bool>();
-			for (int index = 0; index != QueueProvider.reasonLength; index++)
+			for (int index = 0; index != QueueProvider.mirrorOffset; index++)
 			{
 				try
 				{
@@ -528,12 +528,12 @@ namespace jaldezo
 		/// </summary>
 		protected override int HideResource(int index)
 		{
-			// Numbers at or past QueueProvider.reasonLength address mirrored copies of the same
+			// Numbers at or past QueueProvider.mirrorOffset address mirrored copies of the same
 			// pictures: with a count of 10, image 12 is resource 2 flipped. The flag is kept for
 			// the OrderOptions call that follows.
-			isFlip = index < QueueProvider.reasonLength ? false : true;
+			isFlip = index < QueueProvider.mirrorOffset ? false : true;
 
-			return isFlip ? index - QueueProvider.reasonLength : index;
+			return isFlip ? index - QueueProvider.mirrorOffset : index;
 		}
 
 
