@@ -76,9 +76,9 @@ namespace jaldezo
                         SolbenorGroupId id = (SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), 
                             pair[0].ToLower() + "_" + pair[1].ToUpper());
 
-                        if (!config.fk.Contains(id))
+                        if (!config.firstIds.Contains(id))
                         {
-                            config.fk.Add(id);
+                            config.firstIds.Add(id);
                         }
                     }
                 }
@@ -86,7 +86,7 @@ namespace jaldezo
                 {
                     // A failure anywhere in this section empties the whole list, not just the bad
                     // entry. The other sections are still parsed.
-                    config.fk.Clear();
+                    config.firstIds.Clear();
                 }
 
                 try
@@ -100,15 +100,15 @@ namespace jaldezo
                         SolbenorGroupId id = (SolbenorGroupId)Enum.Parse(typeof(SolbenorGroupId), 
                             pair[0].ToLower() + "_" + pair[1].ToUpper());
 
-                        if (!config.fl.Contains(id))
+                        if (!config.secondIds.Contains(id))
                         {
-                            config.fl.Add(id);
+                            config.secondIds.Add(id);
                         }
                     }
                 }
                 catch (Exception)
                 {
-                    config.fl.Clear();
+                    config.secondIds.Clear();
                 }
                 
                 // парсим по именам
@@ -118,11 +118,11 @@ namespace jaldezo
                 // name has no further effect.
                 for (int i = 0; i < names.Length; i++)
                 {
-                    if (names[i].ToLower() == "draw_clusters") config.reasonLength = true;
+                    if (names[i].ToLower() == "draw_clusters") config.drawClusters = true;
 
-                    if (names[i].ToLower() == "draw_text") config.nodeInstance = true;
+                    if (names[i].ToLower() == "draw_text") config.drawText = true;
 
-                    if (names[i].ToLower() == "draw_pillars") config.addressToken = true;
+                    if (names[i].ToLower() == "draw_pillars") config.drawPillars = true;
                 }
 
             }

@@ -10,19 +10,19 @@ namespace jaldezo
     /// </summary>
     public sealed class StoreList : ConfigStack
     {
-        public bool reasonLength = false;
-        public bool nodeInstance = false;
-        public bool addressToken = false;
+        public bool drawClusters = false;
+        public bool drawText = false;
+        public bool drawPillars = false;
 
         /// <summary>
         /// Первый список идентификаторов.
         /// </summary>
-        public List<SolbenorGroupId> fk;
+        public List<SolbenorGroupId> firstIds;
 
         /// <summary>
         /// Второй список идентификаторов.
         /// </summary>
-        public List<SolbenorGroupId> fl;
+        public List<SolbenorGroupId> secondIds;
 
         /// <summary>
         /// Конструктор
@@ -31,12 +31,12 @@ namespace jaldezo
         {
             // The parser adds each id only once, so these lists hold no duplicates. Both stay
             // empty when their section fails to parse.
-            fk = new List<SolbenorGroupId>();
-            fl = new List<SolbenorGroupId>();
+            firstIds = new List<SolbenorGroupId>();
+            secondIds = new List<SolbenorGroupId>();
 
-            this.reasonLength = false;
-            this.nodeInstance = false;
-            this.addressToken = false;
+            this.drawClusters = false;
+            this.drawText = false;
+            this.drawPillars = false;
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace jaldezo
         {
             get
             {
-                return this.nodeInstance;
+                return this.drawText;
             }
         }
 
@@ -58,7 +58,7 @@ namespace jaldezo
         {
             get
             {
-                return this.addressToken;
+                return this.drawPillars;
             }
         }
 
@@ -69,18 +69,18 @@ namespace jaldezo
         {
             get
             {
-                return this.reasonLength;
+                return this.drawClusters;
             }
         }
 
         /// <summary>
-        /// Returns the same list object, not a copy, so later changes to fk show through it.
+        /// Returns the same list object, not a copy, so later changes to firstIds show through it.
         /// </summary>
         public IReadOnlyList<SolbenorGroupId> OrderOptions
         {
             get
             {
-                return this.fk;
+                return this.firstIds;
             }
         }
 
@@ -88,7 +88,7 @@ namespace jaldezo
         {
             get
             {
-                return this.fl;
+                return this.secondIds;
             }
         }
 
