@@ -20,7 +20,7 @@ namespace jaldezo
             // has an empty list.
             provider.lj = new DatabaseConverter();
             provider.lj.lx = new StubOptions();
-            provider.lj.lx.reasonLength = new List<SymbolResolver>();
+            provider.lj.lx.laps = new List<SymbolResolver>();
 
             using (IDbCommand command = connection.CreateCommand())
             {
@@ -74,7 +74,7 @@ namespace jaldezo
                         lap.mt.managerCollection = reader.GetFloat(22);
                         lap.mt.syncObjectLength = reader.GetFloat(23);
 
-                        provider.lj.lx.reasonLength.Add(lap);
+                        provider.lj.lx.laps.Add(lap);
                     }
                 }
             }

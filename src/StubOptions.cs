@@ -4,7 +4,7 @@ namespace jaldezo
 {
     public sealed class StubOptions : FileOptions
     {
-        public List<SymbolResolver> reasonLength;
+        public List<SymbolResolver> laps;
 
         /// <summary>
         /// Returns the same list, not a copy, typed as ConditionLoader through read-only list
@@ -14,7 +14,7 @@ namespace jaldezo
         {
             get
             {
-                return reasonLength;
+                return laps;
             }
         }
     }
