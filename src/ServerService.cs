@@ -18,70 +18,70 @@ namespace jaldezo
         /// </summary>
         public ServerService()
         {
-            reasonLength = new List<EmulatorAttribute>();
+            thumbnails = new List<EmulatorAttribute>();
             tag = "";
         }
 
         /// <summary>
         /// Constructor. Copy storage from model.
         /// </summary>
-        /// <param name="reasonLength">Data copied from.</param>
-        public ServerService(MethodInvoker reasonLength)
+        /// <param name="model">Data copied from.</param>
+        public ServerService(MethodInvoker model)
         {
             // The list copy is shallow. The EmulatorAttribute objects are shared with the source,
             // so selection changes made here show up there too.
-            this.reasonLength = new List<EmulatorAttribute>(reasonLength.UnregisterIcon);
-            tag = reasonLength.PrintPartition;
+            this.thumbnails = new List<EmulatorAttribute>(model.UnregisterIcon);
+            tag = model.PrintPartition;
         }
 
         /// <summary>
         /// Set the storage.
         /// </summary>
-        /// <param name="reasonLength">thumbnail list</param>
-        public void OrderTextFile(List<EmulatorAttribute> reasonLength)
+        /// <param name="thumbnailList">thumbnail list</param>
+        public void OrderTextFile(List<EmulatorAttribute> thumbnailList)
         {
             // Copying the list means later adds or removes on the caller's list do not change the
             // items here. The items themselves stay shared.
-            this.reasonLength = new List<EmulatorAttribute>(reasonLength);
+            this.thumbnails = new List<EmulatorAttribute>(thumbnailList);
         }
 
         /// <summary>
         /// Set the storage.
         /// </summary>
-        /// <param name="reasonLength">thumbnail list</param>
-        public void OrderTextFile(IReadOnlyList<EmulatorAttribute> reasonLength)
+        /// <param name="thumbnailSource">thumbnail list</param>
+        public void OrderTextFile(IReadOnlyList<EmulatorAttribute> thumbnailSource)
         {
-            this.reasonLength = new List<EmulatorAttribute>(reasonLength);
+            this.thumbnails = new List<EmulatorAttribute>(thumbnailSource);
         }
 
         /// <summary>
         /// Toggle selection.
         /// </summary>
-        /// <param name="reasonLength">index corresponding to the image view position</param>
-        public void OrderTextFile(int reasonLength)
+        /// <param name="index">index corresponding to the image view position</param>
+        public void OrderTextFile(int index)
         {
             // Reads the current flag as 0 or 1 and stores the result of comparing it with a
             // constant. An index outside the list throws from the List indexer.
-            this.reasonLength[reasonLength].nw = (this.reasonLength[reasonLength].HideResource ? 1 : 0) == MenuItemHelper.UnregisterIcon(33313);
+            this.thumbnails[index].nw = (this.thumbnails[index].HideResource ? 1 : 0) == MenuItemHelper.UnregisterIcon(33313);
         }
 
         /// <summary>
         /// Set selection state.
         /// </summary>
-        /// <param name="reasonLength">index corresponding to the image view position</param>
-        public void CloseConfig(int reasonLength)
+        /// <param name="viewIndex">index corresponding to the image view position</param>
+        public void CloseConfig(int viewIndex)
         {
-            this.reasonLength[reasonLength].nw = MenuItemHelper.UnregisterIcon(33317) != 0;
+            this.thumbnails[viewIndex].nw = MenuItemHelper.UnregisterIcon(33317) != 0;
         }
 
         /// <summary>
         /// Set selection state.
         /// </summary>
-        /// <param name="reasonLength">index corresponding to the image view position</param>
-        /// <param name="nodeInstance">The emulator state.</param>
-        public void OrderTextFile(int reasonLength, bool nodeInstance)
+        /// <param name="position">index corresponding to the image view position</param>
+        /// <param name="selected">The emulator state.</param>
+        public void OrderTextFile(int position, bool selected)
         {
-            this.reasonLength[reasonLength].nw = nodeInstance;
+            this.thumbnails[position].nw = selected;
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace jaldezo
         {
             // Changes every item's flag in place. Items shared with another list change there as
             // well.
-            foreach (EmulatorAttribute thumbnail in reasonLength)
+            foreach (EmulatorAttribute thumbnail in thumbnails)
             {
                 thumbnail.nw = MenuItemHelper.UnregisterIcon(33321) != 0;
             }
@@ -102,7 +102,7 @@ namespace jaldezo
         /// </summary>
         public bool HideResource()
         {
-            foreach (EmulatorAttribute thumbnail in reasonLength)
+            foreach (EmulatorAttribute thumbnail in thumbnails)
             {
                 // Returns as soon as one selected item is found. An empty list, or a list with
                 // nothing selected, falls through to the final value.
@@ -116,7 +116,7 @@ namespace jaldezo
         /// Get the thumbnail list.
         /// </summary>
         /// <value>thumbnail list</value>
-        public IReadOnlyList<EmulatorAttribute> UnregisterIcon => reasonLength;
+        public IReadOnlyList<EmulatorAttribute> UnregisterIcon => thumbnails;
 
         /// <summary>
         /// Get or set the tag.
@@ -128,7 +128,7 @@ namespace jaldezo
         /// </summary>
         public bool OrderOptions { get => replaceSelection; set => replaceSelection = value; }
 
-        private List<EmulatorAttribute> reasonLength;
+        private List<EmulatorAttribute> thumbnails;
         private string tag;
         /// <summary>
         /// Only stored and returned through OrderOptions. No method in this class reads it.
