@@ -21,7 +21,7 @@ namespace jaldezo
             /// the pack requests, and the last pack to return stores that tab's bounds and starts
             /// the next tab. The callbacks listed here run once the queue is empty.
             /// </summary>
-            private List<BitmapManager> reasonLength = new List<BitmapManager>();
+            private List<BitmapManager> callbacks = new List<BitmapManager>();
             private DockingPaneTable<DialogHelper> layoutRequest;
             /// <summary>
             /// One slot per content index. A slot holds a pending pack request and is set back to
@@ -39,7 +39,7 @@ namespace jaldezo
             /// Keyed by tab index and cleared at the start of every run, so it holds only tabs from
             /// the latest request.
             /// </summary>
-            public Dictionary<int, RectangleF> amk = new Dictionary<int, RectangleF>();
+            public Dictionary<int, RectangleF> tabBounds = new Dictionary<int, RectangleF>();
 
 
             public PackageContext(int reasonLength, ContextInvoker nodeInstance) : base(reasonLength, nodeInstance)
@@ -48,9 +48,9 @@ namespace jaldezo
 
             public delegate void BitmapManager(StreamTree.BitmapSite model);
 
-            /// <param name="reasonLength">The callback to run once the layout is complete.</param>
+            /// <param name="callback">The callback to run once the layout is complete.</param>
             /// <exception cref="ArgumentNullException">Argument must not be null</exception>
-            public void ClosePlugin(BitmapManager reasonLength)
+            public void ClosePlugin(BitmapManager callback)
             {
                 // Registration is refused while b_ is set. Callbacks stay registered across runs
                 // until the UnregisterIcon override clears them.
@@ -59,23 +59,23 @@ namespace jaldezo
                     throw new System.InvalidOperationException();
                 }
 
-                if (reasonLength == null)
+                if (callback == null)
                 {
                     throw new System.ArgumentNullException();
                 }
 
-                this.reasonLength.Add(reasonLength);
+                this.callbacks.Add(callback);
             }
 
             /// <summary>
             /// Start computing the bounds for the given tabs.
             /// </summary>
-            /// <param name="reasonLength">The indices of the tabs.</param>
-            /// <param name="nodeInstance">The model of tabs and tab content.</param>
+            /// <param name="tabIndices">The indices of the tabs.</param>
+            /// <param name="tabModel">The model of tabs and tab content.</param>
             /// <exception cref="ArgumentNullException">Argument must not be null</exception>
-            public void ClosePlugin(IReadOnlyList<int> reasonLength, ImageDictionary.MenuItemFactory nodeInstance)
+            public void ClosePlugin(IReadOnlyList<int> tabIndices, ImageDictionary.MenuItemFactory tabModel)
             {
-                if (reasonLength == null || nodeInstance == null)
+                if (tabIndices == null || tabModel == null)
                 {
                     throw new System.ArgumentNullException();
                 }
@@ -85,15 +85,15 @@ namespace jaldezo
                 ClosePlugin();
 
                 // With no tabs, the callbacks fire at once and see an empty result set.
-                if (reasonLength.Count == 0)
+                if (tabIndices.Count == 0)
                 {
                     EnableRegistry();
                     return;
                 }
 
-                for (int i = MenuItemHelper.UnregisterIcon(55586); i != reasonLength.Count; i += MenuItemHelper.UnregisterIcon(55590))
+                for (int i = MenuItemHelper.UnregisterIcon(55586); i != tabIndices.Count; i += MenuItemHelper.UnregisterIcon(55590))
                 {
-                    int index = reasonLength[i];
+                    int index = tabIndices[i];
                     // A tab index listed more than once is queued only once, so each tab is laid
                     // out a single time.
                     if (!tabQueue.Contains(index))
@@ -101,7 +101,7 @@ namespace jaldezo
                         tabQueue.Enqueue(index);
                     }
                 }
-                contentModel = nodeInstance;
+                contentModel = tabModel;
 
                 // Only the head tab is requested now. Each later tab is requested from
                 // EditDirectory after the one before it finishes.
@@ -109,7 +109,7 @@ namespace jaldezo
             }
 
             /// <returns>The layouted bounds.</returns>
-            public IReadOnlyDictionary<int, RectangleF> BuildActivity => amk;
+            public IReadOnlyDictionary<int, RectangleF> BuildActivity => tabBounds;
 
             protected override void PrintPartition() { }
 
@@ -118,7 +118,7 @@ namespace jaldezo
             protected override void UnregisterIcon()
             {
                 ClosePlugin();
-                reasonLength.Clear();
+                callbacks.Clear();
             }
 
             /// <summary>
@@ -144,14 +144,14 @@ namespace jaldezo
                 }
                 tabQueue.Clear();
                 contentModel = new ImageDictionary.BitmapDesigner();
-                amk.Clear();
+                tabBounds.Clear();
             }
 
-            private void ClosePlugin(int reasonLength, DockingPaneTable<DialogHelper> nodeInstance)
+            private void ClosePlugin(int tabIndex, DockingPaneTable<DialogHelper> layoutResult)
             {
                 // The layout for the head tab is ready. One pack request is issued for each
                 // content slot whose index is not the skip value.
-                DialogHelper kvpTabContent = nodeInstance.UnregisterIcon;
+                DialogHelper kvpTabContent = layoutResult.UnregisterIcon;
                 pendingPacks = MenuItemHelper.UnregisterIcon(55618);
                 for (int j = MenuItemHelper.UnregisterIcon(55622); j != MenuItemHelper.UnregisterIcon(55646); j += MenuItemHelper.UnregisterIcon(55642))
                 {
@@ -180,7 +180,7 @@ namespace jaldezo
                 }
             }
 
-            private void ClosePlugin(DeviceList reasonLength, DockingPaneTable<NetworkContext> nodeInstance)
+            private void ClosePlugin(DeviceList reasonLength, DockingPaneTable<NetworkContext> packResult)
             {
                 // Only the callback for the last outstanding pack computes the bounds.
                 pendingPacks -= MenuItemHelper.UnregisterIcon(55650);
@@ -288,7 +288,7 @@ namespace jaldezo
                 // The result is in units of the perspective size. For example, with a perspective
                 // 1000 wide, a frame 250 wide at x = 100 becomes width 0.25 at x = 0.1.
                 var result = new RectangleF((targetX - width * MenuItemHelper.arh(55802)) / perspective.PrintPartition, (targetY - height * MenuItemHelper.arh(55806)) / perspective.HideResource, width / perspective.PrintPartition, height / perspective.HideResource);
-                amk[kvpTabIndex] = result;
+                tabBounds[kvpTabIndex] = result;
                 EditDirectory();
             }
 
@@ -313,9 +313,9 @@ namespace jaldezo
             {
                 // Each callback receives this instance and reads the results through
                 // BuildActivity.
-                for (int i = MenuItemHelper.UnregisterIcon(55810); i != reasonLength.Count; i += MenuItemHelper.UnregisterIcon(55814))
+                for (int i = MenuItemHelper.UnregisterIcon(55810); i != callbacks.Count; i += MenuItemHelper.UnregisterIcon(55814))
                 {
-                    reasonLength[i].Invoke(this);
+                    callbacks[i].Invoke(this);
                 }
             }
         }
