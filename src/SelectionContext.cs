@@ -14,10 +14,10 @@ namespace jaldezo {
         private IReadOnlyList<BuilderStream.MemoryManager> requestedItems;
         private string requestTag;
 
-        public SelectionContext(ContextInvoker reasonLength, SelectionContext.ConditionProvider nodeInstance, string[] addressToken) {
-            this.context = reasonLength;
-            this.resultHandler = nodeInstance;
-            this.messageFormats = addressToken;
+        public SelectionContext(ContextInvoker contextInvoker, SelectionContext.ConditionProvider handler, string[] formats) {
+            this.context = contextInvoker;
+            this.resultHandler = handler;
+            this.messageFormats = formats;
         }
 
         /// <summary>
@@ -39,21 +39,21 @@ namespace jaldezo {
         /// Returns false for a null argument or a mismatched value, reporting the mismatch through
         /// resultHandler with messageFormats[0]. Returns true once the request is sent.
         /// </summary>
-        public bool UnregisterIcon(BuilderStream reasonLength) {
-            if (reasonLength == null) {
+        public bool UnregisterIcon(BuilderStream query) {
+            if (query == null) {
                 return false;
             }
-            if (reasonLength.Status != BuilderStream.DeviceDesigner.reasonLength) {
+            if (query.Status != BuilderStream.DeviceDesigner.reasonLength) {
                 DiskTree outputInfo = new DiskTree();
-                outputInfo.oj = string.Format(this.messageFormats[0], ServerInvoker.UnregisterIcon(9601), reasonLength.Status.ToString());
+                outputInfo.oj = string.Format(this.messageFormats[0], ServerInvoker.UnregisterIcon(9601), query.Status.ToString());
                 if (this.resultHandler != null) {
                     this.resultHandler(outputInfo);
                 }
                 return false;
             }
             // Kept for the callback, which pairs each result with requestedItems by position.
-            this.requestedItems = reasonLength.Segments;
-            this.requestTag = reasonLength.Label;
+            this.requestedItems = query.Segments;
+            this.requestTag = query.Label;
             ActivatorAttribute innList = new ActivatorAttribute();
             // Adds one entry to md per item, null included, so both lists stay the same length and
             // order as requestedItems.

@@ -17,17 +17,17 @@ namespace jaldezo {
         private string urlFormat;
         private ImageDictionary.MenuItemFactory layers;
 
-        public ServerAttribute(ContextInvoker reasonLength, MenuToken nodeInstance, string addressToken) {
-            if (reasonLength == null) {
+        public ServerAttribute(ContextInvoker contextInvoker, MenuToken handler, string format) {
+            if (contextInvoker == null) {
                 throw new ArgumentNullException();
             }
-            this.context = reasonLength;
-            this.outputHandler = nodeInstance;
-            this.urlFormat = addressToken;
+            this.context = contextInvoker;
+            this.outputHandler = handler;
+            this.urlFormat = format;
         }
 
-        public void UnregisterIcon(ImageDictionary.MenuItemFactory reasonLength, string nodeInstance, StubStream addressToken) {
-            if (reasonLength == null || nodeInstance == null || addressToken == null) {
+        public void UnregisterIcon(ImageDictionary.MenuItemFactory newLayers, string name, StubStream addressToken) {
+            if (newLayers == null || name == null || addressToken == null) {
                 throw new ArgumentNullException();
             }
             if (this.pendingRequest != null) {
@@ -36,7 +36,7 @@ namespace jaldezo {
             // The set sends each item id once, even when several layers share it. Its order is not
             // guaranteed.
             HashSet<int> fileNetSet = new HashSet<int>();
-            foreach (ImageDictionary.QueueTable pcbLayer in reasonLength.UnregisterIcon) {
+            foreach (ImageDictionary.QueueTable pcbLayer in newLayers.UnregisterIcon) {
                 foreach (MemoryOptions pcbItem in pcbLayer.UnregisterIcon.UnregisterIcon) {
                     bool flg = fileNetSet.Add(pcbItem.UnregisterIcon);
                 }
@@ -49,11 +49,11 @@ namespace jaldezo {
             inn.nodeInstance = addressToken;
             inn.addressToken = addressToken;
             // Stored before the request goes out because OnBitsResolved reads layers.
-            this.layers = reasonLength;
+            this.layers = newLayers;
             this.pendingRequest = this.context.HideResource<PathQueue, BitmapResolver>().UnregisterIcon(inn, new TextFileList<PathQueue, BitmapResolver>(OnBitsResolved));
-            this.output = TextFileQueue.UnregisterIcon(reasonLength);
+            this.output = TextFileQueue.UnregisterIcon(newLayers);
             // The name is URL-encoded as UTF-8, so "a b" becomes "a+b".
-            this.output = WindowScope.UnregisterIcon(new string[]{ "boundarytop", this.output, "boundaryleft", System.Web.HttpUtility.UrlEncode(nodeInstance, Encoding.GetEncoding("utf-8")), "resolution", "mm", "unit", "mm", "user_unit", "mm", "margin", 1000.ToString(), "", 1000.ToString(), "", string.Format(this.urlFormat, ToolboxTree.addressToken), "" });
+            this.output = WindowScope.UnregisterIcon(new string[]{ "boundarytop", this.output, "boundaryleft", System.Web.HttpUtility.UrlEncode(name, Encoding.GetEncoding("utf-8")), "resolution", "mm", "unit", "mm", "user_unit", "mm", "margin", 1000.ToString(), "", 1000.ToString(), "", string.Format(this.urlFormat, ToolboxTree.addressToken), "" });
         }
 
         public void UnregisterIcon() {
