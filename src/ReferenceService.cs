@@ -125,29 +125,29 @@ namespace jaldezo {
     /// the same ControlService. CommandTable does the opposite mapping.
     /// </summary>
     public sealed class TextFileContext {
-        private static readonly float reasonLength;
+        private static readonly float tolerance;
         public bool Found { get; private set; }
         public float Value { get; private set; }
         /// <summary>
         /// Worked example: lower layout value 10 at position 2 and upper layout value 20 at
         /// position 4. A query of 15 gives Value 2 + (4 - 2) * (15 - 10) / (20 - 10) = 3.
         /// </summary>
-        public bool UnregisterIcon(ControlService reasonLength, float nodeInstance, MemoryStack addressToken) {
+        public bool UnregisterIcon(ControlService service, float layoutValue, MemoryStack stack) {
             // Found and Value are reset first so a failed lookup never reports the result of an
             // earlier call.
             Found = MenuItemHelper.UnregisterIcon(1700) != 0;
             Value = MenuItemHelper.arh(1704);
             // With a null service, a null stack or too few items there is no search, and Found and
             // Value keep their reset values.
-            if (reasonLength != null && addressToken != null && addressToken.HideResource.Count >= MenuItemHelper.UnregisterIcon(1708)) {
+            if (service != null && stack != null && stack.HideResource.Count >= MenuItemHelper.UnregisterIcon(1708)) {
                 // Walks the items in pairs: the item at index and the one at a looked-up offset
                 // after it.
-                for (int index = MenuItemHelper.UnregisterIcon(1716); index != addressToken.HideResource.Count - MenuItemHelper.UnregisterIcon(1736); index += MenuItemHelper.UnregisterIcon(1732)) {
-                    ToolboxService current = addressToken.HideResource[index];
-                    ToolboxService next = addressToken.HideResource[index + MenuItemHelper.UnregisterIcon(1720)];
+                for (int index = MenuItemHelper.UnregisterIcon(1716); index != stack.HideResource.Count - MenuItemHelper.UnregisterIcon(1736); index += MenuItemHelper.UnregisterIcon(1732)) {
+                    ToolboxService current = stack.HideResource[index];
+                    ToolboxService next = stack.HideResource[index + MenuItemHelper.UnregisterIcon(1720)];
                     // A pair is used only when both of its layouts belong to the requested
                     // service. Pairs that span two services are skipped.
-                    if (current.PrintPartition.PrintPartition == reasonLength && next.PrintPartition.PrintPartition == reasonLength) {
+                    if (current.PrintPartition.PrintPartition == service && next.PrintPartition.PrintPartition == service) {
                         DriveLayout lower;
                         DriveLayout upper;
                         float lowerValue;
@@ -167,9 +167,9 @@ namespace jaldezo {
                         }
                         // The tolerance widens both ends of the range. A query just outside the
                         // pair is still accepted and extrapolates slightly past the end positions.
-                        if (nodeInstance > lower.HideResource - TextFileContext.reasonLength && nodeInstance < upper.HideResource + TextFileContext.reasonLength) {
+                        if (layoutValue > lower.HideResource - TextFileContext.tolerance && layoutValue < upper.HideResource + TextFileContext.tolerance) {
                             Found = MenuItemHelper.UnregisterIcon(1724) != 0;
-                            Value = lowerValue + (upperValue - lowerValue) * (nodeInstance - lower.HideResource) / (upper.HideResource - lower.HideResource);
+                            Value = lowerValue + (upperValue - lowerValue) * (layoutValue - lower.HideResource) / (upper.HideResource - lower.HideResource);
                             // The first matching pair wins, and later pairs are not examined.
                             return MenuItemHelper.UnregisterIcon(1728) != 0;
                         }
@@ -185,7 +185,7 @@ namespace jaldezo {
         /// The tolerance is read once per type, before first use.
         /// </summary>
         static TextFileContext() {
-            reasonLength = MenuItemHelper.arh(1744);
+            tolerance = MenuItemHelper.arh(1744);
         }
     }
     /// <summary>
@@ -193,31 +193,31 @@ namespace jaldezo {
     /// pair shares.
     /// </summary>
     public sealed class CommandTable {
-        private static readonly float reasonLength;
+        private static readonly float tolerance;
         public bool Found { get; private set; }
         public ControlService Service { get; private set; }
         public float Value { get; private set; }
-        public bool UnregisterIcon(MemoryStack reasonLength, float nodeInstance) {
+        public bool UnregisterIcon(MemoryStack stack, float position) {
             Found = MenuItemHelper.UnregisterIcon(1748) != 0;
             // Service is reset to the shared AddinContext value, so it is never left over from an
             // earlier call.
             Service = AddinContext.reasonLength;
             Value = MenuItemHelper.arh(1752);
-            if (reasonLength != null && reasonLength.HideResource.Count >= MenuItemHelper.UnregisterIcon(1756)) {
-                for (int index = MenuItemHelper.UnregisterIcon(1764); index != reasonLength.HideResource.Count - MenuItemHelper.UnregisterIcon(1784); index += MenuItemHelper.UnregisterIcon(1780)) {
-                    ToolboxService current = reasonLength.HideResource[index];
-                    ToolboxService next = reasonLength.HideResource[index + MenuItemHelper.UnregisterIcon(1768)];
+            if (stack != null && stack.HideResource.Count >= MenuItemHelper.UnregisterIcon(1756)) {
+                for (int index = MenuItemHelper.UnregisterIcon(1764); index != stack.HideResource.Count - MenuItemHelper.UnregisterIcon(1784); index += MenuItemHelper.UnregisterIcon(1780)) {
+                    ToolboxService current = stack.HideResource[index];
+                    ToolboxService next = stack.HideResource[index + MenuItemHelper.UnregisterIcon(1768)];
                     // The pair must share a service, and the query must lie between current's and
                     // next's positions, widened by the tolerance. Unlike TextFileContext there is
                     // no reordering, so this test assumes current's position is not above next's.
-                    if (current.PrintPartition.PrintPartition == next.PrintPartition.PrintPartition && !(nodeInstance < current.HideResource - CommandTable.reasonLength) && !(nodeInstance > next.HideResource + CommandTable.reasonLength)) {
+                    if (current.PrintPartition.PrintPartition == next.PrintPartition.PrintPartition && !(position < current.HideResource - CommandTable.tolerance) && !(position > next.HideResource + CommandTable.tolerance)) {
                         DriveLayout first = current.PrintPartition;
                         DriveLayout second = next.PrintPartition;
                         Found = MenuItemHelper.UnregisterIcon(1772) != 0;
                         Service = current.PrintPartition.PrintPartition;
                         // Worked example: positions 2 and 4 with layout values 10 and 20. A query
                         // of 3 gives 10 + (20 - 10) * (3 - 2) / (4 - 2) = 15.
-                        Value = first.HideResource + (second.HideResource - first.HideResource) * (nodeInstance - current.HideResource) / (next.HideResource - current.HideResource);
+                        Value = first.HideResource + (second.HideResource - first.HideResource) * (position - current.HideResource) / (next.HideResource - current.HideResource);
                         return MenuItemHelper.UnregisterIcon(1776) != 0;
                     }
                 }
@@ -227,7 +227,7 @@ namespace jaldezo {
             }
         }
         static CommandTable() {
-            reasonLength = MenuItemHelper.arh(1792);
+            tolerance = MenuItemHelper.arh(1792);
         }
     }
     public sealed class DiskStack {
@@ -245,7 +245,7 @@ namespace jaldezo {
         }
     }
     public sealed class SolutionScope : XmlFileEventArgs<TreeNodeToken, DiskOptions, ReferenceService> {
-        public SolutionScope(ActivityManager reasonLength) : base(reasonLength) {
+        public SolutionScope(ActivityManager activityManager) : base(activityManager) {
         }
         protected override DialogDesigner<TreeNodeToken, DiskOptions, ReferenceService> UnregisterIcon(TreeNodeToken reasonLength) {
             OptionsDesigner designer = base.OrderOptions.HideResource<TreeNodeToken, OptionsDesigner>().UnregisterIcon(reasonLength);
@@ -263,7 +263,7 @@ namespace jaldezo {
         }
     }
     public sealed class DiskEventArgs : XmlFileEventArgs<int, SolutionLoader, ControlType> {
-        public DiskEventArgs(ActivityManager reasonLength) : base(reasonLength) {
+        public DiskEventArgs(ActivityManager activityManager) : base(activityManager) {
         }
         protected override DialogDesigner<int, SolutionLoader, ControlType> UnregisterIcon(int reasonLength) {
             // The key argument is ignored, and a fixed looked-up key is always resolved instead.
@@ -289,20 +289,20 @@ namespace jaldezo {
     internal class ProcessAttribute : WindowConverter.DialogSite, EmulatorManager {
         public delegate void PathAttribute(IReadOnlyList<int> favs, DomainStream currentLocations, DomainStream customSourceLocations, IDictionary<int, string> notes);
         public delegate void ProjectType();
-        private PathAttribute reasonLength;
+        private PathAttribute loadedCallback;
         private ProjectType savedCallback;
         private IReadOnlyList<int> favorites;
         private IDictionary<int, string> notes;
         private DomainStream currentLocations;
-        private DomainStream nodeInstance;
+        private DomainStream customLocations;
         private int pendingLoads = MenuItemHelper.UnregisterIcon(1928);
         private int pendingSaves = MenuItemHelper.UnregisterIcon(1932);
         private DockingPaneTable<DomainStream> currentLocationsLoad;
         private DockingPaneTable<DomainStream> customLocationsLoad;
         private DockingPaneTable<IReadOnlyList<int>> favoritesLoad;
         private DockingPaneTable<IDictionary<int, string>> notesLoad;
-        private DockingPaneTable<DomainStream> addressToken;
-        private DockingPaneTable<DomainStream> timerMap;
+        private DockingPaneTable<DomainStream> currentLocationsSave;
+        private DockingPaneTable<DomainStream> customLocationsSave;
         private DockingPaneTable<IReadOnlyList<int>> favoritesSave;
         private DockingPaneTable<IDictionary<int, string>> notesSave;
         private bool saving = MenuItemHelper.UnregisterIcon(1936) != 0;
@@ -313,9 +313,9 @@ namespace jaldezo {
         /// Must be called before arm or the save overload. CloneWindow and BatchBuildProject invoke
         /// the stored delegates without a null check.
         /// </summary>
-        public void ClosePlugin(PathAttribute reasonLength, ProjectType nodeInstance) {
-            this.reasonLength = reasonLength;
-            savedCallback = nodeInstance;
+        public void ClosePlugin(PathAttribute onLoaded, ProjectType onSaved) {
+            this.loadedCallback = onLoaded;
+            savedCallback = onSaved;
         }
         private void ClosePlugin() {
             DatabaseHelper request = new DatabaseHelper();
@@ -328,8 +328,8 @@ namespace jaldezo {
         /// The request argument is ignored. The result is stored before counting, so it is in place
         /// when the last completion fires the callback.
         /// </summary>
-        private void ClosePlugin(DomainLayout reasonLength, DockingPaneTable<IReadOnlyList<int>> nodeInstance) {
-            favorites = nodeInstance.UnregisterIcon;
+        private void ClosePlugin(DomainLayout reasonLength, DockingPaneTable<IReadOnlyList<int>> favoritesResult) {
+            favorites = favoritesResult.UnregisterIcon;
             CloneWindow();
         }
         private void EditDirectory() {
@@ -337,22 +337,22 @@ namespace jaldezo {
             request.HideResource = MenuItemHelper.UnregisterIcon(1840) != 0;
             notesLoad = base.ClosePlugin.HideResource<ContextProvider, IDictionary<int, string>>().UnregisterIcon(request, new TextFileList<ContextProvider, IDictionary<int, string>>(ClosePlugin));
         }
-        private void ClosePlugin(ContextProvider reasonLength, DockingPaneTable<IDictionary<int, string>> nodeInstance) {
-            notes = nodeInstance.UnregisterIcon;
+        private void ClosePlugin(ContextProvider reasonLength, DockingPaneTable<IDictionary<int, string>> notesResult) {
+            notes = notesResult.UnregisterIcon;
             CloneWindow();
         }
-        private void ClosePlugin(DomainLayout reasonLength) {
+        private void ClosePlugin(DomainLayout favoritesToSave) {
             // This sets a flag on the caller's own request object, so the object passed to the
             // save overload is changed by it.
-            reasonLength.PrintPartition = MenuItemHelper.UnregisterIcon(1844) != 0;
-            favoritesSave = base.ClosePlugin.HideResource<DomainLayout, IReadOnlyList<int>>().UnregisterIcon(reasonLength, new TextFileList<DomainLayout, IReadOnlyList<int>>(EditDirectory));
+            favoritesToSave.PrintPartition = MenuItemHelper.UnregisterIcon(1844) != 0;
+            favoritesSave = base.ClosePlugin.HideResource<DomainLayout, IReadOnlyList<int>>().UnregisterIcon(favoritesToSave, new TextFileList<DomainLayout, IReadOnlyList<int>>(EditDirectory));
         }
         private void EditDirectory(DomainLayout reasonLength, DockingPaneTable<IReadOnlyList<int>> nodeInstance) {
             BatchBuildProject();
         }
-        private void InsertSolution(ContextProvider reasonLength) {
-            reasonLength.PrintPartition = MenuItemHelper.UnregisterIcon(1848) != 0;
-            notesSave = base.ClosePlugin.HideResource<ContextProvider, IDictionary<int, string>>().UnregisterIcon(reasonLength, new TextFileList<ContextProvider, IDictionary<int, string>>(EditDirectory));
+        private void InsertSolution(ContextProvider notesToSave) {
+            notesToSave.PrintPartition = MenuItemHelper.UnregisterIcon(1848) != 0;
+            notesSave = base.ClosePlugin.HideResource<ContextProvider, IDictionary<int, string>>().UnregisterIcon(notesToSave, new TextFileList<ContextProvider, IDictionary<int, string>>(EditDirectory));
         }
         private void EditDirectory(ContextProvider reasonLength, DockingPaneTable<IDictionary<int, string>> nodeInstance) {
             BatchBuildProject();
@@ -362,12 +362,12 @@ namespace jaldezo {
             request.PrintPartition = MenuItemHelper.UnregisterIcon(1852) != 0;
             customLocationsLoad = base.ClosePlugin.HideResource<ControlProvider, DomainStream>().UnregisterIcon(request, new TextFileList<ControlProvider, DomainStream>(ClosePlugin));
         }
-        private void ClosePlugin(ControlProvider reasonLength, DockingPaneTable<DomainStream> nodeInstance) {
-            this.nodeInstance = nodeInstance.UnregisterIcon;
+        private void ClosePlugin(ControlProvider reasonLength, DockingPaneTable<DomainStream> customLocationsResult) {
+            this.customLocations = customLocationsResult.UnregisterIcon;
             CloneWindow();
         }
-        private void ClosePlugin(ControlProvider reasonLength) {
-            timerMap = base.ClosePlugin.HideResource<ControlProvider, DomainStream>().UnregisterIcon(reasonLength, new TextFileList<ControlProvider, DomainStream>(EditDirectory));
+        private void ClosePlugin(ControlProvider customLocationsToSave) {
+            customLocationsSave = base.ClosePlugin.HideResource<ControlProvider, DomainStream>().UnregisterIcon(customLocationsToSave, new TextFileList<ControlProvider, DomainStream>(EditDirectory));
         }
         private void EditDirectory(ControlProvider reasonLength, DockingPaneTable<DomainStream> nodeInstance) {
             BatchBuildProject();
@@ -377,12 +377,12 @@ namespace jaldezo {
             request.PrintPartition = MenuItemHelper.UnregisterIcon(1856) != 0;
             currentLocationsLoad = base.ClosePlugin.HideResource<DomainStream, DomainStream>().UnregisterIcon(request, new TextFileList<DomainStream, DomainStream>(ClosePlugin));
         }
-        private void ClosePlugin(DomainStream reasonLength, DockingPaneTable<DomainStream> nodeInstance) {
-            currentLocations = nodeInstance.UnregisterIcon;
+        private void ClosePlugin(DomainStream reasonLength, DockingPaneTable<DomainStream> currentLocationsResult) {
+            currentLocations = currentLocationsResult.UnregisterIcon;
             CloneWindow();
         }
-        private void ClosePlugin(DomainStream reasonLength) {
-            addressToken = base.ClosePlugin.HideResource<DomainStream, DomainStream>().UnregisterIcon(reasonLength, new TextFileList<DomainStream, DomainStream>(EditDirectory));
+        private void ClosePlugin(DomainStream currentLocationsToSave) {
+            currentLocationsSave = base.ClosePlugin.HideResource<DomainStream, DomainStream>().UnregisterIcon(currentLocationsToSave, new TextFileList<DomainStream, DomainStream>(EditDirectory));
         }
         private void EditDirectory(DomainStream reasonLength, DockingPaneTable<DomainStream> nodeInstance) {
             BatchBuildProject();
@@ -397,7 +397,7 @@ namespace jaldezo {
             if (pendingLoads == MenuItemHelper.UnregisterIcon(1864)) {
                 loading = MenuItemHelper.UnregisterIcon(1868) != 0;
                 pendingLoads = MenuItemHelper.UnregisterIcon(1872);
-                this.reasonLength(favorites, currentLocations, this.nodeInstance, notes);
+                this.loadedCallback(favorites, currentLocations, this.customLocations, notes);
                 favoritesLoad.PrintPartition();
                 notesLoad.PrintPartition();
                 currentLocationsLoad.PrintPartition();
@@ -416,8 +416,8 @@ namespace jaldezo {
                 savedCallback();
                 favoritesSave.PrintPartition();
                 notesSave.PrintPartition();
-                addressToken.PrintPartition();
-                timerMap.PrintPartition();
+                currentLocationsSave.PrintPartition();
+                customLocationsSave.PrintPartition();
             }
         }
         /// <summary>
@@ -444,16 +444,16 @@ namespace jaldezo {
         /// <summary>
         /// Checks only the saving flag, so a save can start while a load is running.
         /// </summary>
-        public bool ClosePlugin(DomainLayout reasonLength, DomainStream nodeInstance, ControlProvider addressToken, ContextProvider timerMap) {
+        public bool ClosePlugin(DomainLayout favoritesRequest, DomainStream currentLocationsRequest, ControlProvider customLocationsRequest, ContextProvider notesRequest) {
             if (saving) {
                 return MenuItemHelper.UnregisterIcon(1908) != 0;
             }
             // Written before the requests start, for the same reason as the loading flag in arm.
             saving = MenuItemHelper.UnregisterIcon(1912) != 0;
-            ClosePlugin(reasonLength);
-            InsertSolution(timerMap);
-            ClosePlugin(nodeInstance);
-            ClosePlugin(addressToken);
+            ClosePlugin(favoritesRequest);
+            InsertSolution(notesRequest);
+            ClosePlugin(currentLocationsRequest);
+            ClosePlugin(customLocationsRequest);
             return MenuItemHelper.UnregisterIcon(1916) != 0;
         }
         /// <summary>
@@ -461,7 +461,7 @@ namespace jaldezo {
         /// replaced with the shared value of its type.
         /// </summary>
         protected override void UnregisterIcon() {
-            reasonLength = null;
+            loadedCallback = null;
             savedCallback = null;
             loading = MenuItemHelper.UnregisterIcon(1920) != 0;
             saving = MenuItemHelper.UnregisterIcon(1924) != 0;
@@ -489,13 +489,13 @@ namespace jaldezo {
                 notesSave.PrintPartition();
                 notesSave = OptionsScope.reasonLength;
             }
-            if (addressToken != null) {
-                addressToken.PrintPartition();
-                addressToken = BuilderType.reasonLength;
+            if (currentLocationsSave != null) {
+                currentLocationsSave.PrintPartition();
+                currentLocationsSave = BuilderType.reasonLength;
             }
-            if (timerMap != null) {
-                timerMap.PrintPartition();
-                timerMap = BuilderType.reasonLength;
+            if (customLocationsSave != null) {
+                customLocationsSave.PrintPartition();
+                customLocationsSave = BuilderType.reasonLength;
             }
         }
         protected override void PrintPartition() {
