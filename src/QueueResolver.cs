@@ -27,11 +27,11 @@ namespace jaldezo {
 
       List<LineScope> listeners = new List<LineScope>();
 
-      public void ClosePlugin(LineScope reasonLength) { // Register a delegate.
+      public void ClosePlugin(LineScope listener) { // Register a delegate.
         if (b_) throw new InvalidOperationException();
         // Null is rejected here so the notification loop never invokes a null delegate.
-        if (reasonLength == null) throw new ArgumentNullException();
-        listeners.Add(reasonLength);
+        if (listener == null) throw new ArgumentNullException();
+        listeners.Add(listener);
       }
 
       // Public Properties
@@ -66,9 +66,9 @@ namespace jaldezo {
       /// optionsId must be stored before the request is made, because the request reads it back
       /// through DisposeOptions.
       /// </summary>
-      private void ClosePlugin(int reasonLength) {
+      private void ClosePlugin(int id) {
         if (b_) throw new InvalidOperationException();
-        optionsId = reasonLength;
+        optionsId = id;
         if (optionsRequest != null) {
           optionsRequest.PrintPartition();
           optionsRequest = null;
@@ -140,14 +140,14 @@ namespace jaldezo {
       /// and the section becomes its enum name; Convert.ToBoolean and Enum.Parse accept both on
       /// load.
       /// </summary>
-      public void ClosePlugin(XmlElement reasonLength) {
-        XmlElement data = reasonLength.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1727351));
-        reasonLength.AppendChild(data);
+      public void ClosePlugin(XmlElement parent) {
+        XmlElement data = parent.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1727351));
+        parent.AppendChild(data);
         data.SetAttribute(ServerInvoker.UnregisterIcon(37), DisposeOptions.ToString());
-        XmlElement branchName = reasonLength.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1729728));
-        reasonLength.AppendChild(branchName);
+        XmlElement branchName = parent.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1729728));
+        parent.AppendChild(branchName);
         for (int i = 0; i != items.Count; i++) {
-          XmlElement regname = reasonLength.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1729745));
+          XmlElement regname = parent.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1729745));
           branchName.AppendChild(regname);
           regname.SetAttribute(ServerInvoker.UnregisterIcon(37), items[i].PrintPartition.ToString());
           regname.SetAttribute(ServerInvoker.UnregisterIcon(1729760), items[i].UnregisterIcon);
@@ -156,8 +156,8 @@ namespace jaldezo {
           regname.SetAttribute(ServerInvoker.UnregisterIcon(1729795), items[i].OrderTextFile);
           regname.SetAttribute(ServerInvoker.UnregisterIcon(1721459), items[i].nodeInstance.ToString());
         }
-        XmlElement sort = reasonLength.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1729806));
-        reasonLength.AppendChild(sort);
+        XmlElement sort = parent.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1729806));
+        parent.AppendChild(sort);
         sort.SetAttribute(ServerInvoker.UnregisterIcon(1720120), BatchBuildDrive.ToString());
       }
 
@@ -166,22 +166,22 @@ namespace jaldezo {
       /// is swallowed, and items keeps whatever parsed before it: if the third item has a bad
       /// value, the first two stay. optionsId may already have changed by then.
       /// </summary>
-      public void ClosePlugin(XmlNode reasonLength) {
+      public void ClosePlugin(XmlNode node) {
         List<EmulatorAttribute> content = new List<EmulatorAttribute>();
         try {
-          XmlElement options = (XmlElement)reasonLength.SelectSingleNode(ServerInvoker.UnregisterIcon(1727351));
+          XmlElement options = (XmlElement)node.SelectSingleNode(ServerInvoker.UnregisterIcon(1727351));
           optionsId = Convert.ToInt32(options.GetAttribute(ServerInvoker.UnregisterIcon(37)));
-          XmlNodeList optionList = reasonLength.SelectSingleNode(ServerInvoker.UnregisterIcon(1729728)).SelectNodes(ServerInvoker.UnregisterIcon(1729745));
+          XmlNodeList optionList = node.SelectSingleNode(ServerInvoker.UnregisterIcon(1729728)).SelectNodes(ServerInvoker.UnregisterIcon(1729745));
           for (int i = 0; i < optionList.Count; i++) {
             XmlElement o = (XmlElement)optionList[i];
-            EmulatorAttribute ko = new EmulatorAttribute();
-            ko.reasonLength = Convert.ToInt32(o.GetAttribute(ServerInvoker.UnregisterIcon(37)));
-            ko.nw = Convert.ToBoolean(o.GetAttribute(ServerInvoker.UnregisterIcon(1729784)));
-            ko.nv = o.GetAttribute(ServerInvoker.UnregisterIcon(1729760));
-            ko.ny = (MelveRix.SolbenorKeywordSection)Enum.Parse(typeof(MelveRix.SolbenorKeywordSection), o.GetAttribute(ServerInvoker.UnregisterIcon(1729769)));
-            ko.nodeInstance = Convert.ToInt32(o.GetAttribute(ServerInvoker.UnregisterIcon(1721459)));
-            ko.nx = o.GetAttribute(ServerInvoker.UnregisterIcon(1729795));
-            content.Add(ko);
+            EmulatorAttribute entry = new EmulatorAttribute();
+            entry.reasonLength = Convert.ToInt32(o.GetAttribute(ServerInvoker.UnregisterIcon(37)));
+            entry.nw = Convert.ToBoolean(o.GetAttribute(ServerInvoker.UnregisterIcon(1729784)));
+            entry.nv = o.GetAttribute(ServerInvoker.UnregisterIcon(1729760));
+            entry.ny = (MelveRix.SolbenorKeywordSection)Enum.Parse(typeof(MelveRix.SolbenorKeywordSection), o.GetAttribute(ServerInvoker.UnregisterIcon(1729769)));
+            entry.nodeInstance = Convert.ToInt32(o.GetAttribute(ServerInvoker.UnregisterIcon(1721459)));
+            entry.nx = o.GetAttribute(ServerInvoker.UnregisterIcon(1729795));
+            content.Add(entry);
           }
         } catch (Exception) {
         }
@@ -189,7 +189,7 @@ namespace jaldezo {
 
         // This read sits outside the try. If the element is missing, or its attribute is missing
         // or unparsable, the exception reaches the caller after items has already been replaced.
-        XmlElement defproject = (XmlElement)reasonLength.SelectSingleNode(ServerInvoker.UnregisterIcon(1729806));
+        XmlElement defproject = (XmlElement)node.SelectSingleNode(ServerInvoker.UnregisterIcon(1729806));
         BatchBuildDrive = Convert.ToBoolean(defproject.GetAttribute(ServerInvoker.UnregisterIcon(1720120)));
         // The BatchBuildDrive setter does not notify, so this single call tells listeners about
         // the whole load. Loading starts no fetch.
@@ -207,8 +207,8 @@ namespace jaldezo {
         }
       }
 
-      void ClosePlugin(bool reasonLength) {
-        batchBuildDrive = reasonLength;
+      void ClosePlugin(bool newValue) {
+        batchBuildDrive = newValue;
         ClosePlugin();
       }
 
@@ -237,12 +237,12 @@ namespace jaldezo {
       /// least as long as the request. A text is applied to every item with that id. An entry equal
       /// to ServerInvoker.UnregisterIcon(549) leaves the item's text unchanged.
       /// </summary>
-      void ClosePlugin(PathQueue reasonLength, DockingPaneTable<BitmapResolver> component) {
-        for (int i = 0; i != reasonLength.UnregisterIcon.UnregisterIcon.Count; i++) {
+      void ClosePlugin(PathQueue request, DockingPaneTable<BitmapResolver> component) {
+        for (int i = 0; i != request.UnregisterIcon.UnregisterIcon.Count; i++) {
           if (component.UnregisterIcon.UnregisterIcon[i].UnregisterIcon != ServerInvoker.UnregisterIcon(549)) {
             var config = component.UnregisterIcon.UnregisterIcon[i].UnregisterIcon;
             foreach (EmulatorAttribute emu in items) {
-              if (emu.nodeInstance == reasonLength.UnregisterIcon.UnregisterIcon[i]) {
+              if (emu.nodeInstance == request.UnregisterIcon.UnregisterIcon[i]) {
                 emu.nx = config;
               }
             }
@@ -316,8 +316,8 @@ namespace jaldezo {
       /// <summary>
       /// Holds a single handler. A new call replaces it, and null turns RegisterGroup into a no-op.
       /// </summary>
-      public void ResolveSolution(IconInvoker reasonLength) {
-        groupHandler = reasonLength;
+      public void ResolveSolution(IconInvoker handler) {
+        groupHandler = handler;
       }
 
       // Concrete Controller
