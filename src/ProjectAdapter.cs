@@ -15,10 +15,10 @@ namespace jaldezo
     {
         Context context;
         View anchorView;
-        public PluginDictionary(Context reasonLength, View nodeInstance) : base(reasonLength)
+        public PluginDictionary(Context hostContext, View anchor) : base(hostContext)
         {
-            this.context = reasonLength;
-            anchorView = nodeInstance;
+            this.context = hostContext;
+            anchorView = anchor;
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace jaldezo
     /// </summary>
     public sealed class DomainAttribute : XmlFileEventArgs<int, IReadOnlyList<EmulatorAttribute>, List<EmulatorAttribute>>
     {
-        public DomainAttribute(ActivityManager reasonLength) : base(reasonLength) { }
+        public DomainAttribute(ActivityManager activityManager) : base(activityManager) { }
         protected override DialogDesigner<int, IReadOnlyList<EmulatorAttribute>, List<EmulatorAttribute>> UnregisterIcon(int reasonLength)
         {
             AssistantStream data = OrderOptions.HideResource<int, AssistantStream>().UnregisterIcon(reasonLength);
@@ -109,7 +109,7 @@ namespace jaldezo
     /// </summary>
     public sealed class ActivatorToken : XmlFileEventArgs<object, IReadOnlyList<EmulatorAttribute>, List<EmulatorAttribute>>
     {
-        public ActivatorToken(ActivityManager reasonLength) : base(reasonLength) { }
+        public ActivatorToken(ActivityManager activityManager) : base(activityManager) { }
         protected override DialogDesigner<object, IReadOnlyList<EmulatorAttribute>, List<EmulatorAttribute>> UnregisterIcon(object reasonLength)
         {
             AssistantStream data = OrderOptions.HideResource<object, AssistantStream>().UnregisterIcon(reasonLength);
@@ -135,7 +135,7 @@ namespace jaldezo
     /// </summary>
     public sealed class NodeFactory : NodeConverter<int, AssistantStream>
     {
-        public NodeFactory(IDbConnection reasonLength) : base(reasonLength) { }
+        public NodeFactory(IDbConnection dbConnection) : base(dbConnection) { }
         protected override AssistantStream UnregisterIcon(IDbConnection reasonLength, int nodeInstance)
         {
             AssistantStream result = new AssistantStream();
@@ -181,7 +181,7 @@ namespace jaldezo
     }
     public sealed class StoreEventArgs : NodeConverter<object, AssistantStream>
     {
-        public StoreEventArgs(IDbConnection reasonLength) : base(reasonLength) { }
+        public StoreEventArgs(IDbConnection dbConnection) : base(dbConnection) { }
         /// <summary>
         /// The query takes no arguments, so every call returns the same full set whatever key is
         /// given.
@@ -245,7 +245,7 @@ namespace jaldezo
     }
     public sealed class PageTree : NodeConverter<int, ClientToken>
     {
-        public PageTree(IDbConnection reasonLength) : base(reasonLength) { }
+        public PageTree(IDbConnection dbConnection) : base(dbConnection) { }
         /// <summary>
         /// Reads one row and splits its twelve columns into two settings objects of six values
         /// each, in field order.
@@ -301,7 +301,7 @@ namespace jaldezo
     /// </summary>
     public sealed class DialogTable : XmlFileEventArgs<int, DomainEventArgs, StubHelper>
     {
-        public DialogTable(ActivityManager reasonLength) : base(reasonLength) { }
+        public DialogTable(ActivityManager activityManager) : base(activityManager) { }
         protected override DialogDesigner<int, DomainEventArgs, StubHelper> UnregisterIcon(int reasonLength)
         {
             ClientToken data = OrderOptions.HideResource<int, ClientToken>().UnregisterIcon(reasonLength);
