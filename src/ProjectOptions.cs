@@ -5,7 +5,7 @@ namespace jaldezo
         /// <summary>
         /// Does nothing: its work at the start of an atlas rebuild is not in the tree.
         /// </summary>
-        internal static void UnregisterIcon(object reasonLength)
+        internal static void UnregisterIcon(object context)
         {
         }
     }

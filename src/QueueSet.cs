@@ -5,7 +5,7 @@ namespace jaldezo
   public sealed class QueueSet : XmlFileEventArgs<int, DomainStream, PluginSet>
   {
     /// <summary>初始化的构造函数。</summary>
-    public QueueSet(ActivityManager reasonLength) : base(reasonLength) { }
+    public QueueSet(ActivityManager activityManager) : base(activityManager) { }
 
     /// <summary>
     /// Each call builds a new cursor for the integer key, with this instance as owner and the

@@ -6,7 +6,7 @@ namespace jaldezo
   public sealed class QueueSite : XmlFileEventArgs<ContextProvider, IDictionary<int, string>, Dictionary<int, string>>
   {
     /// <summary>初始化的构造函数。</summary>
-    public QueueSite(ActivityManager reasonLength) : base(reasonLength) { }
+    public QueueSite(ActivityManager activityManager) : base(activityManager) { }
 
     /// <summary>
     /// Each call makes a new cursor that holds the key, this instance as owner and the dictionary

@@ -10,13 +10,13 @@ namespace jaldezo
     public sealed class ReferenceDesigner : Android.App.Dialog
 	{
 		public delegate void SelectionFactory();
-		View reasonLength;
-		public ReferenceDesigner(Android.Content.Context reasonLength):base(reasonLength, Resource.Style.ProgressDialogStyle)
+		View contentView;
+		public ReferenceDesigner(Android.Content.Context context):base(context, Resource.Style.ProgressDialogStyle)
 		{
 			SetCancelable(true);
 			SetCanceledOnTouchOutside(true);
-			this.reasonLength = PageOptions.UnregisterIcon(ComponentSet.UnregisterIcon(reasonLength.GetSystemService(Service.LayoutInflaterService)).Inflate(Resource.Layout.text_info_header, null, true));
-			SetContentView(this.reasonLength);
+			this.contentView = PageOptions.UnregisterIcon(ComponentSet.UnregisterIcon(context.GetSystemService(Service.LayoutInflaterService)).Inflate(Resource.Layout.text_info_header, null, true));
+			SetContentView(this.contentView);
 		}
 	}
 }

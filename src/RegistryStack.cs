@@ -5,7 +5,7 @@ namespace jaldezo
   public sealed class RegistryStack : XmlFileEventArgs<int, CommandAttribute, ToolbarSettings>
   {
     /// <summary>初始化的构造函数。</summary>
-    public RegistryStack(ActivityManager reasonLength) : base(reasonLength) { }
+    public RegistryStack(ActivityManager activityManager) : base(activityManager) { }
 
     protected override DialogDesigner<int, CommandAttribute, ToolbarSettings> UnregisterIcon(int reasonLength)
     {

@@ -6,7 +6,7 @@ namespace jaldezo
   public sealed class StreamInfo : XmlFileEventArgs<IReadOnlyList<string>, TextFileType, BookmarkInvoker>
   {
     /// <summary>初始化的构造函数。</summary>
-    public StreamInfo(ActivityManager reasonLength) : base(reasonLength) { }
+    public StreamInfo(ActivityManager activityManager) : base(activityManager) { }
 
     /// <summary>
     /// Every call builds a fresh cursor over the given list, owned by this instance and seeded from

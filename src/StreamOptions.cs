@@ -3,12 +3,12 @@ namespace jaldezo {
 	/// Loads a ViewLayout for an int key and wraps its Emulator in a ProcessProvider.
 	/// </summary>
 	public sealed class StreamOptions: XmlFileEventArgs<int, MenuItemProvider, Emulator> {
-		public StreamOptions(ActivityManager reasonLength): base(reasonLength) {
+		public StreamOptions(ActivityManager activityManager): base(activityManager) {
 		}
 		protected override DialogDesigner<int, MenuItemProvider, Emulator>
 			UnregisterIcon(int reasonLength) {
-			var nodeInstance	= OrderOptions.HideResource<int, ViewLayout>().UnregisterIcon(reasonLength);
-			return new ProcessProvider(reasonLength, this, nodeInstance.reasonLength);
+			var viewLayout	= OrderOptions.HideResource<int, ViewLayout>().UnregisterIcon(reasonLength);
+			return new ProcessProvider(reasonLength, this, viewLayout.reasonLength);
 		}
 	}
 }

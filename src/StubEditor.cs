@@ -5,7 +5,7 @@ namespace jaldezo
   public sealed class StubEditor : XmlFileEventArgs<int, ReferenceSerializer, WindowHelper>
   {
     /// <summary>初始化的构造函数。</summary>
-    public StubEditor(ActivityManager reasonLength) : base(reasonLength) { }
+    public StubEditor(ActivityManager activityManager) : base(activityManager) { }
 
     /// <summary>
     /// Each call creates a new cursor for the integer key, owned by this instance and seeded with
