@@ -757,12 +757,12 @@ namespace jaldezo
 			/// Registers a BuildView listener. Registration is refused once b_ is set, and null is
 			/// rejected. The same delegate may be added twice and then runs twice per notification.
 			/// </summary>
-			public void ClosePlugin(XmlFileContext reasonLength)
+			public void ClosePlugin(XmlFileContext listener)
 			{
 				if (b_) throw new System.InvalidOperationException();
-				if (reasonLength == null) throw new System.ArgumentNullException();
+				if (listener == null) throw new System.ArgumentNullException();
 
-				actionsAvailable.Add(reasonLength);
+				actionsAvailable.Add(listener);
 			}
 
 			public PathOptions.MenuTable BuildProject { get { return mapImplementation; } }
@@ -881,36 +881,36 @@ namespace jaldezo
 				BuildView();
 			}
 
-			public void ClosePlugin(int reasonLength, bool nodeInstance)
+			public void ClosePlugin(int contextId, bool activate)
 			{
-				System.Collections.Generic.List<int> reasonLength_List = new System.Collections.Generic.List<int>();
-				reasonLength_List.Add(reasonLength);
-                ClosePlugin(reasonLength_List, nodeInstance);
+				System.Collections.Generic.List<int> contextIdList = new System.Collections.Generic.List<int>();
+				contextIdList.Add(contextId);
+                ClosePlugin(contextIdList, activate);
 			}
 
 			/// <summary>
 			/// A list of exactly the looked-up count adds to the existing map and, when
-			/// nodeInstance is set, activates the new context. Any other count, empty included,
+			/// activateNew is set, activates the new context. Any other count, empty included,
 			/// clears the map first. Each added id then requests Session, and repeated requests
 			/// return early. An empty list leaves the map empty and the mode unchanged.
 			/// </summary>
-			public void ClosePlugin(System.Collections.Generic.IReadOnlyList<int> reasonLength, bool nodeInstance)
+			public void ClosePlugin(System.Collections.Generic.IReadOnlyList<int> contextIds, bool activateNew)
 			{
 				ReduceAspect();
 
-				if (reasonLength.Count == MenuItemHelper.UnregisterIcon(48944))
+				if (contextIds.Count == MenuItemHelper.UnregisterIcon(48944))
 				{
 					PathOptions.WindowContext ctx_new = mapImplementation.ClosePlugin();
 					bool cmd_OK =
-					mapImplementation.ClosePlugin(ctx_new, reasonLength[MenuItemHelper.UnregisterIcon(48948)]);
+					mapImplementation.ClosePlugin(ctx_new, contextIds[MenuItemHelper.UnregisterIcon(48948)]);
 					bool cmd_OK_2 =
 					mapImplementation.EditDirectory(ctx_new, MenuItemHelper.UnregisterIcon(48952) != 0);
-					if (nodeInstance) mapImplementation.asn(ctx_new);
+					if (activateNew) mapImplementation.asn(ctx_new);
 				}
 				else
 				{
 					mapImplementation.asl();
-					foreach (int intValue in reasonLength)
+					foreach (int intValue in contextIds)
 					{
 						PathOptions.WindowContext ctx_new = mapImplementation.ClosePlugin();
 						bool cmd_OK =
@@ -1082,13 +1082,13 @@ namespace jaldezo
 			/// the atlas. Ignored while symmetryEditable is false. Paste is turned off, and the
 			/// result reaches the map before ReduceAspect runs.
 			/// </summary>
-			public void ClosePlugin(int reasonLength, MelveRix.Symmetry nodeInstance)
+			public void ClosePlugin(int siteId, MelveRix.Symmetry symmetry)
 			{
 				if (!symmetryEditable) return;
 
 				FunctionStream site_symmetry = new FunctionStream();
-				site_symmetry.reasonLength = reasonLength;
-				site_symmetry.ie = nodeInstance;
+				site_symmetry.reasonLength = siteId;
+				site_symmetry.ie = symmetry;
 				MethodFactory filter_forSymmetry = new MethodFactory();
 				bool cmdDef_OK = filter_forSymmetry.reasonLength.Add(site_symmetry);
 				foreach (int familyKey in new[] { 49028, 49032, 49036, 49040, 49044, 49048, 49052, 49056, 49060, 49064, 49068 })
@@ -1168,25 +1168,25 @@ namespace jaldezo
 			/// <summary>
 			/// Sends one point's symmetry to the file store. Its presence and style are read before
 			/// Connect changes the atlas. Two symmetry values map to Auto and Inherit; any other
-			/// takes Value or Index according to addressToken.
+			/// takes Value or Index according to byValue.
 			/// </summary>
-			public void ClosePlugin(int reasonLength, MelveRix.Symmetry nodeInstance, bool addressToken)
+			public void ClosePlugin(int copiedSiteId, MelveRix.Symmetry copiedSymmetry, bool byValue)
 			{
 				if (!symmetryEditable) return;
 
 				EnableRegistry();
-				bool symmetryCopy_OK = updateDecltypeEntry.OrderOptions(reasonLength);
-				MelveRix.AtlasVisualStyle imageCopy = updateDecltypeEntry.UpdateBookmark(reasonLength);
-				updateDecltypeEntry = updateDecltypeEntry.Connect(reasonLength);
+				bool symmetryCopy_OK = updateDecltypeEntry.OrderOptions(copiedSiteId);
+				MelveRix.AtlasVisualStyle imageCopy = updateDecltypeEntry.UpdateBookmark(copiedSiteId);
+				updateDecltypeEntry = updateDecltypeEntry.Connect(copiedSiteId);
 				DiskTree info_toCopy = new DiskTree();
 				info_toCopy.reasonLength = "";
 				info_toCopy.oc = true;
 				info_toCopy.od = new System.Collections.Generic.List<MenuItemSite>();
 				MenuItemSite site_toCopy = new MenuItemSite();
 				info_toCopy.od.Add(site_toCopy);
-				site_toCopy.reasonLength = reasonLength;
-				site_toCopy.om = (int)nodeInstance == MenuItemHelper.UnregisterIcon(49148) ? MelveRix.SymmetryRefEnum.Auto :
-					(int)nodeInstance == MenuItemHelper.UnregisterIcon(49152) ? MelveRix.SymmetryRefEnum.Inherit : addressToken ? MelveRix.SymmetryRefEnum.Value : MelveRix.SymmetryRefEnum.Index;
+				site_toCopy.reasonLength = copiedSiteId;
+				site_toCopy.om = (int)copiedSymmetry == MenuItemHelper.UnregisterIcon(49148) ? MelveRix.SymmetryRefEnum.Auto :
+					(int)copiedSymmetry == MenuItemHelper.UnregisterIcon(49152) ? MelveRix.SymmetryRefEnum.Inherit : byValue ? MelveRix.SymmetryRefEnum.Value : MelveRix.SymmetryRefEnum.Index;
 				site_toCopy.oo = symmetryCopy_OK ? imageCopy : MelveRix.AtlasVisualStyle.Unassigned;
 
 				scrambleAvailable = false;
@@ -1321,7 +1321,7 @@ namespace jaldezo
 			/// <summary>
 			/// Any request still open is released first, so gridRegister holds at most one.
 			/// </summary>
-			public void BrowseSymmetry(int reasonLength)
+			public void BrowseSymmetry(int browsedSiteId)
 			{
 				LoadTemplate();
 
@@ -1332,7 +1332,7 @@ namespace jaldezo
 				browseSymmetry_info.nodeInstance = true;
 				browseSymmetry_info.od = new System.Collections.Generic.List<MenuItemSite>();
 				MenuItemSite browseSymmetry_site = new MenuItemSite();
-				browseSymmetry_site.reasonLength = reasonLength;
+				browseSymmetry_site.reasonLength = browsedSiteId;
 				browseSymmetry_site.oo = MelveRix.AtlasVisualStyle.StyleSelect;
 				browseSymmetry_site.om = MelveRix.SymmetryRefEnum.Value;
 				browseSymmetry_info.od.Add(browseSymmetry_site);
@@ -1345,15 +1345,15 @@ namespace jaldezo
 
 			/// <summary>
 			/// Both lists are cleared first, so anything the caller put in them is lost.
-			/// nodeInstance always ends up holding the two fixed module keys.
+			/// moduleKeys always ends up holding the two fixed module keys.
 			/// </summary>
-			public void PrintOptions(System.Collections.Generic.List<string> reasonLength, System.Collections.Generic.List<string> nodeInstance)
+			public void PrintOptions(System.Collections.Generic.List<string> reasonLength, System.Collections.Generic.List<string> moduleKeys)
 			{
-				nodeInstance.Clear();
-				nodeInstance.Add(ModuleKey(1685954));
-				nodeInstance.Add(ModuleKey(10098));
+				moduleKeys.Clear();
+				moduleKeys.Add(ModuleKey(1685954));
+				moduleKeys.Add(ModuleKey(10098));
 				reasonLength.Clear();
-				reasonLength.AddRange(MenuHelper.UnregisterIcon(currentContext, nodeInstance));
+				reasonLength.AddRange(MenuHelper.UnregisterIcon(currentContext, moduleKeys));
 			}
 
 			/// <summary>
@@ -2719,7 +2719,7 @@ namespace jaldezo
 
 			private void ResolveSolution(int reasonLength)
 			{
-				base.ResolveSolution.ClosePlugin(reasonLength, nodeInstance: MelveRix.Symmetry.Inherit);
+				base.ResolveSolution.ClosePlugin(reasonLength, symmetry: MelveRix.Symmetry.Inherit);
 			}
 
 			private void ChangeQueue(int reasonLength)
