@@ -266,31 +266,31 @@ namespace jaldezo {
       /// The checks below only fill excludedKeys, which is applied to fetched options, not to items
       /// loaded from XML.
       /// </summary>
-      public DeploymentAttribute(int reasonLength, ContextInvoker nodeInstance, object addressToken) : base(reasonLength, nodeInstance) {
+      public DeploymentAttribute(int reasonLength, ContextInvoker nodeInstance, object appContext) : base(reasonLength, nodeInstance) {
         items = new List<EmulatorAttribute>();
 
-        if (!ServerTable.UnregisterIcon(addressToken, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686007), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686007), ToolboxTree.nodeInstance))) {
+        if (!ServerTable.UnregisterIcon(appContext, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686007), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686007), ToolboxTree.nodeInstance))) {
           excludedKeys.Add(ServerInvoker.UnregisterIcon(1729833));
           excludedKeys.Add(ServerInvoker.UnregisterIcon(1729866));
         }
-        bool excludeBaseClasses = StubType.UnregisterIcon(addressToken, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686018), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686018), ToolboxTree.nodeInstance));
-        if (!ConditionTree.UnregisterIcon(addressToken, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686029), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686029), ToolboxTree.nodeInstance))) {
+        bool excludeBaseClasses = StubType.UnregisterIcon(appContext, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686018), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686018), ToolboxTree.nodeInstance));
+        if (!ConditionTree.UnregisterIcon(appContext, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686029), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686029), ToolboxTree.nodeInstance))) {
           excludedKeys.Add(ServerInvoker.UnregisterIcon(1729911));
           excludedKeys.Add(ServerInvoker.UnregisterIcon(1729958));
         }
-        if (!BookmarkSite.UnregisterIcon(addressToken, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685974), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685974), ToolboxTree.nodeInstance))) {
+        if (!BookmarkSite.UnregisterIcon(appContext, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685974), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685974), ToolboxTree.nodeInstance))) {
           excludedKeys.Add(ServerInvoker.UnregisterIcon(1730017));
         }
         // This key is added only when both checks fail to match.
-        if (!BookmarkList.UnregisterIcon(addressToken, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685974), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685974), ToolboxTree.nodeInstance))) {
-          if (!ViewInvoker.UnregisterIcon(addressToken, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685996), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685996), ToolboxTree.nodeInstance))) {
+        if (!BookmarkList.UnregisterIcon(appContext, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685974), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685974), ToolboxTree.nodeInstance))) {
+          if (!ViewInvoker.UnregisterIcon(appContext, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685996), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685996), ToolboxTree.nodeInstance))) {
             excludedKeys.Add(ServerInvoker.UnregisterIcon(1730040));
           }
         }
-        if (!StoreStream.UnregisterIcon(addressToken, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686075), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686075), ToolboxTree.nodeInstance))) {
+        if (!StoreStream.UnregisterIcon(appContext, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686075), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686075), ToolboxTree.nodeInstance))) {
           excludedKeys.Add(ServerInvoker.UnregisterIcon(1730075));
         }
-        if (!StubDictionary.UnregisterIcon(addressToken, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686064), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686064), ToolboxTree.nodeInstance))) {
+        if (!StubDictionary.UnregisterIcon(appContext, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686064), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1686064), ToolboxTree.nodeInstance))) {
           excludedKeys.Add(ServerInvoker.UnregisterIcon(1730108));
         }
       }

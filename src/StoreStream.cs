@@ -9,9 +9,9 @@ namespace jaldezo
         /// package-name file the shop writes to), or an empty string when nothing is stored, so a
         /// caller comparing the result with the key passes only where that key was stored.
         /// </summary>
-        internal static string UnregisterIcon(object reasonLength, string key)
+        internal static string UnregisterIcon(object appContext, string key)
         {
-            var context = (Context)reasonLength;
+            var context = (Context)appContext;
             return context.GetSharedPreferences(context.PackageName, FileCreationMode.Private).GetString(key, "");
         }
     }
