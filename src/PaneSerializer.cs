@@ -1,7 +1,7 @@
 namespace jaldezo {
 	/// <summary>
 	/// Loads an Outline for a DeviceList key and builds a FileDictionary that tracks it along with
-	/// one child tracker for each iu and iy entry.
+	/// one child tracker for each panels and banks entry.
 	/// </summary>
 	public sealed class PaneSerializer: XmlFileEventArgs<DeviceList, NetworkContext, RegistryType> {
 		private DialogTable								reasonLength			;
@@ -14,20 +14,20 @@ namespace jaldezo {
 			UnregisterIcon(DeviceList key) {
 			var outline				= OrderOptions.HideResource<DeviceList, Outline>().UnregisterIcon(key);
 
-			// Slot i is filled from ln[i], and that child's HideResource goes into iu[i].kd, so ln
-			// and iu are paired by position.
-			var timerMap					= MenuQueue.UnregisterIcon(MethodCollection.UnregisterIcon(outline.reasonLength.iu));
+			// Slot i is filled from ln[i], and that child's HideResource goes into panels[i].kd, so ln
+			// and panels are paired by position.
+			var timerMap					= MenuQueue.UnregisterIcon(MethodCollection.UnregisterIcon(outline.reasonLength.panels));
 			for (int i = 0; i != TextFileToken.UnregisterIcon(timerMap); ++ i) {
 				timerMap[i]					= DomainSite.UnregisterIcon(this.reasonLength.PrintPartition(outline.ln[i]));
-				outline.reasonLength.iu[i].kd	= timerMap[i].HideResource;
+				outline.reasonLength.panels[i].kd	= timerMap[i].HideResource;
 			}
 			
-			// Same pairing for iy: slot i comes from nodeInstance[i], and its HideResource is
-			// written to iy[i].jg.
-			var pathSet					= MenuQueue.UnregisterIcon(outline.reasonLength.iy.Count);
+			// Same pairing for banks: slot i comes from nodeInstance[i], and its HideResource is
+			// written to banks[i].jg.
+			var pathSet					= MenuQueue.UnregisterIcon(outline.reasonLength.banks.Count);
 			for (int i = 0; i != TextFileToken.UnregisterIcon(pathSet); ++ i) {
 				pathSet[i]					= DomainSite.UnregisterIcon(this.reasonLength.PrintPartition(outline.nodeInstance[i]));
-				outline.reasonLength.iy[i].jg	= pathSet[i].HideResource;
+				outline.reasonLength.banks[i].jg	= pathSet[i].HideResource;
 			}
 			
 			
@@ -41,7 +41,7 @@ namespace jaldezo {
 	
 	/// <summary>
 	/// Tracker for a DeviceList item that forwards each count change to both child arrays, the
-	/// iu-side array first.
+	/// panels-side array first.
 	/// </summary>
 	public sealed class FileDictionary: DialogDesigner<DeviceList, NetworkContext, RegistryType> {
 		private ProcessSettings[]						reasonLength			;

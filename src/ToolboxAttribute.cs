@@ -11,11 +11,11 @@ namespace jaldezo {
 
 			result.reasonLength		= new AspectAttribute();
 			
-			// Keys below QueueProvider.reasonLength are shifted down by it and marked for the
+			// Keys below QueueProvider.mirrorOffset are shifted down by it and marked for the
 			// Symmetry remap. Other keys query start unchanged.
-			var remapSymmetry					= (nodeInstance < QueueProvider.reasonLength ? 1 : 0) == 1;
+			var remapSymmetry					= (nodeInstance < QueueProvider.mirrorOffset ? 1 : 0) == 1;
 			var start						= remapSymmetry
-												? nodeInstance - QueueProvider.reasonLength
+												? nodeInstance - QueueProvider.mirrorOffset
 												: nodeInstance;
 			
 			using (var command = reasonLength.CreateCommand()) {
