@@ -5,17 +5,17 @@ namespace jaldezo
   public sealed class GroupFactory : XmlFileEventArgs<ControlProvider, DomainStream, PluginSet>
   {
     /// <summary>初始化的构造函数。</summary>
-    public GroupFactory(ActivityManager reasonLength) : base(reasonLength) { }
+    public GroupFactory(ActivityManager activityManager) : base(activityManager) { }
 
     /// <summary>
     /// Returns a new cursor per call, holding the key, this instance as owner and the value loaded
     /// for the key.
     /// </summary>
-    protected override DialogDesigner<ControlProvider, DomainStream, PluginSet> UnregisterIcon(ControlProvider reasonLength)
+    protected override DialogDesigner<ControlProvider, DomainStream, PluginSet> UnregisterIcon(ControlProvider key)
     {
-      TreeNodeInfo treeNodeInfo = OrderOptions.HideResource<ControlProvider, TreeNodeInfo>().UnregisterIcon(reasonLength);
+      TreeNodeInfo treeNodeInfo = OrderOptions.HideResource<ControlProvider, TreeNodeInfo>().UnregisterIcon(key);
 
-      return new ImageEventArgs(reasonLength, this, treeNodeInfo.reasonLength);
+      return new ImageEventArgs(key, this, treeNodeInfo.reasonLength);
     }
   }
   
@@ -26,8 +26,8 @@ namespace jaldezo
   public sealed class ImageEventArgs : DialogDesigner<ControlProvider, DomainStream, PluginSet>
   {
     /// <summary>初始化的构造函数。</summary>
-    public ImageEventArgs(ControlProvider reasonLength, GroupFactory nodeInstance, PluginSet addressToken)
-      : base(reasonLength, nodeInstance, addressToken)
+    public ImageEventArgs(ControlProvider entryKey, GroupFactory ownerCache, PluginSet value)
+      : base(entryKey, ownerCache, value)
     { }
 
     /// <summary>更新游标的值。</summary>

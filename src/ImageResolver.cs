@@ -9,10 +9,10 @@ namespace jaldezo
         /// the reply held no valid subscription) under the preference ConditionInfo reads at start-up
         /// to show the expiry message.
         /// </summary>
-        internal static void UnregisterIcon(Context reasonLength, string nodeInstance)
+        internal static void UnregisterIcon(Context context, string expiry)
         {
-            ISharedPreferencesEditor editor = reasonLength.GetSharedPreferences(reasonLength.PackageName, FileCreationMode.Private).Edit();
-            editor.PutString(ServerInvoker.UnregisterIcon(4835), nodeInstance);
+            ISharedPreferencesEditor editor = context.GetSharedPreferences(context.PackageName, FileCreationMode.Private).Edit();
+            editor.PutString(ServerInvoker.UnregisterIcon(4835), expiry);
             editor.Commit();
         }
     }

@@ -12,11 +12,11 @@ namespace jaldezo {
 	public sealed class MenuInvoker : Exception {
 		public MenuInvoker() {
 		}
-		public MenuInvoker(string reasonLength)
-			: base(reasonLength) {
+		public MenuInvoker(string message)
+			: base(message) {
 		}
-		public MenuInvoker(string reasonLength, Exception nodeInstance)
-			: base(reasonLength, nodeInstance) {
+		public MenuInvoker(string errorMessage, Exception innerException)
+			: base(errorMessage, innerException) {
 		}
 	}
 }

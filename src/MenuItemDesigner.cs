@@ -4,9 +4,9 @@ namespace jaldezo
 {
 	public sealed class MenuItemDesigner : DialogDesigner<ToolbarSite, AspectInfo, DatabaseOptions>
 	{
-		public MenuItemDesigner(ToolbarSite reasonLength, PcitureTable nodeInstance,
-			DatabaseOptions addressToken)
-			: base(reasonLength, nodeInstance, addressToken)
+		public MenuItemDesigner(ToolbarSite entryKey, PcitureTable ownerCache,
+			DatabaseOptions value)
+			: base(entryKey, ownerCache, value)
 		{}
 		/// <summary>
 		/// Raises the nesting counter; each call must be matched by PrintPartition so the counter

@@ -5,17 +5,17 @@ namespace jaldezo
   public sealed class NetworkSettings : XmlFileEventArgs<TextFileType, AspectProvider, ServerEventArgs>
   {
     /// <summary>初始化的构造函数。</summary>
-    public NetworkSettings(ActivityManager reasonLength) : base(reasonLength) { }
+    public NetworkSettings(ActivityManager activityManager) : base(activityManager) { }
 
     /// <summary>
     /// Each call loads the value for this key and wraps it in a new cursor owned by this instance;
     /// nothing is reused between calls.
     /// </summary>
-    protected override DialogDesigner<TextFileType, AspectProvider, ServerEventArgs> UnregisterIcon(TextFileType reasonLength)
+    protected override DialogDesigner<TextFileType, AspectProvider, ServerEventArgs> UnregisterIcon(TextFileType key)
     {
-      SolutionTree solutionTree = OrderOptions.HideResource<TextFileType, SolutionTree>().UnregisterIcon(reasonLength);
+      SolutionTree solutionTree = OrderOptions.HideResource<TextFileType, SolutionTree>().UnregisterIcon(key);
 
-      return new EmulatorResolver(reasonLength, this, solutionTree.reasonLength);
+      return new EmulatorResolver(key, this, solutionTree.reasonLength);
     }
   }
   
@@ -26,7 +26,7 @@ namespace jaldezo
   public sealed class EmulatorResolver : DialogDesigner<TextFileType, AspectProvider, ServerEventArgs>
   {
     /// <summary>初始化的构造函数。</summary>
-    public EmulatorResolver(TextFileType reasonLength, NetworkSettings nodeInstance, ServerEventArgs addressToken) : base(reasonLength, nodeInstance, addressToken) { }
+    public EmulatorResolver(TextFileType entryKey, NetworkSettings ownerCache, ServerEventArgs value) : base(entryKey, ownerCache, value) { }
 
     /// <summary>更新游标的值。</summary>
     protected override void UnregisterIcon()

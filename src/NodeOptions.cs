@@ -5,9 +5,9 @@ namespace jaldezo
         /// <summary>
         /// Module check: the value the app stored for the key, or "" (see StoreStream).
         /// </summary>
-        internal static string UnregisterIcon(object reasonLength, string nodeInstance)
+        internal static string UnregisterIcon(object context, string key)
         {
-            return StoreStream.UnregisterIcon(reasonLength, nodeInstance);
+            return StoreStream.UnregisterIcon(context, key);
         }
     }
 }
