@@ -47,22 +47,22 @@ namespace jaldezo
                         TextFileInfo textFile = package.OrderTextFile.PrintPartition[index];
                         ToolbarStack stack = textFile.PrintPartition[textFile.PrintPartition.Count - 1];
 
-                        line.reasonLength = stack.HideResource(0, 0);
+                        line.sourceKey = stack.HideResource(0, 0);
                         // Each level halves the size. The shift is masked to 0..7 for width and
                         // 0..15 for height. E.g. 1024 with 3 levels gives 256.
-                        line.timerMap = package.PrintPartition >> ((textFile.PrintPartition.Count - 1) & 7);
-                        line.pathSet = package.HideResource >> ((textFile.PrintPartition.Count - 1) & 15);
+                        line.sourceWidth = package.PrintPartition >> ((textFile.PrintPartition.Count - 1) & 7);
+                        line.sourceHeight = package.HideResource >> ((textFile.PrintPartition.Count - 1) & 15);
                         // A mirrored stack measures the x offset from the right edge.
-                        line.nodeInstance = stack.OrderTextFile ? textFile.UnregisterIcon - line.timerMap : 0;
-                        line.addressToken = 0;
+                        line.sourceX = stack.OrderTextFile ? textFile.UnregisterIcon - line.sourceWidth : 0;
+                        line.sourceY = 0;
 
-                        // Fits the tile into a square of side reasonLength with the aspect kept.
+                        // Fits the tile into a square of side squareSize with the aspect kept.
                         // E.g. 256x128 gives 10x5, offset (0, 2).
-                        float scale = Math.Min((float)FunctionTree.reasonLength / (float)line.timerMap, (float)FunctionTree.reasonLength / (float)line.pathSet);
-                        line.syncObjectLength = (int)(line.timerMap * scale);
-                        line.rootPropStore = (int)(line.pathSet * scale);
-                        line.propStoreCache = (FunctionTree.reasonLength - line.syncObjectLength) / 2;
-                        line.managerCollection = (FunctionTree.reasonLength - line.rootPropStore) / 2;
+                        float scale = Math.Min((float)FunctionTree.squareSize / (float)line.sourceWidth, (float)FunctionTree.squareSize / (float)line.sourceHeight);
+                        line.destWidth = (int)(line.sourceWidth * scale);
+                        line.destHeight = (int)(line.sourceHeight * scale);
+                        line.destX = (FunctionTree.squareSize - line.destWidth) / 2;
+                        line.destY = (FunctionTree.squareSize - line.destHeight) / 2;
                     }
 
                     // Add throws on a duplicate key, but each (group, item) comes up once.
@@ -75,23 +75,23 @@ namespace jaldezo
         }
 
         private Dictionary<GroupSerializer, LineCollection> layouts;
-        private static readonly int reasonLength = 10;
+        private static readonly int squareSize = 10;
 
         protected override DialogDesigner<GroupSerializer, GroupSettings, DirectoryConverter> UnregisterIcon(GroupSerializer n)
         {
             // Unknown keys have no layout and fall back to MenuAttribute.reasonLength.
             LineCollection line = layouts.ContainsKey(n) ? layouts[n] : null;
-            TreeNodeSerializer<MenuItemProvider> node = line != null ? this.source.PrintPartition(line.reasonLength) : MenuAttribute.reasonLength;
+            TreeNodeSerializer<MenuItemProvider> node = line != null ? this.source.PrintPartition(line.sourceKey) : MenuAttribute.reasonLength;
             MenuItemProvider provider = node != null ? node.HideResource : StubDesigner.reasonLength;
             DirectoryConverter converter;
             if (provider != null)
             {
-                converter = XmlFileFactory.UnregisterIcon(provider, line.nodeInstance, line.addressToken, line.timerMap, line.pathSet, line.propStoreCache, line.managerCollection, line.syncObjectLength, line.rootPropStore, FunctionTree.reasonLength);
+                converter = XmlFileFactory.UnregisterIcon(provider, line.sourceX, line.sourceY, line.sourceWidth, line.sourceHeight, line.destX, line.destY, line.destWidth, line.destHeight, FunctionTree.squareSize);
             }
             else
             {
                 // No provider means all-zero geometry.
-                converter = XmlFileFactory.UnregisterIcon(provider, 0, 0, 0, 0, 0, 0, 0, 0, FunctionTree.reasonLength);
+                converter = XmlFileFactory.UnregisterIcon(provider, 0, 0, 0, 0, 0, 0, 0, 0, FunctionTree.squareSize);
             }
             // The node is released only after the converter has been built from it.
             if (node != null)
@@ -105,15 +105,15 @@ namespace jaldezo
             /// <summary>
             /// Default key used to look up source when no entry was found.
             /// </summary>
-            public int reasonLength = 6;
-            public int nodeInstance;
-            public int addressToken;
-            public int timerMap;
-            public int pathSet;
-            public int propStoreCache;
-            public int managerCollection;
-            public int syncObjectLength;
-            public int rootPropStore;
+            public int sourceKey = 6;
+            public int sourceX;
+            public int sourceY;
+            public int sourceWidth;
+            public int sourceHeight;
+            public int destX;
+            public int destY;
+            public int destWidth;
+            public int destHeight;
         }
     }
 }
