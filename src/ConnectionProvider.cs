@@ -29,7 +29,7 @@ namespace jaldezo
 				ImageDictionary.BitmapConverter layer = new ImageDictionary.BitmapConverter();
 				layer.zk = site.HideResource;
 				MethodFactory options = new MethodFactory();
-				options.reasonLength.Add(new FunctionStream(site.UnregisterIcon, DiskTree.ToSymmetry(site.PrintPartition)));
+				options.connections.Add(new FunctionStream(site.UnregisterIcon, DiskTree.ToSymmetry(site.PrintPartition)));
 				layer.reasonLength = options;
 				if (site.PrintPartition == SymmetryRefEnum.Value)
 					layer.zl.Add(site.UnregisterIcon);

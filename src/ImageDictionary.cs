@@ -208,7 +208,7 @@ namespace jaldezo {
                     filtered.zl.Remove(reasonLength);
                     MethodFactory options = new MethodFactory();
                     // The family list is copied rather than shared with the source options.
-                    options.ib = new System.Collections.Generic.List<MelveRix.SolbenorFamilyId>(layer.UnregisterIcon.PrintPartition);
+                    options.familyIds = new System.Collections.Generic.List<MelveRix.SolbenorFamilyId>(layer.UnregisterIcon.PrintPartition);
                     filtered.reasonLength = options;
                     foreach (MemoryOptions option in layer.UnregisterIcon.UnregisterIcon) {
                         if (option.UnregisterIcon != reasonLength) {
@@ -324,7 +324,7 @@ namespace jaldezo {
                                 System.Xml.XmlElement optionElement = DiskEditor.UnregisterIcon(ProjectAttribute.UnregisterIcon(optionNodes.Current));
                                 FunctionStream option = new FunctionStream();
                                 // The option is added to the list first and filled in afterwards.
-                                options.reasonLength.Add(option);
+                                options.connections.Add(option);
                                 option.ie = FormEventArgs.UnregisterIcon(System.Enum.Parse(System.Type.GetTypeFromHandle(AssemblyLayout.UnregisterIcon()), optionElement.GetAttribute(ServerInvoker.UnregisterIcon(1721470))));
                                 option.reasonLength = System.Convert.ToInt32(optionElement.GetAttribute(ServerInvoker.UnregisterIcon(1721459)));
                             }
@@ -339,7 +339,7 @@ namespace jaldezo {
                             while (familyNodes.MoveNext()) {
                                 System.Xml.XmlElement familyElement = DiskEditor.UnregisterIcon(ProjectAttribute.UnregisterIcon(familyNodes.Current));
                                 MelveRix.SolbenorFamilyId family = DriveType.UnregisterIcon(System.Enum.Parse(System.Type.GetTypeFromHandle(ViewStream.UnregisterIcon()), familyElement.GetAttribute(ServerInvoker.UnregisterIcon(37))));
-                                options.ib.Add(family);
+                                options.familyIds.Add(family);
                             }
                         } finally {
                             System.IDisposable disposable = FormStream.UnregisterIcon(familyNodes);

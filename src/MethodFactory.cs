@@ -9,23 +9,23 @@ namespace jaldezo
     /// </summary>
     public sealed class MethodFactory : AddinDesigner
     {
-        public bool ic = false;
-        public HashSet<MemoryOptions> reasonLength = new HashSet<MemoryOptions>();
-        public List<MelveRix.SolbenorFamilyId> ib = new List<MelveRix.SolbenorFamilyId>();
+        public bool commonOnly = false;
+        public HashSet<MemoryOptions> connections = new HashSet<MemoryOptions>();
+        public List<MelveRix.SolbenorFamilyId> familyIds = new List<MelveRix.SolbenorFamilyId>();
 
         //Properties
-        public ISet<MemoryOptions> UnregisterIcon => reasonLength;
-        public IReadOnlyList<MelveRix.SolbenorFamilyId> PrintPartition => ib;
-        public bool HideResource => ic;
+        public ISet<MemoryOptions> UnregisterIcon => connections;
+        public IReadOnlyList<MelveRix.SolbenorFamilyId> PrintPartition => familyIds;
+        public bool HideResource => commonOnly;
 
         //Public
-        public bool OrderTextFile(int reasonLength, MelveRix.Symmetry nodeInstance)
+        public bool OrderTextFile(int codePlanetype, MelveRix.Symmetry symmetry)
         {
             // Linear scan over the set. A match needs both the symbol number and the Symmetry
             // value to agree.
-            foreach (MemoryOptions transitionLinkDesigner in UnregisterIcon)
+            foreach (MemoryOptions connection in UnregisterIcon)
             {
-                if (transitionLinkDesigner.UnregisterIcon == reasonLength && transitionLinkDesigner.PrintPartition == nodeInstance)
+                if (connection.UnregisterIcon == codePlanetype && connection.PrintPartition == symmetry)
                 {
                     return true;
                 }
@@ -40,17 +40,17 @@ namespace jaldezo
         public AddinDesigner OrderOptions(AddinDesigner currentOptions)
         {
             MethodFactory merged = new MethodFactory();
-            merged.reasonLength.UnionWith(reasonLength);
-            merged.reasonLength.UnionWith(currentOptions.UnregisterIcon);
-            merged.ib.AddRange(ib);
+            merged.connections.UnionWith(connections);
+            merged.connections.UnionWith(currentOptions.UnregisterIcon);
+            merged.familyIds.AddRange(familyIds);
             foreach (MelveRix.SolbenorFamilyId feature in currentOptions.PrintPartition)
             {
-                if (!merged.ib.Contains(feature))
+                if (!merged.familyIds.Contains(feature))
                 {
-                    merged.ib.Add(feature);
+                    merged.familyIds.Add(feature);
                 }
             }
-            merged.ic = ic || currentOptions.HideResource;
+            merged.commonOnly = commonOnly || currentOptions.HideResource;
             return merged;
         }
 
@@ -61,37 +61,37 @@ namespace jaldezo
                 return false;
             }
 
-            MethodFactory nodeConnect = obj as MethodFactory;
-            if (nodeConnect == null)
+            MethodFactory other = obj as MethodFactory;
+            if (other == null)
             {
                 return false;
             }
 
             // Both directions are checked so that each list holds every element of the other.
             // Order and duplicate counts are ignored, so [a, a, b] equals [a, b].
-            foreach (MelveRix.SolbenorFamilyId feature in nodeConnect.ib)
+            foreach (MelveRix.SolbenorFamilyId feature in other.familyIds)
             {
-                if (!ib.Contains(feature))
+                if (!familyIds.Contains(feature))
                 {
                     return false;
                 }
             }
 
-            foreach (MelveRix.SolbenorFamilyId feature in ib)
+            foreach (MelveRix.SolbenorFamilyId feature in familyIds)
             {
-                if (!nodeConnect.ib.Contains(feature))
+                if (!other.familyIds.Contains(feature))
                 {
                     return false;
                 }
             }
 
             // SetEquals ignores order, so sets built in different orders still compare equal.
-            if (!reasonLength.SetEquals(nodeConnect.reasonLength))
+            if (!connections.SetEquals(other.connections))
             {
                 return false;
             }
 
-            if (ic != nodeConnect.ic)
+            if (commonOnly != other.commonOnly)
             {
                 return false;
             }
@@ -101,41 +101,41 @@ namespace jaldezo
 
 
         /// <summary>
-        /// Only the transition set feeds the hash; ib and ic are left out. That stays consistent
+        /// Only the transition set feeds the hash; familyIds and commonOnly are left out. That stays consistent
         /// with Equals because equal objects have equal sets. Summing makes the result independent
         /// of iteration order.
         /// </summary>
         public override int GetHashCode()
         {
-            int transitionLink = reasonLength.Count;
-            foreach (MemoryOptions transitionLinkDesigner in reasonLength)
+            int hash = connections.Count;
+            foreach (MemoryOptions entry in connections)
             {
-                transitionLink += transitionLinkDesigner.GetHashCode();
+                hash += entry.GetHashCode();
             }
 
-            return transitionLink;
+            return hash;
         }
 
         public override string ToString()
         {
-            string assembliesDataPath = "";
+            string text = "";
 
             // Prints "-" if the public set field has been assigned null.
-            if (reasonLength == null)
+            if (connections == null)
             {
-                assembliesDataPath += "-";
+                text += "-";
             }
             else
             {
-                assembliesDataPath += string.Format("{0} connections", reasonLength.Count);
-                foreach (MemoryOptions transitionLinkDesigner in reasonLength)
+                text += string.Format("{0} connections", connections.Count);
+                foreach (MemoryOptions item in connections)
                 {
-                    assembliesDataPath += "\n";
-                    assembliesDataPath += string.Format(" - {0}", transitionLinkDesigner);
+                    text += "\n";
+                    text += string.Format(" - {0}", item);
                 }
             }
 
-            return assembliesDataPath;
+            return text;
         }
     }
 }

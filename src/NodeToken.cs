@@ -145,7 +145,7 @@ namespace jaldezo
 				// BuildBankQuery, so its device_type_id equals the number of design devices.
 				foreach (MelveRix.SolbenorFamilyId family in Enum.GetValues(typeof(MelveRix.SolbenorFamilyId)))
 				{
-					extraDevice.ib.Add(family);
+					extraDevice.familyIds.Add(family);
 				}
 					
 				foreach (AddinDesigner device in design.HideResource)
@@ -156,7 +156,7 @@ namespace jaldezo
 						{
 							if (!extraDevice.OrderTextFile(screenFamilies[option.UnregisterIcon], option.PrintPartition))
 							{
-								extraDevice.reasonLength.Add(new FunctionStream()
+								extraDevice.connections.Add(new FunctionStream()
 								{
 									reasonLength = screenFamilies[option.UnregisterIcon],
 									ie = option.PrintPartition
@@ -170,7 +170,7 @@ namespace jaldezo
 				// the extra device.
 				foreach (int familyId in blackOutFamilies)
 				{
-					extraDevice.reasonLength.Add(new FunctionStream()
+					extraDevice.connections.Add(new FunctionStream()
 					{
 						reasonLength = familyId,
 						ie = MelveRix.Symmetry.BLACK_OUT

@@ -579,14 +579,14 @@ namespace jaldezo
         option = new MethodFactory();
         if (savedSelectAll)
           foreach (ComponentConverter item in items)
-            option.reasonLength.Add(new FunctionStream{reasonLength = item.id, ie = MelveRix.Symmetry.XAndY});
+            option.connections.Add(new FunctionStream{reasonLength = item.id, ie = MelveRix.Symmetry.XAndY});
         else 
           for (var i = 0; i != selectedIds.Count; ++i)
             if (!excludedIds.Contains(selectedIds[i]))
-              option.reasonLength.Add(new FunctionStream{reasonLength = selectedIds[i], ie = MelveRix.Symmetry.XAndY});
+              option.connections.Add(new FunctionStream{reasonLength = selectedIds[i], ie = MelveRix.Symmetry.XAndY});
         // A copy, so later changes to the caller's list do not alter the option.
-        option.ib = new List<MelveRix.SolbenorFamilyId>(targetFamilyIds);
-        option.ic = savedCommonOnly;
+        option.familyIds = new List<MelveRix.SolbenorFamilyId>(targetFamilyIds);
+        option.commonOnly = savedCommonOnly;
       }
 
       // Notify the results.

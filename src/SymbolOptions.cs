@@ -1090,10 +1090,10 @@ namespace jaldezo
 				site_symmetry.reasonLength = reasonLength;
 				site_symmetry.ie = nodeInstance;
 				MethodFactory filter_forSymmetry = new MethodFactory();
-				bool cmdDef_OK = filter_forSymmetry.reasonLength.Add(site_symmetry);
+				bool cmdDef_OK = filter_forSymmetry.connections.Add(site_symmetry);
 				foreach (int familyKey in new[] { 49028, 49032, 49036, 49040, 49044, 49048, 49052, 49056, 49060, 49064, 49068 })
 				{
-					filter_forSymmetry.ib.Add(Family(familyKey));
+					filter_forSymmetry.familyIds.Add(Family(familyKey));
 				}
 				ImageDictionary.BitmapConverter updateDecltypeEntry_filterEach = new ImageDictionary.BitmapConverter();
 				updateDecltypeEntry_filterEach.reasonLength = filter_forSymmetry;
@@ -1127,7 +1127,7 @@ namespace jaldezo
 				MethodFactory filter_forSymmetry = new MethodFactory();
 				foreach (int familyKey in new[] { 49084, 49088, 49092, 49096, 49100, 49104, 49108, 49112, 49116, 49120, 49124 })
 				{
-					filter_forSymmetry.ib.Add(Family(familyKey));
+					filter_forSymmetry.familyIds.Add(Family(familyKey));
 				}
 				ImageDictionary.BitmapConverter updateDecltypeEntry_filterEach = new ImageDictionary.BitmapConverter();
 				updateDecltypeEntry_filterEach.reasonLength = filter_forSymmetry;
@@ -1138,7 +1138,7 @@ namespace jaldezo
 					site_symmetry.reasonLength = intValue;
 					site_symmetry.ie = MelveRix.Symmetry.Unassigned;
 					bool cmdDef_OK =
-					filter_forSymmetry.reasonLength.Add(site_symmetry);
+					filter_forSymmetry.connections.Add(site_symmetry);
 				}
 				EnableRegistry();
 				pasteAvailable = false;
