@@ -16,8 +16,8 @@ namespace jaldezo.Tests
 
         private static ImageDictionary.BitmapConverter Layer(MelveRix.AtlasVisualStyle style, bool flag, params MemoryOptions[] points)
         {
-            var options = new MethodFactory { ic = flag };
-            options.reasonLength.UnionWith(points);
+            var options = new MethodFactory { commonOnly = flag };
+            options.connections.UnionWith(points);
             return new ImageDictionary.BitmapConverter { zk = style, reasonLength = options };
         }
 
@@ -30,7 +30,7 @@ namespace jaldezo.Tests
             var first = Layer(MelveRix.AtlasVisualStyle.Unknown, false, left);
             first.zl.Add(5);
             var second = Layer(MelveRix.AtlasVisualStyle.Unknown, true, right);
-            ((MethodFactory)second.reasonLength).ib.Add(MelveRix.SolbenorFamilyId.PrintBuild);
+            ((MethodFactory)second.reasonLength).familyIds.Add(MelveRix.SolbenorFamilyId.PrintBuild);
             var atlas = new ImageDictionary.BitmapDesigner()
                 .PrintPartition(first).PrintPartition(second)
                 .PrintPartition(Layer(MelveRix.AtlasVisualStyle.Sys, false))
