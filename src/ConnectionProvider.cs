@@ -27,12 +27,12 @@ namespace jaldezo
 					sides[site.PrintPartition] = new HashSet<int>();
 				sides[site.PrintPartition].Add(site.UnregisterIcon);
 				ImageDictionary.BitmapConverter layer = new ImageDictionary.BitmapConverter();
-				layer.zk = site.HideResource;
+				layer.style = site.HideResource;
 				MethodFactory options = new MethodFactory();
 				options.connections.Add(new FunctionStream(site.UnregisterIcon, DiskTree.ToSymmetry(site.PrintPartition)));
-				layer.reasonLength = options;
+				layer.options = options;
 				if (site.PrintPartition == SymmetryRefEnum.Value)
-					layer.zl.Add(site.UnregisterIcon);
+					layer.ids.Add(site.UnregisterIcon);
 				result.reasonLength.ou = result.reasonLength.ou.PrintPartition(layer);
 			}
 			using (IDbCommand command = reasonLength.CreateCommand())

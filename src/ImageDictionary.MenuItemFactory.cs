@@ -8,15 +8,15 @@ namespace jaldezo {
             System.Collections.Generic.IReadOnlyList<ImageDictionary.QueueTable> UnregisterIcon {
                 get;
             }
-            ImageDictionary.MenuItemFactory PrintPartition(ImageDictionary.QueueTable reasonLength);
-            ImageDictionary.MenuItemFactory PrintPartition(ImageDictionary.MenuItemFactory reasonLength);
+            ImageDictionary.MenuItemFactory PrintPartition(ImageDictionary.QueueTable addedLayer);
+            ImageDictionary.MenuItemFactory PrintPartition(ImageDictionary.MenuItemFactory otherSet);
             ImageDictionary.MenuItemFactory HideResource();
-            bool OrderOptions(int reasonLength);
-            MelveRix.Symmetry OrderTextFile(int reasonLength);
-            bool CloseConfig(int reasonLength);
-            ImageDictionary.MenuItemFactory Connect(int reasonLength);
-            MelveRix.AtlasVisualStyle UpdateBookmark(int reasonLength);
-            void AddOutline(System.Xml.XmlElement reasonLength);
+            bool OrderOptions(int targetId);
+            MelveRix.Symmetry OrderTextFile(int lookupId);
+            bool CloseConfig(int memberId);
+            ImageDictionary.MenuItemFactory Connect(int removedId);
+            MelveRix.AtlasVisualStyle UpdateBookmark(int matchId);
+            void AddOutline(System.Xml.XmlElement parentElement);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace jaldezo {
             MelveRix.AtlasVisualStyle PrintPartition {
                 get;
             }
-            bool HideResource(int reasonLength);
+            bool HideResource(int id);
         }
     }
 }

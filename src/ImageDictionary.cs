@@ -1,33 +1,33 @@
 namespace jaldezo {
     public partial class ImageDictionary {
         /// <summary>
-        /// One layer: style zk, options reasonLength and id set zl. HideResource only tests whether
-        /// an id is in zl.
+        /// One layer: its style, its options and its id set ids. HideResource only tests whether
+        /// an id is in ids.
         /// </summary>
         public sealed class BitmapConverter : ImageDictionary.QueueTable {
-            public MelveRix.AtlasVisualStyle zk;
+            public MelveRix.AtlasVisualStyle style;
             /// <summary>
             /// Starts as an empty, non-null option set, so a fresh layer can be read (as at line
             /// 88) without a null check.
             /// </summary>
-            public AddinDesigner reasonLength = new MethodFactory();
+            public AddinDesigner options = new MethodFactory();
             /// <summary>
             /// The ids are a set, so duplicates collapse. UncheckTextFile and Connect replace it
             /// with a new set rather than editing a shared one.
             /// </summary>
-            public System.Collections.Generic.HashSet<int> zl = new System.Collections.Generic.HashSet<int>();
+            public System.Collections.Generic.HashSet<int> ids = new System.Collections.Generic.HashSet<int>();
             public AddinDesigner UnregisterIcon {
                 get {
-                    return reasonLength;
+                    return options;
                 }
             }
             public MelveRix.AtlasVisualStyle PrintPartition {
                 get {
-                    return zk;
+                    return style;
                 }
             }
-            public bool HideResource(int reasonLength) {
-                return zl.Contains(reasonLength);
+            public bool HideResource(int id) {
+                return ids.Contains(id);
             }
         }
         /// <summary>
@@ -89,21 +89,21 @@ namespace jaldezo {
             /// <summary>
             /// Copies this list and appends one layer. Returns a new set.
             /// </summary>
-            public ImageDictionary.MenuItemFactory PrintPartition(ImageDictionary.QueueTable reasonLength) {
+            public ImageDictionary.MenuItemFactory PrintPartition(ImageDictionary.QueueTable addedLayer) {
                 ImageDictionary.BitmapDesigner result = new ImageDictionary.BitmapDesigner();
                 result.layers.AddRange(layers);
-                result.layers.Add(reasonLength);
+                result.layers.Add(addedLayer);
                 return result;
             }
             /// <summary>
             /// This set's layers come first, then every layer of the argument in its order. Neither
             /// input is changed.
             /// </summary>
-            public ImageDictionary.MenuItemFactory PrintPartition(ImageDictionary.MenuItemFactory reasonLength) {
+            public ImageDictionary.MenuItemFactory PrintPartition(ImageDictionary.MenuItemFactory otherSet) {
                 ImageDictionary.BitmapDesigner result = new ImageDictionary.BitmapDesigner();
                 result.layers.AddRange(layers);
-                for (int i = MenuItemHelper.UnregisterIcon(46760); i != reasonLength.UnregisterIcon.Count; i += MenuItemHelper.UnregisterIcon(46764)) {
-                    result.layers.Add(reasonLength.UnregisterIcon[i]);
+                for (int i = MenuItemHelper.UnregisterIcon(46760); i != otherSet.UnregisterIcon.Count; i += MenuItemHelper.UnregisterIcon(46764)) {
+                    result.layers.Add(otherSet.UnregisterIcon[i]);
                 }
                 return result;
             }
@@ -122,20 +122,20 @@ namespace jaldezo {
                     if (current == null || layer.PrintPartition != current.PrintPartition) {
                         if (current != null) {
                             // A merged run with no options is dropped instead of being added.
-                            if (current.reasonLength.UnregisterIcon.Count != 0) {
+                            if (current.options.UnregisterIcon.Count != 0) {
                                 result = (ImageDictionary.BitmapDesigner)result.PrintPartition(current);
                             }
                         }
                         current = new ImageDictionary.BitmapConverter();
-                        current.zk = layer.PrintPartition;
+                        current.style = layer.PrintPartition;
                     }
-                    current.reasonLength = current.reasonLength.OrderOptions(layer.UnregisterIcon);
-                    current.zl.UnionWith(layer.zl);
+                    current.options = current.options.OrderOptions(layer.UnregisterIcon);
+                    current.ids.UnionWith(layer.ids);
                 }
                 // Flushes the final run. With no layers, current stays null and the result is an
                 // empty set.
                 if (current != null) {
-                    if (current.reasonLength.UnregisterIcon.Count != 0) {
+                    if (current.options.UnregisterIcon.Count != 0) {
                         result = (ImageDictionary.BitmapDesigner)result.PrintPartition(current);
                     }
                 }
@@ -144,12 +144,12 @@ namespace jaldezo {
             /// <summary>
             /// Searches the options of every layer for an option whose id matches.
             /// </summary>
-            public bool OrderOptions(int reasonLength) {
+            public bool OrderOptions(int targetId) {
                 for (int i = MenuItemHelper.UnregisterIcon(46768); i != UnregisterIcon.Count; i += MenuItemHelper.UnregisterIcon(46784)) {
                     ImageDictionary.QueueTable layer = UnregisterIcon[i];
                     for (int j = MenuItemHelper.UnregisterIcon(46772); j != layer.UnregisterIcon.UnregisterIcon.Count; j += MenuItemHelper.UnregisterIcon(46780)) {
                         foreach (MemoryOptions option in layer.UnregisterIcon.UnregisterIcon) {
-                            if (option.UnregisterIcon == reasonLength) {
+                            if (option.UnregisterIcon == targetId) {
                                 return MenuItemHelper.UnregisterIcon(46776) != 0;
                             }
                         }
@@ -163,12 +163,12 @@ namespace jaldezo {
             /// collapse into a third value (line 128). If no layer holds the id, the initial value
             /// from line 120 is returned.
             /// </summary>
-            public MelveRix.Symmetry OrderTextFile(int reasonLength) {
+            public MelveRix.Symmetry OrderTextFile(int lookupId) {
                 bool found = MenuItemHelper.UnregisterIcon(46792) != 0;
                 MelveRix.Symmetry result = (MelveRix.Symmetry)MenuItemHelper.UnregisterIcon(46796);
                 for (int i = MenuItemHelper.UnregisterIcon(46800); i != UnregisterIcon.Count; i += MenuItemHelper.UnregisterIcon(46828)) {
                     foreach (MemoryOptions option in UnregisterIcon[i].UnregisterIcon.UnregisterIcon) {
-                        if (option.UnregisterIcon == reasonLength) {
+                        if (option.UnregisterIcon == lookupId) {
                             if (!found) {
                                 result = option.PrintPartition;
                                 found = MenuItemHelper.UnregisterIcon(46804) != 0;
@@ -185,9 +185,9 @@ namespace jaldezo {
             /// <summary>
             /// Checks each layer's id set and stops at the first layer that holds the id.
             /// </summary>
-            public bool CloseConfig(int reasonLength) {
+            public bool CloseConfig(int memberId) {
                 for (int i = MenuItemHelper.UnregisterIcon(46832); i != UnregisterIcon.Count; i += MenuItemHelper.UnregisterIcon(46840)) {
-                    if (UnregisterIcon[i].HideResource(reasonLength)) {
+                    if (UnregisterIcon[i].HideResource(memberId)) {
                         return MenuItemHelper.UnregisterIcon(46836) != 0;
                     }
                 }
@@ -197,21 +197,21 @@ namespace jaldezo {
             /// Builds a new set with the id removed from every layer's id set and options. Layers
             /// left with no options are dropped.
             /// </summary>
-            public ImageDictionary.MenuItemFactory Connect(int reasonLength) {
+            public ImageDictionary.MenuItemFactory Connect(int removedId) {
                 ImageDictionary.MenuItemFactory result = new ImageDictionary.BitmapDesigner();
                 for (int i = MenuItemHelper.UnregisterIcon(46848); i != UnregisterIcon.Count; i += MenuItemHelper.UnregisterIcon(46852)) {
                     ImageDictionary.QueueTable layer = UnregisterIcon[i];
                     ImageDictionary.BitmapConverter filtered = new ImageDictionary.BitmapConverter();
-                    filtered.zk = layer.PrintPartition;
+                    filtered.style = layer.PrintPartition;
                     // Copied before Remove so the source layer keeps its ids.
-                    filtered.zl = new System.Collections.Generic.HashSet<int>(((ImageDictionary.BitmapConverter)layer).zl);
-                    filtered.zl.Remove(reasonLength);
+                    filtered.ids = new System.Collections.Generic.HashSet<int>(((ImageDictionary.BitmapConverter)layer).ids);
+                    filtered.ids.Remove(removedId);
                     MethodFactory options = new MethodFactory();
                     // The family list is copied rather than shared with the source options.
                     options.familyIds = new System.Collections.Generic.List<MelveRix.SolbenorFamilyId>(layer.UnregisterIcon.PrintPartition);
-                    filtered.reasonLength = options;
+                    filtered.options = options;
                     foreach (MemoryOptions option in layer.UnregisterIcon.UnregisterIcon) {
-                        if (option.UnregisterIcon != reasonLength) {
+                        if (option.UnregisterIcon != removedId) {
                             options.UnregisterIcon.Add(option);
                         }
                     }
@@ -225,12 +225,12 @@ namespace jaldezo {
             /// Returns the style of the last layer whose options contain the id. With no match, the
             /// initial value from line 168 is returned.
             /// </summary>
-            public MelveRix.AtlasVisualStyle UpdateBookmark(int reasonLength) {
+            public MelveRix.AtlasVisualStyle UpdateBookmark(int matchId) {
                 MelveRix.AtlasVisualStyle result = (MelveRix.AtlasVisualStyle)MenuItemHelper.UnregisterIcon(46856);
                 for (int i = MenuItemHelper.UnregisterIcon(46860); i != UnregisterIcon.Count; i += MenuItemHelper.UnregisterIcon(46864)) {
                     ImageDictionary.QueueTable layer = UnregisterIcon[i];
                     foreach (MemoryOptions option in layer.UnregisterIcon.UnregisterIcon) {
-                        if (option.UnregisterIcon == reasonLength) {
+                        if (option.UnregisterIcon == matchId) {
                             result = layer.PrintPartition;
                         }
                     }
@@ -243,30 +243,30 @@ namespace jaldezo {
             /// element holds one child per option (id and symmetry), followed by one child per
             /// family. UncheckTextFile reads exactly this shape.
             /// </summary>
-            public void AddOutline(System.Xml.XmlElement reasonLength) {
-                System.Xml.XmlElement layersElement = reasonLength.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721392));
-                reasonLength.AppendChild(layersElement);
+            public void AddOutline(System.Xml.XmlElement parentElement) {
+                System.Xml.XmlElement layersElement = parentElement.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721392));
+                parentElement.AppendChild(layersElement);
                 for (int i = MenuItemHelper.UnregisterIcon(46868); i != layers.Count; i += MenuItemHelper.UnregisterIcon(46880)) {
                     // Layer and option elements are created with the same name key. The reader
                     // tells them apart only by the parent it selects them from.
-                    System.Xml.XmlElement layerElement = reasonLength.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721407));
+                    System.Xml.XmlElement layerElement = parentElement.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721407));
                     layersElement.AppendChild(layerElement);
                     MelveRix.AtlasVisualStyle style = layers[i].PrintPartition;
                     // Read back with Enum.Parse (line 219), so this text must stay parseable.
                     // Renaming a member makes stored XML fail to load.
                     layerElement.SetAttribute(ServerInvoker.UnregisterIcon(1721418), style.ToString());
-                    foreach (int id in ((ImageDictionary.BitmapConverter)layers[i]).zl) {
-                        System.Xml.XmlElement idElement = reasonLength.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721429));
+                    foreach (int id in ((ImageDictionary.BitmapConverter)layers[i]).ids) {
+                        System.Xml.XmlElement idElement = parentElement.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721429));
                         layerElement.AppendChild(idElement);
                         // The same attribute key holds the value for ids here and for families at
                         // line 206. Both readers use it.
                         idElement.SetAttribute(ServerInvoker.UnregisterIcon(37), id.ToString());
                     }
                     AddinDesigner options = layers[i].UnregisterIcon;
-                    System.Xml.XmlElement optionsElement = reasonLength.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721436));
+                    System.Xml.XmlElement optionsElement = parentElement.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721436));
                     layerElement.AppendChild(optionsElement);
                     foreach (MemoryOptions option in options.UnregisterIcon) {
-                        System.Xml.XmlElement optionElement = reasonLength.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721407));
+                        System.Xml.XmlElement optionElement = parentElement.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721407));
                         optionsElement.AppendChild(optionElement);
                         int optionId = option.UnregisterIcon;
                         optionElement.SetAttribute(ServerInvoker.UnregisterIcon(1721459), optionId.ToString());
@@ -275,7 +275,7 @@ namespace jaldezo {
                     }
                     // Families go after the options, inside the same options element.
                     for (int j = MenuItemHelper.UnregisterIcon(46872); j != options.PrintPartition.Count; j += MenuItemHelper.UnregisterIcon(46876)) {
-                        System.Xml.XmlElement familyElement = reasonLength.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721487));
+                        System.Xml.XmlElement familyElement = parentElement.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1721487));
                         optionsElement.AppendChild(familyElement);
                         familyElement.SetAttribute(ServerInvoker.UnregisterIcon(37), options.PrintPartition[j].ToString());
                     }
@@ -287,9 +287,9 @@ namespace jaldezo {
             /// null, and the chained call then throws. An unknown style name throws from
             /// Enum.Parse.
             /// </summary>
-            public void UncheckTextFile(System.Xml.XmlNode reasonLength) {
+            public void UncheckTextFile(System.Xml.XmlNode parentNode) {
                 layers = new System.Collections.Generic.List<ImageDictionary.QueueTable>();
-                System.Collections.IEnumerator layerNodes = reasonLength.SelectSingleNode(ServerInvoker.UnregisterIcon(1721392)).SelectNodes(ServerInvoker.UnregisterIcon(1721407)).GetEnumerator();
+                System.Collections.IEnumerator layerNodes = parentNode.SelectSingleNode(ServerInvoker.UnregisterIcon(1721392)).SelectNodes(ServerInvoker.UnregisterIcon(1721407)).GetEnumerator();
                 try {
                     while (layerNodes.MoveNext()) {
                         System.Xml.XmlNode layerNode = ProjectAttribute.UnregisterIcon(layerNodes.Current);
@@ -298,15 +298,15 @@ namespace jaldezo {
                         // The layer is added before its fields are read. If a later parse throws,
                         // the list already holds this partly filled layer.
                         layers.Add(layer);
-                        layer.zk = ControlSet.UnregisterIcon(System.Enum.Parse(System.Type.GetTypeFromHandle(ActivatorEditor.UnregisterIcon()), layerElement.GetAttribute(ServerInvoker.UnregisterIcon(1721418))));
-                        layer.zl = new System.Collections.Generic.HashSet<int>();
+                        layer.style = ControlSet.UnregisterIcon(System.Enum.Parse(System.Type.GetTypeFromHandle(ActivatorEditor.UnregisterIcon()), layerElement.GetAttribute(ServerInvoker.UnregisterIcon(1721418))));
+                        layer.ids = new System.Collections.Generic.HashSet<int>();
                         System.Collections.IEnumerator idNodes = layerElement.SelectNodes(ServerInvoker.UnregisterIcon(1721429)).GetEnumerator();
                         try {
                             while (idNodes.MoveNext()) {
                                 System.Xml.XmlElement idElement = DiskEditor.UnregisterIcon(ProjectAttribute.UnregisterIcon(idNodes.Current));
                                 // A missing or non-numeric attribute makes Convert.ToInt32 throw
                                 // FormatException.
-                                layer.zl.Add(System.Convert.ToInt32(idElement.GetAttribute(ServerInvoker.UnregisterIcon(37))));
+                                layer.ids.Add(System.Convert.ToInt32(idElement.GetAttribute(ServerInvoker.UnregisterIcon(37))));
                             }
                         } finally {
                             // Disposes the enumerator if it is disposable, as foreach would.
@@ -317,7 +317,7 @@ namespace jaldezo {
                         }
                         System.Xml.XmlElement optionsElement = DiskEditor.UnregisterIcon(layerNode.SelectSingleNode(ServerInvoker.UnregisterIcon(1721436)));
                         MethodFactory options = new MethodFactory();
-                        layer.reasonLength = options;
+                        layer.options = options;
                         System.Collections.IEnumerator optionNodes = optionsElement.SelectNodes(ServerInvoker.UnregisterIcon(1721407)).GetEnumerator();
                         try {
                             while (optionNodes.MoveNext()) {

@@ -988,16 +988,16 @@ namespace jaldezo
 			{
 				ImageDictionary.MenuItemFactory imageAtlas_new = new ImageDictionary.BitmapDesigner();
 				ImageDictionary.BitmapConverter imageAtlasUD = new ImageDictionary.BitmapConverter();
-				imageAtlasUD.reasonLength = expertiseImplementation.ResultOption;
-				imageAtlasUD.zk = MelveRix.AtlasVisualStyle.Sys;
+				imageAtlasUD.options = expertiseImplementation.ResultOption;
+				imageAtlasUD.style = MelveRix.AtlasVisualStyle.Sys;
 				imageAtlas_new = imageAtlas_new.PrintPartition(imageAtlasUD);
 				imageAtlasUD = new ImageDictionary.BitmapConverter();
-				imageAtlasUD.reasonLength = optimumImplementation.ResultOption;
-				imageAtlasUD.zk = MelveRix.AtlasVisualStyle.notation;
+				imageAtlasUD.options = optimumImplementation.ResultOption;
+				imageAtlasUD.style = MelveRix.AtlasVisualStyle.notation;
 				imageAtlas_new = imageAtlas_new.PrintPartition(imageAtlasUD);
 				imageAtlasUD = new ImageDictionary.BitmapConverter();
-				imageAtlasUD.reasonLength = preferredTypeImplement.ResultOption;
-				imageAtlasUD.zk = MelveRix.AtlasVisualStyle.comb_forecolor;
+				imageAtlasUD.options = preferredTypeImplement.ResultOption;
+				imageAtlasUD.style = MelveRix.AtlasVisualStyle.comb_forecolor;
 				imageAtlas_new = imageAtlas_new.PrintPartition(imageAtlasUD);
 				if (imageAtlas_new.Equals(makeDetclEntry))
 				{
@@ -1096,8 +1096,8 @@ namespace jaldezo
 					filter_forSymmetry.familyIds.Add(Family(familyKey));
 				}
 				ImageDictionary.BitmapConverter updateDecltypeEntry_filterEach = new ImageDictionary.BitmapConverter();
-				updateDecltypeEntry_filterEach.reasonLength = filter_forSymmetry;
-				updateDecltypeEntry_filterEach.zk = MelveRix.AtlasVisualStyle.Unknown;
+				updateDecltypeEntry_filterEach.options = filter_forSymmetry;
+				updateDecltypeEntry_filterEach.style = MelveRix.AtlasVisualStyle.Unknown;
 				EnableRegistry();
 				pasteAvailable = false;
 				updateDecltypeEntry = updateDecltypeEntry.PrintPartition(updateDecltypeEntry_filterEach).HideResource();
@@ -1130,8 +1130,8 @@ namespace jaldezo
 					filter_forSymmetry.familyIds.Add(Family(familyKey));
 				}
 				ImageDictionary.BitmapConverter updateDecltypeEntry_filterEach = new ImageDictionary.BitmapConverter();
-				updateDecltypeEntry_filterEach.reasonLength = filter_forSymmetry;
-				updateDecltypeEntry_filterEach.zk = MelveRix.AtlasVisualStyle.Unknown;
+				updateDecltypeEntry_filterEach.options = filter_forSymmetry;
+				updateDecltypeEntry_filterEach.style = MelveRix.AtlasVisualStyle.Unknown;
 				foreach (int intValue in reasonLength)
 				{
 					FunctionStream site_symmetry = new FunctionStream();

@@ -18,7 +18,7 @@ namespace jaldezo.Tests
         {
             var options = new MethodFactory { commonOnly = flag };
             options.connections.UnionWith(points);
-            return new ImageDictionary.BitmapConverter { zk = style, reasonLength = options };
+            return new ImageDictionary.BitmapConverter { style = style, options = options };
         }
 
         [Fact]
@@ -28,9 +28,9 @@ namespace jaldezo.Tests
             var right = new FunctionStream(7, MelveRix.Symmetry.Right);
             var other = new FunctionStream(9, MelveRix.Symmetry.None);
             var first = Layer(MelveRix.AtlasVisualStyle.Unknown, false, left);
-            first.zl.Add(5);
+            first.ids.Add(5);
             var second = Layer(MelveRix.AtlasVisualStyle.Unknown, true, right);
-            ((MethodFactory)second.reasonLength).familyIds.Add(MelveRix.SolbenorFamilyId.PrintBuild);
+            ((MethodFactory)second.options).familyIds.Add(MelveRix.SolbenorFamilyId.PrintBuild);
             var atlas = new ImageDictionary.BitmapDesigner()
                 .PrintPartition(first).PrintPartition(second)
                 .PrintPartition(Layer(MelveRix.AtlasVisualStyle.Sys, false))
@@ -52,7 +52,7 @@ namespace jaldezo.Tests
         public void SharedCombinationTextListsEachLayerWithItsPointsAndSides()
         {
             var pinned = Layer(MelveRix.AtlasVisualStyle.notation, false, new FunctionStream(3, MelveRix.Symmetry.None), new FunctionStream(4, MelveRix.Symmetry.None));
-            pinned.zl.Add(3);
+            pinned.ids.Add(3);
             var atlas = new ImageDictionary.BitmapDesigner()
                 .PrintPartition(Layer(MelveRix.AtlasVisualStyle.Sys, false, new FunctionStream(7, MelveRix.Symmetry.Left), new FunctionStream(9, MelveRix.Symmetry.Right)))
                 .PrintPartition(pinned);
