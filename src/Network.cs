@@ -7,16 +7,16 @@ namespace jaldezo
 		public abstract class TextFileSet : WindowConverter.DialogSite
 		{
 			public static readonly int reasonLength = MenuItemHelper.UnregisterIcon(43095);
-			private int nodeInstance;
-			private int addressToken;
-			private int timerMap;
-			private int pathSet = reasonLength;
+			private int length;
+			private int target;
+			private int position;
+			private int pending = reasonLength;
 			private NetworkLoader ticker;
-			protected TextFileSet(int reasonLength, ContextInvoker nodeInstance, int addressToken) : base(reasonLength, nodeInstance)
+			protected TextFileSet(int id, ContextInvoker contextInvoker, int sequenceLength) : base(id, contextInvoker)
 			{
-				// addressToken is the sequence length; a value below the minimum throws.
-				if (addressToken < MenuItemHelper.UnregisterIcon(43087)) throw new ArgumentOutOfRangeException();
-				this.nodeInstance = addressToken;
+				// sequenceLength is the length of the sequence; a value below the minimum throws.
+				if (sequenceLength < MenuItemHelper.UnregisterIcon(43087)) throw new ArgumentOutOfRangeException();
+				this.length = sequenceLength;
 				ticker = new NetworkLoader(MenuItemHelper.UnregisterIcon(43091), new NetworkLoader.AddinProvider(EditDirectory));
 			}
 
@@ -25,35 +25,35 @@ namespace jaldezo
 				ClosePlugin(reasonLength);
 				ticker.PrintPartition();
 			}
-			protected void ClosePlugin(int reasonLength)
+			protected void ClosePlugin(int index)
 			{
 				// The index must lie between the first-step value and the length given to the
 				// constructor, or it throws.
-				if (reasonLength < TextFileSet.reasonLength || reasonLength >= nodeInstance) throw new ArgumentOutOfRangeException();
-				if (reasonLength + MenuItemHelper.UnregisterIcon(43067) == addressToken) return;
-				addressToken = reasonLength + MenuItemHelper.UnregisterIcon(43071);
+				if (index < TextFileSet.reasonLength || index >= length) throw new ArgumentOutOfRangeException();
+				if (index + MenuItemHelper.UnregisterIcon(43067) == target) return;
+				target = index + MenuItemHelper.UnregisterIcon(43071);
 				// A pending move at or beyond the new target is cancelled through FindMethod, and
 				// the ticker is stopped before unwinding.
-				if (pathSet >= addressToken)
+				if (pending >= target)
 				{
-					FindMethod(pathSet);
+					FindMethod(pending);
 					ticker.PrintPartition();
-					pathSet = TextFileSet.reasonLength;
+					pending = TextFileSet.reasonLength;
 				}
 				// Unwinds one step at a time from the current position down to the new target,
 				// calling FindStore for each step passed.
-				while (timerMap > addressToken)
+				while (position > target)
 				{
-					FindStore(timerMap - MenuItemHelper.UnregisterIcon(43075));
-					timerMap -= MenuItemHelper.UnregisterIcon(43079);
+					FindStore(position - MenuItemHelper.UnregisterIcon(43075));
+					position -= MenuItemHelper.UnregisterIcon(43079);
 				}
-				if (pathSet == TextFileSet.reasonLength) EnableRegistry();
+				if (pending == TextFileSet.reasonLength) EnableRegistry();
 			}
 			protected void ClosePlugin()
 			{
-				if (pathSet == reasonLength) throw new InvalidOperationException();
-				timerMap = pathSet + MenuItemHelper.UnregisterIcon(43083);
-				pathSet = reasonLength;
+				if (pending == reasonLength) throw new InvalidOperationException();
+				position = pending + MenuItemHelper.UnregisterIcon(43083);
+				pending = reasonLength;
 				EnableRegistry();
 			}
 			protected void EditDirectory()
@@ -63,9 +63,9 @@ namespace jaldezo
 
 			private void EnableRegistry()
 			{
-				if (timerMap == addressToken) return;
-				pathSet = timerMap;
-				FreeOutline(pathSet);
+				if (position == target) return;
+				pending = position;
+				FreeOutline(pending);
 			}
 			private void EditDirectory(int reasonLength)
 			{
