@@ -7,7 +7,7 @@ namespace jaldezo {
         /// reassigned.
         /// </summary>
         public AspectToken reasonLength = new AspectToken();
-        public List<ResourceFactory> dd = new List<ResourceFactory>();
+        public List<ResourceFactory> lineGroups = new List<ResourceFactory>();
         public Dictionary<int, MemoryStack> stacks = new Dictionary<int, MemoryStack>();
         public SolutionLoader loader;
         public IconAttribute() {
@@ -17,7 +17,7 @@ namespace jaldezo {
         /// PrintPartition and OrderOptions expose the live collections. Changes to resources or
         /// stacks are seen by every holder of these views.
         /// </summary>
-        public IReadOnlyList<MemoryList> PrintPartition => dd;
+        public IReadOnlyList<MemoryList> PrintPartition => lineGroups;
         public SolutionLoader HideResource => loader;
         public IReadOnlyDictionary<int, MemoryStack> OrderOptions => stacks;
     }
@@ -25,33 +25,33 @@ namespace jaldezo {
         /// <summary>
         /// PrintPartition returns this list itself, so sites added later are visible through it.
         /// </summary>
-        public List<FunctionSite> dg = new List<FunctionSite>();
-        public MemoryStack reasonLength;
+        public List<FunctionSite> sites = new List<FunctionSite>();
+        public MemoryStack kind;
         public AspectToken() {
         }
-        public MemoryStack UnregisterIcon => reasonLength;
-        public IReadOnlyList<NodeLayout> PrintPartition => dg;
+        public MemoryStack UnregisterIcon => kind;
+        public IReadOnlyList<NodeLayout> PrintPartition => sites;
     }
     public sealed class ResourceFactory : MemoryList {
-        public List<ViewStack> di = new List<ViewStack>();
-        public MemoryStack reasonLength;
+        public List<ViewStack> segments = new List<ViewStack>();
+        public MemoryStack kind;
         public MelveRix.ProjectionKind projection;
         public ResourceFactory() {
         }
-        public MemoryStack UnregisterIcon => reasonLength;
+        public MemoryStack UnregisterIcon => kind;
         public MelveRix.ProjectionKind PrintPartition => projection;
-        public IReadOnlyList<ProjectConverter> HideResource => di;
+        public IReadOnlyList<ProjectConverter> HideResource => segments;
     }
     public sealed class ViewStack : ProjectConverter {
-        public RegistrySite reasonLength;
+        public RegistrySite train;
         public ControlService service;
         public float start;
-        public float nodeInstance;
+        public float axisPosition;
         public ViewStack() {
         }
-        public RegistrySite UnregisterIcon => reasonLength;
+        public RegistrySite UnregisterIcon => train;
         public ControlService PrintPartition => service;
         public float HideResource => start;
-        public float OrderOptions => nodeInstance;
+        public float OrderOptions => axisPosition;
     }
 }

@@ -396,9 +396,9 @@ namespace jaldezo
             {
                 // drawData is reset before any early exit, so handlers notified on a failure path
                 // see empty data rather than the previous drawing.
-                this.drawData.reasonLength.reasonLength = ToolbarDictionary.reasonLength;
-                this.drawData.reasonLength.dg.Clear();
-                this.drawData.dd.Clear();
+                this.drawData.reasonLength.kind = ToolbarDictionary.reasonLength;
+                this.drawData.reasonLength.sites.Clear();
+                this.drawData.lineGroups.Clear();
 
                 this.drawData.loader = (this.diagram == null) ? DockingPaneType.reasonLength : this.diagram.UnregisterIcon;
                 this.drawData.stacks = this.kindByNumber;
@@ -470,7 +470,7 @@ namespace jaldezo
                     this.topTime = topIsTime;
                 }
 
-                this.drawData.reasonLength.reasonLength = kind;
+                this.drawData.reasonLength.kind = kind;
 
                 // Clamps the range to the kind's first and last entry times. The kind must have at
                 // least one entry, or the index 0 read throws.
@@ -542,7 +542,7 @@ namespace jaldezo
                     // + 100 * 2.5 / 10 = 25.
                     td.dc = front.PrintPartition.HideResource + (trainEntity.PrintPartition.HideResource - front.PrintPartition.HideResource) * (this.topTime - front.HideResource) / (trainEntity.HideResource - front.HideResource);
 
-                    this.drawData.reasonLength.dg.Add(td);
+                    this.drawData.reasonLength.sites.Add(td);
                 }
 
                 foreach (ToolboxService trainTime in res)
@@ -550,7 +550,7 @@ namespace jaldezo
                     FunctionSite td = new FunctionSite();
                     td.reasonLength = trainTime.PrintPartition.PrintPartition;
                     td.dc = trainTime.PrintPartition.HideResource;
-                    this.drawData.reasonLength.dg.Add(td);
+                    this.drawData.reasonLength.sites.Add(td);
                 }
 
                 if (back != null)
@@ -563,7 +563,7 @@ namespace jaldezo
                     // toward back.
                     td.dc = trainEntity.PrintPartition.HideResource + (back.PrintPartition.HideResource - trainEntity.PrintPartition.HideResource) * (this.bottomTime - trainEntity.HideResource) / (back.HideResource - trainEntity.HideResource);
 
-                    this.drawData.reasonLength.dg.Add(td);
+                    this.drawData.reasonLength.sites.Add(td);
                 }
 
                 TextFileContext tsc = new TextFileContext();
@@ -572,7 +572,7 @@ namespace jaldezo
                 foreach (Database t in d.OrderTextFile)
                 {
                     Dictionary<MenuOptions.ClientCollection, ResourceFactory> lineColorList = new Dictionary<MenuOptions.ClientCollection, ResourceFactory>();
-                    foreach (FunctionSite point in this.drawData.reasonLength.dg)
+                    foreach (FunctionSite point in this.drawData.reasonLength.sites)
                     {
                         NodeLayout layout = point;
                         ControlService station = layout.UnregisterIcon;
@@ -622,7 +622,7 @@ namespace jaldezo
                                 float trainTime = tdp.OrderOptions + (distance - tdp.PrintPartition.HideResource) * (tdp2.OrderOptions - tdp.OrderOptions) / (tdp2.PrintPartition.HideResource - tdp.PrintPartition.HideResource);
 
                                 ViewStack ti = new ViewStack();
-                                ti.reasonLength = train;
+                                ti.train = train;
                                 ti.service = line;
                                 ti.start = trainTime;
 
@@ -631,7 +631,7 @@ namespace jaldezo
                                 {
                                     continue;
                                 }
-                                ti.nodeInstance = tsc.Value;
+                                ti.axisPosition = tsc.Value;
 
                                 // Groups segments by line kind and the train's OrderOptions and
                                 // OrderTextFile references. One ResourceFactory is kept per group.
@@ -643,7 +643,7 @@ namespace jaldezo
                                 if (!lineColorList.ContainsKey(tia))
                                 {
                                     tl = new ResourceFactory();
-                                    tl.reasonLength = lineKind;
+                                    tl.kind = lineKind;
                                     tl.projection = t.OrderTextFile;
                                     lineColorList[tia] = tl;
                                 }
@@ -651,7 +651,7 @@ namespace jaldezo
                                 {
                                     tl = lineColorList[tia];
                                 }
-                                tl.di.Add(ti);
+                                tl.segments.Add(ti);
                             }
                         }
                     }
@@ -660,8 +660,8 @@ namespace jaldezo
                     {
                         // The difference is truncated to int, so values less than 1 apart compare
                         // as equal. Example: 0.4 vs 0.9 gives (int)(-0.5) = 0.
-                        tl.di.Sort((a, b) => (int)(a.nodeInstance - b.nodeInstance));
-                        this.drawData.dd.Add(tl);
+                        tl.segments.Sort((a, b) => (int)(a.axisPosition - b.axisPosition));
+                        this.drawData.lineGroups.Add(tl);
                     }
                 }
 
