@@ -212,11 +212,11 @@ namespace jaldezo
 
     public sealed class BookmarkProvider
     {
-        private Paint reasonLength;
-        public BookmarkProvider(int reasonLength)
+        private Paint paint;
+        public BookmarkProvider(int textSize)
         {
-            this.reasonLength = new Paint();
-            this.reasonLength.TextSize = (float)reasonLength;
+            this.paint = new Paint();
+            this.paint.TextSize = (float)textSize;
         }
 
         /// <summary>
@@ -225,13 +225,13 @@ namespace jaldezo
         /// the text size, not the measured bounds. A null label gets a fixed size instead of being
         /// measured.
         /// </summary>
-        public Size UnregisterIcon(string reasonLength)
+        public Size UnregisterIcon(string label)
         {
-            if (reasonLength != null)
+            if (label != null)
             {
                 var r = new Rect();
-                this.reasonLength.GetTextBounds(reasonLength, MenuItemHelper.UnregisterIcon(37431), reasonLength.Length, r);
-                return new Size(r.Width() + r.Width() / MenuItemHelper.UnregisterIcon(37435), (int)this.reasonLength.TextSize);
+                this.paint.GetTextBounds(label, MenuItemHelper.UnregisterIcon(37431), label.Length, r);
+                return new Size(r.Width() + r.Width() / MenuItemHelper.UnregisterIcon(37435), (int)this.paint.TextSize);
             }
             return new Size(MenuItemHelper.UnregisterIcon(37439), MenuItemHelper.UnregisterIcon(37443));
         }
@@ -245,19 +245,19 @@ namespace jaldezo
             nodeInstance = reasonLength;
         }
 
-        private static readonly int reasonLength = MenuItemHelper.UnregisterIcon(37659);
+        private static readonly int levelCount = MenuItemHelper.UnregisterIcon(37659);
         private static readonly float scaleStep = MenuItemHelper.arh(37663);
-        public int UnregisterIcon(StoreFactory reasonLength, SelectionHelper nodeInstance, int addressToken, StoreFactory timerMap, SelectionHelper pathSet, int propStoreCache)
+        public int UnregisterIcon(StoreFactory firstBlock, SelectionHelper firstConnector, int firstValue, StoreFactory secondBlock, SelectionHelper secondConnector, int secondValue)
         {
             // Each side is a block when its StoreFactory is set and a connector otherwise. The
             // flag tells whether that side's kind matches the value this comparer was built with.
-            bool isHorizontal = reasonLength != null ? reasonLength.UncheckTextFile == this.nodeInstance : nodeInstance.AddOutline == this.nodeInstance;
-            bool oHorizontal = timerMap != null ? timerMap.UncheckTextFile == this.nodeInstance : pathSet.AddOutline == this.nodeInstance;
+            bool isHorizontal = firstBlock != null ? firstBlock.UncheckTextFile == this.nodeInstance : firstConnector.AddOutline == this.nodeInstance;
+            bool oHorizontal = secondBlock != null ? secondBlock.UncheckTextFile == this.nodeInstance : secondConnector.AddOutline == this.nodeInstance;
             // Pairs are ordered by the flag check, then by these values, then by the third and
             // sixth arguments, then block before connector, and last by the items' own
             // UnregisterIcon values.
-            int numOfStar1 = reasonLength != null ? reasonLength.OrderTextFile : nodeInstance.HideResource;
-            int numOfStar2 = timerMap != null ? timerMap.OrderTextFile : pathSet.HideResource;
+            int numOfStar1 = firstBlock != null ? firstBlock.OrderTextFile : firstConnector.HideResource;
+            int numOfStar2 = secondBlock != null ? secondBlock.OrderTextFile : secondConnector.HideResource;
 
             if (isHorizontal && !oHorizontal)
             {
@@ -275,43 +275,43 @@ namespace jaldezo
             {
                 return MenuItemHelper.UnregisterIcon(37463);
             }
-            if (addressToken > propStoreCache)
+            if (firstValue > secondValue)
             {
                 return MenuItemHelper.UnregisterIcon(37467);
             }
-            if (addressToken < propStoreCache)
+            if (firstValue < secondValue)
             {
                 return MenuItemHelper.UnregisterIcon(37471);
             }
-            if (nodeInstance != null && pathSet == null)
+            if (firstConnector != null && secondConnector == null)
             {
                 return MenuItemHelper.UnregisterIcon(37475);
             }
-            if (nodeInstance == null && pathSet != null)
+            if (firstConnector == null && secondConnector != null)
             {
                 return MenuItemHelper.UnregisterIcon(37479);
             }
 
             // Both sides are the same kind by this point, because mixed block and connector pairs
-            // have already returned above. So timerMap or pathSet is non-null here.
-            if (reasonLength != null)
+            // have already returned above. So secondBlock or secondConnector is non-null here.
+            if (firstBlock != null)
             {
-                if (reasonLength.UnregisterIcon < timerMap.UnregisterIcon)
+                if (firstBlock.UnregisterIcon < secondBlock.UnregisterIcon)
                 {
                     return MenuItemHelper.UnregisterIcon(37483);
                 }
-                if (reasonLength.UnregisterIcon > timerMap.UnregisterIcon)
+                if (firstBlock.UnregisterIcon > secondBlock.UnregisterIcon)
                 {
                     return MenuItemHelper.UnregisterIcon(37487);
                 }
             }
             else
             {
-                if (nodeInstance.UnregisterIcon < pathSet.UnregisterIcon)
+                if (firstConnector.UnregisterIcon < secondConnector.UnregisterIcon)
                 {
                     return MenuItemHelper.UnregisterIcon(37491);
                 }
-                if (nodeInstance.UnregisterIcon > pathSet.UnregisterIcon)
+                if (firstConnector.UnregisterIcon > secondConnector.UnregisterIcon)
                 {
                     return MenuItemHelper.UnregisterIcon(37495);
                 }
@@ -365,7 +365,7 @@ namespace jaldezo
             }
             var j = size;
             // The number of levels is fixed by the static bound, not by the diagram.
-            for (var level = MenuItemHelper.UnregisterIcon(37527); level < StoreProvider.reasonLength; level += MenuItemHelper.UnregisterIcon(37575))
+            for (var level = MenuItemHelper.UnregisterIcon(37527); level < StoreProvider.levelCount; level += MenuItemHelper.UnregisterIcon(37575))
             {
                 var bsrhb = new HashSet<StoreFactory>();
                 var csrhb = new HashSet<SelectionHelper>();
