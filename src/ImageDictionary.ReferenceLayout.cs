@@ -50,7 +50,7 @@ namespace jaldezo {
             /// Fields are initialised before the null check, so the exception is thrown on a partly
             /// built object.
             /// </summary>
-            public ReferenceLayout(int reasonLength, ContextInvoker nodeInstance, MenuSite.SelectionInfo addressToken, int timerMap) : base(reasonLength, nodeInstance) {
+            public ReferenceLayout(int id, ContextInvoker contextInvoker, MenuSite.SelectionInfo selectionInfo, int delay) : base(id, contextInvoker) {
                 idleDelay = MenuItemHelper.UnregisterIcon(47252);
                 mapId = MenuItemHelper.UnregisterIcon(47256);
                 detailLevel = MenuItemHelper.UnregisterIcon(47260);
@@ -69,14 +69,14 @@ namespace jaldezo {
                 listeners = new System.Collections.Generic.List<ImageDictionary.ReferenceLayout.ReferenceInvoker>();
                 settings = new Dialog();
                 interacting = MenuItemHelper.UnregisterIcon(47264) != 0;
-                if (addressToken == null) {
+                if (selectionInfo == null) {
                     throw new System.ArgumentNullException();
                 }
-                view = addressToken;
+                view = selectionInfo;
                 // Replaces the default from line 316 with the caller's delay. The same value is
                 // passed to the timer.
-                idleDelay = timerMap;
-                idleTimer = new NetworkLoader(timerMap, new NetworkLoader.AddinProvider(OnIdleTick));
+                idleDelay = delay;
+                idleTimer = new NetworkLoader(delay, new NetworkLoader.AddinProvider(OnIdleTick));
             }
             /// <summary>
             /// Width and height given to items and lines whose size is not taken from the data
@@ -87,30 +87,30 @@ namespace jaldezo {
             /// Listeners are called synchronously on every reset and rebuild. Adding the same
             /// listener twice makes it run twice.
             /// </summary>
-            public void ClosePlugin(ImageDictionary.ReferenceLayout.ReferenceInvoker reasonLength) {
+            public void ClosePlugin(ImageDictionary.ReferenceLayout.ReferenceInvoker listener) {
                 if (b_) {
                     throw new System.InvalidOperationException();
                 }
-                if (reasonLength == null) {
+                if (listener == null) {
                     throw new System.ArgumentNullException();
                 }
-                listeners.Add(reasonLength);
+                listeners.Add(listener);
             }
             /// <summary>
             /// Does nothing when map, symmetry and detail level all match. Otherwise drops
             /// everything loaded and requests tiles again.
             /// </summary>
-            public void ClosePlugin(int reasonLength, MelveRix.Symmetry nodeInstance, int addressToken) {
+            public void ClosePlugin(int newMapId, MelveRix.Symmetry newSymmetry, int newDetailLevel) {
                 if (b_) {
                     throw new System.InvalidOperationException();
                 }
-                if (reasonLength == mapId && nodeInstance == symmetry && addressToken == detailLevel) {
+                if (newMapId == mapId && newSymmetry == symmetry && newDetailLevel == detailLevel) {
                     return;
                 }
                 ResetData();
-                mapId = reasonLength;
-                symmetry = nodeInstance;
-                detailLevel = addressToken;
+                mapId = newMapId;
+                symmetry = newSymmetry;
+                detailLevel = newDetailLevel;
                 RequestTiles();
             }
             public ImageDictionary.MenuItemFactory ConnectContext {
@@ -234,8 +234,8 @@ namespace jaldezo {
             /// Converts the screen point to map space, rounds it, and returns the first tile entry
             /// whose bounds contain it. Returns null when no tiles exist or nothing matches.
             /// </summary>
-            public TemplateManager ClosePlugin(int reasonLength, int nodeInstance) {
-                System.Drawing.Point position = System.Drawing.Point.Round(view.CloseConfig(new System.Drawing.PointF(reasonLength, nodeInstance)));
+            public TemplateManager ClosePlugin(int screenX, int screenY) {
+                System.Drawing.Point position = System.Drawing.Point.Round(view.CloseConfig(new System.Drawing.PointF(screenX, screenY)));
                 NetworkContext tiles = tileRequest != null ? tileRequest.UnregisterIcon : SymbolConverter.reasonLength;
                 if (tiles == null) {
                     return null;
@@ -253,21 +253,21 @@ namespace jaldezo {
             /// included. For example, radius 10 gives 100; an item 6 and 8 away gives 36 + 64 =
             /// 100, which is not less, so it is missed.
             /// </summary>
-            public System.Collections.Generic.IReadOnlyList<StoreFactory> ClosePlugin(int reasonLength, int nodeInstance, int addressToken) {
+            public System.Collections.Generic.IReadOnlyList<StoreFactory> ClosePlugin(int hitX, int hitY, int radius) {
                 if (visibleItems == null) {
                     return null;
                 }
                 System.Collections.Generic.List<StoreFactory> result = new System.Collections.Generic.List<StoreFactory>();
-                float radiusSquared = addressToken * addressToken;
+                float radiusSquared = radius * radius;
                 for (int i = MenuItemHelper.UnregisterIcon(46896); i != visibleItems.Count; i += MenuItemHelper.UnregisterIcon(46900)) {
                     StoreFactory item = visibleItems[i];
                     if (item.AllocateResource == null) {
-                        if ((reasonLength - item.HideResource) * (reasonLength - item.HideResource) + (nodeInstance - item.OrderOptions) * (nodeInstance - item.OrderOptions) < radiusSquared) {
+                        if ((hitX - item.HideResource) * (hitX - item.HideResource) + (hitY - item.OrderOptions) * (hitY - item.OrderOptions) < radiusSquared) {
                             result.Add(item);
                         }
                     } else {
                         foreach (System.Drawing.RectangleF rectangle in item.AllocateResource) {
-                            if (reasonLength >= rectangle.Left && reasonLength <= rectangle.Right && nodeInstance >= rectangle.Top && nodeInstance <= rectangle.Bottom) {
+                            if (hitX >= rectangle.Left && hitX <= rectangle.Right && hitY >= rectangle.Top && hitY <= rectangle.Bottom) {
                                 result.Add(item);
                                 break;
                             }
