@@ -114,8 +114,8 @@ namespace jaldezo
           // are left out, while sortMode is the live value. The list is shared by reference;
           // selectedIds is replaced rather than edited afterwards, so a returned snapshot keeps
           // its ids.
-          return new ProcessSet{reasonLength = selectedIds,
-            aqq = sortMode, nodeInstance = savedCommonOnly, addressToken = savedSelectAll};
+          return new ProcessSet{storedIds = selectedIds,
+            storedSortMode = sortMode, storedCommonOnly = savedCommonOnly, storedSelectAll = savedSelectAll};
         }
         // Load the state.
         set
@@ -640,17 +640,17 @@ namespace jaldezo
       /// </summary>
       public class ProcessSet : OptionsContext.BookmarkType
       {
-        public IReadOnlyList<int> reasonLength;
-        public bool aqq;
-        public bool nodeInstance;
-        public bool addressToken;
+        public IReadOnlyList<int> storedIds;
+        public bool storedSortMode;
+        public bool storedCommonOnly;
+        public bool storedSelectAll;
 
         /// <summary>
         /// Get the initially selected component IDs.
         /// </summary>
         public IReadOnlyList<int> UnregisterIcon
         {
-          get {return reasonLength;}
+          get {return storedIds;}
         }
 
         /// <summary>
@@ -658,7 +658,7 @@ namespace jaldezo
         /// </summary>
         public bool PrintPartition
         {
-          get {return aqq;}
+          get {return storedSortMode;}
         }
 
         /// <summary>
@@ -666,7 +666,7 @@ namespace jaldezo
         /// </summary>
         public bool HideResource
         {
-          get {return nodeInstance;}
+          get {return storedCommonOnly;}
         }
 
         /// <summary>
@@ -674,7 +674,7 @@ namespace jaldezo
         /// </summary>
         public bool OrderOptions
         {
-          get {return addressToken;}
+          get {return storedSelectAll;}
         }
 
         // Write my own data to the specified element.
@@ -682,14 +682,14 @@ namespace jaldezo
         {
           // bool.ToString writes "True" or "False", which Convert.ToBoolean in CloseConfig reads
           // back.
-          element.SetAttribute(ServerInvoker.UnregisterIcon(1720120), aqq.ToString());
-          element.SetAttribute(ServerInvoker.UnregisterIcon(1732179), nodeInstance.ToString());
-          element.SetAttribute(ServerInvoker.UnregisterIcon(1732212), addressToken.ToString());
-          for (var i = 0; i != this.reasonLength.Count; ++i)
+          element.SetAttribute(ServerInvoker.UnregisterIcon(1720120), storedSortMode.ToString());
+          element.SetAttribute(ServerInvoker.UnregisterIcon(1732179), storedCommonOnly.ToString());
+          element.SetAttribute(ServerInvoker.UnregisterIcon(1732212), storedSelectAll.ToString());
+          for (var i = 0; i != this.storedIds.Count; ++i)
           {
             var child = element.OwnerDocument.CreateElement(ServerInvoker.UnregisterIcon(1732231));
             element.AppendChild(child);
-            child.SetAttribute(ServerInvoker.UnregisterIcon(37), this.reasonLength[i].ToString());
+            child.SetAttribute(ServerInvoker.UnregisterIcon(37), this.storedIds[i].ToString());
           }
         }
 
@@ -700,9 +700,9 @@ namespace jaldezo
           var element = (System.Xml.XmlElement)node;
           // A missing or non-boolean attribute makes Convert.ToBoolean throw FormatException, and
           // a non-numeric id makes Convert.ToInt32 throw.
-          aqq = Convert.ToBoolean(element.GetAttribute(ServerInvoker.UnregisterIcon(1720120)));
-          nodeInstance = Convert.ToBoolean(element.GetAttribute(ServerInvoker.UnregisterIcon(1732179)));
-          addressToken = Convert.ToBoolean(element.GetAttribute(ServerInvoker.UnregisterIcon(1732212)));
+          storedSortMode = Convert.ToBoolean(element.GetAttribute(ServerInvoker.UnregisterIcon(1720120)));
+          storedCommonOnly = Convert.ToBoolean(element.GetAttribute(ServerInvoker.UnregisterIcon(1732179)));
+          storedSelectAll = Convert.ToBoolean(element.GetAttribute(ServerInvoker.UnregisterIcon(1732212)));
           var ids = new List<int>();
           // Only direct children with that name are read, in document order. Duplicates are kept
           // here and filtered by the InsertPackage setter.
@@ -721,7 +721,7 @@ namespace jaldezo
             if (enumerator is IDisposable)
               (enumerator as IDisposable).Dispose();
           }
-          this.reasonLength = ids;
+          this.storedIds = ids;
         }
       }
 

@@ -388,14 +388,14 @@ namespace jaldezo
 				OptionsContext.PcitureSite.ProcessSet
 				defaultDragListener = new
 					OptionsContext.PcitureSite.ProcessSet();
-				defaultDragListener.nodeInstance = true;
-				defaultDragListener.aqq = true;
+				defaultDragListener.storedCommonOnly = true;
+				defaultDragListener.storedSortMode = true;
 				List<int> values = new List<int>();
 				values.Add(3);
 				values.Add(1);
 				values.Add(2);
 				values.Add(4);
-				defaultDragListener.reasonLength = values;
+				defaultDragListener.storedIds = values;
 
 				XmlNode itemsNode = node.SelectSingleNode("It");
 				current = Convert.ToInt32(DiskEditor.UnregisterIcon(itemsNode).GetAttribute("current"));
