@@ -34,7 +34,7 @@ namespace jaldezo
             /// All three fields are compared by reference in Equals, so two keys group together
             /// only when they point at the same three objects.
             /// </summary>
-            public MemoryStack reasonLength;
+            public MemoryStack kind;
             public ControlService sk;
             public ControlService nodeInstance;
 
@@ -43,7 +43,7 @@ namespace jaldezo
                 // Combines the three UnregisterIcon values, with a fixed substitute for each null
                 // field. Keys that are equal by reference get the same hash, as Dictionary
                 // requires.
-                return (this.reasonLength != null ? this.reasonLength.UnregisterIcon : MenuItemHelper.UnregisterIcon(38543)) * MenuItemHelper.UnregisterIcon(38547)
+                return (this.kind != null ? this.kind.UnregisterIcon : MenuItemHelper.UnregisterIcon(38543)) * MenuItemHelper.UnregisterIcon(38547)
                     + (this.sk != null ? this.sk.UnregisterIcon : MenuItemHelper.UnregisterIcon(38551)) * MenuItemHelper.UnregisterIcon(38555)
                     + (this.nodeInstance != null ? this.nodeInstance.UnregisterIcon : MenuItemHelper.UnregisterIcon(38559));
             }
@@ -59,7 +59,7 @@ namespace jaldezo
                 ClientCollection other = obj as ClientCollection;
                 // Identity comparison, not value equality: equal-looking but distinct objects form
                 // separate line groups.
-                return ReferenceEquals(this.reasonLength, other.reasonLength)
+                return ReferenceEquals(this.kind, other.kind)
                     && ReferenceEquals(this.sk, other.sk)
                     && ReferenceEquals(this.nodeInstance, other.nodeInstance);
             }
@@ -636,7 +636,7 @@ namespace jaldezo
                                 // Groups segments by line kind and the train's OrderOptions and
                                 // OrderTextFile references. One ResourceFactory is kept per group.
                                 ClientCollection tia = new ClientCollection();
-                                tia.reasonLength = lineKind;
+                                tia.kind = lineKind;
                                 tia.sk = train.OrderOptions;
                                 tia.nodeInstance = train.OrderTextFile;
                                 ResourceFactory tl;
