@@ -556,10 +556,10 @@ namespace jaldezo
 			{
 				command.CommandText = ServerInvoker.UnregisterIcon(1687786);
 				int count = System.Convert.ToInt32(command.ExecuteScalar());
-				result.reasonLength.reasonLength = new System.Collections.Generic.List<int>();
+				result.reasonLength.slots = new System.Collections.Generic.List<int>();
 				for (int index = MenuItemHelper.UnregisterIcon(30161); index != count; index += MenuItemHelper.UnregisterIcon(30169))
 				{
-					result.reasonLength.reasonLength.Add(MenuItemHelper.UnregisterIcon(30165));
+					result.reasonLength.slots.Add(MenuItemHelper.UnregisterIcon(30165));
 				}
 				command.CommandText = string.Format(ServerInvoker.UnregisterIcon(1688499), localId);
 				using (System.Data.IDataReader reader = command.ExecuteReader())
@@ -568,11 +568,11 @@ namespace jaldezo
 					{
 						int slot = reader.GetInt32(MenuItemHelper.UnregisterIcon(30173));
 						int value = reader.GetInt32(MenuItemHelper.UnregisterIcon(30177)) + (isOffset ? QueueProvider.reasonLength : MenuItemHelper.UnregisterIcon(30181));
-						if (slot < MenuItemHelper.UnregisterIcon(30185) || slot >= count || result.reasonLength.reasonLength[slot] != MenuItemHelper.UnregisterIcon(30189))
+						if (slot < MenuItemHelper.UnregisterIcon(30185) || slot >= count || result.reasonLength.slots[slot] != MenuItemHelper.UnregisterIcon(30189))
 						{
 							throw new MenuInvoker();
 						}
-						result.reasonLength.reasonLength[slot] = value;
+						result.reasonLength.slots[slot] = value;
 					}
 				}
 			}

@@ -7,9 +7,9 @@ namespace jaldezo
     /// </summary>
     public sealed class MethodManager : ToolboxSerializer
     {
-        public List<int> reasonLength;
+        public List<int> slots;
 
         //Properties
-        public IReadOnlyList<int> UnregisterIcon => reasonLength;
+        public IReadOnlyList<int> UnregisterIcon => slots;
     }
 }
