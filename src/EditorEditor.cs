@@ -91,9 +91,9 @@ namespace jaldezo
                 NodeQueue f_morphism = new NodeQueue();
                 kh.Add(f_morphism);
 
-                f_morphism.reasonLength = new List<PointF>(placingMorphism.UnregisterIcon);
-                f_morphism.kj = placingMorphism.PrintPartition;
-                f_morphism.nodeInstance = placingMorphism.HideResource;
+                f_morphism.points = new List<PointF>(placingMorphism.UnregisterIcon);
+                f_morphism.function = placingMorphism.PrintPartition;
+                f_morphism.multipress = placingMorphism.HideResource;
             }
 
 

@@ -465,8 +465,8 @@ namespace jaldezo {
                                             placed.pathSet = zm;
                                         }
                                         foreach (NodeQueue path in placed.kh) {
-                                            for (int p = MenuItemHelper.UnregisterIcon(47024); p != path.reasonLength.Count; p += MenuItemHelper.UnregisterIcon(47028)) {
-                                                path.reasonLength[p] = view.OrderTextFile(path.reasonLength[p]);
+                                            for (int p = MenuItemHelper.UnregisterIcon(47024); p != path.points.Count; p += MenuItemHelper.UnregisterIcon(47028)) {
+                                                path.points[p] = view.OrderTextFile(path.points[p]);
                                             }
                                         }
                                         for (int r = MenuItemHelper.UnregisterIcon(47032); r != placed.AllocateResource.Count; r += MenuItemHelper.UnregisterIcon(47036)) {

@@ -4,17 +4,17 @@ using System.Drawing;
 namespace jaldezo
 {
     /// <summary>
-    /// Outline stroke: a point list and two flags, with nodeInstance defaulting to false.
+    /// Outline stroke: a point list and two flags, with multipress defaulting to false.
     /// </summary>
     public sealed class NodeQueue : ImageToken
     {
-        public List<PointF> reasonLength;
-        public bool kj;
-        public bool nodeInstance = false;
+        public List<PointF> points;
+        public bool function;
+        public bool multipress = false;
 
         //Properties
-        public IReadOnlyList<PointF> UnregisterIcon => reasonLength;
-        public bool PrintPartition => kj;
-        public bool HideResource => nodeInstance;
+        public IReadOnlyList<PointF> UnregisterIcon => points;
+        public bool PrintPartition => function;
+        public bool HideResource => multipress;
     }
 }

@@ -528,16 +528,16 @@ namespace jaldezo
 						{
 							control = new NodeQueue()
 							{
-								kj = function,
-								nodeInstance = multipress,
-								reasonLength = new List<PointF>()
+								function = function,
+								multipress = multipress,
+								points = new List<PointF>()
 							};
 
 							controlPanels[panelId].kh.Add(control);
 							lastControlId = controlId;
 						}
 
-						control.reasonLength.Add(new PointF(pointX, pointY));
+						control.points.Add(new PointF(pointX, pointY));
 					}
 				}
 
