@@ -4,22 +4,22 @@ using System.Drawing;
 namespace jaldezo
 {
     /// <summary>
-    /// Outline record. reasonLength defaults to 1 when never set, and nodeInstance and addressToken
+    /// Outline record. reasonLength defaults to 1 when never set, and textId and variableId
     /// have no property.
     /// </summary>
     public sealed class IconHelper : DeviceCollection
     {
         public float reasonLength = 1f;
         public int jc;
-        public List<PointF> jd;
+        public List<PointF> points;
         public bool je;
-        public int nodeInstance;
-        public int addressToken;
+        public int textId;
+        public int variableId;
 
         //Properties
         public float UnregisterIcon => reasonLength;
         public int PrintPartition => jc;
-        public IReadOnlyList<PointF> HideResource => jd;
+        public IReadOnlyList<PointF> HideResource => points;
         public bool OrderOptions => je;
     }
 }

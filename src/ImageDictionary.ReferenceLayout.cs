@@ -305,7 +305,7 @@ namespace jaldezo {
                 if (mapId != MenuItemHelper.UnregisterIcon(46916)) {
                     Line request = new Line();
                     request.reasonLength = mapId;
-                    request.jv = symmetry;
+                    request.symmetry = symmetry;
                     request.nodeInstance = MenuItemHelper.UnregisterIcon(46920);
                     request.addressToken = detailLevel;
                     request.jx = settings.HideResource;
@@ -518,12 +518,12 @@ namespace jaldezo {
                                 DeviceCollection source = tiles.AddOutline[i];
                                 IconHelper area = areaPool[areaIndex];
                                 area.reasonLength = source.UnregisterIcon * view.HideResource;
-                                if (area.jd == null || area.jd.Count != source.HideResource.Count) {
-                                    area.jd = new System.Collections.Generic.List<System.Drawing.PointF>();
+                                if (area.points == null || area.points.Count != source.HideResource.Count) {
+                                    area.points = new System.Collections.Generic.List<System.Drawing.PointF>();
                                     for (int j = MenuItemHelper.UnregisterIcon(47096); j != tiles.AddOutline[i].HideResource.Count; j += MenuItemHelper.UnregisterIcon(47100)) {
                                         System.Drawing.PointF point = default(System.Drawing.PointF);
                                         MethodInfo.UnregisterIcon(ref point);
-                                        area.jd.Add(point);
+                                        area.points.Add(point);
                                     }
                                 }
                                 for (int j = MenuItemHelper.UnregisterIcon(47104); j != tiles.AddOutline[i].HideResource.Count; j += MenuItemHelper.UnregisterIcon(47116)) {
@@ -531,7 +531,7 @@ namespace jaldezo {
                                     point = view.OrderTextFile(point);
                                     // Each vertex is rounded to whole pixels, then shifted by a
                                     // fixed offset.
-                                    area.jd[j] = new System.Drawing.PointF((float)System.Math.Round((double)point.X) + MenuItemHelper.arh(47108), (float)System.Math.Round((double)point.Y) + MenuItemHelper.arh(47112));
+                                    area.points[j] = new System.Drawing.PointF((float)System.Math.Round((double)point.X) + MenuItemHelper.arh(47108), (float)System.Math.Round((double)point.Y) + MenuItemHelper.arh(47112));
                                 }
                                 visibleAreas.Add(area);
                                 areaIndex += MenuItemHelper.UnregisterIcon(47120);

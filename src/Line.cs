@@ -5,7 +5,7 @@ namespace jaldezo
     public sealed class Line : DeviceList
     {
         public int reasonLength;
-        public MelveRix.Symmetry jv;
+        public MelveRix.Symmetry symmetry;
         public List<AddinDesigner> jw;
         public int nodeInstance;
         public int addressToken;
@@ -25,7 +25,7 @@ namespace jaldezo
 
         //Properties
         public int UnregisterIcon => reasonLength;
-        public MelveRix.Symmetry PrintPartition => jv;
+        public MelveRix.Symmetry PrintPartition => symmetry;
         public IReadOnlyList<AddinDesigner> HideResource => jw;
         public int OrderOptions => nodeInstance;
         public int OrderTextFile => addressToken;
@@ -36,7 +36,7 @@ namespace jaldezo
         {
             // Header shows the source index and Symmetry value, then the entry count and each
             // entry prefixed by its position.
-            string evaluator_dependent = string.Format(" ({0}->{1}) ", reasonLength, jv);
+            string evaluator_dependent = string.Format(" ({0}->{1}) ", reasonLength, symmetry);
 
             if (jw == null)
             {

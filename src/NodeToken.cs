@@ -795,22 +795,22 @@ namespace jaldezo
 
 							outline.reasonLength.ix.Add(variable = new IconHelper()
 							{
-								addressToken = varId,
+								variableId = varId,
 								reasonLength = reader.GetFloat(1),
 								jc = reader.GetInt32(2),
-								jd = new List<PointF>(),
+								points = new List<PointF>(),
 								je = reader.GetInt32(4) != 0
 							});
 
 							if (reader.IsDBNull(5))
 							{
-								variable.nodeInstance = -1;
+								variable.textId = -1;
 							}
 							else
 							{
-								variable.nodeInstance = reader.GetInt32(5);
+								variable.textId = reader.GetInt32(5);
 
-								textIds.Add(variable.nodeInstance);
+								textIds.Add(variable.textId);
 							}
 
 							lastVarId = varId;
@@ -822,7 +822,7 @@ namespace jaldezo
 						// comes from column 8.
 						PointF point = new PointF(mirrored ? width - reader.GetFloat(9) : reader.GetFloat(8), reader.GetFloat(10));
 
-						current.jd.Add(point);
+						current.points.Add(point);
 					}
 				}
 
@@ -889,9 +889,9 @@ namespace jaldezo
 					// && binds tighter than ||. A variable stays when it has no text (-1), when
 					// its text is not among shown text, or when that text is shown on the
 					// highlighted screen and a panel for that screen was found.
-					if (variable.nodeInstance == -1 || !textScreens.ContainsKey(variable.nodeInstance) || textScreens[variable.nodeInstance].Contains(design.OrderTextFile) && highlightedFound)
+					if (variable.textId == -1 || !textScreens.ContainsKey(variable.textId) || textScreens[variable.textId].Contains(design.OrderTextFile) && highlightedFound)
 					{
-						visibleVars.Add(variable.addressToken);
+						visibleVars.Add(variable.variableId);
 					}
 				}
 
@@ -908,7 +908,7 @@ namespace jaldezo
 					{
 						IconHelper variable = outline.reasonLength.ix[i];
 
-						if (!visibleVars.Contains(variable.addressToken))
+						if (!visibleVars.Contains(variable.variableId))
 						{
 							outline.reasonLength.ix.RemoveAt(i);
 							removed = true;
