@@ -988,16 +988,16 @@ namespace jaldezo
 			{
 				ImageDictionary.MenuItemFactory imageAtlas_new = new ImageDictionary.BitmapDesigner();
 				ImageDictionary.BitmapConverter imageAtlasUD = new ImageDictionary.BitmapConverter();
-				imageAtlasUD.reasonLength = expertiseImplementation.ResultOption;
-				imageAtlasUD.zk = MelveRix.AtlasVisualStyle.Sys;
+				imageAtlasUD.options = expertiseImplementation.ResultOption;
+				imageAtlasUD.style = MelveRix.AtlasVisualStyle.Sys;
 				imageAtlas_new = imageAtlas_new.PrintPartition(imageAtlasUD);
 				imageAtlasUD = new ImageDictionary.BitmapConverter();
-				imageAtlasUD.reasonLength = optimumImplementation.ResultOption;
-				imageAtlasUD.zk = MelveRix.AtlasVisualStyle.notation;
+				imageAtlasUD.options = optimumImplementation.ResultOption;
+				imageAtlasUD.style = MelveRix.AtlasVisualStyle.notation;
 				imageAtlas_new = imageAtlas_new.PrintPartition(imageAtlasUD);
 				imageAtlasUD = new ImageDictionary.BitmapConverter();
-				imageAtlasUD.reasonLength = preferredTypeImplement.ResultOption;
-				imageAtlasUD.zk = MelveRix.AtlasVisualStyle.comb_forecolor;
+				imageAtlasUD.options = preferredTypeImplement.ResultOption;
+				imageAtlasUD.style = MelveRix.AtlasVisualStyle.comb_forecolor;
 				imageAtlas_new = imageAtlas_new.PrintPartition(imageAtlasUD);
 				if (imageAtlas_new.Equals(makeDetclEntry))
 				{
@@ -1090,14 +1090,14 @@ namespace jaldezo
 				site_symmetry.reasonLength = siteId;
 				site_symmetry.ie = symmetry;
 				MethodFactory filter_forSymmetry = new MethodFactory();
-				bool cmdDef_OK = filter_forSymmetry.reasonLength.Add(site_symmetry);
+				bool cmdDef_OK = filter_forSymmetry.connections.Add(site_symmetry);
 				foreach (int familyKey in new[] { 49028, 49032, 49036, 49040, 49044, 49048, 49052, 49056, 49060, 49064, 49068 })
 				{
-					filter_forSymmetry.ib.Add(Family(familyKey));
+					filter_forSymmetry.familyIds.Add(Family(familyKey));
 				}
 				ImageDictionary.BitmapConverter updateDecltypeEntry_filterEach = new ImageDictionary.BitmapConverter();
-				updateDecltypeEntry_filterEach.reasonLength = filter_forSymmetry;
-				updateDecltypeEntry_filterEach.zk = MelveRix.AtlasVisualStyle.Unknown;
+				updateDecltypeEntry_filterEach.options = filter_forSymmetry;
+				updateDecltypeEntry_filterEach.style = MelveRix.AtlasVisualStyle.Unknown;
 				EnableRegistry();
 				pasteAvailable = false;
 				updateDecltypeEntry = updateDecltypeEntry.PrintPartition(updateDecltypeEntry_filterEach).HideResource();
@@ -1127,18 +1127,18 @@ namespace jaldezo
 				MethodFactory filter_forSymmetry = new MethodFactory();
 				foreach (int familyKey in new[] { 49084, 49088, 49092, 49096, 49100, 49104, 49108, 49112, 49116, 49120, 49124 })
 				{
-					filter_forSymmetry.ib.Add(Family(familyKey));
+					filter_forSymmetry.familyIds.Add(Family(familyKey));
 				}
 				ImageDictionary.BitmapConverter updateDecltypeEntry_filterEach = new ImageDictionary.BitmapConverter();
-				updateDecltypeEntry_filterEach.reasonLength = filter_forSymmetry;
-				updateDecltypeEntry_filterEach.zk = MelveRix.AtlasVisualStyle.Unknown;
+				updateDecltypeEntry_filterEach.options = filter_forSymmetry;
+				updateDecltypeEntry_filterEach.style = MelveRix.AtlasVisualStyle.Unknown;
 				foreach (int intValue in reasonLength)
 				{
 					FunctionStream site_symmetry = new FunctionStream();
 					site_symmetry.reasonLength = intValue;
 					site_symmetry.ie = MelveRix.Symmetry.Unassigned;
 					bool cmdDef_OK =
-					filter_forSymmetry.reasonLength.Add(site_symmetry);
+					filter_forSymmetry.connections.Add(site_symmetry);
 				}
 				EnableRegistry();
 				pasteAvailable = false;
