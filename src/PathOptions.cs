@@ -53,10 +53,10 @@ namespace jaldezo {
                     MenuItemHelper.UnregisterIcon(47700), 
                     nodeInstance);
                 // The comparison chooses sizeLocked and sheetLimit together. sheetLimit comes from
-                // DriveContext.reasonLength in one branch and is fixed in the other.
+                // DriveContext.slotCount in one branch and is fixed in the other.
                 if (BookmarkList.UnregisterIcon(addressToken, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685954), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685954), ToolboxTree.nodeInstance))) {
                     sizeLocked = MenuItemHelper.UnregisterIcon(47704) != 0;
-                    sheetLimit = DriveContext.reasonLength;
+                    sheetLimit = DriveContext.slotCount;
                 } else {
                     sizeLocked = MenuItemHelper.UnregisterIcon(47708) != 0;
                     sheetLimit = MenuItemHelper.UnregisterIcon(47712);

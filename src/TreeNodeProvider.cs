@@ -1511,7 +1511,7 @@ namespace jaldezo
 				innerView = new TreeNodeProvider.InnerView(ctx);
 				this.AddView(innerView);
 				// メニュー項ビューを初期化します。
-				for (int i = MenuItemHelper.UnregisterIcon(43995); i != DriveContext.reasonLength; i += MenuItemHelper.UnregisterIcon(44003))
+				for (int i = MenuItemHelper.UnregisterIcon(43995); i != DriveContext.slotCount; i += MenuItemHelper.UnregisterIcon(44003))
 				{
 					MenuSite.View rv = new MenuSite.View(ctx, typefaces);
 					// Sheet views start with a fixed visibility; OnSlotVisibilityChanged sets it
@@ -1529,7 +1529,7 @@ namespace jaldezo
 			{
 				set
 				{
-					for (int i = MenuItemHelper.UnregisterIcon(43935); i != DriveContext.reasonLength; i += MenuItemHelper.UnregisterIcon(43939))
+					for (int i = MenuItemHelper.UnregisterIcon(43935); i != DriveContext.slotCount; i += MenuItemHelper.UnregisterIcon(43939))
 					{
 						sheetViews[i].TitleTextLimit = value;
 					}
