@@ -22,7 +22,7 @@ namespace jaldezo
         int _ClipboardHistoryHashCode;
         bool _ClipboardMonitorEnabled;
         // True while the models are built: set in InitializeModels, cleared in ReleaseModels.
-        bool a_;
+        bool _ModelsInitialized;
 
         SymbolOptions.View _MainView;
         SymbolOptions.PathFactory _MainModel;
@@ -151,7 +151,7 @@ namespace jaldezo
         {
             NetworkLoader.arr();
             base.OnResume();
-            if (a_)
+            if (_ModelsInitialized)
             {
                 CheckClipboard();
                 _ClipboardChecked = MenuItemHelper.UnregisterIcon(3396) != 0;
@@ -225,7 +225,7 @@ namespace jaldezo
         // default. Closing happens only through the exit dialog.
         public override void OnBackPressed()
         {
-            if (a_)
+            if (_ModelsInitialized)
             {
                 // The current tab gets the first chance to consume back. Only when it declines
                 // does the activity decide between the exit dialog and GoBack().
@@ -244,7 +244,7 @@ namespace jaldezo
         // base.OnKeyDown is never called. Every key returns a fixed result from this method.
         public override bool OnKeyDown(Keycode keyCode, KeyEvent e)
         {
-            if (!a_)
+            if (!_ModelsInitialized)
             {
                 return MenuItemHelper.UnregisterIcon(3500) != 0;
             }
@@ -308,7 +308,7 @@ namespace jaldezo
             {
                 return;
             }
-            if (a_)
+            if (_ModelsInitialized)
             {
                 return;
             }
@@ -500,7 +500,7 @@ namespace jaldezo
             selectionLabels[MenuItemHelper.UnregisterIcon(3692)] = Resources.GetString(MenuItemHelper.UnregisterIcon(3696));
             _SelectionContext = new SelectionContext(_ContextInvoker, new SelectionContext.ConditionProvider(HandleEvent), selectionLabels);
 
-            a_ = true;
+            _ModelsInitialized = true;
 
             // Restored state overwrites the defaults the models were created with. Anything
             // handled below therefore sees the restored session.
@@ -592,12 +592,12 @@ namespace jaldezo
         // last, after everything that used them.
         void ReleaseModels()
         {
-            if (!a_)
+            if (!_ModelsInitialized)
             {
                 return;
             }
             SaveState();
-            a_ = false;
+            _ModelsInitialized = false;
             _SelectionContext.UnregisterIcon();
             _SelectionContext = CommandCollection.reasonLength;
             _ServerAttribute.UnregisterIcon();
@@ -939,7 +939,7 @@ namespace jaldezo
         // reads. Renaming one on only one side loses that part on the next load.
         void SaveState()
         {
-            if (!a_)
+            if (!_ModelsInitialized)
             {
                 return;
             }
