@@ -16,9 +16,9 @@ namespace jaldezo
     {
         // 유닛 세팅 쿼리 스트링 관련
 
-        static char[] reasonLength = "~".ToCharArray();
-        static char[] nodeInstance = "*".ToCharArray();
-        static char[] addressToken = ",".ToCharArray();
+        static char[] paramSeparator = "~".ToCharArray();
+        static char[] groupSeparator = "*".ToCharArray();
+        static char[] valueSeparator = ",".ToCharArray();
 
         /// <summary>
         /// Parses one settings string into a DiskTree. Every trailing field is addressed from the
@@ -26,18 +26,18 @@ namespace jaldezo
         /// slots. A bad prefix, a bad field count, a bad marker group or an uncaught exception all
         /// return a fresh DiskTree instead of the partly filled one.
         /// </summary>
-        public static ViewInfo UnregisterIcon(string reasonLength, bool nodeInstance)
+        public static ViewInfo UnregisterIcon(string settingsText, bool nodeInstance)
         {
             DiskTree result = new DiskTree();
             result.nodeInstance = nodeInstance;
 
             try
             {
-                if (reasonLength.StartsWith("RP"))
+                if (settingsText.StartsWith("RP"))
                 {
                     result.oc = MenuItemHelper.UnregisterIcon(31953) != 0;
                 }
-                else if (reasonLength.StartsWith("Debug"))
+                else if (settingsText.StartsWith("Debug"))
                 {
                     result.oc = MenuItemHelper.UnregisterIcon(31957) != 0;
                 }
@@ -48,10 +48,9 @@ namespace jaldezo
 
                 result.addressToken = (result.oc ? 1 : 0) == MenuItemHelper.UnregisterIcon(31961);
 
-                // The parameter reasonLength hides the static separator of the same name, so the
-                // class name is needed here to split on '~'. Line 163 does the same for
-                // nodeInstance.
-                string[] unitPars = reasonLength.Substring(MenuItemHelper.UnregisterIcon(31965)).Split(QueueSettings.reasonLength);
+                // The separator field paramSeparator is qualified with the class name here to split
+                // on '~'. Line 180 does the same for groupSeparator.
+                string[] unitPars = settingsText.Substring(MenuItemHelper.UnregisterIcon(31965)).Split(QueueSettings.paramSeparator);
                 // The field count must reach a minimum and be a whole multiple of a fixed step, so
                 // that the leading pairs and the trailing fields line up.
                 if (MenuFactory.UnregisterIcon(unitPars) < MenuItemHelper.UnregisterIcon(31969) || MenuFactory.UnregisterIcon(unitPars) % MenuItemHelper.UnregisterIcon(31973) != 0)
@@ -77,7 +76,7 @@ namespace jaldezo
                 // Ids are read at a fixed stride. Duplicates are skipped so each id appears once.
                 try
                 {
-                    string[] rifleUnitPars = unitPars[MenuFactory.UnregisterIcon(unitPars) - MenuItemHelper.UnregisterIcon(31985)].Split(addressToken);
+                    string[] rifleUnitPars = unitPars[MenuFactory.UnregisterIcon(unitPars) - MenuItemHelper.UnregisterIcon(31985)].Split(valueSeparator);
                     for (int i = MenuItemHelper.UnregisterIcon(31989); i < MenuFactory.UnregisterIcon(rifleUnitPars); i += MenuItemHelper.UnregisterIcon(31993))
                     {
                         int unitId = int.Parse(rifleUnitPars[i]);
@@ -96,7 +95,7 @@ namespace jaldezo
                 // 클러치 유닛 세팅
                 try
                 {
-                    string[] clutchPars = unitPars[MenuFactory.UnregisterIcon(unitPars) - MenuItemHelper.UnregisterIcon(31997)].Split(addressToken);
+                    string[] clutchPars = unitPars[MenuFactory.UnregisterIcon(unitPars) - MenuItemHelper.UnregisterIcon(31997)].Split(valueSeparator);
                     // The clutch fields are set only when the piece count matches exactly.
                     // Otherwise they keep their defaults.
                     if (MenuFactory.UnregisterIcon(clutchPars) == MenuItemHelper.UnregisterIcon(32001))
@@ -120,7 +119,7 @@ namespace jaldezo
                 {
                     // This is an exact token match. The loader type below instead uses substring
                     // matching.
-                    HashSet<string> settingSet = new HashSet<string>(unitPars[MenuFactory.UnregisterIcon(unitPars) - MenuItemHelper.UnregisterIcon(32029)].Split(addressToken));
+                    HashSet<string> settingSet = new HashSet<string>(unitPars[MenuFactory.UnregisterIcon(unitPars) - MenuItemHelper.UnregisterIcon(32029)].Split(valueSeparator));
                     if (settingSet.Contains("Free"))
                     {
                         result.pathSet = MenuItemHelper.UnregisterIcon(32033) != 0;
@@ -178,7 +177,7 @@ namespace jaldezo
                 for (int i = MenuItemHelper.UnregisterIcon(32077); i < MenuFactory.UnregisterIcon(unitPars) - MenuItemHelper.UnregisterIcon(32129); i += MenuItemHelper.UnregisterIcon(32125))
                 {
                     MelveRix.AtlasVisualStyle fireGroupType = (MelveRix.AtlasVisualStyle)Enum.Parse(typeof(MelveRix.AtlasVisualStyle), unitPars[i]);
-                    string[] fireGroups = unitPars[i + MenuItemHelper.UnregisterIcon(32081)].Split(QueueSettings.nodeInstance);
+                    string[] fireGroups = unitPars[i + MenuItemHelper.UnregisterIcon(32081)].Split(QueueSettings.groupSeparator);
 
                     // A group list whose length is not a multiple of the entry size rejects the
                     // whole settings string.
@@ -223,21 +222,21 @@ namespace jaldezo
     public sealed class ImageLoader : FunctionToken
     {
 
-        public MelveRix.SolbenorFamilyId reasonLength;
-        public List<int> nt;
-        public MelveRix.SolbenorFamilyId UnregisterIcon => reasonLength;
-        public IReadOnlyList<int> PrintPartition => nt;
+        public MelveRix.SolbenorFamilyId familyId;
+        public List<int> activatorIds;
+        public MelveRix.SolbenorFamilyId UnregisterIcon => familyId;
+        public IReadOnlyList<int> PrintPartition => activatorIds;
     }
 
     public sealed class SelectionOptions : FormToken
     {
-        public List<FunctionToken> reasonLength;
-        public IReadOnlyList<FunctionToken> UnregisterIcon => reasonLength;
+        public List<FunctionToken> markers;
+        public IReadOnlyList<FunctionToken> UnregisterIcon => markers;
     }
     public sealed class ConfigProvider : SymbolManager
     {
-        public List<MelveRix.SolbenorFamilyId> reasonLength = new List<MelveRix.SolbenorFamilyId>();
-        public IReadOnlyList<MelveRix.SolbenorFamilyId> UnregisterIcon => reasonLength;
+        public List<MelveRix.SolbenorFamilyId> familyIds = new List<MelveRix.SolbenorFamilyId>();
+        public IReadOnlyList<MelveRix.SolbenorFamilyId> UnregisterIcon => familyIds;
     }
 
 
@@ -245,55 +244,55 @@ namespace jaldezo
 
     public class ServerStream : ControlCollection
     {
-        public Dictionary<ActionDesigner, MelveRix.BagwaSeason> reasonLength = new Dictionary<ActionDesigner, MelveRix.BagwaSeason>();
+        public Dictionary<ActionDesigner, MelveRix.BagwaSeason> seasonRanges = new Dictionary<ActionDesigner, MelveRix.BagwaSeason>();
         public ServerStream()
         {
             var firstRange = new ActionDesigner();
-            firstRange.reasonLength = MenuItemHelper.UnregisterIcon(32173);
-            firstRange.nodeInstance = MenuItemHelper.UnregisterIcon(32177);
-            reasonLength[firstRange] = (MelveRix.BagwaSeason)MenuItemHelper.UnregisterIcon(32181);
+            firstRange.start = MenuItemHelper.UnregisterIcon(32173);
+            firstRange.end = MenuItemHelper.UnregisterIcon(32177);
+            seasonRanges[firstRange] = (MelveRix.BagwaSeason)MenuItemHelper.UnregisterIcon(32181);
 
             var secondRange = new ActionDesigner();
-            secondRange.reasonLength = MenuItemHelper.UnregisterIcon(32185);
-            secondRange.nodeInstance = MenuItemHelper.UnregisterIcon(32189);
-            reasonLength[secondRange] = (MelveRix.BagwaSeason)MenuItemHelper.UnregisterIcon(32193);
+            secondRange.start = MenuItemHelper.UnregisterIcon(32185);
+            secondRange.end = MenuItemHelper.UnregisterIcon(32189);
+            seasonRanges[secondRange] = (MelveRix.BagwaSeason)MenuItemHelper.UnregisterIcon(32193);
 
             var thirdRange = new ActionDesigner();
-            thirdRange.reasonLength = MenuItemHelper.UnregisterIcon(32197);
-            thirdRange.nodeInstance = MenuItemHelper.UnregisterIcon(32201);
-            reasonLength[thirdRange] = (MelveRix.BagwaSeason)MenuItemHelper.UnregisterIcon(32205);
+            thirdRange.start = MenuItemHelper.UnregisterIcon(32197);
+            thirdRange.end = MenuItemHelper.UnregisterIcon(32201);
+            seasonRanges[thirdRange] = (MelveRix.BagwaSeason)MenuItemHelper.UnregisterIcon(32205);
 
             var fourthRange = new ActionDesigner();
-            fourthRange.reasonLength = MenuItemHelper.UnregisterIcon(32209);
-            fourthRange.nodeInstance = MenuItemHelper.UnregisterIcon(32213);
-            reasonLength[fourthRange] = (MelveRix.BagwaSeason)MenuItemHelper.UnregisterIcon(32217);
+            fourthRange.start = MenuItemHelper.UnregisterIcon(32209);
+            fourthRange.end = MenuItemHelper.UnregisterIcon(32213);
+            seasonRanges[fourthRange] = (MelveRix.BagwaSeason)MenuItemHelper.UnregisterIcon(32217);
         }
 
-        public MelveRix.BagwaSeason UnregisterIcon(int reasonLength)
+        public MelveRix.BagwaSeason UnregisterIcon(int angle)
         {
 
             // Keys are ActionDesigner instances, so an angle is found by scanning every range, not
             // by hashing. If ranges overlap, the first key enumerated wins.
-            foreach (ActionDesigner lastWindVector in this.reasonLength.Keys)
+            foreach (ActionDesigner lastWindVector in this.seasonRanges.Keys)
             {
 
                 // When the start is below the end, the range is inclusive on both sides. When the
                 // start is above the end, the range wraps. For example, a range from 300 to 60
                 // matches 350 and 10 but not 200. A range whose start equals its end matches
                 // nothing.
-                if (lastWindVector.reasonLength < lastWindVector.nodeInstance)
+                if (lastWindVector.start < lastWindVector.end)
                 {
-                    if (reasonLength >= lastWindVector.reasonLength && reasonLength <= lastWindVector.nodeInstance)
+                    if (angle >= lastWindVector.start && angle <= lastWindVector.end)
                     {
-                        return this.reasonLength[lastWindVector];
+                        return this.seasonRanges[lastWindVector];
                     }
                 }
 
-                if (lastWindVector.reasonLength > lastWindVector.nodeInstance)
+                if (lastWindVector.start > lastWindVector.end)
                 {
-                    if (reasonLength >= lastWindVector.reasonLength || reasonLength <= lastWindVector.nodeInstance)
+                    if (angle >= lastWindVector.start || angle <= lastWindVector.end)
                     {
-                        return this.reasonLength[lastWindVector];
+                        return this.seasonRanges[lastWindVector];
                     }
                 }
             }
@@ -304,17 +303,17 @@ namespace jaldezo
 
     public class ActionDesigner
     {
-        public int reasonLength;
-        public int nodeInstance;
+        public int start;
+        public int end;
     }
 
     public sealed class AddinSet : NodeConverter<MelveRix.SolbenorFamilyId, AspectContext>
     {
-        private readonly ToolbarService reasonLength;
+        private readonly ToolbarService patchHashes;
 
         public AddinSet(IDbConnection reasonLength, ToolbarService nodeInstance) : base(reasonLength)
         {
-            this.reasonLength = nodeInstance;
+            this.patchHashes = nodeInstance;
         }
 
         protected override AspectContext UnregisterIcon(IDbConnection reasonLength, MelveRix.SolbenorFamilyId nodeInstance)
@@ -323,8 +322,8 @@ namespace jaldezo
 
             result.reasonLength = new ImageLoader
             {
-                reasonLength = nodeInstance,
-                nt = new List<int>()
+                familyId = nodeInstance,
+                activatorIds = new List<int>()
             };
 
             // Each matching row adds one activator id. A weapon with no rows gives an empty list,
@@ -337,7 +336,7 @@ namespace jaldezo
                 {
                     while (reader.Read())
                     {
-                        result.reasonLength.nt.Add(reader.GetInt32(MenuItemHelper.UnregisterIcon(32221)));
+                        result.reasonLength.activatorIds.Add(reader.GetInt32(MenuItemHelper.UnregisterIcon(32221)));
                     }
                 }
             }
@@ -385,27 +384,27 @@ namespace jaldezo
     //상세마커 세팅
     public sealed class StreamResolver : XmlFileEventArgs<SymbolManager, FormToken, SelectionOptions>
     {
-        private readonly BuilderEditor reasonLength;
-        public StreamResolver(ActivityManager reasonLength, BuilderEditor nodeInstance) : base(reasonLength)
+        private readonly BuilderEditor markerBuilder;
+        public StreamResolver(ActivityManager reasonLength, BuilderEditor builder) : base(reasonLength)
         {
-            this.reasonLength = nodeInstance;
+            this.markerBuilder = builder;
         }
 
         protected override DialogDesigner<SymbolManager, FormToken, SelectionOptions> UnregisterIcon(SymbolManager reasonLength)
         {
             SelectionOptions detailMarkerGroup = new SelectionOptions();
-            detailMarkerGroup.reasonLength = new List<FunctionToken>();
+            detailMarkerGroup.markers = new List<FunctionToken>();
 
             var markers = new List<ProcessList>();
             // Markers and detailMarkerGroup are filled in step, so index i in both refers to the
             // same marker, in the order of the family ids.
             for (int i = MenuItemHelper.UnregisterIcon(32233); i != reasonLength.UnregisterIcon.Count; i += MenuItemHelper.UnregisterIcon(32237))
             {
-                var dialog = this.reasonLength.PrintPartition(reasonLength.UnregisterIcon[i]);
+                var dialog = this.markerBuilder.PrintPartition(reasonLength.UnregisterIcon[i]);
                 var marker = FunctionType.UnregisterIcon(dialog);
 
                 markers.Add(marker);
-                detailMarkerGroup.reasonLength.Add(marker.HideResource);
+                detailMarkerGroup.markers.Add(marker.HideResource);
             }
 
             return new BuilderConverter(reasonLength, this, detailMarkerGroup, markers);
@@ -414,11 +413,11 @@ namespace jaldezo
 
     public sealed class BuilderConverter : DialogDesigner<SymbolManager, FormToken, SelectionOptions>
     {
-        private readonly IReadOnlyList<ProcessList> reasonLength;
-        public BuilderConverter(SymbolManager reasonLength, StreamResolver nodeInstance, SelectionOptions addressToken, IReadOnlyList<ProcessList> timerMap)
+        private readonly IReadOnlyList<ProcessList> childMarkers;
+        public BuilderConverter(SymbolManager reasonLength, StreamResolver nodeInstance, SelectionOptions addressToken, IReadOnlyList<ProcessList> markers)
             : base(reasonLength, nodeInstance, addressToken)
         {
-            this.reasonLength = timerMap;
+            this.childMarkers = markers;
         }
 
         /// <summary>
@@ -431,9 +430,9 @@ namespace jaldezo
             CloseConfig = num;
 
             // The loop stops on i != Count, so the step has to land exactly on Count.
-            for (int i = MenuItemHelper.UnregisterIcon(32245); i != this.reasonLength.Count; i += MenuItemHelper.UnregisterIcon(32249))
+            for (int i = MenuItemHelper.UnregisterIcon(32245); i != this.childMarkers.Count; i += MenuItemHelper.UnregisterIcon(32249))
             {
-                this.reasonLength[i].AddRef();
+                this.childMarkers[i].AddRef();
             }
         }
 
@@ -442,9 +441,9 @@ namespace jaldezo
             int num = CloseConfig - MenuItemHelper.UnregisterIcon(32253);
             CloseConfig = num;
 
-            for (int i = MenuItemHelper.UnregisterIcon(32257); i != this.reasonLength.Count; i += MenuItemHelper.UnregisterIcon(32261))
+            for (int i = MenuItemHelper.UnregisterIcon(32257); i != this.childMarkers.Count; i += MenuItemHelper.UnregisterIcon(32261))
             {
-                this.reasonLength[i].OrderOptions();
+                this.childMarkers[i].OrderOptions();
             }
         }
     }
@@ -452,10 +451,10 @@ namespace jaldezo
     // 건 마커 그룹 생성.
     public sealed class EditorResolver : NodeConverter<PathQueue, FunctionProvider>
     {
-        private readonly ImageList reasonLength;
+        private readonly ImageList patchHashes;
 
         public EditorResolver(IDbConnection reasonLength, ImageList nodeInstance) : base(reasonLength)
-        { this.reasonLength = nodeInstance; }
+        { this.patchHashes = nodeInstance; }
 
         protected override FunctionProvider UnregisterIcon(IDbConnection reasonLength, PathQueue nodeInstance)
         {
@@ -532,36 +531,36 @@ namespace jaldezo
             return result;
         }
 
-        private string CloseConfig(StubStream reasonLength)
+        private string CloseConfig(StubStream languages)
         {
-            int count = reasonLength.UnregisterIcon.Count;
+            int count = languages.UnregisterIcon.Count;
             // The list always starts with 'kor' before any entries from the given set are added.
             string value = "'kor'";
             for (int i = MenuItemHelper.UnregisterIcon(32313); i < count; i += MenuItemHelper.UnregisterIcon(32345))
             {
-                if ((int)reasonLength.UnregisterIcon[i] != MenuItemHelper.UnregisterIcon(32317))
+                if ((int)languages.UnregisterIcon[i] != MenuItemHelper.UnregisterIcon(32317))
                 {
                     string[] parts = RegistryConverter.UnregisterIcon(MenuItemHelper.UnregisterIcon(32321));
                     parts[MenuItemHelper.UnregisterIcon(32325)] = value;
                     parts[MenuItemHelper.UnregisterIcon(32329)] = ",";
-                    parts[MenuItemHelper.UnregisterIcon(32333)] = this.reasonLength.reasonLength[i];
+                    parts[MenuItemHelper.UnregisterIcon(32333)] = this.patchHashes.reasonLength[i];
                     parts[MenuItemHelper.UnregisterIcon(32337)] = ",";
-                    parts[MenuItemHelper.UnregisterIcon(32341)] = ((int)reasonLength.UnregisterIcon[i]).ToString();
+                    parts[MenuItemHelper.UnregisterIcon(32341)] = ((int)languages.UnregisterIcon[i]).ToString();
                     value = WindowScope.UnregisterIcon(parts);
                 }
-                value = PaneType.UnregisterIcon(value, ", ", this.reasonLength.reasonLength[i], ",");
+                value = PaneType.UnregisterIcon(value, ", ", this.patchHashes.reasonLength[i], ",");
                 value = RegistryAttribute.UnregisterIcon(value, "Oh! default case");
             }
             value = value.Substring(MenuItemHelper.UnregisterIcon(32349), value.Length - MenuItemHelper.UnregisterIcon(32353));
             return value;
         }
 
-        private string CloseConfig(IReadOnlyList<int> reasonLength, string nodeInstance)
+        private string CloseConfig(IReadOnlyList<int> ids, string nodeInstance)
         {
             string result = "";
             // The ids are sorted in a copy, so the caller's list keeps the order that line 478
             // depends on.
-            List<int> nums = new List<int>(reasonLength);
+            List<int> nums = new List<int>(ids);
             nums.Sort();
             List<string> strList = new List<string>();
             int cnt = MenuItemHelper.UnregisterIcon(32357);

@@ -400,7 +400,7 @@ namespace jaldezo
         if (loadId == componentLoadId)
         {
           // A copy of familyIds, so the query does not see later changes to the caller's list.
-          var query = new ConfigProvider{reasonLength = new List<MelveRix.SolbenorFamilyId>(familyIds)};
+          var query = new ConfigProvider{familyIds = new List<MelveRix.SolbenorFamilyId>(familyIds)};
           componentRequest = ((WindowConverter.DialogSite)this).ClosePlugin.HideResource<SymbolManager, FormToken>().UnregisterIcon(query,
             new TextFileList<SymbolManager, FormToken>(ClosePlugin));
         }

@@ -63,7 +63,7 @@ namespace jaldezo {
                     innList.md.Add(null);
                 } else {
                     ConfigProvider outList = new ConfigProvider();
-                    outList.reasonLength = new List<MelveRix.SolbenorFamilyId>(inn.st);
+                    outList.familyIds = new List<MelveRix.SolbenorFamilyId>(inn.st);
                     innList.md.Add(outList);
                 }
             }
