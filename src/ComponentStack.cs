@@ -14,8 +14,8 @@ namespace jaldezo
         /// </summary>
         public sealed class DeploymentSite
         {
-            public int[] reasonLength;
-            public int[] nodeInstance;
+            public int[] outerSizes;
+            public int[] innerSizes;
         }
 
         /// <summary>
@@ -31,18 +31,18 @@ namespace jaldezo
             private int nodeInstance;
             private List<MenuItemService.AssemblyDesigner> listeners = new List<MenuItemService.AssemblyDesigner>();
             private bool showExtra;
-            private FileOptions reasonLength;
+            private FileOptions options;
 
-            public MenuItemService(int reasonLength, ContextInvoker nodeInstance, object addressToken, ComponentStack.DeploymentSite timerMap, int pathSet) : base(reasonLength, nodeInstance)
+            public MenuItemService(int id, ContextInvoker container, object addressToken, ComponentStack.DeploymentSite sizeTables, int pathSet) : base(id, container)
             {
-                this.site = timerMap;
+                this.site = sizeTables;
                 this.nodeInstance = pathSet;
                 // Decided once here and read only when options are assigned, so it governs whether
                 // every rebuild adds the extra item.
                 showExtra = ViewInvoker.UnregisterIcon(addressToken, RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685954), ToolboxTree.nodeInstance)).Equals(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1685954), ToolboxTree.nodeInstance));
             }
 
-            public void ClosePlugin(MenuItemService.AssemblyDesigner reasonLength)
+            public void ClosePlugin(MenuItemService.AssemblyDesigner listener)
             {
                 // Registration is refused once b_ is set. A listener added twice is called twice
                 // per notification.
@@ -50,11 +50,11 @@ namespace jaldezo
                 {
                     throw new System.InvalidOperationException();
                 }
-                if (reasonLength == null)
+                if (listener == null)
                 {
                     throw new System.ArgumentNullException();
                 }
-                this.listeners.Add(reasonLength);
+                this.listeners.Add(listener);
             }
 
             public IReadOnlyList<Command> RegisterSolution
@@ -69,13 +69,13 @@ namespace jaldezo
             {
                 get
                 {
-                    return this.reasonLength;
+                    return this.options;
                 }
                 set
                 {
                     // Compared by reference, so assigning the same options object again does not
                     // rebuild, and changes made inside it are not picked up.
-                    if (value != this.reasonLength)
+                    if (value != this.options)
                     {
                         ClosePlugin(value);
                     }
@@ -111,7 +111,7 @@ namespace jaldezo
                 }
             }
 
-            public Command ClosePlugin(int reasonLength, int nodeInstance)
+            public Command ClosePlugin(int x, int y)
             {
                 int index = MenuItemHelper.UnregisterIcon(50216);
                 // Returns the first item in list order whose outer bounds contain the point, so
@@ -120,7 +120,7 @@ namespace jaldezo
                 while (index != this.items.Count)
                 {
                     PcitureDictionary item = this.items[index];
-                    if (item.bounds.Contains(reasonLength, nodeInstance))
+                    if (item.bounds.Contains(x, y))
                     {
                         return item;
                     }
@@ -129,16 +129,16 @@ namespace jaldezo
                 return null;
             }
 
-            public Command ClosePlugin(XmlFileConverter reasonLength)
+            public Command ClosePlugin(XmlFileConverter direction)
             {
                 int index = MenuItemHelper.UnregisterIcon(50224);
                 while (index != this.items.Count)
                 {
                     PcitureDictionary item = this.items[index];
                     // Items without a source entry are skipped, and the first match wins.
-                    if (item.reasonLength != null)
+                    if (item.entry != null)
                     {
-                        if (item.reasonLength.Connect == reasonLength)
+                        if (item.entry.Connect == direction)
                         {
                             return item;
                         }
@@ -154,12 +154,12 @@ namespace jaldezo
             /// </summary>
             private class PcitureDictionary : Command
             {
-                public ConditionLoader reasonLength;
+                public ConditionLoader entry;
                 public System.Drawing.Rectangle bounds;
                 /// <summary>
                 /// Inner square, offset from the outer square by the margin on both axes.
                 /// </summary>
-                public System.Drawing.Rectangle nodeInstance;
+                public System.Drawing.Rectangle innerBounds;
                 public int sizeIndex;
                 public bool isExtra;
 
@@ -167,7 +167,7 @@ namespace jaldezo
                 {
                     get
                     {
-                        return this.reasonLength;
+                        return this.entry;
                     }
                 }
 
@@ -183,7 +183,7 @@ namespace jaldezo
                 {
                     get
                     {
-                        return this.nodeInstance;
+                        return this.innerBounds;
                     }
                 }
 
@@ -220,7 +220,7 @@ namespace jaldezo
             {
             }
 
-            private void ClosePlugin(FileOptions reasonLength)
+            private void ClosePlugin(FileOptions newOptions)
             {
                 if (b_)
                 {
@@ -229,8 +229,8 @@ namespace jaldezo
                 // Clearing notifies listeners once with no items. A non-null value then causes a
                 // second notification after layout.
                 EditDirectory();
-                this.reasonLength = reasonLength;
-                if (reasonLength == null)
+                this.options = newOptions;
+                if (newOptions == null)
                 {
                     // With null options the service stays empty, and only the clearing
                     // notification is sent.
@@ -238,10 +238,10 @@ namespace jaldezo
                 }
                 PcitureDictionary widgetData;
                 int i = MenuItemHelper.UnregisterIcon(50232);
-                while (i != reasonLength.UnregisterIcon.Count)
+                while (i != newOptions.UnregisterIcon.Count)
                 {
                     widgetData = new PcitureDictionary();
-                    widgetData.reasonLength = this.reasonLength.UnregisterIcon[i];
+                    widgetData.entry = this.options.UnregisterIcon[i];
                     this.items.Add(widgetData);
                     i += MenuItemHelper.UnregisterIcon(50236);
                 }
@@ -249,20 +249,20 @@ namespace jaldezo
                 if (this.showExtra)
                 {
                     widgetData = new PcitureDictionary();
-                    widgetData.reasonLength = DiskQueue.reasonLength;
+                    widgetData.entry = DiskQueue.reasonLength;
                     widgetData.isExtra = MenuItemHelper.UnregisterIcon(50240) != 0;
                     this.items.Add(widgetData);
                 }
                 ClosePlugin();
             }
 
-            private void EditDirectory(System.Drawing.Size reasonLength)
+            private void EditDirectory(System.Drawing.Size size)
             {
                 if (b_)
                 {
                     throw new System.InvalidOperationException();
                 }
-                this.viewSize = reasonLength;
+                this.viewSize = size;
                 ClosePlugin();
             }
 
@@ -271,21 +271,21 @@ namespace jaldezo
                 // The limit depends on the view size and the last constructor argument. Until
                 // ViewSize is set, the view is 0 by 0.
                 int limit = ProjectInfo.UnregisterIcon(MenuItemHelper.arh(50244), MenuItemHelper.arh(50248), this.nodeInstance, this.viewSize.Width, this.viewSize.Height);
-                int step = (int)BuilderLayout.UnregisterIcon(this.site.reasonLength) - MenuItemHelper.UnregisterIcon(50252);
+                int step = (int)BuilderLayout.UnregisterIcon(this.site.outerSizes) - MenuItemHelper.UnregisterIcon(50252);
                 int p = MenuItemHelper.UnregisterIcon(50256);
                 // Picks the first step whose outer size fits within the limit. If none fits, the
                 // step keeps the default set above.
-                while (p != (int)BuilderLayout.UnregisterIcon(this.site.reasonLength) - MenuItemHelper.UnregisterIcon(50264))
+                while (p != (int)BuilderLayout.UnregisterIcon(this.site.outerSizes) - MenuItemHelper.UnregisterIcon(50264))
                 {
-                    if (this.site.reasonLength[p] <= limit)
+                    if (this.site.outerSizes[p] <= limit)
                     {
                         step = p;
                         break;
                     }
                     p += MenuItemHelper.UnregisterIcon(50260);
                 }
-                int outer = this.site.reasonLength[step];
-                int inner = this.site.nodeInstance[step];
+                int outer = this.site.outerSizes[step];
+                int inner = this.site.innerSizes[step];
                 int margin = (outer - inner) / MenuItemHelper.UnregisterIcon(50268);
 
                 int u = MenuItemHelper.UnregisterIcon(50272);
@@ -309,7 +309,7 @@ namespace jaldezo
                             outer, outer
                         );
                     }
-                    s.nodeInstance = new System.Drawing.Rectangle(s.bounds.Left + margin, s.bounds.Top + margin, inner, inner);
+                    s.innerBounds = new System.Drawing.Rectangle(s.bounds.Left + margin, s.bounds.Top + margin, inner, inner);
                     // Every item shares the same step, so all squares have one size.
                     s.sizeIndex = step;
                     u += MenuItemHelper.UnregisterIcon(50288);
@@ -318,19 +318,19 @@ namespace jaldezo
                 EnableRegistry();
             }
 
-            private void ClosePlugin(int reasonLength)
+            private void ClosePlugin(int newLevel)
             {
                 if (b_)
                 {
                     throw new System.InvalidOperationException();
                 }
-                this.level = reasonLength;
+                this.level = newLevel;
             }
 
             private void EditDirectory()
             {
                 this.items.Clear();
-                this.reasonLength = FormFactory.reasonLength;
+                this.options = FormFactory.reasonLength;
                 EnableRegistry();
             }
 

@@ -330,12 +330,12 @@ namespace jaldezo
             firstWidths[MenuItemHelper.UnregisterIcon(3548)] = Resources.GetDrawable(MenuItemHelper.UnregisterIcon(3552)).IntrinsicWidth;
             firstWidths[MenuItemHelper.UnregisterIcon(3556)] = Resources.GetDrawable(MenuItemHelper.UnregisterIcon(3560)).IntrinsicWidth;
             firstWidths[MenuItemHelper.UnregisterIcon(3564)] = Resources.GetDrawable(MenuItemHelper.UnregisterIcon(3568)).IntrinsicWidth;
-            iconWidths.reasonLength = firstWidths;
+            iconWidths.outerSizes = firstWidths;
             int[] secondWidths = TreeNodeTree.UnregisterIcon(MenuItemHelper.UnregisterIcon(3572));
             secondWidths[MenuItemHelper.UnregisterIcon(3576)] = Resources.GetDrawable(MenuItemHelper.UnregisterIcon(3580)).IntrinsicWidth;
             secondWidths[MenuItemHelper.UnregisterIcon(3584)] = Resources.GetDrawable(MenuItemHelper.UnregisterIcon(3588)).IntrinsicWidth;
             secondWidths[MenuItemHelper.UnregisterIcon(3592)] = Resources.GetDrawable(MenuItemHelper.UnregisterIcon(3596)).IntrinsicWidth;
-            iconWidths.nodeInstance = secondWidths;
+            iconWidths.innerSizes = secondWidths;
 
             var labels = new MemoryTree.ToolbarContext();
             labels.nodeInstance = Resources.GetString(MenuItemHelper.UnregisterIcon(3600));
