@@ -4,33 +4,33 @@ namespace jaldezo {
 	/// and EmulatorStream lookups.
 	/// </summary>
 	public sealed class AddinSite: XmlFileEventArgs<int, PackageInvoker, DockingPaneDictionary> {
-		private StreamSettings								reasonLength			;
+		private StreamSettings								streamSettings			;
 		private EmulatorStream								emulatorStream			;
 
 		public AddinSite(ActivityManager reasonLength, StreamSettings nodeInstance, EmulatorStream addressToken)
 		: base(reasonLength) {
-			this.reasonLength						= nodeInstance					;
+			this.streamSettings						= nodeInstance					;
 			this.emulatorStream						= addressToken					;
 		}
 		
 		protected override DialogDesigner<int, PackageInvoker, DockingPaneDictionary>
 			UnregisterIcon(int reasonLength) {
-			var nodeInstance	= OrderOptions.HideResource<int, FormEditor>().UnregisterIcon(reasonLength);
+			var formEditor	= OrderOptions.HideResource<int, FormEditor>().UnregisterIcon(reasonLength);
 			
 			// ll keys the EditorLoader lookup, and that loader's Instance is written to im
 			// before the QueueStream takes the loader.
-			var addressToken	= ReferenceFactory.UnregisterIcon(this.reasonLength.PrintPartition(nodeInstance.ll));
-			nodeInstance.reasonLength.im //changing im of DockingPaneDictionary
-				= addressToken // getting reference to object of type EditorLoader
+			var editorLoader	= ReferenceFactory.UnregisterIcon(this.streamSettings.PrintPartition(formEditor.ll));
+			formEditor.reasonLength.im //changing im of DockingPaneDictionary
+				= editorLoader // getting reference to object of type EditorLoader
 					.Instance; //getting Instance of DialogDesigner<int, DriveManager, DirectoryStack>
 			
 			// nodeInstance keys the DirectoryList lookup, and that tracker's Instance feeds io.
-			var timerMap		= DockingPaneFactory.UnregisterIcon(emulatorStream.PrintPartition(nodeInstance.nodeInstance));
-			nodeInstance.reasonLength.io //changing io of DockingPaneDictionary
-				= timerMap // getting reference to object of type DirectoryList
+			var directoryList		= DockingPaneFactory.UnregisterIcon(emulatorStream.PrintPartition(formEditor.nodeInstance));
+			formEditor.reasonLength.io //changing io of DockingPaneDictionary
+				= directoryList // getting reference to object of type DirectoryList
 					.Instance; //getting Instance of DialogDesigner<int, ToolboxSerializer, MethodManager>
 			
-			return new QueueStream(reasonLength, this, nodeInstance.reasonLength, addressToken, timerMap);
+			return new QueueStream(reasonLength, this, formEditor.reasonLength, editorLoader, directoryList);
 		}
 	}
 	
@@ -39,12 +39,12 @@ namespace jaldezo {
 	/// NullReferenceException.
 	/// </summary>
 	public sealed class QueueStream: DialogDesigner<int, PackageInvoker, DockingPaneDictionary> {
-		private EditorLoader						reasonLength		;
+		private EditorLoader						editorLoader		;
 		private DirectoryList						directoryList		;
 		
 		public QueueStream(int reasonLength, AddinSite nodeInstance, DockingPaneDictionary addressToken, EditorLoader timerMap, DirectoryList pathSet)
 		: base(reasonLength, nodeInstance, addressToken) {
-			this.reasonLength 			= timerMap										;
+			this.editorLoader 			= timerMap										;
 			directoryList				= pathSet										;
 		}
 
@@ -53,7 +53,7 @@ namespace jaldezo {
 				= CloseConfig // getting CloseConfig of DialogDesigner<int, PackageInvoker, DockingPaneDictionary>
 				+ 1																											;
 			
-			reasonLength.AddRef();
+			editorLoader.AddRef();
 			directoryList.AddRef();
 
 		}
@@ -63,7 +63,7 @@ namespace jaldezo {
 				= CloseConfig // getting CloseConfig of DialogDesigner<int, PackageInvoker, DockingPaneDictionary>
 				- 1																											;
 			
-			reasonLength.OrderOptions();
+			editorLoader.OrderOptions();
 			directoryList.OrderOptions();
 
 		}
