@@ -69,17 +69,17 @@ namespace jaldezo
             /// <summary>
             /// Строковое значение
             /// </summary>
-            public string reasonLength;
+            public string text;
             
             /// <summary>
             /// Флаг
             /// </summary>
-            public bool uw;
+            public bool flag;
 
             /// <summary>
             /// Числовое значение
             /// </summary>
-            public int ux;
+            public int number;
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace jaldezo
             // An unknown key reads as false, "" or 0, depending on the getter.
             if (this.entries.ContainsKey(key))
             {
-                return this.entries[key].uw;
+                return this.entries[key].flag;
             }
             return false;
         }
@@ -123,7 +123,7 @@ namespace jaldezo
             {
                 return false;
             }
-            this.entries[key].uw = value;
+            this.entries[key].flag = value;
             return true;
         }
 
@@ -138,7 +138,7 @@ namespace jaldezo
             {
                 return "";
             }
-            return this.entries[key].reasonLength;
+            return this.entries[key].text;
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace jaldezo
             {
                 return 0;
             }
-            return this.entries[key].ux;
+            return this.entries[key].number;
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace jaldezo
             // node (written for the flags that were off) are cleared.
             foreach (var item in this.entries)
             {
-                item.Value.uw = true;
+                item.Value.flag = true;
             }
             // Children that are not an XmlElement, such as text or comments, are skipped.
             foreach (var item in node)
@@ -179,7 +179,7 @@ namespace jaldezo
                 }
                 if (this.entries.ContainsKey(key))
                 {
-                    this.entries[key].uw = false;
+                    this.entries[key].flag = false;
                 }
             }
         }
@@ -195,7 +195,7 @@ namespace jaldezo
             foreach (KeyValuePair<ProcessHelper, ServerConverter> item in this.entries)
             {
                 ProcessHelper key = item.Key;
-                if (item.Value.uw)
+                if (item.Value.flag)
                 {
                     continue;
                 }

@@ -861,7 +861,7 @@ namespace jaldezo
             _ServiceModel.SaveStub = settings;
             _DeviceModel.SaveStub = settings;
             _MainModel.SaveStub = settings;
-            _ClipboardMonitorEnabled = settings.oy;
+            _ClipboardMonitorEnabled = settings.clipboardMonitorEnabled;
         }
 
         void HandleEvent(ConnectionFactory connection)

@@ -78,14 +78,14 @@ namespace jaldezo
 		/// Joins one clause for each symmetry key with a non-empty ID set; with no such key the
 		/// result is the empty string.
 		/// </summary>
-		private string CloseConfig(Dictionary<SymmetryRefEnum, HashSet<int>> reasonLength)
+		private string CloseConfig(Dictionary<SymmetryRefEnum, HashSet<int>> pointsBySide)
 		{
 			String node = "";
-			foreach (SymmetryRefEnum key in reasonLength.Keys)
+			foreach (SymmetryRefEnum key in pointsBySide.Keys)
 			{
-				if (reasonLength[key].Count != 0)
+				if (pointsBySide[key].Count != 0)
 				{
-					String ids = MemoryService.UnregisterIcon(reasonLength[key]);
+					String ids = MemoryService.UnregisterIcon(pointsBySide[key]);
 					// A separator is only placed between clauses, never before the first.
 					if (node.Length != 0)
 						node = RegistryAttribute.UnregisterIcon(node, ServerInvoker.UnregisterIcon(1695195));

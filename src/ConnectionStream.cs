@@ -12,12 +12,12 @@ namespace jaldezo
         /// <summary>
         /// Returns the shared dictionary itself, not a copy, so edits reach every caller.
         /// </summary>
-        public static IDictionary<int, int> UnregisterIcon => reasonLength;
-        public static IDictionary<int, string> UnregisterIconNames => hw;
+        public static IDictionary<int, int> UnregisterIcon => mappedGroupIds;
+        public static IDictionary<int, string> UnregisterIconNames => groupSettingsTexts;
         /// <summary>
         /// Both tables start empty; indexing a missing key throws KeyNotFoundException.
         /// </summary>
-        private static Dictionary<int, int> reasonLength = new Dictionary<int, int>();
-        private static Dictionary<int, string> hw = new Dictionary<int, string>();
+        private static Dictionary<int, int> mappedGroupIds = new Dictionary<int, int>();
+        private static Dictionary<int, string> groupSettingsTexts = new Dictionary<int, string>();
     }
 }

@@ -18,9 +18,9 @@ namespace jaldezo
         public PackageHelper ox;
         public PackageHelper nodeInstance;
         public PackageHelper addressToken;
-        public bool oy;
+        public bool clipboardMonitorEnabled;
         public bool oz;
-        public System.Collections.Generic.Dictionary<MelveRix.SolbenorFamilyId, bool> pc;
+        public System.Collections.Generic.Dictionary<MelveRix.SolbenorFamilyId, bool> familyFlags;
         public int pd;
         public MelveRix.Sources pe;
         public bool timerMap;
@@ -33,7 +33,7 @@ namespace jaldezo
         /// </summary>
         public System.Collections.Generic.IDictionary<MelveRix.SolbenorFamilyId, bool> OrderOptions
         {
-            get { return this.pc; }
+            get { return this.familyFlags; }
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace jaldezo
         /// </summary>
         public void SaveStub(MelveRix.SolbenorFamilyId familyId, bool enabled)
         {
-            this.pc[familyId] = enabled;
+            this.familyFlags[familyId] = enabled;
         }
 
         /// <summary>
@@ -69,9 +69,9 @@ namespace jaldezo
             element.SetAttribute(ServerInvoker.UnregisterIcon(1717539), this.ox.reasonLength[MenuItemHelper.UnregisterIcon(33941)].ToString());
             element.SetAttribute(ServerInvoker.UnregisterIcon(1717564), this.ox.reasonLength[MenuItemHelper.UnregisterIcon(33945)].ToString());
             element.SetAttribute(ServerInvoker.UnregisterIcon(1717595), this.ow.ToString());
-            element.SetAttribute(ServerInvoker.UnregisterIcon(1717614), this.oy.ToString());
+            element.SetAttribute(ServerInvoker.UnregisterIcon(1717614), this.clipboardMonitorEnabled.ToString());
             element.SetAttribute(ServerInvoker.UnregisterIcon(1717647), this.oz.ToString());
-            element.SetAttribute(ServerInvoker.UnregisterIcon(1717684), ((object)this.pc).ToString());
+            element.SetAttribute(ServerInvoker.UnregisterIcon(1717684), ((object)this.familyFlags).ToString());
             element.SetAttribute(ServerInvoker.UnregisterIcon(1717721), this.pd.ToString());
             element.SetAttribute(ServerInvoker.UnregisterIcon(1717756), this.pe.ToString());
             element.SetAttribute(ServerInvoker.UnregisterIcon(1717783), this.timerMap.ToString());
@@ -79,11 +79,11 @@ namespace jaldezo
             element.SetAttribute(ServerInvoker.UnregisterIcon(1717829), this.pg.ToString());
 
             // The attribute name combines a fixed prefix with mappingNames[i], so familyIds and
-            // mappingNames must stay index-aligned. The pc indexer throws KeyNotFoundException if
-            // pc lacks any family listed in familyIds.
+            // mappingNames must stay index-aligned. The familyFlags indexer throws KeyNotFoundException if
+            // familyFlags lacks any family listed in familyIds.
             for (int i = MenuItemHelper.UnregisterIcon(33949); i != (int)PackageInfo.UnregisterIcon(this.familyIds); i += MenuItemHelper.UnregisterIcon(33953))
             {
-                element.SetAttribute(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1717846), this.mappingNames[i]), this.pc[this.familyIds[i]].ToString());
+                element.SetAttribute(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1717846), this.mappingNames[i]), this.familyFlags[this.familyIds[i]].ToString());
             }
         }
 
@@ -104,7 +104,7 @@ namespace jaldezo
             this.oz = System.Convert.ToBoolean(element.GetAttribute(ServerInvoker.UnregisterIcon(1717647)));
             // Convert.ToInt32 throws on text that is not a number or does not fit in an int.
             this.pd = System.Convert.ToInt32(element.GetAttribute(ServerInvoker.UnregisterIcon(1717721)));
-            this.oy = System.Convert.ToBoolean(element.GetAttribute(ServerInvoker.UnregisterIcon(1717614)));
+            this.clipboardMonitorEnabled = System.Convert.ToBoolean(element.GetAttribute(ServerInvoker.UnregisterIcon(1717614)));
             this.pe = DeviceManager.UnregisterIcon(System.Enum.Parse(System.Type.GetTypeFromHandle(MemoryEditor.UnregisterIcon()), element.GetAttribute(ServerInvoker.UnregisterIcon(1717756))));
             this.timerMap = System.Convert.ToBoolean(element.GetAttribute(ServerInvoker.UnregisterIcon(1717783)));
             this.pf = System.Convert.ToInt32(element.GetAttribute(ServerInvoker.UnregisterIcon(1717812)));
@@ -119,11 +119,11 @@ namespace jaldezo
             {
                 try
                 {
-                    this.pc[this.familyIds[i]] = System.Convert.ToBoolean(element.GetAttribute(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1717846), this.mappingNames[i])));
+                    this.familyFlags[this.familyIds[i]] = System.Convert.ToBoolean(element.GetAttribute(RegistryAttribute.UnregisterIcon(ServerInvoker.UnregisterIcon(1717846), this.mappingNames[i])));
                 }
                 catch (System.Exception)
                 {
-                    this.pc[this.familyIds[i]] = MenuItemHelper.UnregisterIcon(33981) != 0;
+                    this.familyFlags[this.familyIds[i]] = MenuItemHelper.UnregisterIcon(33981) != 0;
                 }
             }
         }
@@ -133,7 +133,7 @@ namespace jaldezo
         }
         public bool PrintPartition
         {
-            get { return this.oy; }
+            get { return this.clipboardMonitorEnabled; }
         }
         public StubStream OrderTextFile
         {
@@ -182,7 +182,7 @@ namespace jaldezo
 
         public Dialog()
         {
-            this.oy = MenuItemHelper.UnregisterIcon(33989) != 0;
+            this.clipboardMonitorEnabled = MenuItemHelper.UnregisterIcon(33989) != 0;
             this.pd = MenuItemHelper.UnregisterIcon(33993);
             this.pe = (MelveRix.Sources)MenuItemHelper.UnregisterIcon(33997);
             this.pf = MenuItemHelper.UnregisterIcon(34001);
@@ -203,17 +203,17 @@ namespace jaldezo
             this.addressToken.reasonLength[MenuItemHelper.UnregisterIcon(34065)] = (MelveRix.NamingCriteriaValues)MenuItemHelper.UnregisterIcon(34069);
             // Five families start with fixed flags. A family added later must also get an entry
             // here, or saving throws on it.
-            this.pc = new System.Collections.Generic.Dictionary<MelveRix.SolbenorFamilyId, bool>();
-            this.pc[(MelveRix.SolbenorFamilyId)MenuItemHelper.UnregisterIcon(34073)] = MenuItemHelper.UnregisterIcon(34077) != 0;
-            this.pc[(MelveRix.SolbenorFamilyId)MenuItemHelper.UnregisterIcon(34081)] = MenuItemHelper.UnregisterIcon(34085) != 0;
-            this.pc[(MelveRix.SolbenorFamilyId)MenuItemHelper.UnregisterIcon(34089)] = MenuItemHelper.UnregisterIcon(34093) != 0;
-            this.pc[(MelveRix.SolbenorFamilyId)MenuItemHelper.UnregisterIcon(34097)] = MenuItemHelper.UnregisterIcon(34101) != 0;
-            this.pc[(MelveRix.SolbenorFamilyId)MenuItemHelper.UnregisterIcon(34105)] = MenuItemHelper.UnregisterIcon(34109) != 0;
+            this.familyFlags = new System.Collections.Generic.Dictionary<MelveRix.SolbenorFamilyId, bool>();
+            this.familyFlags[(MelveRix.SolbenorFamilyId)MenuItemHelper.UnregisterIcon(34073)] = MenuItemHelper.UnregisterIcon(34077) != 0;
+            this.familyFlags[(MelveRix.SolbenorFamilyId)MenuItemHelper.UnregisterIcon(34081)] = MenuItemHelper.UnregisterIcon(34085) != 0;
+            this.familyFlags[(MelveRix.SolbenorFamilyId)MenuItemHelper.UnregisterIcon(34089)] = MenuItemHelper.UnregisterIcon(34093) != 0;
+            this.familyFlags[(MelveRix.SolbenorFamilyId)MenuItemHelper.UnregisterIcon(34097)] = MenuItemHelper.UnregisterIcon(34101) != 0;
+            this.familyFlags[(MelveRix.SolbenorFamilyId)MenuItemHelper.UnregisterIcon(34105)] = MenuItemHelper.UnregisterIcon(34109) != 0;
         }
 
         public Dialog(ConnectionFactory source)
         {
-            this.oy = MenuItemHelper.UnregisterIcon(34113) != 0;
+            this.clipboardMonitorEnabled = MenuItemHelper.UnregisterIcon(34113) != 0;
             this.pd = MenuItemHelper.UnregisterIcon(34117);
             this.pe = (MelveRix.Sources)MenuItemHelper.UnregisterIcon(34121);
             this.pf = MenuItemHelper.UnregisterIcon(34125);
@@ -223,12 +223,12 @@ namespace jaldezo
             // below.
             this.SaveStub();
             this.ow = source.UnregisterIcon;
-            this.oy = source.PrintPartition;
+            this.clipboardMonitorEnabled = source.PrintPartition;
             this.pd = source.UpdateBookmark;
             this.oz = source.HideResource;
             // Takes a new dictionary with the same entries, so later flag changes here do not
             // reach the source. Saving still throws if the source lacked any family in familyIds.
-            this.pc = new System.Collections.Generic.Dictionary<MelveRix.SolbenorFamilyId, bool>(source.OrderOptions);
+            this.familyFlags = new System.Collections.Generic.Dictionary<MelveRix.SolbenorFamilyId, bool>(source.OrderOptions);
             this.pe = source.AddOutline;
             this.timerMap = source.UncheckTextFile;
             this.ox = new PackageHelper(source.OrderTextFile);

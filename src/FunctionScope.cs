@@ -25,14 +25,14 @@ namespace jaldezo
 		/// <summary>
 		/// The text is resolved now, so it uses the locale current at construction and will not
 		/// follow a later locale change. A missing textId makes GetString throw
-		/// Resources.NotFoundException. Every entry gets the same uw flag.
+		/// Resources.NotFoundException. Every entry gets the same flag value.
 		/// </summary>
 		private void AddEntry(Context context, ActionTree.ProcessHelper processHelper, int textId, int value)
 		{
 			ActionTree.ServerConverter serverConverter = new ActionTree.ServerConverter();
-			serverConverter.uw = MenuItemHelper.UnregisterIcon(660) != 0;
-			serverConverter.reasonLength = context.Resources.GetString(textId);
-			serverConverter.ux = value;
+			serverConverter.flag = MenuItemHelper.UnregisterIcon(660) != 0;
+			serverConverter.text = context.Resources.GetString(textId);
+			serverConverter.number = value;
 			UnregisterIcon(processHelper, serverConverter);
 		}
 	}

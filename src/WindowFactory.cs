@@ -377,7 +377,7 @@ namespace jaldezo
             public void EnableRegistry(bool reasonLength)
             {
                 Dialog changed = new Dialog(this.editableSettings);
-                changed.oy = reasonLength;
+                changed.clipboardMonitorEnabled = reasonLength;
 
                 this.ClosePlugin(changed);
                 this.ClosePlugin();
