@@ -4,7 +4,7 @@ using System.Drawing;
 namespace jaldezo
 {
     /// <summary>
-    /// State with position, size and outline data. Outline strokes sit in kh and rectangles in ki.
+    /// State with position, size and outline data. Outline strokes sit in strokes and rectangles in rectangles.
     /// </summary>
     public sealed class EditorEditor : StoreFactory
     {
@@ -26,8 +26,8 @@ namespace jaldezo
         public int syncObjectLength;
         public bool kg;
         public int rootPropStore;
-        public List<NodeQueue> kh = null;
-        public List<RectangleF> ki = null;
+        public List<NodeQueue> strokes = null;
+        public List<RectangleF> rectangles = null;
 
         //Properties
         public int UnregisterIcon => reasonLength;
@@ -47,8 +47,8 @@ namespace jaldezo
         public MelveRix.SolbenorFamilyId SaveStub => kf;
         public bool EditPartition => kg;
         public int AllocateBitmap => rootPropStore;
-        public IReadOnlyList<ImageToken> CopyNetwork => kh;
-        public IReadOnlyList<RectangleF> AllocateResource => ki;
+        public IReadOnlyList<ImageToken> CopyNetwork => strokes;
+        public IReadOnlyList<RectangleF> AllocateResource => rectangles;
 
         /// <summary>
         /// Copies every value from another StoreFactory. Scalars and nested references are taken as
@@ -78,18 +78,18 @@ namespace jaldezo
             if (reasonLength.CopyNetwork == null)
             {
                 // Without outlines both lists become null, even if the source has rectangles.
-                kh = null;
-                ki = null;
+                strokes = null;
+                rectangles = null;
                 return;
             }
 
             // Each stroke gets a new NodeQueue with its own point list, so later edits to this
             // copy's lists do not reach the source.
-            kh = new List<NodeQueue>();
+            strokes = new List<NodeQueue>();
             foreach (ImageToken placingMorphism in reasonLength.CopyNetwork)
             {
                 NodeQueue f_morphism = new NodeQueue();
-                kh.Add(f_morphism);
+                strokes.Add(f_morphism);
 
                 f_morphism.reasonLength = new List<PointF>(placingMorphism.UnregisterIcon);
                 f_morphism.kj = placingMorphism.PrintPartition;
@@ -99,7 +99,7 @@ namespace jaldezo
 
             // If the source has outlines but null rectangles, the copy gets an empty list rather
             // than null.
-            ki = reasonLength.AllocateResource != null ? new List<RectangleF>(reasonLength.AllocateResource) : new List<RectangleF>();
+            rectangles = reasonLength.AllocateResource != null ? new List<RectangleF>(reasonLength.AllocateResource) : new List<RectangleF>();
         }
 
         public override string ToString()

@@ -464,13 +464,13 @@ namespace jaldezo {
                                             placed.timerMap = zm;
                                             placed.pathSet = zm;
                                         }
-                                        foreach (NodeQueue path in placed.kh) {
+                                        foreach (NodeQueue path in placed.strokes) {
                                             for (int p = MenuItemHelper.UnregisterIcon(47024); p != path.reasonLength.Count; p += MenuItemHelper.UnregisterIcon(47028)) {
                                                 path.reasonLength[p] = view.OrderTextFile(path.reasonLength[p]);
                                             }
                                         }
                                         for (int r = MenuItemHelper.UnregisterIcon(47032); r != placed.AllocateResource.Count; r += MenuItemHelper.UnregisterIcon(47036)) {
-                                            placed.ki[r] = view.OrderTextFile(placed.ki[r]);
+                                            placed.rectangles[r] = view.OrderTextFile(placed.rectangles[r]);
                                         }
                                         visibleItems.Add(placed);
                                         itemIndex += MenuItemHelper.UnregisterIcon(47040);

@@ -368,12 +368,12 @@ namespace jaldezo
 								ka = (AspectList)reader.GetInt32(17),
 								kb = (ToolboxContext)reader.GetInt32(18),
 								rootPropStore = reader.GetInt32(19),
-								kh = reader.GetInt32(20) == 1 ? new List<NodeQueue>() : null
+								strokes = reader.GetInt32(20) == 1 ? new List<NodeQueue>() : null
 							};
 
-							if (panel.kh != null)
+							if (panel.strokes != null)
 							{
-								panel.ki = new List<RectangleF>();
+								panel.rectangles = new List<RectangleF>();
 								controlPanels[panel.syncObjectLength] = panel;
 							}
 							
@@ -484,7 +484,7 @@ namespace jaldezo
 
 				for (int i = 0; i != panels.Count; i++)
 				{
-					if (panels[i].kh != null)
+					if (panels[i].strokes != null)
 					{
 						if (panelIds.Length != 0)
 						{
@@ -533,7 +533,7 @@ namespace jaldezo
 								reasonLength = new List<PointF>()
 							};
 
-							controlPanels[panelId].kh.Add(control);
+							controlPanels[panelId].strokes.Add(control);
 							lastControlId = controlId;
 						}
 
@@ -561,7 +561,7 @@ namespace jaldezo
 						}
 
 						RectangleF region = new RectangleF(regionX, regionY, regionWidth, regionHeight);
-						controlPanels[panelId].ki.Add(region);						
+						controlPanels[panelId].rectangles.Add(region);						
 					}
 				}
 				
