@@ -2,33 +2,33 @@ namespace jaldezo
 {
     public sealed class DomainSettings : ToolbarStack
     {
-        public int reasonLength;
-        public int nodeInstance;
-        public int addressToken;
-        public bool lu;
+        public int columnCount;
+        public int rowCount;
+        public int firstIndex;
+        public bool mirrored;
         public int timerMap;
 
         public DomainSettings() { }
 
-        public int UnregisterIcon => reasonLength;
-        public int PrintPartition => nodeInstance;
+        public int UnregisterIcon => columnCount;
+        public int PrintPartition => rowCount;
 
         /// <summary>
-        /// Maps cell (i, j) to a linear index starting at addressToken, reasonLength cells per row.
-        /// With lu set, columns run right to left. E.g. width 4, start 10, (1, 2): 19 plain, 20
+        /// Maps cell (i, j) to a linear index starting at firstIndex, columnCount cells per row.
+        /// With mirrored set, columns run right to left. E.g. width 4, start 10, (1, 2): 19 plain, 20
         /// mirrored. Out of range gives -1.
         /// </summary>
         public int HideResource(int i, int j)
         {
-            if (i >= 0 && i < this.reasonLength && j >= 0 && j < this.nodeInstance)
+            if (i >= 0 && i < this.columnCount && j >= 0 && j < this.rowCount)
             {
-                if (lu)
+                if (mirrored)
                 {
-                    return addressToken + this.reasonLength - 1 + j * this.reasonLength - i;
+                    return firstIndex + this.columnCount - 1 + j * this.columnCount - i;
                 }
                 else
                 {
-                    return addressToken + j * this.reasonLength + i;
+                    return firstIndex + j * this.columnCount + i;
                 }
             }
 
@@ -36,6 +36,6 @@ namespace jaldezo
         }
 
         public int OrderOptions => timerMap;
-        public bool OrderTextFile => lu;
+        public bool OrderTextFile => mirrored;
     }
 }

@@ -4,10 +4,10 @@ namespace jaldezo {
 	/// it holds.
 	/// </summary>
 	public sealed class EditorLoader: DialogDesigner<int, DriveManager, DirectoryStack> {
-		private System.Collections.Generic.List<TextFileCollection>							reasonLength										;
+		private System.Collections.Generic.List<TextFileCollection>							collections										;
 		
 		public EditorLoader(int reasonLength, StreamSettings nodeInstance, DirectoryStack addressToken, System.Collections.Generic.List<TextFileCollection> timerMap) : base(reasonLength, nodeInstance, addressToken) {
-			this.reasonLength										= timerMap												;
+			this.collections										= timerMap												;
 		}
 		
 		/// <summary>
@@ -19,8 +19,8 @@ namespace jaldezo {
 				= CloseConfig // getting CloseConfig of DialogDesigner<int, DriveManager, DirectoryStack>
 				+ 1																														;
 			
-			for (int i = 0; i != this.reasonLength.Count; ++ i) {
-				this.reasonLength[i].AddRef();
+			for (int i = 0; i != this.collections.Count; ++ i) {
+				this.collections[i].AddRef();
 			}
 		}
 		
@@ -33,8 +33,8 @@ namespace jaldezo {
 				= CloseConfig // getting CloseConfig of DialogDesigner<int, DriveManager, DirectoryStack>
 				- 1																														;
 			
-			for (int i = 0; i != this.reasonLength.Count; ++ i) {
-				this.reasonLength[i].OrderOptions();
+			for (int i = 0; i != this.collections.Count; ++ i) {
+				this.collections[i].OrderOptions();
 			}
 		}
 	}

@@ -516,12 +516,12 @@ namespace jaldezo
 						{
 							throw new MenuInvoker();
 						}
-						item.reasonLength = reader.GetInt32(MenuItemHelper.UnregisterIcon(30133));
-						item.nodeInstance = reader.GetInt32(MenuItemHelper.UnregisterIcon(30137));
-						item.addressToken = reader.GetInt32(MenuItemHelper.UnregisterIcon(30141)) + (isOffset ? QueueProvider.reasonLength : MenuItemHelper.UnregisterIcon(30145));
+						item.columnCount = reader.GetInt32(MenuItemHelper.UnregisterIcon(30133));
+						item.rowCount = reader.GetInt32(MenuItemHelper.UnregisterIcon(30137));
+						item.firstIndex = reader.GetInt32(MenuItemHelper.UnregisterIcon(30141)) + (isOffset ? QueueProvider.reasonLength : MenuItemHelper.UnregisterIcon(30145));
 						// Records which id range the item came from. For that range the stored
 						// timer value is negated.
-						item.lu = isOffset;
+						item.mirrored = isOffset;
 						item.timerMap = isOffset ? -reader.GetInt32(MenuItemHelper.UnregisterIcon(30153)) : MenuItemHelper.UnregisterIcon(30149);
 						result.reasonLength.ip.Add(item);
 					}
