@@ -7,25 +7,25 @@ namespace jaldezo
     /// </summary>
     public sealed class FunctionStream : MemoryOptions
     {
-        public int reasonLength = 0;
-        public MelveRix.Symmetry ie;
+        public int symbolNumber = 0;
+        public MelveRix.Symmetry symmetry;
 
         //C-Tor
         public FunctionStream()
         {
-            reasonLength = 0;
+            symbolNumber = 0;
         }
 
-        public FunctionStream(int reasonLength, MelveRix.Symmetry nodeInstance)
+        public FunctionStream(int symbol, MelveRix.Symmetry symmetryValue)
         {
-            this.reasonLength = 0;
-            this.reasonLength = reasonLength;
-            ie = nodeInstance;
+            this.symbolNumber = 0;
+            this.symbolNumber = symbol;
+            symmetry = symmetryValue;
         }
 
         //Properties
-        public int UnregisterIcon => reasonLength;
-        public MelveRix.Symmetry PrintPartition => ie;
+        public int UnregisterIcon => symbolNumber;
+        public MelveRix.Symmetry PrintPartition => symmetry;
 
         //Public
         public override bool Equals(Object obj)
@@ -43,18 +43,18 @@ namespace jaldezo
                 return false;
             }
 
-            return reasonLength == transitionLink.UnregisterIcon && ie == transitionLink.PrintPartition;
+            return symbolNumber == transitionLink.UnregisterIcon && symmetry == transitionLink.PrintPartition;
         }
 
         public override int GetHashCode()
         {
             // Example: symbol 2 with Symmetry value 1 hashes to 2 * 67 + 1 = 135.
-            return reasonLength * 67 + (int)ie;
+            return symbolNumber * 67 + (int)symmetry;
         }
 
         public override string ToString()
         {
-            return string.Format("[TransitionLink: ClassOneSymbol={0}, PropertyType={1}]", reasonLength, ie);
+            return string.Format("[TransitionLink: ClassOneSymbol={0}, PropertyType={1}]", symbolNumber, symmetry);
         }
     }
 }

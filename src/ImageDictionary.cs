@@ -325,8 +325,8 @@ namespace jaldezo {
                                 FunctionStream option = new FunctionStream();
                                 // The option is added to the list first and filled in afterwards.
                                 options.reasonLength.Add(option);
-                                option.ie = FormEventArgs.UnregisterIcon(System.Enum.Parse(System.Type.GetTypeFromHandle(AssemblyLayout.UnregisterIcon()), optionElement.GetAttribute(ServerInvoker.UnregisterIcon(1721470))));
-                                option.reasonLength = System.Convert.ToInt32(optionElement.GetAttribute(ServerInvoker.UnregisterIcon(1721459)));
+                                option.symmetry = FormEventArgs.UnregisterIcon(System.Enum.Parse(System.Type.GetTypeFromHandle(AssemblyLayout.UnregisterIcon()), optionElement.GetAttribute(ServerInvoker.UnregisterIcon(1721470))));
+                                option.symbolNumber = System.Convert.ToInt32(optionElement.GetAttribute(ServerInvoker.UnregisterIcon(1721459)));
                             }
                         } finally {
                             System.IDisposable disposable = FormStream.UnregisterIcon(optionNodes);

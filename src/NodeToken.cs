@@ -158,8 +158,8 @@ namespace jaldezo
 							{
 								extraDevice.reasonLength.Add(new FunctionStream()
 								{
-									reasonLength = screenFamilies[option.UnregisterIcon],
-									ie = option.PrintPartition
+									symbolNumber = screenFamilies[option.UnregisterIcon],
+									symmetry = option.PrintPartition
 								});
 							}
 						}
@@ -172,8 +172,8 @@ namespace jaldezo
 				{
 					extraDevice.reasonLength.Add(new FunctionStream()
 					{
-						reasonLength = familyId,
-						ie = MelveRix.Symmetry.BLACK_OUT
+						symbolNumber = familyId,
+						symmetry = MelveRix.Symmetry.BLACK_OUT
 					});
 				}
 

@@ -579,11 +579,11 @@ namespace jaldezo
         option = new MethodFactory();
         if (savedSelectAll)
           foreach (ComponentConverter item in items)
-            option.reasonLength.Add(new FunctionStream{reasonLength = item.id, ie = MelveRix.Symmetry.XAndY});
+            option.reasonLength.Add(new FunctionStream{symbolNumber = item.id, symmetry = MelveRix.Symmetry.XAndY});
         else 
           for (var i = 0; i != selectedIds.Count; ++i)
             if (!excludedIds.Contains(selectedIds[i]))
-              option.reasonLength.Add(new FunctionStream{reasonLength = selectedIds[i], ie = MelveRix.Symmetry.XAndY});
+              option.reasonLength.Add(new FunctionStream{symbolNumber = selectedIds[i], symmetry = MelveRix.Symmetry.XAndY});
         // A copy, so later changes to the caller's list do not alter the option.
         option.ib = new List<MelveRix.SolbenorFamilyId>(targetFamilyIds);
         option.ic = savedCommonOnly;

@@ -1087,8 +1087,8 @@ namespace jaldezo
 				if (!symmetryEditable) return;
 
 				FunctionStream site_symmetry = new FunctionStream();
-				site_symmetry.reasonLength = reasonLength;
-				site_symmetry.ie = nodeInstance;
+				site_symmetry.symbolNumber = reasonLength;
+				site_symmetry.symmetry = nodeInstance;
 				MethodFactory filter_forSymmetry = new MethodFactory();
 				bool cmdDef_OK = filter_forSymmetry.reasonLength.Add(site_symmetry);
 				foreach (int familyKey in new[] { 49028, 49032, 49036, 49040, 49044, 49048, 49052, 49056, 49060, 49064, 49068 })
@@ -1135,8 +1135,8 @@ namespace jaldezo
 				foreach (int intValue in reasonLength)
 				{
 					FunctionStream site_symmetry = new FunctionStream();
-					site_symmetry.reasonLength = intValue;
-					site_symmetry.ie = MelveRix.Symmetry.Unassigned;
+					site_symmetry.symbolNumber = intValue;
+					site_symmetry.symmetry = MelveRix.Symmetry.Unassigned;
 					bool cmdDef_OK =
 					filter_forSymmetry.reasonLength.Add(site_symmetry);
 				}
