@@ -16,21 +16,21 @@ namespace jaldezo
 			private AspectInfo currentAspect = new DatabaseOptions();
 			private List<AssemblyInvoker.LineOptions.MenuEventArgs> handlers = new List<AssemblyInvoker.LineOptions.MenuEventArgs>();
 
-			public LineOptions(int reasonLength, ContextInvoker nodeInstance) : base(reasonLength, nodeInstance)
+			public LineOptions(int id, ContextInvoker container) : base(id, container)
 			{
 			}
 
-			public void ClosePlugin(AssemblyInvoker.LineOptions.MenuEventArgs reasonLength)
+			public void ClosePlugin(AssemblyInvoker.LineOptions.MenuEventArgs handler)
 			{
 				if (this.b_)
 				{
 					throw new InvalidOperationException();
 				}
-				if (reasonLength == null)
+				if (handler == null)
 				{
 					throw new ArgumentNullException();
 				}
-				this.handlers.Add(reasonLength);
+				this.handlers.Add(handler);
 			}
 
 			public void ClosePlugin(ViewInfo reasonLength, bool nodeInstance)
