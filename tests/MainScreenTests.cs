@@ -14,7 +14,7 @@ namespace jaldezo.Tests
             {
                 foreach (ProcessHelper key in keys)
                 {
-                    UnregisterIcon(key, new ServerConverter { uw = true });
+                    UnregisterIcon(key, new ServerConverter { flag = true });
                 }
             }
         }
