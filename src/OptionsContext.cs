@@ -400,7 +400,7 @@ namespace jaldezo
         if (loadId == componentLoadId)
         {
           // A copy of familyIds, so the query does not see later changes to the caller's list.
-          var query = new ConfigProvider{reasonLength = new List<MelveRix.SolbenorFamilyId>(familyIds)};
+          var query = new ConfigProvider{familyIds = new List<MelveRix.SolbenorFamilyId>(familyIds)};
           componentRequest = ((WindowConverter.DialogSite)this).ClosePlugin.HideResource<SymbolManager, FormToken>().UnregisterIcon(query,
             new TextFileList<SymbolManager, FormToken>(ClosePlugin));
         }
@@ -579,11 +579,11 @@ namespace jaldezo
         option = new MethodFactory();
         if (savedSelectAll)
           foreach (ComponentConverter item in items)
-            option.connections.Add(new FunctionStream{reasonLength = item.id, ie = MelveRix.Symmetry.XAndY});
+            option.connections.Add(new FunctionStream{symbolNumber = item.id, symmetry = MelveRix.Symmetry.XAndY});
         else 
           for (var i = 0; i != selectedIds.Count; ++i)
             if (!excludedIds.Contains(selectedIds[i]))
-              option.connections.Add(new FunctionStream{reasonLength = selectedIds[i], ie = MelveRix.Symmetry.XAndY});
+              option.connections.Add(new FunctionStream{symbolNumber = selectedIds[i], symmetry = MelveRix.Symmetry.XAndY});
         // A copy, so later changes to the caller's list do not alter the option.
         option.familyIds = new List<MelveRix.SolbenorFamilyId>(targetFamilyIds);
         option.commonOnly = savedCommonOnly;
