@@ -49,7 +49,7 @@ namespace jaldezo
                 result.addressToken = (result.oc ? 1 : 0) == MenuItemHelper.UnregisterIcon(31961);
 
                 // The separator field paramSeparator is qualified with the class name here to split
-                // on '~'. Line 180 does the same for groupSeparator.
+                // on '~'. The split on groupSeparator further down does the same.
                 string[] unitPars = settingsText.Substring(MenuItemHelper.UnregisterIcon(31965)).Split(QueueSettings.paramSeparator);
                 // The field count must reach a minimum and be a whole multiple of a fixed step, so
                 // that the leading pairs and the trailing fields line up.
