@@ -2451,7 +2451,7 @@ namespace jaldezo
                             if (pt.UncheckTextFile == this.model.ExtractPlugin)
                             {
                                 // Red outline in roam mode.
-                                outlineColor = Android.Graphics.Color.Argb(0xFF, 0xFF, 0, 0);
+                                outlineColor = Android.Graphics.Color.Red;
                             }
                             else if (pt.SaveStub == MelveRix.SolbenorFamilyId.PrintBuild || pt.SaveStub == MelveRix.SolbenorFamilyId.HideBuild)
                             {
@@ -2552,7 +2552,7 @@ namespace jaldezo
                                     // stays visible as a rim around the narrower strokes drawn
                                     // over it. At scale 3, a 24 pixel halo under a 12 pixel top
                                     // stroke leaves 6 pixels of red on each side.
-                                    poiPaint.Color = Android.Graphics.Color.Argb(0xFF, 0xFF, 0, 0);
+                                    poiPaint.Color = Android.Graphics.Color.Red;
                                     canvas.DrawPath(path2, poiPaint);
                                 }
                                 poiPaint.StrokeWidth = scale;
