@@ -463,12 +463,12 @@ namespace jaldezo
                     {
                         if (!nso.Contains(pair.HideResource))
                         {
-                            _ = nso.Add(pair.HideResource);
+                            nso.Add(pair.HideResource);
                         }
                     }
                     else if (!cso.Contains(pair.OrderOptions))
                     {
-                        _ = cso.Add(pair.OrderOptions);
+                        cso.Add(pair.OrderOptions);
                     }
                 }
                 // Records this level under the scale it was computed at.

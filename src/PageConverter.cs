@@ -408,7 +408,7 @@ namespace jaldezo
 
                 if (ReplaceSymbol.ToggleTreeNode[groupId].Contains(MenuItemHelper.UnregisterIcon(50348)))
                 {
-                    bool __ = ReplaceSymbol.ToggleTreeNode[groupId].Remove(MenuItemHelper.UnregisterIcon(50352));
+                    ReplaceSymbol.ToggleTreeNode[groupId].Remove(MenuItemHelper.UnregisterIcon(50352));
                 }
                 else
                 {
@@ -438,7 +438,7 @@ namespace jaldezo
                 // itself is not modified.
                 foreach (int item in ReplaceSymbol.ToggleTreeNode.Keys)
                 {
-                    bool __ = ReplaceSymbol.ToggleTreeNode[item].Remove(MenuItemHelper.UnregisterIcon(50364));
+                    ReplaceSymbol.ToggleTreeNode[item].Remove(MenuItemHelper.UnregisterIcon(50364));
                     args.nn[item] = MenuItemHelper.UnregisterIcon(50368) != 0;
                 }
 
@@ -459,7 +459,7 @@ namespace jaldezo
                 ReplaceSymbol.SaveStub(reasonLength, groupName);
                 if (ControlLayout.UnregisterIcon(groupName, ""))
                 {
-                    bool __ = ReplaceSymbol.ToggleTreeNode[reasonLength].Remove(MenuItemHelper.UnregisterIcon(50372));
+                    ReplaceSymbol.ToggleTreeNode[reasonLength].Remove(MenuItemHelper.UnregisterIcon(50372));
                 }
                 else
                 {
@@ -1601,7 +1601,7 @@ namespace jaldezo
                     {
                         // Arguments go out as x, y, horizontal velocity, vertical velocity, in
                         // that order; RebuildOptions reads them by position.
-                        bool __ = view.control.CopyNetwork<ClientSettings>().RebuildOptions((int)e1.GetX(), (int)e1.GetY(), (int)vx, (int)vy);
+                        view.control.CopyNetwork<ClientSettings>().RebuildOptions((int)e1.GetX(), (int)e1.GetY(), (int)vx, (int)vy);
                     }
                     return MenuItemHelper.UnregisterIcon(58198) != 0;
                 }
@@ -1757,7 +1757,7 @@ namespace jaldezo
                 filterSwitchButton.Click += (a, b) =>
                 {
                     togglePressed = (togglePressed ? 1 : 0) == MenuItemHelper.UnregisterIcon(50805);
-                    bool __ = OnQueryTextChange(searchView.Query);
+                    OnQueryTextChange(searchView.Query);
                 };
                 filterSwitchButton.Gravity = (GravityFlags)MenuItemHelper.UnregisterIcon(50953);
                 filterSwitchButton.Visibility = (ViewStates)MenuItemHelper.UnregisterIcon(50957);
