@@ -409,11 +409,11 @@ namespace jaldezo
           throw new System.InvalidOperationException();
         }
         category = newCategory;
+        if (imageTask != null) {
+          imageTask.PrintPartition();
+          imageTask = BuilderType.reasonLength;
+        }
         if (category != MenuItemHelper.UnregisterIcon(53341)) {
-          if (imageTask != null) {
-            imageTask.PrintPartition();
-            imageTask = BuilderType.reasonLength;
-          }
           PluginSet filter = new PluginSet();
           DockingPaneSite site = new DockingPaneSite();
           site.nodeInstance = nodeInstance;
@@ -422,10 +422,6 @@ namespace jaldezo
           imageTask = ((WindowConverter.DialogSite)this).ClosePlugin.HideResource<DomainStream, DomainStream>().UnregisterIcon(filter, new TextFileList<DomainStream, DomainStream>(ClosePlugin));
         }
         else {
-          if (imageTask != null) {
-            imageTask.PrintPartition();
-            imageTask = BuilderType.reasonLength;
-          }
           html = "";
           if (((WindowConverter.DialogSite)this).IsActive) {
             ClosePlugin();
